@@ -1,0 +1,9 @@
+namespace Ralvotor.Com.Session
+{
+    class Loggin
+    {
+        public Loggin()
+        {
+        }
+    }
+}

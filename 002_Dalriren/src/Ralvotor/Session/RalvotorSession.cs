@@ -1,0 +1,9 @@
+namespace Ralvotor.Session
+{
+    class RalvotorSession
+    {
+        public RalvotorSession()
+        {
+        }
+    }
+}

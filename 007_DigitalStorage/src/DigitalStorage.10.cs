@@ -1,0 +1,165 @@
+using System;
+using System.Collections.Generic;
+using DigitalStorageLucene.Indexer.Document;
+using System.Reflection;
+using DSLCommon;
+using DigitalStorage.Writer;
+using DigitalStorage.Entities;
+using DigitalStorage.Internals;
+using Ionic.Zip;
+using SAAS;
+using Segregation;
+
+namespace DigitalStorage
+{
+    public partial class DigitalStorage : IDigitalStorage
+    {
+        public bool NeedsIndexUpdateVersion(string index)
+        {
+            // Each public call writes a Start and a Stop trace entry around the storage call; an
+            // exception in between leaves only the Start entry.
+            DalrirenLog.Logger.Write(new DalrirenLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, DalrirenLog.TraceEventType.Start, "ADD", null));
+
+            // Index maintenance calls pick storage by index name at company level, while reference
+            // and metadata removals pick it by session.
+            bool res = StorageTypeList.getStorage(index, STR_COMPANY).NeedsIndexUpdateVersion(index);
+
+            DalrirenLog.Logger.Write(new DalrirenLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, DalrirenLog.TraceEventType.Stop, "ADD", null));
+
+            return res;
+        }
+
+        public bool Optimize(string index)
+        {
+            DalrirenLog.Logger.Write(new DalrirenLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, DalrirenLog.TraceEventType.Start, "ADD", null));
+
+            bool res = StorageTypeList.getStorage(index, STR_COMPANY).Optimize(index);
+
+            DalrirenLog.Logger.Write(new DalrirenLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, DalrirenLog.TraceEventType.Stop, "ADD", null));
+
+            return res;
+        }
+
+        public bool Reindex(string index)
+        {
+            DalrirenLog.Logger.Write(new DalrirenLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, DalrirenLog.TraceEventType.Start, "ADD", null));
+
+            // Reindex runs between these two lock calls on the same index and process; if Reindex
+            // throws, the second call is never made.
+            semaphore.ProviderLock.canProcessExclusive(index, semaphore.ProviderProcess.IDSHIM);
+
+            bool res = StorageTypeList.getStorage(index, STR_COMPANY).Reindex(index);
+
+            semaphore.ProviderLock.setExclusiveProcess(index, semaphore.ProviderProcess.IDSHIM);
+
+            DalrirenLog.Logger.Write(new DalrirenLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, DalrirenLog.TraceEventType.Stop, "ADD", null));
+
+            return res;
+        }
+
+        public void RemoveAllReferenceByGuid(string guidSession, string guidReference)
+        {
+            DalrirenLog.Logger.Write(new DalrirenLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, DalrirenLog.TraceEventType.Start, "ADD", null));
+
+            // Removes every reference with this guid within the session, not only one document's
+            // reference.
+            StorageTypeList.getStorage(guidSession, STR_SESSION).RemoveAllReferenceByGuid(guidSession, guidReference);
+
+            DalrirenLog.Logger.Write(new DalrirenLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, DalrirenLog.TraceEventType.Stop, "ADD", null));
+        }
+
+        public void RemoveAllReferencesByApplication(string guidSession, MetadataDocumentRefApplicationType appType)
+        {
+            DalrirenLog.Logger.Write(new DalrirenLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, DalrirenLog.TraceEventType.Start, "ADD", null));
+
+            StorageTypeList.getStorage(guidSession, STR_SESSION).RemoveAllReferencesByApplication(guidSession, appType);
+
+            DalrirenLog.Logger.Write(new DalrirenLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, DalrirenLog.TraceEventType.Stop, "ADD", null));
+        }
+
+        /// <summary>
+        /// Takes a list of references and passes it on unchanged to the session's storage.
+        /// </summary>
+        public void RemoveAllReferencesByGuid(string guidSession, List<string> references)
+        {
+            DalrirenLog.Logger.Write(new DalrirenLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, DalrirenLog.TraceEventType.Start, "ADD", null));
+
+            StorageTypeList.getStorage(guidSession, STR_SESSION).RemoveAllReferencesByGuid(guidSession, references);
+
+            DalrirenLog.Logger.Write(new DalrirenLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, DalrirenLog.TraceEventType.Stop, "ADD", null));
+        }
+
+        public void RemoveMetadataApp(string guidSession, string guidDocument, MetadataAppType type)
+        {
+            DalrirenLog.Logger.Write(new DalrirenLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, DalrirenLog.TraceEventType.Start, "ADD", null));
+
+            StorageTypeList.getStorage(guidSession, STR_SESSION).RemoveMetadataApp(guidSession, guidDocument, type);
+
+            DalrirenLog.Logger.Write(new DalrirenLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, DalrirenLog.TraceEventType.Stop, "ADD", null));
+        }
+
+        public void RemoveMetadataApps(string guidSession, List<string> guidDocuments, MetadataAppType type)
+        {
+            DalrirenLog.Logger.Write(new DalrirenLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, DalrirenLog.TraceEventType.Start, "ADD", null));
+
+            StorageTypeList.getStorage(guidSession, STR_SESSION).RemoveMetadataApps(guidSession, guidDocuments, type);
+
+            DalrirenLog.Logger.Write(new DalrirenLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, DalrirenLog.TraceEventType.Stop, "ADD", null));
+        }
+
+        /// <summary>
+        /// Removes a single reference from a single document in the session.
+        /// </summary>
+        public void RemoveReference(string guidSession, string guidDocument, string guidReference)
+        {
+            DalrirenLog.Logger.Write(new DalrirenLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, DalrirenLog.TraceEventType.Start, "ADD", null));
+
+            StorageTypeList.getStorage(guidSession, STR_SESSION).RemoveReference(guidSession, guidDocument, guidReference);
+
+            DalrirenLog.Logger.Write(new DalrirenLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, DalrirenLog.TraceEventType.Stop, "ADD", null));
+        }
+
+        public void Restore()
+        {
+            DalrirenLog.Logger.Write(new DalrirenLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, DalrirenLog.TraceEventType.Start, "ADD", null));
+
+            // Restore takes no index, so storage is picked with an empty name at company level.
+            StorageTypeList.getStorage("", STR_COMPANY).Restore();
+
+            DalrirenLog.Logger.Write(new DalrirenLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, DalrirenLog.TraceEventType.Stop, "ADD", null));
+        }
+
+        public string RestoreIndex(string guidSession, string sourceIndexPath)
+        {
+            DalrirenLog.Logger.Write(new DalrirenLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, DalrirenLog.TraceEventType.Start, "ADD", null));
+
+            // The backup type is always read through the "SQL" storage, whatever engine the
+            // session actually uses, so the check below can see a database-type backup even when
+            // the session runs on Lucene.
+            string backupType = StorageTypeList.getStorage("SQL", STR_COMPANY).getBackupType(guidSession, sourceIndexPath);
+            // The false argument is passed as it stands; the result is lowercased without a null
+            // check, so it must not be null when a backup type was found.
+            string actual = StorageTypeList.getActualStorageName(guidSession, STR_SESSION, false);
+
+            // Restoring a "sql" backup into a "lucene" session is refused with error 12211; the
+            // comparison ignores case, and a null backup type skips the check and lets the restore
+            // go ahead.
+            if (backupType != null && actual.ToLower() == "lucene" && backupType.ToLower() == "sql")
+            {
+                // The error is logged before the throw, and the throw means no Stop trace entry is
+                // written for this call.
+                DSLErrorHandler.WriteError(new Exception(DSLErrorHandler.DSLErrorConvert("12211").DalrirenMessage), MethodBase.GetCurrentMethod().Name);
+                throw new ExceptionDSL(DSLErrorHandler.DSLErrorConvert("12211").DalrirenMessage, "12211", new Exception(DSLErrorHandler.DSLErrorConvert("12211").DalrirenMessage));
+            }
+
+            // Storage is picked by session here, unlike the company-level lookup used for the
+            // backup type.
+            string ret = StorageTypeList.getStorage(guidSession, STR_SESSION).RestoreIndex(guidSession, sourceIndexPath);
+
+            DalrirenLog.Logger.Write(new DalrirenLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, DalrirenLog.TraceEventType.Stop, "ADD", null));
+
+            return ret;
+        }
+
+    }
+}

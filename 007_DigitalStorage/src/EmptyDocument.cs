@@ -1,0 +1,8 @@
+using DigitalStorage.Interface;
+
+namespace DigitalStorage
+{
+	public partial class EmptyDocument:IDocument
+	{
+	}
+}

@@ -1,0 +1,86 @@
+using System;
+using System.ServiceModel;
+using System.ServiceModel.Description;
+using System.ServiceModel.Web;
+
+
+namespace Dalriren.Com.Communication
+{
+    /// <summary>
+    /// Maps the configured binding name to a WCF host type.
+    /// </summary>
+    class SaciServiceHost
+    {
+
+        /// <summary>
+        /// Create a default Service Host
+        /// </summary>
+        /// <param name="implementedType">Service implementation type</param>
+        /// <param name="baseAddresses">Base addresses</param>
+        /// <param name="type">ServiceHost type</param>
+        /// <returns>Service host</returns>
+        public static ServiceHost GetServiceHost(Type implementedType, Uri[] baseAddresses, SaciServiceHostType type) 
+        {
+            ServiceHost value = null;
+            // Empty yields null; the caller then fails with an exception on AddServiceEndpoint.
+            switch (type)
+            {
+                case SaciServiceHostType.SOAPHost:
+                    value = new ServiceHost(implementedType, baseAddresses);
+                    break;
+                case SaciServiceHostType.WebHost:
+                    // WebServiceHost is used for REST services so that the web programming model
+                    // applies.
+                    value = new WebServiceHost(implementedType, baseAddresses);
+                    break;
+            }
+            return value;
+        }
+
+        /// <summary>
+        /// Add configure behaviors to the ServiceHost.
+        /// </summary>
+        /// <param name="host">Service host</param>
+        public static void AddBehaviors(SaciServiceHostType type, ServiceHost host)
+        {
+            switch (type)
+            {
+                case SaciServiceHostType.WebHost:
+                    // Only endpoints already added are covered, so this must run after
+                    // AddServiceEndpoint.
+                    foreach (ServiceEndpoint endpoint in host.Description.Endpoints)
+                    {
+                        // HelpEnabled publishes a help page listing the operations.
+                        endpoint.Behaviors.Add(new WebHttpBehavior() { HelpEnabled = true });
+                    }
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Returns the ServiceHost type by parameter.
+        /// </summary>
+        /// <param name="type">Binding name</param>
+        /// <returns>ServiceHost type</returns>
+        public static SaciServiceHostType GetHostType(string type) 
+        {
+            // BasicHttp maps to SOAP and WebHttp to a web host; anything else gives Empty.
+            if(string.IsNullOrEmpty(type)) 
+                return SaciServiceHostType.Empty;
+            Binders binding = type.ToEnum<Binders>();
+            SaciServiceHostType result = SaciServiceHostType.Empty;
+            switch(binding)
+            {
+                case Binders.BasicHttp:
+                    result = SaciServiceHostType.SOAPHost;
+                    break;
+                case Binders.WebHttp:
+                    result = SaciServiceHostType.WebHost;
+                    break;
+
+            }
+            return result;
+        }
+
+    }
+}

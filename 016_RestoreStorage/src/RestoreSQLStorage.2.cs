@@ -1,0 +1,71 @@
+using System;
+using System.Collections.Generic;
+using DSLCommon;
+using DSLCommon.SQLStorage;
+using System.IO.Compression;
+using System.Reflection;
+using RestoreStorage.Database;
+using ScriptApplier;
+using Newtonsoft.Json.Linq;
+using DSLCommon.ErrorHandling;
+using Newtonsoft.Json;
+using Ionic.Zip;
+
+namespace RestoreStorage
+{
+    public partial class RestoreSQLStorage
+    {
+        /// <summary>
+        /// Writes the company's directory row from the control document. Any exception is logged as
+        /// critical and swallowed, so callers never see a failure and the restore carries on.
+        /// </summary>
+        private void updateDatabaseDirectory(string guidDSL, dynamic docControljson)
+        {
+            SQLProvider db = SQLProvider.Instance;
+            try
+            {
+                String connectionString = SqlConnector.getConnectionString(dbDirectory);
+                LoggerMessage<RestoreSQLStorage>.loggerVerbose(MethodBase.GetCurrentMethod().Name, "La cadena de conexion a la base de datos es " + connectionString, this);
+                LoggerMessage<RestoreSQLStorage>.loggerInfo(MethodBase.GetCurrentMethod().Name, "Inicia la actualización del directorio de empresas", this);
+                Dictionary<String, String> dicValues = new Dictionary<string, string>();
+                dicValues.Add("GuidCompany", guidDSL);
+                // A missing or empty field is left out of the dictionary rather than sent as an
+                // empty value. The cast to string handles JSON values of any type, so a numeric
+                // Version still passes.
+                if (docControljson.Version != null && !((string)docControljson.Version).ToString().Equals(""))
+                    dicValues.Add("Version", (string)(docControljson.Version));
+                if (docControljson.NombreEmpresa != null && !((string)docControljson.NombreEmpresa).ToString().Equals(""))
+                    dicValues.Add("NombreEmpresa", (string)(docControljson.NombreEmpresa));
+                if (docControljson.Syncronized != null && !((string)docControljson.Syncronized).ToString().Equals(""))
+                    dicValues.Add("Syncronized", (string)(docControljson.Syncronized));
+                if (docControljson.Accesibility != null && !((string)docControljson.Accesibility).ToString().Equals(""))
+                    dicValues.Add("Accesibility", (string)(docControljson.Accesibility));
+                if (docControljson.TimeStamp != null && !((string)docControljson.TimeStamp).ToString().Equals(""))
+                    dicValues.Add("TimeStamp", (string)(docControljson.TimeStamp));
+                if (docControljson.Alias != null && !((string)docControljson.Alias).ToString().Equals(""))
+                    dicValues.Add("Alias", (string)(docControljson.Alias));
+                if (docControljson.RFC != null && !((string)docControljson.RFC).ToString().Equals(""))
+                    dicValues.Add("RFC", (string)(docControljson.RFC));
+                if (docControljson.CompanyPath != null && !((string)docControljson.CompanyPath).ToString().Equals(""))
+                    dicValues.Add("CompanyPath", (string)(docControljson.CompanyPath));
+                // Only GuidCompany is always present, so with an otherwise empty document the call
+                // gets a one-entry dictionary.
+                db.updateDatabaseDirectory(guidDSL, dicValues, connectionString);
+                // Owners are written after the row update and use the same connection string. When
+                // the document has no Owners, the existing owners are left unchanged.
+                if (docControljson.Owners != null)
+                {
+                    updateOwners(guidDSL, docControljson.Owners, connectionString);
+                }
+                LoggerMessage<RestoreSQLStorage>.loggerInfo(MethodBase.GetCurrentMethod().Name, "Termina la actualización del directorio de empresas", this);
+            }
+            catch (Exception e)
+            {
+                // Only the message is logged, not the stack trace, and execution returns normally
+                // afterwards.
+                LoggerMessage<RestoreSQLStorage>.loggerCritical(MethodBase.GetCurrentMethod().Name, "Error al Actualizar el directorio de empresas - " + e.Message, this);
+            }
+
+        }
+    }
+}

@@ -1,0 +1,8 @@
+using StorageInterface;
+
+namespace MongoStorage
+{
+    public partial class Storage : StorageInterface.DigitalStorageBase
+    {
+    }
+}

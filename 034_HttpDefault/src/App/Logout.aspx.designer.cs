@@ -1,0 +1,7 @@
+namespace HttpDefault.App
+{
+    public partial class Logout
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    }
+}

@@ -1,0 +1,94 @@
+using System;
+using System.Collections.Generic;
+using SaciEntities.Sessions.Etc;
+using TimeZone = SaciEntities.Sessions.Etc.TimeZone;
+
+namespace StorageBaseEntities
+{
+    using DSLCommon;
+
+    /// <summary>
+    /// Maps a stored MetadataType to its handler class. Each class must have a constructor that
+    /// takes (string, Guid, TimeZone), or Activator throws.
+    /// </summary>
+    public class DocumentFactory
+    {
+        private Dictionary<MetadataType, Type> _documents;
+        private MetadataType _type;
+
+        public DocumentFactory()
+        {
+            this._documents = new Dictionary<MetadataType, Type>();
+            this._documents.Add(MetadataType.Acuse, typeof(DocumentAcuse));
+            this._documents.Add(MetadataType.CBB, typeof(DocumentCertificate));
+            this._documents.Add(MetadataType.CFD, typeof(DocumentCFD));
+            this._documents.Add(MetadataType.CFDI, typeof(DocumentCFDI));
+            this._documents.Add(MetadataType.MetaData, typeof(DocumentMetaData));
+            this._documents.Add(MetadataType.AccountingCatalog, typeof(DocumentAccountingCatalog));
+            this._documents.Add(MetadataType.BriefAccounting, typeof(DocumentBriefAccounting));
+            this._documents.Add(MetadataType.Accounting, typeof(DocumentAccounting));
+            this._documents.Add(MetadataType.Retenciones, typeof(DocumentRetenciones));
+            // Keys and types cross over here: AuxiliarFolios maps to DocumentAuxiliarCtas, and
+            // AuxiliarCtas maps to DocumentAuxiliarFolios.
+            this._documents.Add(MetadataType.AuxiliarFolios, typeof(DocumentAuxiliarCtas));
+            this._documents.Add(MetadataType.AuxiliarCtas, typeof(DocumentAuxiliarFolios));
+            this._documents.Add(MetadataType.DoctoDigital_1_0, typeof(DocumentDoctoDigital_1_0));
+            this._documents.Add(MetadataType.AcuseDPIVA, typeof(DocumentAcuseDPIVA));
+            this._documents.Add(MetadataType.AuxiliarCtas_1_3, typeof(DocumentAuxiliarCtas_1_3));
+            this._documents.Add(MetadataType.AuxiliarFolios_1_3, typeof(DocumentAuxiliarFolios_1_3));
+            this._documents.Add(MetadataType.AccountingCatalog_1_3, typeof(DocumentAccountingCatalog_1_3));
+            this._documents.Add(MetadataType.BriefAccounting_1_3, typeof(DocumentBriefAccounting_1_3));
+            this._documents.Add(MetadataType.Accounting_1_3, typeof(DocumentAccounting_1_3));
+        }
+
+        public MetadataType GetType
+        {
+            get { return _type; }
+        }
+
+        /// <summary>
+        /// Reads the metadata first to learn its type, then builds the handler and hands it that
+        /// same metadata.
+        /// </summary>
+        public IDocument CreateDocument(string guidDSL, Guid guidDocument, TimeZone timeZone)
+        {
+            IDocument doc = new EmptyDocument();
+            DocumentMetaData metaData = new DocumentMetaData(guidDocument, guidDSL);
+            Metadata document = metaData.GetMetadata();
+
+            _type = document.Type;
+
+            doc = this.CreateInstance(document.Type, new object[] { guidDSL, guidDocument, timeZone });
+            // An unmapped type yields EmptyDocument, which still receives SetDocument.
+            doc.SetDocument(document);
+
+            return doc;
+        }
+
+        private IDocument CreateInstance(MetadataType type, params Object[] args)
+        {
+            Type typeToCreate = this.GetTypeToCreate(type);
+            if (typeToCreate == null)
+            {
+                return new EmptyDocument();
+            }
+
+            // If the created type does not implement IDocument, "as" returns null and the
+            // SetDocument call above throws.
+            return Activator.CreateInstance(typeToCreate, args) as IDocument;
+        }
+
+        private Type GetTypeToCreate(MetadataType type)
+        {
+            foreach (var item in this._documents)
+            {
+                if (item.Key == type)
+                {
+                    return item.Value;
+                }
+            }
+
+            return null;
+        }
+    }
+}

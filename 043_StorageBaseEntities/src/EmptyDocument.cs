@@ -1,0 +1,9 @@
+using DSLCommon;
+using DSLCommon.Interface;
+
+namespace StorageBaseEntities
+{
+    public partial class EmptyDocument : IDocument
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace PlatformClientOAuth2.Entities
+{
+    /// <summary>
+    /// The state passed to the timeout callback.
+    /// </summary>
+    public class TimerCloseMethodParams
+    {
+        public string exeNameToFind;
+    }
+}

@@ -1,0 +1,20 @@
+using System.Security.Cryptography;
+
+
+
+namespace RALTENOR.Utils
+{
+    public class PDFConverterByXF
+    {
+
+
+
+        public PDFConverterByXF() { }
+
+
+
+
+
+    }
+
+}

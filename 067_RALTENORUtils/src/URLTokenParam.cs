@@ -1,0 +1,9 @@
+namespace RALTENOR.Utils
+{
+    public class URLTokenParam
+    {
+        public string AcknowledgeID { get; set; }
+
+        public string DocumentID { get; set; }
+    }
+}
