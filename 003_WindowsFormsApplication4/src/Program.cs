@@ -35,4 +35,11 @@ namespace WindowsFormsApplication4 {
             this.ResumeLayout(false);
         }
     }
+
+    static class Program {
+        [STAThread]
+        static void Main() {
+            Application.Run(new Form1());
+        }
+    }
 }
