@@ -1,0 +1,40 @@
+using System;
+using System.IO;
+using System.ServiceModel;
+using System.Text;
+using RALTENOR.Utils;
+using Xunit;
+
+namespace BackEnd.Tests.RALTENORUtils
+{
+    public class SignClientTests
+    {
+        // Runs in an application domain that reads 067's own settings (RALTENORUtils.dll.config): the
+        // wsHttpBinding_ISign endpoint and URLSignLunaService, which point at the stand-in on 127.0.0.1:8733.
+        public class Signer : MarshalByRefObject
+        {
+            public string Sign(string xml) { return new SignatureEnvelope().getSignature(xml); }
+        }
+
+        [Fact]
+        public void getSignature_has_the_signing_service_sign_the_prepared_xml()
+        {
+            const string xml = "<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n<Solicitud Id=\"1\">\r\n  <Dato />\r\n</Solicitud>";
+            AppDomainSetup setup = new AppDomainSetup
+            {
+                ApplicationBase = AppDomain.CurrentDomain.BaseDirectory,
+                ConfigurationFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "RALTENORUtils.dll.config")
+            };
+            AppDomain domain = AppDomain.CreateDomain("SignClient", null, setup);
+            using (ServiceHost host = SignServiceStandIn.SignService.Start("http://127.0.0.1:8733/SignService"))
+            {
+                Signer signer = (Signer)domain.CreateInstanceAndUnwrap(typeof(Signer).Assembly.FullName, typeof(Signer).FullName);
+                byte[] signature = Convert.FromBase64String(signer.Sign(xml));
+
+                byte[] signed = Encoding.UTF8.GetBytes("<Solicitud Id=\"1\"><Dato/></Solicitud>");
+                Assert.True(SignServiceStandIn.SignService.Key.VerifyData(signed, "SHA1", signature));
+            }
+            AppDomain.Unload(domain);
+        }
+    }
+}
