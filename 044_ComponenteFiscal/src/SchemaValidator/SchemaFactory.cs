@@ -8,7 +8,7 @@ using ComponenteFiscal.Utilities;
 
 namespace ComponenteFiscal.SchemaValidator
 {
-    class SchemaFactory : IValidate
+    public class SchemaFactory : IValidate
     {
         #region INTERFACES METHODS
         public void ValidateXml(Documents documentsConfig, String xml)

@@ -12,7 +12,7 @@ using ComponenteFiscal.Utilities;
 
 namespace ComponenteFiscal.Stamping
 {
-    class StampingManager : IStamping
+    public class StampingManager : IStamping
     {
         #region DEPENDENCIES
 
@@ -60,7 +60,7 @@ namespace ComponenteFiscal.Stamping
 
                 this.r1.tfd = client.TFD;
                 this.r1.informacionAdicional = client.InformacionAdicional;
-                this.r1.informacionSaldo = client.InformacionAdicional;
+                this.r1.informacionSaldo = client.InformacionSaldo;
                 this.r1.tfdString = client.StrTFD;
                 this.r1.result.Status = Status.Success;
                 this.xmlstr = client.Xml;

@@ -9,7 +9,8 @@ namespace ComponenteFiscal.Sign.ChilkatParty
 
         public static byte[] GetPFX(byte[] rawcert, byte[] rawKey, string password)
         {
-            return null;
+            // El PFX (certificado y llave PKCS#8 descifrada con la contraseña) lo arma BouncyParty con BouncyCastle.
+            return System.Convert.FromBase64String(new BouncyParty.BouncyParty().Sign(rawcert, rawKey, password, null));
         }
 
         private static void WriteCertificate(string certfile, byte[] rawcert)
