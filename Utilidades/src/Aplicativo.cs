@@ -152,7 +152,7 @@ namespace Utilidades
 
         /// <summary>
         /// Each header table named in llaves becomes an element of the document's additional
-        /// data holding the fields requested of it (columns named TABLA_CAMPO).
+        /// data holding the fields that the query returned of it (columns named TABLA_CAMPO).
         /// </summary>
         protected void setAdicionalesTDocumento(string[] llaves)
         {
@@ -171,7 +171,8 @@ namespace Utilidades
 
         private string atributosDeTabla(string tabla)
         {
-            var columnas = getCamposTabla(tabla).Select(c => tabla + "_" + c).ToArray();
+            var fila = conexion.FilaActual;
+            var columnas = fila == null ? new string[0] : fila.Table.Columns.Cast<System.Data.DataColumn>().Select(c => c.ColumnName).Where(c => c.StartsWith(tabla + "_", StringComparison.OrdinalIgnoreCase)).ToArray();
             foreach (var columna in columnas)
                 agregarCampoAtributo(columna, columna.Substring(tabla.Length + 1));
             return getAtributosTabla(columnas);

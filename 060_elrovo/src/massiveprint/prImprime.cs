@@ -28,7 +28,7 @@ namespace massiveprint{
             // One report always exists before parsing, so report parameters have a current target
             // even if no report argument is given.
             lstReportes.Add(new ReportToPrint(intNroReporte));
-            EscribeResultado("Reporte Numero:" + lstReportes[lstReportes.Count - 1].NoReport, false);
+            EscribeResultado("Reporte Numero: " + lstReportes[lstReportes.Count - 1].NoReport, false);
             foreach (string strArg in args){
                 string key, value;
                 // Arguments starting with ":" are connection or company settings and never become
