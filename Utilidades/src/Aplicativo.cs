@@ -128,7 +128,8 @@ namespace Utilidades
         }
 
         /// <summary>
-        /// As getAtributosXML, leaving out the attributes whose value is a zero amount.
+        /// As getAtributosXML, leaving out the attributes whose value is a zero amount, for every
+        /// version of the document (cveresque).
         /// </summary>
         protected string getAtributosXMLDeleteZeros(string xml, string version)
         {
@@ -137,11 +138,12 @@ namespace Utilidades
 
         private static string atributosXML(string xml, bool sinCeros)
         {
-            if (string.IsNullOrWhiteSpace(xml))
+            var elemento = string.IsNullOrWhiteSpace(xml) ? null : XElement.Parse("<a>" + xml + "</a>").Elements().FirstOrDefault();
+            if (elemento == null)
                 return "";
             var resultado = new StringBuilder();
             double numero;
-            foreach (var atributo in XElement.Parse("<a>" + xml + "</a>").Elements().First().Attributes())
+            foreach (var atributo in elemento.Attributes())
             {
                 if (sinCeros && double.TryParse(atributo.Value, NumberStyles.Float, CultureInfo.InvariantCulture, out numero) && numero == 0)
                     continue;
