@@ -12,6 +12,13 @@ namespace SyncCommon.Util
         [Description("Datalake")]
         Datalake = 1,
         [Description("Platform")]
-        Platform = 2
+        Platform = 2,
+        /// <summary>
+        /// Null chooses no download provider; Scheduler is the automatic (scheduled) downloads.
+        /// </summary>
+        [Description("Null")]
+        Null = 3,
+        [Description("Scheduler")]
+        Scheduler = 4
     }
 }

@@ -10,7 +10,7 @@ namespace SyncCommon.Util
         /// Returns the Description attribute text of an enum member, or the member name when it has
         /// none.
         /// </summary>
-        public static string getDescription(Enum value)
+        public static string getDescription(System.Enum value)
         {
             var description = value.GetType()
                            .GetField(value.ToString())
