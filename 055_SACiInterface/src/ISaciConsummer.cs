@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using SyncCommon;
-using SyncCommon.ExceptionsExtract;
 
 
 namespace SACiInterface
