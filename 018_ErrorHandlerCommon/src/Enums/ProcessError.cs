@@ -26,7 +26,27 @@ namespace ErrorHandlerCommon.Enums
         [Description("SSCi-605")]
         SSCi_605 = 605,
         [Description("SSCi-606")]
-        SSCi_606 = 606
+        SSCi_606 = 606,
+        /// <summary>
+        /// Names used by the scheduled downloads (047) and the scheduler (064), on the codes whose
+        /// texts they mean.
+        /// </summary>
+        [Description("SSCi-401")]
+        InvalidToken = 401,
+        [Description("SSCi-601")]
+        EC0001 = 601,
+        [Description("SSCi-601")]
+        NotResolveRequest = 601,
+        [Description("SSCi-601")]
+        CODE601_ERROR_SQLITE_RECORD_INSERT_GENERAL = 601,
+        [Description("SSCi-602")]
+        EC0002 = 602,
+        [Description("SSCi-602")]
+        CODE602_ERROR_SQLITE_RECORD_UPDATE_GENERAL = 602,
+        [Description("SSCi-603")]
+        Exception = 603,
+        [Description("SSCi-606")]
+        RequestFailed = 606
     }
 
     /// <summary>
@@ -55,6 +75,10 @@ namespace ErrorHandlerCommon.Enums
         [Description("SSCi-109")]
         SSCi_109 = 109,
         [Description("SSCi-110")]
-        SSCi_110 = 110
+        SSCi_110 = 110,
+        [Description("SSCi-101")]
+        CommunicationForPlatform = 101,
+        [Description("SSCi-108")]
+        DownloadProcess = 108
     }
 }
