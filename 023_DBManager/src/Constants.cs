@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace DBManager
+namespace DBManager.Constants
 {
     public static class Constants
     {

@@ -263,7 +263,7 @@ namespace DBManager
                 }
                 var mgr = new ManagementSchema(DataBaseName, DataBasePath, Password);
 
-                foreach (string TableName in Constants.TABLES)
+                foreach (string TableName in Constants.Constants.TABLES)
                 {
                     if (!mgr.TableExistanceCheck(TableName))
                     {

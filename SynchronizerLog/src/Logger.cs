@@ -1,12 +1,11 @@
 using System;
 using System.IO;
-using System.Reflection;
 
 namespace SynchronizerLog
 {
     /// <summary>
     /// Log of the synchronizer (SSCi) libraries: one line per entry, with date, level, source and
-    /// message, in Log/Synchronizer_yyyyMMdd.log beside this assembly. An exception is written
+    /// message, in Log/Synchronizer_yyyyMMdd.log in the program's folder. An exception is written
     /// after its line. Logging never throws.
     /// </summary>
     public static class Logger
@@ -40,7 +39,7 @@ namespace SynchronizerLog
         {
             get
             {
-                string folder = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "Log");
+                string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Log");
                 return Path.Combine(folder, "Synchronizer_" + DateTime.Now.ToString("yyyyMMdd") + ".log");
             }
         }

@@ -97,7 +97,7 @@ namespace DBManager.Class
             // plain CREATE TABLE, which fails if a table of that name already exists.
             CheckSyncBak();
 
-            foreach(var Tabla in Constants.TABLES)
+            foreach(var Tabla in Constants.Constants.TABLES)
             {
                 if (!BackupTable(Tabla, Tabla + "Bak"))
                 {
@@ -952,7 +952,7 @@ namespace DBManager.Class
 
             foreach(DataRow Table in Tables.Rows)
             {
-                foreach(var Tabla in Constants.TABLES)
+                foreach(var Tabla in Constants.Constants.TABLES)
                 {
                     if(Table[0].ToString() == Tabla + "Bak")
                     {
