@@ -44,22 +44,6 @@ namespace System.Data.SqlServerCe
         internal readonly SQLiteConnection Connection;
         private bool catalogAttached;
 
-        /// <summary>
-        /// Mono looks for SQLite's native library (SQLite.Interop.dll) beside System.Data.SQLite.dll.
-        /// Where the assemblies run from a shadow copy (xunit), it is copied there from the
-        /// program's folder.
-        /// </summary>
-        static SqlCeConnection()
-        {
-            const string native = "SQLite.Interop.dll";
-            string target = Path.Combine(Path.GetDirectoryName(typeof(SQLiteConnection).Assembly.Location), native);
-            string source = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, native);
-            if (!File.Exists(target) && File.Exists(source))
-            {
-                File.Copy(source, target);
-            }
-        }
-
         public SqlCeConnection(string connectionString)
         {
             Connection = new SQLiteConnection(new SQLiteConnectionStringBuilder
