@@ -1,12 +1,13 @@
 using System;
 using System.IO;
+using System.Reflection;
 
 namespace SynchronizerLog
 {
     /// <summary>
     /// Log of the synchronizer (SSCi) libraries: one line per entry, with date, level, source and
-    /// message, in Log/Synchronizer_yyyyMMdd.log in the program's folder. An exception is written
-    /// after its line. Logging never throws.
+    /// message, in Log/Synchronizer_yyyyMMdd.log beside this assembly (the program's folder). An
+    /// exception is written after its line. Logging never throws.
     /// </summary>
     public static class Logger
     {
@@ -39,7 +40,7 @@ namespace SynchronizerLog
         {
             get
             {
-                string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Log");
+                string folder = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "Log");
                 return Path.Combine(folder, "Synchronizer_" + DateTime.Now.ToString("yyyyMMdd") + ".log");
             }
         }
