@@ -18,31 +18,31 @@ namespace DigitalStorage
         {
             // Each public call writes a Start and a Stop trace entry around the storage call; an
             // exception in between leaves only the Start entry.
-            DalrirenLog.Logger.Write(new DalrirenLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, DalrirenLog.TraceEventType.Start, "ADD", null));
+            SaciLog.Logger.Write(new SaciLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, SaciLog.TraceEventType.Start, "ADD", null));
 
             // Index maintenance calls pick storage by index name at company level, while reference
             // and metadata removals pick it by session.
             bool res = StorageTypeList.getStorage(index, STR_COMPANY).NeedsIndexUpdateVersion(index);
 
-            DalrirenLog.Logger.Write(new DalrirenLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, DalrirenLog.TraceEventType.Stop, "ADD", null));
+            SaciLog.Logger.Write(new SaciLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, SaciLog.TraceEventType.Stop, "ADD", null));
 
             return res;
         }
 
         public bool Optimize(string index)
         {
-            DalrirenLog.Logger.Write(new DalrirenLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, DalrirenLog.TraceEventType.Start, "ADD", null));
+            SaciLog.Logger.Write(new SaciLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, SaciLog.TraceEventType.Start, "ADD", null));
 
             bool res = StorageTypeList.getStorage(index, STR_COMPANY).Optimize(index);
 
-            DalrirenLog.Logger.Write(new DalrirenLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, DalrirenLog.TraceEventType.Stop, "ADD", null));
+            SaciLog.Logger.Write(new SaciLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, SaciLog.TraceEventType.Stop, "ADD", null));
 
             return res;
         }
 
         public bool Reindex(string index)
         {
-            DalrirenLog.Logger.Write(new DalrirenLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, DalrirenLog.TraceEventType.Start, "ADD", null));
+            SaciLog.Logger.Write(new SaciLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, SaciLog.TraceEventType.Start, "ADD", null));
 
             // Reindex runs between these two lock calls on the same index and process; if Reindex
             // throws, the second call is never made.
@@ -52,29 +52,29 @@ namespace DigitalStorage
 
             semaphore.ProviderLock.setExclusiveProcess(index, semaphore.ProviderProcess.IDSHIM);
 
-            DalrirenLog.Logger.Write(new DalrirenLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, DalrirenLog.TraceEventType.Stop, "ADD", null));
+            SaciLog.Logger.Write(new SaciLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, SaciLog.TraceEventType.Stop, "ADD", null));
 
             return res;
         }
 
         public void RemoveAllReferenceByGuid(string guidSession, string guidReference)
         {
-            DalrirenLog.Logger.Write(new DalrirenLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, DalrirenLog.TraceEventType.Start, "ADD", null));
+            SaciLog.Logger.Write(new SaciLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, SaciLog.TraceEventType.Start, "ADD", null));
 
             // Removes every reference with this guid within the session, not only one document's
             // reference.
             StorageTypeList.getStorage(guidSession, STR_SESSION).RemoveAllReferenceByGuid(guidSession, guidReference);
 
-            DalrirenLog.Logger.Write(new DalrirenLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, DalrirenLog.TraceEventType.Stop, "ADD", null));
+            SaciLog.Logger.Write(new SaciLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, SaciLog.TraceEventType.Stop, "ADD", null));
         }
 
         public void RemoveAllReferencesByApplication(string guidSession, MetadataDocumentRefApplicationType appType)
         {
-            DalrirenLog.Logger.Write(new DalrirenLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, DalrirenLog.TraceEventType.Start, "ADD", null));
+            SaciLog.Logger.Write(new SaciLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, SaciLog.TraceEventType.Start, "ADD", null));
 
             StorageTypeList.getStorage(guidSession, STR_SESSION).RemoveAllReferencesByApplication(guidSession, appType);
 
-            DalrirenLog.Logger.Write(new DalrirenLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, DalrirenLog.TraceEventType.Stop, "ADD", null));
+            SaciLog.Logger.Write(new SaciLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, SaciLog.TraceEventType.Stop, "ADD", null));
         }
 
         /// <summary>
@@ -82,29 +82,29 @@ namespace DigitalStorage
         /// </summary>
         public void RemoveAllReferencesByGuid(string guidSession, List<string> references)
         {
-            DalrirenLog.Logger.Write(new DalrirenLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, DalrirenLog.TraceEventType.Start, "ADD", null));
+            SaciLog.Logger.Write(new SaciLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, SaciLog.TraceEventType.Start, "ADD", null));
 
             StorageTypeList.getStorage(guidSession, STR_SESSION).RemoveAllReferencesByGuid(guidSession, references);
 
-            DalrirenLog.Logger.Write(new DalrirenLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, DalrirenLog.TraceEventType.Stop, "ADD", null));
+            SaciLog.Logger.Write(new SaciLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, SaciLog.TraceEventType.Stop, "ADD", null));
         }
 
         public void RemoveMetadataApp(string guidSession, string guidDocument, MetadataAppType type)
         {
-            DalrirenLog.Logger.Write(new DalrirenLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, DalrirenLog.TraceEventType.Start, "ADD", null));
+            SaciLog.Logger.Write(new SaciLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, SaciLog.TraceEventType.Start, "ADD", null));
 
             StorageTypeList.getStorage(guidSession, STR_SESSION).RemoveMetadataApp(guidSession, guidDocument, type);
 
-            DalrirenLog.Logger.Write(new DalrirenLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, DalrirenLog.TraceEventType.Stop, "ADD", null));
+            SaciLog.Logger.Write(new SaciLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, SaciLog.TraceEventType.Stop, "ADD", null));
         }
 
         public void RemoveMetadataApps(string guidSession, List<string> guidDocuments, MetadataAppType type)
         {
-            DalrirenLog.Logger.Write(new DalrirenLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, DalrirenLog.TraceEventType.Start, "ADD", null));
+            SaciLog.Logger.Write(new SaciLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, SaciLog.TraceEventType.Start, "ADD", null));
 
             StorageTypeList.getStorage(guidSession, STR_SESSION).RemoveMetadataApps(guidSession, guidDocuments, type);
 
-            DalrirenLog.Logger.Write(new DalrirenLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, DalrirenLog.TraceEventType.Stop, "ADD", null));
+            SaciLog.Logger.Write(new SaciLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, SaciLog.TraceEventType.Stop, "ADD", null));
         }
 
         /// <summary>
@@ -112,26 +112,26 @@ namespace DigitalStorage
         /// </summary>
         public void RemoveReference(string guidSession, string guidDocument, string guidReference)
         {
-            DalrirenLog.Logger.Write(new DalrirenLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, DalrirenLog.TraceEventType.Start, "ADD", null));
+            SaciLog.Logger.Write(new SaciLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, SaciLog.TraceEventType.Start, "ADD", null));
 
             StorageTypeList.getStorage(guidSession, STR_SESSION).RemoveReference(guidSession, guidDocument, guidReference);
 
-            DalrirenLog.Logger.Write(new DalrirenLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, DalrirenLog.TraceEventType.Stop, "ADD", null));
+            SaciLog.Logger.Write(new SaciLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, SaciLog.TraceEventType.Stop, "ADD", null));
         }
 
         public void Restore()
         {
-            DalrirenLog.Logger.Write(new DalrirenLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, DalrirenLog.TraceEventType.Start, "ADD", null));
+            SaciLog.Logger.Write(new SaciLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, SaciLog.TraceEventType.Start, "ADD", null));
 
             // Restore takes no index, so storage is picked with an empty name at company level.
             StorageTypeList.getStorage("", STR_COMPANY).Restore();
 
-            DalrirenLog.Logger.Write(new DalrirenLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, DalrirenLog.TraceEventType.Stop, "ADD", null));
+            SaciLog.Logger.Write(new SaciLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, SaciLog.TraceEventType.Stop, "ADD", null));
         }
 
         public string RestoreIndex(string guidSession, string sourceIndexPath)
         {
-            DalrirenLog.Logger.Write(new DalrirenLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, DalrirenLog.TraceEventType.Start, "ADD", null));
+            SaciLog.Logger.Write(new SaciLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, SaciLog.TraceEventType.Start, "ADD", null));
 
             // The backup type is always read through the "SQL" storage, whatever engine the
             // session actually uses, so the check below can see a database-type backup even when
@@ -156,7 +156,7 @@ namespace DigitalStorage
             // backup type.
             string ret = StorageTypeList.getStorage(guidSession, STR_SESSION).RestoreIndex(guidSession, sourceIndexPath);
 
-            DalrirenLog.Logger.Write(new DalrirenLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, DalrirenLog.TraceEventType.Stop, "ADD", null));
+            SaciLog.Logger.Write(new SaciLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, SaciLog.TraceEventType.Stop, "ADD", null));
 
             return ret;
         }

@@ -11,7 +11,7 @@ using Ionic.Zip;
 using Newtonsoft.Json.Linq;
 using Indexer;
 using MongoIndexer;
-using DalrirenLog;
+using SaciLog;
 using TorvoTo;
 using TorvoTo.ValidatorReferences;
 using StorageBaseEntities.MongoBase;

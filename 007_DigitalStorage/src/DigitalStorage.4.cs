@@ -4,7 +4,7 @@ using System.Linq;
 using Indexer.Implement.Index;
 using DSLCommon;
 using System.Reflection;
-using DalrirenLog;
+using SaciLog;
 using TorvoTo;
 
 namespace DigitalStorage {

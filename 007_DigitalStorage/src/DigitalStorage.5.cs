@@ -2,7 +2,7 @@ using DSLCommon;
 using System.Collections.Generic;
 using System;
 using System.Reflection;
-using DalrirenLog;
+using SaciLog;
 using Indexer.Implement.Index;
 using StorageBaseEntities;
 using System.Linq;

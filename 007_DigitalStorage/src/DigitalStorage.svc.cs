@@ -20,22 +20,22 @@ namespace DigitalStorage
             // The Start entry is written before the storage lookup, so a failure in getStorage or
             // in the storage call still leaves a Start with no matching Stop, because there is no
             // try/finally; that gap marks the failed call in the trace.
-            DalrirenLog.Logger.Write(new DalrirenLog.LogEntry(System.Reflection.MethodBase.GetCurrentMethod().Name, "Trace", DalrirenLog.EntryLogType.METODO, DalrirenLog.EntryLogCategory.PROCESO, DalrirenLog.TraceEventType.Start,DalrirenLog.EventCode.ADD,null));
+            SaciLog.Logger.Write(new SaciLog.LogEntry(System.Reflection.MethodBase.GetCurrentMethod().Name, "Trace", SaciLog.EntryLogType.METODO, SaciLog.EntryLogCategory.PROCESO, SaciLog.TraceEventType.Start,SaciLog.EventCode.ADD,null));
             // getStorage is called again on every request instead of being cached, so each call
             // picks up the storage currently mapped to the session.
             var certificateInfoArray = StorageTypeList.getStorage(guidSession, STR_SESSION).GetCertificateList(guidSession);
             // The Stop entry is written only after the storage call returns, so it brackets the
             // whole lookup and storage round trip; the method name comes from reflection, so
             // renaming a method changes what the log records.
-            DalrirenLog.Logger.Write(new DalrirenLog.LogEntry(System.Reflection.MethodBase.GetCurrentMethod().Name, "Trace", DalrirenLog.EntryLogType.METODO, DalrirenLog.EntryLogCategory.PROCESO, DalrirenLog.TraceEventType.Stop,DalrirenLog.EventCode.ADD,null));
+            SaciLog.Logger.Write(new SaciLog.LogEntry(System.Reflection.MethodBase.GetCurrentMethod().Name, "Trace", SaciLog.EntryLogType.METODO, SaciLog.EntryLogCategory.PROCESO, SaciLog.TraceEventType.Stop,SaciLog.EventCode.ADD,null));
             return certificateInfoArray;
         }
 
         public DSLCommon.CFD.Comprobante GetComprobanteCFD(string guidSession, string guidDocument)
         {
-            DalrirenLog.Logger.Write(new DalrirenLog.LogEntry(System.Reflection.MethodBase.GetCurrentMethod().Name, "Trace", DalrirenLog.EntryLogType.METODO, DalrirenLog.EntryLogCategory.PROCESO, DalrirenLog.TraceEventType.Start,DalrirenLog.EventCode.ADD,null));
+            SaciLog.Logger.Write(new SaciLog.LogEntry(System.Reflection.MethodBase.GetCurrentMethod().Name, "Trace", SaciLog.EntryLogType.METODO, SaciLog.EntryLogCategory.PROCESO, SaciLog.TraceEventType.Start,SaciLog.EventCode.ADD,null));
             var comprobante = StorageTypeList.getStorage(guidSession, STR_SESSION).GetComprobanteCFD(guidSession, guidDocument);
-            DalrirenLog.Logger.Write(new DalrirenLog.LogEntry(System.Reflection.MethodBase.GetCurrentMethod().Name, "Trace", DalrirenLog.EntryLogType.METODO, DalrirenLog.EntryLogCategory.PROCESO, DalrirenLog.TraceEventType.Stop,DalrirenLog.EventCode.ADD,null));
+            SaciLog.Logger.Write(new SaciLog.LogEntry(System.Reflection.MethodBase.GetCurrentMethod().Name, "Trace", SaciLog.EntryLogType.METODO, SaciLog.EntryLogCategory.PROCESO, SaciLog.TraceEventType.Stop,SaciLog.EventCode.ADD,null));
             return comprobante;
         }
 
@@ -46,9 +46,9 @@ namespace DigitalStorage
         /// </summary>
         public DSLCommon.CFDI.Comprobante GetComprobanteCFDI(string guidSession, string guidDocument)
         {
-            DalrirenLog.Logger.Write(new DalrirenLog.LogEntry(System.Reflection.MethodBase.GetCurrentMethod().Name, "Trace", DalrirenLog.EntryLogType.METODO, DalrirenLog.EntryLogCategory.PROCESO, DalrirenLog.TraceEventType.Start,DalrirenLog.EventCode.ADD,null));
+            SaciLog.Logger.Write(new SaciLog.LogEntry(System.Reflection.MethodBase.GetCurrentMethod().Name, "Trace", SaciLog.EntryLogType.METODO, SaciLog.EntryLogCategory.PROCESO, SaciLog.TraceEventType.Start,SaciLog.EventCode.ADD,null));
             var comprobante = StorageTypeList.getStorage(guidSession, STR_SESSION).GetComprobanteCFDI(guidSession, guidDocument);
-            DalrirenLog.Logger.Write(new DalrirenLog.LogEntry(System.Reflection.MethodBase.GetCurrentMethod().Name, "Trace", DalrirenLog.EntryLogType.METODO, DalrirenLog.EntryLogCategory.PROCESO, DalrirenLog.TraceEventType.Stop,DalrirenLog.EventCode.ADD,null));
+            SaciLog.Logger.Write(new SaciLog.LogEntry(System.Reflection.MethodBase.GetCurrentMethod().Name, "Trace", SaciLog.EntryLogType.METODO, SaciLog.EntryLogCategory.PROCESO, SaciLog.TraceEventType.Stop,SaciLog.EventCode.ADD,null));
             return comprobante;
 
         }
@@ -59,26 +59,26 @@ namespace DigitalStorage
         /// </summary>
         public DSLCommon.CFDI.Comprobante GetComprobanteCFDIByUUID(string guidSession, string uuidDocument)
         {
-            DalrirenLog.Logger.Write(new DalrirenLog.LogEntry(System.Reflection.MethodBase.GetCurrentMethod().Name, "Trace", DalrirenLog.EntryLogType.METODO, DalrirenLog.EntryLogCategory.PROCESO, DalrirenLog.TraceEventType.Start,DalrirenLog.EventCode.ADD,null));
+            SaciLog.Logger.Write(new SaciLog.LogEntry(System.Reflection.MethodBase.GetCurrentMethod().Name, "Trace", SaciLog.EntryLogType.METODO, SaciLog.EntryLogCategory.PROCESO, SaciLog.TraceEventType.Start,SaciLog.EventCode.ADD,null));
             var comprobante = StorageTypeList.getStorage(guidSession, STR_SESSION).GetComprobanteCFDIByUUID(guidSession, uuidDocument);
-            DalrirenLog.Logger.Write(new DalrirenLog.LogEntry(System.Reflection.MethodBase.GetCurrentMethod().Name, "Trace", DalrirenLog.EntryLogType.METODO, DalrirenLog.EntryLogCategory.PROCESO, DalrirenLog.TraceEventType.Stop,DalrirenLog.EventCode.ADD,null));
+            SaciLog.Logger.Write(new SaciLog.LogEntry(System.Reflection.MethodBase.GetCurrentMethod().Name, "Trace", SaciLog.EntryLogType.METODO, SaciLog.EntryLogCategory.PROCESO, SaciLog.TraceEventType.Stop,SaciLog.EventCode.ADD,null));
             return comprobante;
         }
 
 
         public List<string> GetDocFieldsInPeriod(string guidSession, string fieldName, string query, int fromDoc, int toDoc)
         {
-            DalrirenLog.Logger.Write(new DalrirenLog.LogEntry(System.Reflection.MethodBase.GetCurrentMethod().Name, "Trace", DalrirenLog.EntryLogType.METODO, DalrirenLog.EntryLogCategory.PROCESO, DalrirenLog.TraceEventType.Start,DalrirenLog.EventCode.ADD,null));
+            SaciLog.Logger.Write(new SaciLog.LogEntry(System.Reflection.MethodBase.GetCurrentMethod().Name, "Trace", SaciLog.EntryLogType.METODO, SaciLog.EntryLogCategory.PROCESO, SaciLog.TraceEventType.Start,SaciLog.EventCode.ADD,null));
             var fieldsPeriod = StorageTypeList.getStorage(guidSession, STR_SESSION).GetDocFieldsInPeriod(guidSession, fieldName, query, fromDoc, toDoc);
-            DalrirenLog.Logger.Write(new DalrirenLog.LogEntry(System.Reflection.MethodBase.GetCurrentMethod().Name, "Trace", DalrirenLog.EntryLogType.METODO, DalrirenLog.EntryLogCategory.PROCESO, DalrirenLog.TraceEventType.Stop,DalrirenLog.EventCode.ADD,null));
+            SaciLog.Logger.Write(new SaciLog.LogEntry(System.Reflection.MethodBase.GetCurrentMethod().Name, "Trace", SaciLog.EntryLogType.METODO, SaciLog.EntryLogCategory.PROCESO, SaciLog.TraceEventType.Stop,SaciLog.EventCode.ADD,null));
             return fieldsPeriod;
         }
 
         public List<MetadataField> GetDocFieldsUniqueInPeriod(string guidSession, string[] fieldList, string query)
         {
-            DalrirenLog.Logger.Write(new DalrirenLog.LogEntry(System.Reflection.MethodBase.GetCurrentMethod().Name, "Trace", DalrirenLog.EntryLogType.METODO, DalrirenLog.EntryLogCategory.PROCESO, DalrirenLog.TraceEventType.Start,DalrirenLog.EventCode.ADD,null));
+            SaciLog.Logger.Write(new SaciLog.LogEntry(System.Reflection.MethodBase.GetCurrentMethod().Name, "Trace", SaciLog.EntryLogType.METODO, SaciLog.EntryLogCategory.PROCESO, SaciLog.TraceEventType.Start,SaciLog.EventCode.ADD,null));
             var fieldsPeriod = StorageTypeList.getStorage(guidSession, STR_SESSION).GetDocFieldsUniqueInPeriod(guidSession, fieldList, query);
-            DalrirenLog.Logger.Write(new DalrirenLog.LogEntry(System.Reflection.MethodBase.GetCurrentMethod().Name, "Trace", DalrirenLog.EntryLogType.METODO, DalrirenLog.EntryLogCategory.PROCESO, DalrirenLog.TraceEventType.Stop,DalrirenLog.EventCode.ADD,null));
+            SaciLog.Logger.Write(new SaciLog.LogEntry(System.Reflection.MethodBase.GetCurrentMethod().Name, "Trace", SaciLog.EntryLogType.METODO, SaciLog.EntryLogCategory.PROCESO, SaciLog.TraceEventType.Stop,SaciLog.EventCode.ADD,null));
             return fieldsPeriod;
         }
 
@@ -90,17 +90,17 @@ namespace DigitalStorage
         public List<List<string>> GetDocumentFieldValues(string guidSession, string keyField,
             List<string> keyValueList, List<string> fieldList)
         {
-            DalrirenLog.Logger.Write(new DalrirenLog.LogEntry(System.Reflection.MethodBase.GetCurrentMethod().Name, "Trace", DalrirenLog.EntryLogType.METODO, DalrirenLog.EntryLogCategory.PROCESO, DalrirenLog.TraceEventType.Start,DalrirenLog.EventCode.ADD,null));
+            SaciLog.Logger.Write(new SaciLog.LogEntry(System.Reflection.MethodBase.GetCurrentMethod().Name, "Trace", SaciLog.EntryLogType.METODO, SaciLog.EntryLogCategory.PROCESO, SaciLog.TraceEventType.Start,SaciLog.EventCode.ADD,null));
             var documentFieldValues = StorageTypeList.getStorage(guidSession, STR_SESSION).GetDocumentFieldValues(guidSession, keyField, keyValueList, fieldList);
-            DalrirenLog.Logger.Write(new DalrirenLog.LogEntry(System.Reflection.MethodBase.GetCurrentMethod().Name, "Trace", DalrirenLog.EntryLogType.METODO, DalrirenLog.EntryLogCategory.PROCESO, DalrirenLog.TraceEventType.Stop,DalrirenLog.EventCode.ADD,null));
+            SaciLog.Logger.Write(new SaciLog.LogEntry(System.Reflection.MethodBase.GetCurrentMethod().Name, "Trace", SaciLog.EntryLogType.METODO, SaciLog.EntryLogCategory.PROCESO, SaciLog.TraceEventType.Stop,SaciLog.EventCode.ADD,null));
             return documentFieldValues;
         }
 
         public List<MetadataDocumentRef> GetDocumentRefs(string guidSession, string guidDocument)
         {
-            DalrirenLog.Logger.Write(new DalrirenLog.LogEntry(System.Reflection.MethodBase.GetCurrentMethod().Name, "Trace", DalrirenLog.EntryLogType.METODO, DalrirenLog.EntryLogCategory.PROCESO, DalrirenLog.TraceEventType.Start,DalrirenLog.EventCode.ADD,null));
+            SaciLog.Logger.Write(new SaciLog.LogEntry(System.Reflection.MethodBase.GetCurrentMethod().Name, "Trace", SaciLog.EntryLogType.METODO, SaciLog.EntryLogCategory.PROCESO, SaciLog.TraceEventType.Start,SaciLog.EventCode.ADD,null));
             var sessionDocRefs = StorageTypeList.getStorage(guidSession, STR_SESSION).GetDocumentRefs(guidSession, guidDocument);
-            DalrirenLog.Logger.Write(new DalrirenLog.LogEntry(System.Reflection.MethodBase.GetCurrentMethod().Name, "Trace", DalrirenLog.EntryLogType.METODO, DalrirenLog.EntryLogCategory.PROCESO, DalrirenLog.TraceEventType.Stop,DalrirenLog.EventCode.ADD,null));
+            SaciLog.Logger.Write(new SaciLog.LogEntry(System.Reflection.MethodBase.GetCurrentMethod().Name, "Trace", SaciLog.EntryLogType.METODO, SaciLog.EntryLogCategory.PROCESO, SaciLog.TraceEventType.Stop,SaciLog.EventCode.ADD,null));
             return sessionDocRefs;
         }
 
@@ -111,11 +111,11 @@ namespace DigitalStorage
         /// </summary>
         public List<MetadataDocumentRef> GetDocumentRefsWOSession(string IndexGuid, string guidDocument)
         {
-            DalrirenLog.Logger.Write(new DalrirenLog.LogEntry(System.Reflection.MethodBase.GetCurrentMethod().Name, "Trace", DalrirenLog.EntryLogType.METODO, DalrirenLog.EntryLogCategory.PROCESO, DalrirenLog.TraceEventType.Start,DalrirenLog.EventCode.ADD,null));
+            SaciLog.Logger.Write(new SaciLog.LogEntry(System.Reflection.MethodBase.GetCurrentMethod().Name, "Trace", SaciLog.EntryLogType.METODO, SaciLog.EntryLogCategory.PROCESO, SaciLog.TraceEventType.Start,SaciLog.EventCode.ADD,null));
             // Both the lookup key and the first argument passed on are IndexGuid; passing a
             // session guid here would resolve the storage with the company rule.
             var sessionDocRefs = StorageTypeList.getStorage(IndexGuid, STR_COMPANY).GetDocumentRefsWOSession(IndexGuid, guidDocument);
-            DalrirenLog.Logger.Write(new DalrirenLog.LogEntry(System.Reflection.MethodBase.GetCurrentMethod().Name, "Trace", DalrirenLog.EntryLogType.METODO, DalrirenLog.EntryLogCategory.PROCESO, DalrirenLog.TraceEventType.Stop,DalrirenLog.EventCode.ADD,null));
+            SaciLog.Logger.Write(new SaciLog.LogEntry(System.Reflection.MethodBase.GetCurrentMethod().Name, "Trace", SaciLog.EntryLogType.METODO, SaciLog.EntryLogCategory.PROCESO, SaciLog.TraceEventType.Stop,SaciLog.EventCode.ADD,null));
             return sessionDocRefs;
         }
 

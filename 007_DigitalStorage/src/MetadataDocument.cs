@@ -5,7 +5,7 @@ using System.Linq;
 using System.IO;
 using System.Xml;
 using DSLCommon;
-using DalrirenEntities.Indexer;
+using SaciEntities.Indexer;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 using System.Diagnostics;
 using DigitalStorage.DigitalStorageService;

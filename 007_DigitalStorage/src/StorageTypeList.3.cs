@@ -1,6 +1,6 @@
 using DSLCommon.Entities;
 using Indexer.Implement.Index;
-using DalrirenLog;
+using SaciLog;
 using System;
 using System.Collections.Concurrent;
 

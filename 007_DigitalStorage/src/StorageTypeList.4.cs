@@ -9,12 +9,12 @@ namespace DigitalStorage
 
     public static partial class StorageTypeList
     {
-        private static DalrirenEntities.Sessions.Etc.ObSession SessionLoad(string guidSession, System.Reflection.MethodBase currentMethod)
+        private static SaciEntities.Sessions.Etc.ObSession SessionLoad(string guidSession, System.Reflection.MethodBase currentMethod)
         {
-            DalrirenEntities.Sessions.Etc.ObSession oReturn = new DalrirenEntities.Sessions.Etc.ObSession();
+            SaciEntities.Sessions.Etc.ObSession oReturn = new SaciEntities.Sessions.Etc.ObSession();
             try
             {
-                oReturn = (new DSLCommon.Utilities.SessionHandler()).GetSession(_sessionService.GetValueObSession(new DalrirenEntities.Sessions.Session { guid = guidSession }, "ObSession"));
+                oReturn = (new DSLCommon.Utilities.SessionHandler()).GetSession(_sessionService.GetValueObSession(new SaciEntities.Sessions.Session { guid = guidSession }, "ObSession"));
             }
             catch (Exception ex)
             {
@@ -27,7 +27,7 @@ namespace DigitalStorage
             return oReturn;
         }
         
-        [DalrirenEntities.Security.Feature("E6364B6C-56C2-4B24-8E62-74885E9F4550")]
+        [SaciEntities.Security.Feature("E6364B6C-56C2-4B24-8E62-74885E9F4550")]
         public static dynamic getStorage(string guid, string type)
         {
             string sRFC = string.Empty;
@@ -36,7 +36,7 @@ namespace DigitalStorage
             switch (type)
             {
                 case "session":
-                    sRFC = SessionLoad(guid, System.Reflection.MethodBase.GetCurrentMethod()).ControlTagDalriren.GuidDSL;
+                    sRFC = SessionLoad(guid, System.Reflection.MethodBase.GetCurrentMethod()).ControlTagSaci.GuidDSL;
                     break;
                 case "company":
                     sRFC = guid;
@@ -111,7 +111,7 @@ namespace DigitalStorage
             switch (type)
             {
                 case "session":
-                    sRFC = SessionLoad(guid, System.Reflection.MethodBase.GetCurrentMethod()).ControlTagDalriren.GuidDSL;
+                    sRFC = SessionLoad(guid, System.Reflection.MethodBase.GetCurrentMethod()).ControlTagSaci.GuidDSL;
                     break;
                 case "company":
                     sRFC = guid;
@@ -183,13 +183,13 @@ namespace DigitalStorage
 
         public static string getRFC(string guidSession)
         {
-            DalrirenEntities.Sessions.Etc.ObSession session = SessionLoad(guidSession, System.Reflection.MethodBase.GetCurrentMethod());
+            SaciEntities.Sessions.Etc.ObSession session = SessionLoad(guidSession, System.Reflection.MethodBase.GetCurrentMethod());
 
             // A session without a control tag gives an empty tax identifier instead of throwing.
-            if (session == null || session.ControlTagDalriren == null)
+            if (session == null || session.ControlTagSaci == null)
                 return String.Empty;
 
-            return session.ControlTagDalriren.Rfc;
+            return session.ControlTagSaci.Rfc;
         }
     }
 }

@@ -1,7 +1,7 @@
 using Ionic.Zip;
 using Newtonsoft.Json;
 using RestoreStorage.Entities;
-using DalrirenLog.Common;
+using SaciLog.Common;
 using System.Data.Common;
 using System.Data.SqlClient;
 using System.Data.Sql;

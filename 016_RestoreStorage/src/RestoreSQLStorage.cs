@@ -6,7 +6,7 @@ using DSLCommon.SQLStorage;
 using Newtonsoft.Json.Linq;
 
 using RestoreStorage.Database;
-using DalrirenLog;
+using SaciLog;
 using TorvoTo.ConfigurationServices;
 using System;
 using System.Collections.Generic;

@@ -5,10 +5,10 @@ using System.Web;
 using System.Collections.Generic;
 using DalrirenConf = TorvoTo.ConfigurationServices;
 using TorvoTo;
-using DalrirenEntities.Sessions.Etc;
-using DalrirenEntities.Security;
+using SaciEntities.Sessions.Etc;
+using SaciEntities.Security;
 using DSL;
-using Traceability = DalrirenLog.Logger;
+using Traceability = SaciLog.Logger;
 using IndexRepository;
 using NsDigitalStorageEntities = DigitalStorageEntities;
 using NsReportACTS = ReportACTSEntities;
@@ -31,16 +31,16 @@ namespace MongoStorage
             try
             {
                 ObSession session = SessionLoad(guidSession, MethodInfo.GetCurrentMethod());
-                Reindexer.IndexDiccionary.canProcessIndexException(session.ControlTagDalriren.GuidDSL, 4);
+                Reindexer.IndexDiccionary.canProcessIndexException(session.ControlTagSaci.GuidDSL, 4);
 
                 string keyword = "\"" + "DocumentReferences:" + guidReference + "\"";
 
-                var ocuments = SearchDocumentAll(session.ControlTagDalriren.GuidDSL, keyword);
+                var ocuments = SearchDocumentAll(session.ControlTagSaci.GuidDSL, keyword);
                 foreach (var guidDocument in ocuments.rows)
                 {
                     try
                     {
-                        dynamic docmetadata = new DocumentMetaData(session.ControlTagDalriren.GuidDSL);
+                        dynamic docmetadata = new DocumentMetaData(session.ControlTagSaci.GuidDSL);
                         dynamic metadata = docmetadata.GetMetadata(guidDocument);
                         docmetadata.RemoveReference(new MetadataDocumentRef { Guid = guidReference }); ;
                         docmetadata.SetMetadata();
@@ -87,7 +87,7 @@ namespace MongoStorage
                     }
                 }
 
-                ListResult = processor.ProcessDocuments(Documents, session.ControlTagDalriren);
+                ListResult = processor.ProcessDocuments(Documents, session.ControlTagSaci);
             }
             catch (Exception ex)
             {
@@ -105,9 +105,9 @@ namespace MongoStorage
                 var ProviderInfo = DSLCommon.Utilities.GuidHandler.GetGuid(guidDocument);
                 ObSession session = SessionLoad(guidSession, MethodInfo.GetCurrentMethod());
                 dynamic doc = null;
-                dynamic metadataSearch = doc.SearchDocument(session.ControlTagDalriren.GuidDSL,"\"guid:" + guidDocument + "\"");
-                doc.DeleteFile(session.ControlTagDalriren.GuidDSL, "\"guid:" + guidDocument + "\"", true);
-                Traceability.Write(new DalrirenLog.LogEntry("Se intentó eliminar el CFDI " + guidDocument, "Exception", 1, 1, DalrirenLog.TraceEventType.Error, "DigitalStorage", null));
+                dynamic metadataSearch = doc.SearchDocument(session.ControlTagSaci.GuidDSL,"\"guid:" + guidDocument + "\"");
+                doc.DeleteFile(session.ControlTagSaci.GuidDSL, "\"guid:" + guidDocument + "\"", true);
+                Traceability.Write(new SaciLog.LogEntry("Se intentó eliminar el CFDI " + guidDocument, "Exception", 1, 1, SaciLog.TraceEventType.Error, "DigitalStorage", null));
             }
             catch (Exception ex)
             {

@@ -8,16 +8,16 @@ using DSLCommon.Entities.Comprobante;
 using DSLCommon.Entities.Tickets;
 using DSLCommon.CardData;
 using StorageBaseEntities;
-using DalrirenEntities.Sessions.Etc;
+using SaciEntities.Sessions.Etc;
 using StorageInterface;
 using System.Reflection;
 using System.Collections;
 using DSLCommon.SQLStorage;
 using DigitalStorageRepository.StoredProc;
 using System;
-using DalrirenEntities.Security;
+using SaciEntities.Security;
 using SQLStorage.Repository;
-using DalrirenEntities.Services;
+using SaciEntities.Services;
 
 using CFDI = DSLCommon.CFDI;
 using CFD = DSLCommon.CFD;
@@ -89,11 +89,11 @@ namespace SQLStorage
             try
             {
                 ObSession ob = SessionLoad(guidSession, MethodBase.GetCurrentMethod());
-                ob.CompanyPath = ob.ControlTagDalriren.GuidDSL;
+                ob.CompanyPath = ob.ControlTagSaci.GuidDSL;
 
-                DeleteFile(ob.ControlTagDalriren.GuidDSL, "\"guid:" + guidDocument + "\"", true);
+                DeleteFile(ob.ControlTagSaci.GuidDSL, "\"guid:" + guidDocument + "\"", true);
                 
-                DalrirenLog.Logger.Write(new DalrirenLog.LogEntry("Se intentó eliminar el CFDI " + guidDocument, "Exception", 1, 1, DalrirenLog.TraceEventType.Information, "DigitalStorage", null));
+                SaciLog.Logger.Write(new SaciLog.LogEntry("Se intentó eliminar el CFDI " + guidDocument, "Exception", 1, 1, SaciLog.TraceEventType.Information, "DigitalStorage", null));
             }
             catch (Exception ex)
             {
@@ -155,7 +155,7 @@ namespace SQLStorage
             {
                 message = "El o los comprobantes no se pueden eliminar debido a que se encuentra asociado a documentos y/o pólizas: <br>";
                 ObSession ob = SessionLoad(guidSession, MethodBase.GetCurrentMethod());
-                ob.CompanyGuid = ob.ControlTagDalriren.GuidDSL;
+                ob.CompanyGuid = ob.ControlTagSaci.GuidDSL;
 
                 foreach (var item in listado)
                 {
@@ -167,10 +167,10 @@ namespace SQLStorage
                    
                     DigitalStorageRepository.Parameters.Index.SearchDocumentParameter searchParUuid = new DigitalStorageRepository.Parameters.Index.SearchDocumentParameter()
                     {
-                        IndexName = ob.ControlTagDalriren.GuidDSL,
+                        IndexName = ob.ControlTagSaci.GuidDSL,
                         Keyword = searchGuid
                     };
-                    ob.CompanyGuid = ob.ControlTagDalriren.GuidDSL;
+                    ob.CompanyGuid = ob.ControlTagSaci.GuidDSL;
                     Repository.Index.QueryViewerRowsRepository queryViewerRepository = new Repository.Index.QueryViewerRowsRepository(ob.CompanyGuid);
                     QueryViewerRows rows = queryViewerRepository.GetResult<DigitalStorageRepository.Parameters.Index.SearchDocumentParameter>(searchParUuid);
 
@@ -212,7 +212,7 @@ namespace SQLStorage
 
                                 DigitalStorageRepository.Parameters.Index.SearchDocumentMultiReturnParameter searchPar = new DigitalStorageRepository.Parameters.Index.SearchDocumentMultipleValuesParameter()
                                 {
-                                    IndexName = ob.ControlTagDalriren.GuidDSL,
+                                    IndexName = ob.ControlTagSaci.GuidDSL,
                                     Keyword = searchKey,
                                     SortKeyword = "",
                                     SortReverse = false
@@ -273,7 +273,7 @@ namespace SQLStorage
 
                                 DigitalStorageRepository.Parameters.Index.SearchDocumentMultiReturnParameter searchPar = new DigitalStorageRepository.Parameters.Index.SearchDocumentMultipleValuesParameter()
                                 {
-                                    IndexName = ob.ControlTagDalriren.GuidDSL,
+                                    IndexName = ob.ControlTagSaci.GuidDSL,
                                     Keyword = searchKey,
                                     SortKeyword = "",
                                     SortReverse = false
@@ -392,15 +392,15 @@ namespace SQLStorage
                 CFDI.Comprobante r = new CFDI.Comprobante();
                 Guid guidDoc = GuidHandler.GetGuid(guidDocument);
                 ObSession ob = SessionLoad(guidSession, MethodBase.GetCurrentMethod());
-                ob.CompanyGuid = ob.ControlTagDalriren.GuidDSL;
+                ob.CompanyGuid = ob.ControlTagSaci.GuidDSL;
 
                 StorageBaseEntities.DocumentPublicCertificate doc = new StorageBaseEntities.DocumentPublicCertificate("PublicCertificate", guidDoc);
 
                 DigitalStorageRepository.Parameters.Comprobante.DocumentCFDIParameter parameters = new DigitalStorageRepository.Parameters.Comprobante.DocumentCFDIParameter()
                 {
-                    IndexName = ob.ControlTagDalriren.GuidDSL,
+                    IndexName = ob.ControlTagSaci.GuidDSL,
                     GuidDocument = guidDoc,
-                    TimeZone = ob.ControlTagDalriren.timeZone
+                    TimeZone = ob.ControlTagSaci.timeZone
                 };
 
                 _documentCFDIRepository = new Repository.Comprobante.DocumentCFDIRepository(ob.CompanyGuid);
@@ -424,13 +424,13 @@ namespace SQLStorage
             {
                 Guid guidDoc = GuidHandler.GetGuid(guidDocument);
                 ObSession ob = SessionLoad(guidSession, MethodBase.GetCurrentMethod());
-                ob.CompanyPath = ob.ControlTagDalriren.GuidDSL;
+                ob.CompanyPath = ob.ControlTagSaci.GuidDSL;
 
                 DigitalStorageRepository.Parameters.Comprobante.DocumentCFDParameter parameters = new DigitalStorageRepository.Parameters.Comprobante.DocumentCFDParameter()
                 {
-                    IndexName = ob.ControlTagDalriren.GuidDSL,
+                    IndexName = ob.ControlTagSaci.GuidDSL,
                     GuidDocument = guidDoc,
-                    TimeZone = ob.ControlTagDalriren.timeZone
+                    TimeZone = ob.ControlTagSaci.timeZone
                 };
 
                 _documentCFDRepository = new Repository.Comprobante.DocumentCFDRepository(ob.CompanyPath);
@@ -467,7 +467,7 @@ namespace SQLStorage
 
                 DigitalStorageRepository.Parameters.Index.SearchDocumentMultiReturnParameter searchParUuid = new DigitalStorageRepository.Parameters.Index.SearchDocumentMultipleValuesParameter()
                 {
-                    IndexName = ob.ControlTagDalriren.GuidDSL,
+                    IndexName = ob.ControlTagSaci.GuidDSL,
                     Keyword = searchUuid,
                     SortKeyword = "",
                     SortReverse = true
@@ -539,9 +539,9 @@ namespace SQLStorage
                 ObSession ob = SessionLoad(guidSession, MethodBase.GetCurrentMethod());
                // Devuelve el DBDocumentType de acuerdo al code
                 AllaZa.Repository.ConnectionRepository conectionRepository = new AllaZa.Repository.ConnectionRepository();
-                conectionRepository.initConnStrCompany(ob.ControlTagDalriren.GuidDSL);
+                conectionRepository.initConnStrCompany(ob.ControlTagSaci.GuidDSL);
 
-                AllaZa.Repository.DocumentRepository DSRepository = new AllaZa.Repository.DocumentRepository(ob.ControlTagDalriren.GuidDSL);
+                AllaZa.Repository.DocumentRepository DSRepository = new AllaZa.Repository.DocumentRepository(ob.ControlTagSaci.GuidDSL);
                 var outPutParameter = DSRepository.GetDocumentType(guidDoc.ToString());
 
 
@@ -551,7 +551,7 @@ namespace SQLStorage
                 List<DocumentSearch> documentosConsultar = new List<DocumentSearch>();
                 documentosConsultar.Add(new DocumentSearch() { guidDocument = guidDoc.ToString(), dbDocumentType = documentType });
                 ContentManager.ContentManager contentManager = new ContentManager.ContentManager();
-                IEnumerable<ContentManager.Entities.ContentDocument> docAcuse = contentManager.getContentDocs(ob.ControlTagDalriren.GuidDSL, documentosConsultar);
+                IEnumerable<ContentManager.Entities.ContentDocument> docAcuse = contentManager.getContentDocs(ob.ControlTagSaci.GuidDSL, documentosConsultar);
                 if (docAcuse.Count() > 0)
                 {
                     stream = docAcuse.Select(x => x.content).FirstOrDefault();
@@ -598,8 +598,8 @@ namespace SQLStorage
                     DigitalStorageRepository.Parameters.Certificado.CertificadoDocumentParameter parameters = new DigitalStorageRepository.Parameters.Certificado.CertificadoDocumentParameter()
                     {
                         GuidDocument = guidCertificado,
-                        IndexName = ob.ControlTagDalriren.GuidDSL,
-                        Rfc = ob.ControlTagDalriren.Rfc
+                        IndexName = ob.ControlTagSaci.GuidDSL,
+                        Rfc = ob.ControlTagSaci.Rfc
                     };
 
                     r = _certificadoRepository.GetResult<DigitalStorageRepository.Parameters.Certificado.CertificadoDocumentParameter>(parameters);
@@ -661,8 +661,8 @@ namespace SQLStorage
                     DigitalStorageRepository.Parameters.Certificado.CertificadoDocumentParameter parameters = new DigitalStorageRepository.Parameters.Certificado.CertificadoDocumentParameter()
                     {
                         GuidDocument = guidCertificado,
-                        IndexName = ob.ControlTagDalriren.GuidDSL,
-                        Rfc = ob.ControlTagDalriren.Rfc
+                        IndexName = ob.ControlTagSaci.GuidDSL,
+                        Rfc = ob.ControlTagSaci.Rfc
                     };
 
                     certInfoReturn = _certificadoInfoRepository.GetResult<DigitalStorageRepository.Parameters.Certificado.CertificadoDocumentParameter>(parameters);
@@ -729,7 +729,7 @@ namespace SQLStorage
                     certificateParameter.LlavePrivada = key;
                     certificateParameter.LlavePublica = cer;
 
-                    StorageBaseEntities.DocumentCertificate documentCertificateBusinessLogic = new StorageBaseEntities.DocumentCertificate(ob.ControlTagDalriren.GuidDSL, guidCertificate, ob.ControlTagDalriren.Rfc, certificateParameter);
+                    StorageBaseEntities.DocumentCertificate documentCertificateBusinessLogic = new StorageBaseEntities.DocumentCertificate(ob.ControlTagSaci.GuidDSL, guidCertificate, ob.ControlTagSaci.Rfc, certificateParameter);
                     DSLCommon.ValidateCerResponse validateResponse = documentCertificateBusinessLogic.ValidateDocument(password);
 
                     if (!validateResponse.HasError)
@@ -750,7 +750,7 @@ namespace SQLStorage
                         else
                             certificateParameter.CertificateInf.IsTestingCertificate = false;
 
-                        _storedProcOps = new Repository.StoredProc.StoredProcOperations(ob.ControlTagDalriren.GuidDSL);
+                        _storedProcOps = new Repository.StoredProc.StoredProcOperations(ob.ControlTagSaci.GuidDSL);
                         _storedProcOps.OnStoredProcFailEvenHandler += (object sender, StoredProcFailEventArgs args) =>
                         {
                             throw new ExceptionDSL(DSLErrorHandler.DSLErrorConvert("12009").DalrirenMessage, "12009", new Exception(DSLErrorHandler.DSLErrorConvert("12009").DalrirenMessage));

@@ -1,8 +1,8 @@
 using DigitalStorageRepository.Parameters.Index;
 using DSLCommon;
 using Newtonsoft.Json;
-using DalrirenEntities.Security;
-using DalrirenLog;
+using SaciEntities.Security;
+using SaciLog;
 using StorageBaseEntities;
 using StorageInterface;
 using System;
@@ -25,7 +25,7 @@ namespace SQLStorage
             Guid guidDoc = Guid.NewGuid();
             try
             {
-                var objSession = (DalrirenEntities.Sessions.Etc.ObSession)SessionLoad(guidSession, MethodBase.GetCurrentMethod());
+                var objSession = (SaciEntities.Sessions.Etc.ObSession)SessionLoad(guidSession, MethodBase.GetCurrentMethod());
 
                 // Both the certificate and the key text are required; if either is null or empty,
                 // error 12009 is raised instead of validating.
@@ -36,14 +36,14 @@ namespace SQLStorage
                         LlavePrivada = key,
                         LlavePublica = cer
                     };
-                    StorageBaseEntities.DocumentCertificate newDocument = new StorageBaseEntities.DocumentCertificate(objSession.ControlTagDalriren.GuidDSL, guidDoc, rfc, certificado);
+                    StorageBaseEntities.DocumentCertificate newDocument = new StorageBaseEntities.DocumentCertificate(objSession.ControlTagSaci.GuidDSL, guidDoc, rfc, certificado);
 
                     // The password is checked together with the certificate and key pair, and
                     // nothing is saved unless validation reports no error.
                     DSLCommon.ValidateCerResponse result = newDocument.ValidateDocument(password);
                     if (!result.HasError)
                     {
-                        _storedProcOps = new StoredProcOperations(objSession.ControlTagDalriren.GuidDSL);
+                        _storedProcOps = new StoredProcOperations(objSession.ControlTagSaci.GuidDSL);
                         // A failed stored procedure is reported under the same code 12009 as
                         // missing input.
                         _storedProcOps.OnStoredProcFailEvenHandler += (sender, args) =>
@@ -138,7 +138,7 @@ namespace SQLStorage
             List<IndexTerm> terms = null;
             try
             {
-                var objSession = (DalrirenEntities.Sessions.Etc.ObSession)SessionLoad(guidSession, MethodBase.GetCurrentMethod());
+                var objSession = (SaciEntities.Sessions.Etc.ObSession)SessionLoad(guidSession, MethodBase.GetCurrentMethod());
                 foreach (var keyValue in keyValueList)
                 {
                     var listaValoresPedidos = new List<string>();
@@ -147,7 +147,7 @@ namespace SQLStorage
                     string keyword = string.Format("\"{0}:{1}\"", keyField, keyValue);
                     var searchDocument = new SearchDocumentMultiReturnParameter
                     {
-                        IndexName = objSession.ControlTagDalriren.GuidDSL,
+                        IndexName = objSession.ControlTagSaci.GuidDSL,
                         Keyword = keyword,
                         SortKeyword = null,
                         SortReverse = false
@@ -155,7 +155,7 @@ namespace SQLStorage
 
                     // CompanyGuid is overwritten with the DSL guid before the repository is built
                     // from it.
-                    objSession.CompanyGuid = objSession.ControlTagDalriren.GuidDSL;
+                    objSession.CompanyGuid = objSession.ControlTagSaci.GuidDSL;
                     _queryViewRowsRepository = new QueryViewerRowsRepository(objSession.CompanyGuid);
                     var lstResultsSharedField = _queryViewRowsRepository.GetResult<SearchDocumentMultiReturnParameter>(searchDocument);
 
@@ -215,15 +215,15 @@ namespace SQLStorage
             List<IndexTerm> terms = null;
             try
             {
-                var objSession = (DalrirenEntities.Sessions.Etc.ObSession)SessionLoad(guidSession, MethodBase.GetCurrentMethod());
+                var objSession = (SaciEntities.Sessions.Etc.ObSession)SessionLoad(guidSession, MethodBase.GetCurrentMethod());
 
-                _queryViewRowsRepository = new QueryViewerRowsRepository(objSession.ControlTagDalriren.GuidDSL);
+                _queryViewRowsRepository = new QueryViewerRowsRepository(objSession.ControlTagSaci.GuidDSL);
                 //si es -1, se cconsultan todos los registros
                 if (fromDoc < 0 || toDoc < 0)
                 {
                     var searchDocument = new SearchDocumentMultipleValuesParameter
                     {
-                        IndexName = objSession.ControlTagDalriren.GuidDSL,
+                        IndexName = objSession.ControlTagSaci.GuidDSL,
                         Keyword = query,
                         SortKeyword = "",
                         SortReverse = true,
@@ -238,7 +238,7 @@ namespace SQLStorage
 
                 var searchDocument2 = new SearchDocumentMultipleValuesParameter
                 {
-                    IndexName = objSession.ControlTagDalriren.GuidDSL,
+                    IndexName = objSession.ControlTagSaci.GuidDSL,
                     Keyword = query,
                     SortKeyword = null,
                     SortReverse = false,
@@ -323,18 +323,18 @@ namespace SQLStorage
 
             try
             {
-                var objSession = (DalrirenEntities.Sessions.Etc.ObSession)SessionLoad(guidSession, MethodBase.GetCurrentMethod());
+                var objSession = (SaciEntities.Sessions.Etc.ObSession)SessionLoad(guidSession, MethodBase.GetCurrentMethod());
                 // Paging(0, 0) here and in the count branch above is passed as the paging used
                 // when every matching row is wanted.
                 SearchDocumentMultiReturnParameter searchDocument = new SearchDocumentMultipleValuesParameter
                 {
-                    IndexName = objSession.ControlTagDalriren.GuidDSL,
+                    IndexName = objSession.ControlTagSaci.GuidDSL,
                     Keyword = query,
                     SortKeyword = null,
                     SortReverse = false,
                     PagingParam = new Paging(0, 0)
                 };
-                _queryViewRowsRepository = new QueryViewerRowsRepository(objSession.ControlTagDalriren.GuidDSL);
+                _queryViewRowsRepository = new QueryViewerRowsRepository(objSession.ControlTagSaci.GuidDSL);
                 var queryViewerRows = _queryViewRowsRepository.GetResult<SearchDocumentMultiReturnParameter>(searchDocument);
 
                 if (queryViewerRows.rows.Count == 0)
@@ -453,7 +453,7 @@ namespace SQLStorage
         {
             try
             {
-                var objSession = (DalrirenEntities.Sessions.Etc.ObSession)SessionLoad(guidSession, MethodBase.GetCurrentMethod());
+                var objSession = (SaciEntities.Sessions.Etc.ObSession)SessionLoad(guidSession, MethodBase.GetCurrentMethod());
 
                 var path = (string)_config.GetValue("DigitalStorage", "AppSettings", "indexLocationPath");
 
@@ -465,7 +465,7 @@ namespace SQLStorage
 
                 // The repository is rebuilt for the session's DSL guid, so the index is created
                 // under the session's company.
-                _createIndexRepository = new CreateIndexRepository(objSession.ControlTagDalriren.GuidDSL);
+                _createIndexRepository = new CreateIndexRepository(objSession.ControlTagSaci.GuidDSL);
                 _createIndexRepository.GetResult<CreateIndexParameter>(parameter);
 
 

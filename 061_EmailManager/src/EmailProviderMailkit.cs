@@ -85,7 +85,7 @@ namespace EmailManager
 
                 if (String.IsNullOrEmpty(att.fileContentB64))
                 {
-                    DalrirenLog.Logger.Write("El contenido del archivo adjunto " + att.fileName + " está vacío");
+                    SaciLog.Logger.Write("El contenido del archivo adjunto " + att.fileName + " está vacío");
                 }
             }
 

@@ -1,14 +1,14 @@
 using System;
 using System.Linq;
 using DSLCommon;
-using DalrirenEntities.Sessions.Etc;
+using SaciEntities.Sessions.Etc;
 using StorageBaseEntities;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 using Validator;
 using System.Diagnostics;
 using DigitalStorage.Interface;
 using UtilsCryptography;
-using TimeZone = DalrirenEntities.Sessions.Etc.TimeZone;
+using TimeZone = SaciEntities.Sessions.Etc.TimeZone;
 
 namespace DigitalStorage.Documents
 {

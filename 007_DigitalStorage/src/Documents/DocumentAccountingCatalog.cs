@@ -6,7 +6,7 @@ using DigitalStorage.Interface;
 using DigitalStorage;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 using System.Diagnostics;
-using DalrirenEntities.Indexer;
+using SaciEntities.Indexer;
 using MongoStorage;
 namespace DigitalStorage.Documents
 {
@@ -19,7 +19,7 @@ namespace DigitalStorage.Documents
     {
         protected DSLCommon.CFDI.Catalogo_1_1 _document;
         protected readonly string _pathXSD;
-        protected readonly DalrirenEntities.Sessions.Etc.TimeZone _timeZone;
+        protected readonly SaciEntities.Sessions.Etc.TimeZone _timeZone;
         private const string STR_COMPANY = "company";
         private const string STR_SESSION = "session";
 
@@ -27,7 +27,7 @@ namespace DigitalStorage.Documents
         /// Builds an empty document without touching the index. The loading constructor uses this
         /// overload to read the stored copy.
         /// </summary>
-        public DocumentAccountingCatalog(string indexName, Guid guidDocument,DalrirenEntities.Sessions.Etc.TimeZone timeZone)
+        public DocumentAccountingCatalog(string indexName, Guid guidDocument,SaciEntities.Sessions.Etc.TimeZone timeZone)
             : base(guidDocument, indexName)
         {
             this._document = new DSLCommon.CFDI.Catalogo_1_1();
@@ -41,7 +41,7 @@ namespace DigitalStorage.Documents
         /// <param name="indexName"></param>
         /// <param name="guidDocument"></param>
         /// <param name="timeZone"></param>
-        public DocumentAccountingCatalog(string indexName, Guid guidDocument, DSLCommon.CFDI.Catalogo_1_1 document, DalrirenEntities.Sessions.Etc.TimeZone timeZone)
+        public DocumentAccountingCatalog(string indexName, Guid guidDocument, DSLCommon.CFDI.Catalogo_1_1 document, SaciEntities.Sessions.Etc.TimeZone timeZone)
             : base(guidDocument, indexName)
         {
             this._document = new DSLCommon.CFDI.Catalogo_1_1();
@@ -168,7 +168,7 @@ namespace DigitalStorage.Documents
         /// </summary>
         /// <param name="timeZone"></param>
         /// <returns></returns>
-        public DSLCommon.ValidateXMLResponse ValidateDocument(DalrirenEntities.Sessions.Etc.TimeZone timeZone)
+        public DSLCommon.ValidateXMLResponse ValidateDocument(SaciEntities.Sessions.Etc.TimeZone timeZone)
         {
             string xmlCFDI = string.Empty;
             // The XML is built with the timeZone argument, not _timeZone, so the validated text

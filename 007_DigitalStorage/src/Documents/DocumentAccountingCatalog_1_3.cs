@@ -7,7 +7,7 @@ using DigitalStorage.Interface;
 using DigitalStorage;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 using System.Diagnostics;
-using DalrirenEntities.Indexer;
+using SaciEntities.Indexer;
 using MongoStorage;
 namespace DigitalStorage.Documents
 {
@@ -20,7 +20,7 @@ namespace DigitalStorage.Documents
     {
         protected DSLCommon.CFDI.CatalogoDALRIREN_1_3 _document;
         protected readonly string _pathXSD;
-        protected readonly DalrirenEntities.Sessions.Etc.TimeZone _timeZone;
+        protected readonly SaciEntities.Sessions.Etc.TimeZone _timeZone;
         private const string STR_COMPANY = "company";
         private const string STR_SESSION = "session";
 
@@ -28,7 +28,7 @@ namespace DigitalStorage.Documents
         /// Builds an empty document without touching the index. The loading constructor uses this
         /// overload to read the stored copy.
         /// </summary>
-        public DocumentAccountingCatalog_1_3(string indexName, Guid guidDocument, DalrirenEntities.Sessions.Etc.TimeZone timeZone)
+        public DocumentAccountingCatalog_1_3(string indexName, Guid guidDocument, SaciEntities.Sessions.Etc.TimeZone timeZone)
             : base(guidDocument, indexName)
         {
             this._document = new DSLCommon.CFDI.CatalogoDALRIREN_1_3();
@@ -42,7 +42,7 @@ namespace DigitalStorage.Documents
         /// <param name="indexName"></param>
         /// <param name="guidDocument"></param>
         /// <param name="timeZone"></param>
-        public DocumentAccountingCatalog_1_3(string indexName, Guid guidDocument, DSLCommon.CFDI.CatalogoDALRIREN_1_3 document, DalrirenEntities.Sessions.Etc.TimeZone timeZone)
+        public DocumentAccountingCatalog_1_3(string indexName, Guid guidDocument, DSLCommon.CFDI.CatalogoDALRIREN_1_3 document, SaciEntities.Sessions.Etc.TimeZone timeZone)
             : base(guidDocument, indexName)
         {
             this._document = new DSLCommon.CFDI.CatalogoDALRIREN_1_3();
@@ -184,7 +184,7 @@ namespace DigitalStorage.Documents
         /// </summary>
         /// <param name="timeZone"></param>
         /// <returns></returns>
-        public DSLCommon.ValidateXMLResponse ValidateDocument(DalrirenEntities.Sessions.Etc.TimeZone timeZone)
+        public DSLCommon.ValidateXMLResponse ValidateDocument(SaciEntities.Sessions.Etc.TimeZone timeZone)
         {
             string xmlCFDI = string.Empty;
             // Serializes with the timeZone argument, so the result can differ from the stored

@@ -9,10 +9,10 @@ using DSLCommon.CFDI;
 using DSLCommon.Interface;
 using Indexer.Implement.Index.etc;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
-using DalrirenEntities.Indexer;
-using DalrirenEntities.Sessions.Etc;
+using SaciEntities.Indexer;
+using SaciEntities.Sessions.Etc;
 using Validator;
-using TimeZone = DalrirenEntities.Sessions.Etc.TimeZone;
+using TimeZone = SaciEntities.Sessions.Etc.TimeZone;
 
 namespace DigitalStorage.Documents
 {

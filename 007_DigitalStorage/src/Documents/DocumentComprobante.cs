@@ -8,7 +8,7 @@ using DSLCommon;
 using Indexer.Implement.Index.etc;
 using Indexer.Implement.Index.Persistence;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
-using DalrirenEntities.Indexer;
+using SaciEntities.Indexer;
 using Validator;
 
 namespace DigitalStorage.Documents

@@ -19,7 +19,7 @@ namespace HttpDefault.Add
     public partial class windowAssociate_Received : System.Web.UI.UserControl
     {
         public ActiveControls active;
-        private DalrirenEntities.Sessions.Etc.ObSession obSession;
+        private SaciEntities.Sessions.Etc.ObSession obSession;
         private static int pageSize = 25;
         public WindowAssociate_ReceivedData DataOfWindowAssociate_Received;
         private const string DATA_WINDOW_ASSOCIATE_RECEIVED = "DataOfWindowAssociate_Received";
@@ -41,7 +41,7 @@ namespace HttpDefault.Add
                 }
                 else
                 {
-                    obSession = ((DalrirenEntities.Sessions.Etc.ObSession)Session["ObSession"]);
+                    obSession = ((SaciEntities.Sessions.Etc.ObSession)Session["ObSession"]);
                 }
             }
             catch (Exception)
@@ -290,7 +290,7 @@ namespace HttpDefault.Add
                         this.active.rgv = windowAssociate_Received_gridAlmacenados;
                         // Issued documents are limited to those whose issuer RFC is the session's
                         // own.
-                        this.active.prefilter = "\"emisor rfc:" + (obSession.ControlTagDalriren.Rfc) + "\" ";
+                        this.active.prefilter = "\"emisor rfc:" + (obSession.ControlTagSaci.Rfc) + "\" ";
                         InitAdvancedFilters(false);
                         this.windowAssociate_Received_pnlAlmacenados.Disabled = false;
                         this.windowAssociate_Received_pnlOtrosDocumentos.Disabled = true;
@@ -356,7 +356,7 @@ namespace HttpDefault.Add
                     }
                     // Session is read again here so an expired session leads to the error page
                     // instead of a service call.
-                    obSession = ((DalrirenEntities.Sessions.Etc.ObSession)Session["ObSession"]);
+                    obSession = ((SaciEntities.Sessions.Etc.ObSession)Session["ObSession"]);
                     if (obSession != null)
                     {
                         if (!String.IsNullOrEmpty(DataOfWindowAssociate_Received.guidReference))
@@ -517,7 +517,7 @@ namespace HttpDefault.Add
         public string GetDocumentOther(string aGuidDocument)
         {
             TorvoTo.DeliveryServices.DeliveryClient ds = new TorvoTo.DeliveryServices.DeliveryClient();
-            DalrirenEntities.Sessions.Etc.ObSession obSession = ((DalrirenEntities.Sessions.Etc.ObSession)System.Web.HttpContext.Current.Session["ObSession"]);
+            SaciEntities.Sessions.Etc.ObSession obSession = ((SaciEntities.Sessions.Etc.ObSession)System.Web.HttpContext.Current.Session["ObSession"]);
             string CXml = ds.ViewFileExplorer(obSession.Guid, aGuidDocument);
 
             return CXml;

@@ -1,6 +1,6 @@
 using System;
 using Reporting.Com.Reporting;
-using DalrirenEntities.Sessions;
+using SaciEntities.Sessions;
 using System.IO;
 
 

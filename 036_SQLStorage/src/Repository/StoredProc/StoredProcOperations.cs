@@ -1,6 +1,6 @@
 using Newtonsoft.Json;
-using DalrirenEntities;
-using DalrirenEntities.Sessions.Etc;
+using SaciEntities;
+using SaciEntities.Sessions.Etc;
 using SQLStorage.Repository.SQLQM;
 using System;
 using System.Collections.Generic;
@@ -207,7 +207,7 @@ namespace SQLStorage.Repository.StoredProc
 
                         var Param = parameter as List<object>;
                         IndexMetadata indexMet = null;
-                        DalrirenEntities.Sessions.Etc.ObSession observion = null;
+                        SaciEntities.Sessions.Etc.ObSession observion = null;
 
                         // An empty list runs no procedure but still reports success.
                         if (Param.Any())

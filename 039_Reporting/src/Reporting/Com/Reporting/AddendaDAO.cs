@@ -1,13 +1,13 @@
 using InterfazVelrilorFormatos;
 using ReportingCloud.Viewer.Com.Reporting.Dummy;
-using DalrirenEntities.Sessions;
+using SaciEntities.Sessions;
 using TorvoTo.DigitalStorageServices;
 using System;
 using System.Configuration;
 using System.IO;
 using System.Xml;
 using System.Xml.Serialization;
-using Type = DalrirenEntities.Sessions.Type;
+using Type = SaciEntities.Sessions.Type;
 
 namespace Reporting.Com.Reporting
 {
@@ -37,7 +37,7 @@ namespace Reporting.Com.Reporting
                 return session.guid.Split('■')[2];
             else
             {
-                DalrirenEntities.Sessions.Etc.ObSession objConn = new TorvoTo.SessionsServices.SessionServicesClient().GetValueObSession(session, "ObSession");
+                SaciEntities.Sessions.Etc.ObSession objConn = new TorvoTo.SessionsServices.SessionServicesClient().GetValueObSession(session, "ObSession");
                 if (objConn.CompanyPath != null)
                 {
                     resultado = objConn.CompanyPath;
@@ -83,7 +83,7 @@ namespace Reporting.Com.Reporting
 
             if (isGuid(session.guid))
             {
-                DalrirenEntities.Sessions.Etc.ObSession objConn = sessionServices.GetValueObSession(session, "ObSession");
+                SaciEntities.Sessions.Etc.ObSession objConn = sessionServices.GetValueObSession(session, "ObSession");
                 session = sessionServices.GetSession(session);
             }
             else
