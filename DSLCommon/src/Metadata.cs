@@ -1,0 +1,148 @@
+using System;
+using System.Xml;
+using System.Xml.Serialization;
+
+namespace DSLCommon
+{
+    /// <summary>
+    /// The metadata file that the digital storage keeps beside each document: the document itself
+    /// (Document, a serialized DSLCommon.Document), its type, hash and status, its references to
+    /// other documents and the applications' data (MetadataApp).
+    /// </summary>
+    [Serializable]
+    [XmlType(Namespace = Metadata.XmlNamespace)]
+    [XmlRoot(Namespace = Metadata.XmlNamespace, IsNullable = false)]
+    public class Metadata
+    {
+        public const string XmlNamespace = "http://www.britevex.com";
+
+        [XmlAttribute] public string GuidDocument { get; set; }
+        [XmlAttribute] public MetadataType Type { get; set; }
+        [XmlAttribute] public DateTime TimeStamp { get; set; }
+        [XmlAttribute] public string Hash { get; set; }
+        [XmlAttribute] public MetadataEstatus Status { get; set; }
+        public XmlElement Document { get; set; }
+
+        [XmlArrayItem("DocumentRef", IsNullable = false)]
+        public MetadataDocumentRef[] Reference { get; set; }
+
+        public MetadataMetadataApp MetadataApp { get; set; }
+
+        public Metadata()
+        {
+            GuidDocument = string.Empty;
+            Hash = string.Empty;
+            TimeStamp = DateTime.Now;
+        }
+    }
+
+    /// <summary>The applications' data of a document: one element per MetadataAppType.</summary>
+    [Serializable]
+    [XmlType(AnonymousType = true, Namespace = Metadata.XmlNamespace)]
+    public class MetadataMetadataApp
+    {
+        [XmlAnyElement]
+        public XmlElement[] Any { get; set; }
+    }
+
+    /// <summary>A reference from a document to another one.</summary>
+    [Serializable]
+    [XmlType(Namespace = Metadata.XmlNamespace)]
+    public class MetadataDocumentRef
+    {
+        public string Guid { get; set; }
+        public string Comment { get; set; }
+        public MetadataDocumentRefAggregationType AggregationType { get; set; }
+        public MetadataDocumentRefApplicationType ApplicationType { get; set; }
+    }
+
+    /// <summary>The references of a document, as the services hand them over.</summary>
+    [Serializable]
+    [XmlType(Namespace = Metadata.XmlNamespace)]
+    public class MetadataDocumentRefs
+    {
+        public string GuidDocument { get; set; }
+
+        [XmlArrayItem("DocumentRef", IsNullable = false)]
+        public MetadataDocumentRef[] DocumentRef { get; set; }
+    }
+
+    /// <summary>A stored document: its body (XML) and how it is kept.</summary>
+    [Serializable]
+    [XmlType(Namespace = Metadata.XmlNamespace)]
+    [XmlRoot(Namespace = Metadata.XmlNamespace, IsNullable = false)]
+    public class Document
+    {
+        public XmlElement Body { get; set; }
+        public bool Compressed { get; set; }
+        public DocumentType Type { get; set; }
+    }
+
+    /// <summary>One field of a document's metadata, by name.</summary>
+    [Serializable]
+    public class MetadataField
+    {
+        public string FieldName { get; set; }
+        public string FieldValue { get; set; }
+    }
+
+    /// <summary>An application's data of one document, as SetMetadataApps receives it.</summary>
+    [Serializable]
+    public class MetadataAppObj
+    {
+        public string GuidDocument { get; set; }
+        public MetadataAppType AppType { get; set; }
+        public string Value { get; set; }
+    }
+
+    /// <summary>
+    /// An application's data of a document. Value is what is kept in Metadata.MetadataApp, as
+    /// TypeValue serializes it: the data's own class for the applications that have one, else an
+    /// element named after AppType holding the text (ValueProperty reads and writes the text).
+    /// </summary>
+    public class MetadataAppParam
+    {
+        public MetadataAppType AppType { get; set; }
+
+        public object Value { get; set; }
+
+        public object ValueProperty
+        {
+            get
+            {
+                XmlElement element = Value as XmlElement;
+                return element != null ? element.InnerText : Value;
+            }
+            set
+            {
+                if (TypeValue == typeof(XmlElement) && !(value is XmlElement))
+                {
+                    XmlDocument owner = new XmlDocument();
+                    XmlElement element = owner.CreateElement(AppType.ToString());
+                    element.InnerText = Convert.ToString(value);
+                    Value = element;
+                }
+                else
+                {
+                    Value = value;
+                }
+            }
+        }
+
+        /// <summary>The class that the application's data is serialized as.</summary>
+        public Type TypeValue
+        {
+            get
+            {
+                switch (AppType)
+                {
+                    case MetadataAppType.AdditionalNominas: return typeof(AdditionalNominas);
+                    case MetadataAppType.AdditionalAccounting: return typeof(AdditionalAccounting);
+                    case MetadataAppType.AdditionalRetenciones: return typeof(AdditionalRetenciones);
+                    case MetadataAppType.AdditionalDoctoDigital: return typeof(AdditionalDoctoDigital);
+                    default: return typeof(XmlElement);
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,86 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace DSLCommon.semaphore
+{
+    /// <summary>
+    /// Progress of the long processes (backup, restore, migration, merge, ...). Each process
+    /// publishes its status ("done|total|percent|||error") under its guid; the monitors read the
+    /// entries as "guid|status" joined with ';'.
+    /// </summary>
+    public static class ProviderDictionary
+    {
+        private class Entry
+        {
+            public string Company;
+            public ProviderProcess Process;
+            public string Value;
+        }
+
+        private static readonly Dictionary<string, Entry> processes = new Dictionary<string, Entry>();
+        private static readonly object sync = new object();
+
+        public static void setValueDictionaryProcess(string company, string value, ProviderProcess process, string guidProcess)
+        {
+            lock (sync)
+            {
+                processes[guidProcess ?? string.Empty] = new Entry { Company = company, Process = process, Value = value };
+            }
+        }
+
+        /// <summary>Every process as "guid|status;"; a lone ";" when there is none.</summary>
+        public static string getStatusDictionaryProcess()
+        {
+            lock (sync)
+            {
+                if (processes.Count == 0)
+                {
+                    return ";";
+                }
+                return string.Concat(processes.Select(p => p.Key + "|" + p.Value.Value + ";"));
+            }
+        }
+
+        /// <summary>The status of one process, or an empty string when it published none.</summary>
+        public static string getExclusiveProcess(string guidProcess)
+        {
+            lock (sync)
+            {
+                Entry entry;
+                return processes.TryGetValue(guidProcess ?? string.Empty, out entry) ? entry.Value : string.Empty;
+            }
+        }
+
+        /// <summary>
+        /// Throws ExceptionDSL 12499 while a process of this kind runs for the company: one whose
+        /// status has not reached 100 percent and carries no error.
+        /// </summary>
+        public static void canProcessProviderException(string company, ProviderProcess process)
+        {
+            lock (sync)
+            {
+                if (processes.Values.Any(e => e.Process == process && string.Equals(e.Company, company, StringComparison.OrdinalIgnoreCase) && IsRunning(e.Value)))
+                {
+                    throw new ExceptionDSL(DSLErrorHandler.DSLErrorConvert("12499").SaciMessage, "12499");
+                }
+            }
+        }
+
+        /// <summary>True when no process of the company is running.</summary>
+        public static bool validateStatusProcesses(string company)
+        {
+            lock (sync)
+            {
+                return !processes.Values.Any(e => string.Equals(e.Company, company, StringComparison.OrdinalIgnoreCase) && IsRunning(e.Value));
+            }
+        }
+
+        private static bool IsRunning(string value)
+        {
+            string[] parts = (value ?? string.Empty).Split('|');
+            bool failed = parts.Length > 5 && parts[5].Length > 0;
+            return !failed && !(parts.Length > 2 && parts[2] == "100");
+        }
+    }
+}
