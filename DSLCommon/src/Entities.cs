@@ -135,6 +135,7 @@ namespace DSLCommon
     }
 
     /// <summary>A document handed to SetDocuments: its file, compressed content and, once read, its kind.</summary>
+    [Serializable]
     public class UploadDocument
     {
         public string fileName { get; set; }

@@ -75,6 +75,6 @@ namespace DSLCommon
     /// <summary>Status of a certificate in the SAT's list of certificates.</summary>
     public enum CertificateSATType
     {
-        activo, revocado
+        activo, revocado, A1_FIEL, A1_FIEL_SellosPendienteRevocar, SelloCFD, ManejadorDeSolicitud
     }
 }

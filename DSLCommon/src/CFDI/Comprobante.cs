@@ -8,7 +8,7 @@ namespace DSLCommon.CFDI
     [Serializable]
     [XmlType(AnonymousType = true, Namespace = Comprobante.XmlNamespace)]
     [XmlRoot(Namespace = Comprobante.XmlNamespace, IsNullable = false)]
-    public class Comprobante
+    public class Comprobante : DSLCommon.Interface.IDocumentBase
     {
         public const string XmlNamespace = "http://www.sat.gob.mx/cfd/3";
 

@@ -1,0 +1,26 @@
+namespace DSLCommon.Add
+{
+    /// <summary>
+    /// The views of the document viewer (ADD). The pages of two generations name them in Spanish
+    /// and in English; both names stand, each its own view.
+    /// </summary>
+    public enum ViewType
+    {
+        Emitidos, Recibidos, OtrosDoctos, Referenciados, Observaciones, MetadataApp, ReciboNomina, RetencionesRecibidas,
+        RetencionesEmitidas, DoctosContaBan, PagosRecibidos, PagosEmitidos,
+        Almacenados, OtrosDocumentos, IncomeInvoice, OutcomeInvoice, OtherDocs, ElectronicAccounting, BalanceSheet,
+        IncomeRetention, OutcomeRetention, PaymentIncome, PaymentOutcome
+    }
+
+    /// <summary>Filters that a view applies before the user's own.</summary>
+    public enum PreFilter
+    {
+        OtrosDocumentos, OtherDocs
+    }
+
+    /// <summary>The applications whose associations the user may remove.</summary>
+    public enum EnableRemoveAsoc
+    {
+        ADD, Accounting, Banks
+    }
+}
