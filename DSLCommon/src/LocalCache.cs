@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace DSLCommon
+namespace DSLCommon.Base
 {
     /// <summary>Values kept for a number of minutes after they were last set.</summary>
     public class LocalCache<T>
