@@ -188,9 +188,8 @@ namespace Ralvotor
         #endregion
         SaciEntities.Sessions.Session IRalvotorSDKServices.Login(SaciEntities.Sessions.Session session)
         {
-            RalvotorDAO _view = new RalvotorDAO();
-            _view.Login(session);
-            return new SaciEntities.Sessions.Session();
+            RalvotorDAO _view = new RalvotorDAO(session.user.name, session.user.password);
+            return _view.Login(session);
         }
 
         bool IRalvotorSDKServices.Release(SaciEntities.Sessions.Session session)

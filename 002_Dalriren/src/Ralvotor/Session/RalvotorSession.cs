@@ -1,4 +1,4 @@
-namespace Ralvotor.Session
+namespace Ralvotor.Com.Session
 {
     class RalvotorSession
     {

@@ -133,6 +133,13 @@ namespace Ralvotor.Com.Session
 
         public Session Login(Session session)
         {
+            LORLERELiComercial.Comercial comercial = GetSession(session);
+            if (comercial != null)
+            {
+                session.SetValue("instance", comercial);
+                session.SetValue("instanceIT", new LORLERELiComercial.TTInterfazTabla());
+                GlobalSession.SetSession(session);
+            }
             return session;
         }
 

@@ -1,6 +1,3 @@
-using Dalriren.Com.ContabilidadElectronica;
-using Dalriren.Com.ContabilidadElectronica.Comun.Catalogos;
-using Dalriren.Core.Entities;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -2269,7 +2266,7 @@ namespace Dalriren.Com.Loader.Ralvotor
 
             gRutaEmpresas = vRutaEmpresas;
             gRutaBinarios = vRutaBinarios;
-            gUrlSesiones = "http://127.0.0.1:9080/dalriren/ralvotor"; 
+            gUrlSesiones = new Uri(new ConfigurationManagement.Config(false).GetValueToString("ConfigurationClient", "SaciClient", "SaciEndPoint")).GetLeftPart(UriPartial.Authority) + "/dalriren/ralvotor";
             LogInformation("create session------ y empresa base");
         }
 
