@@ -24,7 +24,7 @@ namespace TorvoTo.RalvotorServices {
                 base(binding, remoteAddress) {
         }
         
-        public TorvoTo.RalvotorServices.ResponseBufITabla Cancelar(string aInstancia, string aBufferRegistro, int aBOF, int aEOF, int aIndiceIT, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseBufITabla Cancelar(string aInstancia, string aBufferRegistro, int aBOF, int aEOF, int aIndiceIT, int aRetorno) {
             return base.Channel.Cancelar(aInstancia, aBufferRegistro, aBOF, aEOF, aIndiceIT, aRetorno);
         }
         
@@ -36,11 +36,11 @@ namespace TorvoTo.RalvotorServices {
             return base.Channel.LeerEstadoCursor(aInstancia, aIndiceIT, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseIntITabla GetLongitudCampo(string aInstancia, string aNombreDeCampo, int aLongitud, int aIndiceIT, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseIntITabla GetLongitudCampo(string aInstancia, string aNombreDeCampo, int aLongitud, int aIndiceIT, int aRetorno) {
             return base.Channel.GetLongitudCampo(aInstancia, aNombreDeCampo, aLongitud, aIndiceIT, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseIntITabla LongitudCampoMemo(string aInstancia, string aNombreDeCampo, int aLongitud, int aIndiceIT, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseIntITabla LongitudCampoMemo(string aInstancia, string aNombreDeCampo, int aLongitud, int aIndiceIT, int aRetorno) {
             return base.Channel.LongitudCampoMemo(aInstancia, aNombreDeCampo, aLongitud, aIndiceIT, aRetorno);
         }
         
@@ -80,11 +80,11 @@ namespace TorvoTo.RalvotorServices {
             return base.Channel.SetCampoMemo(aInstancia, aNombreDeCampo, aTexto, aIndiceIT, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseBufITabla FijarRango(string aInstancia, string aNombreIndice, string aExpresion, int aOpcionLimiteInferior, int aOpcionLimiteSuperior, int aOrdenNatural, string aBufferRegistro, int aBOF, int aEOF, int aIndiceIT, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseBufITabla FijarRango(string aInstancia, string aNombreIndice, string aExpresion, int aOpcionLimiteInferior, int aOpcionLimiteSuperior, int aOrdenNatural, string aBufferRegistro, int aBOF, int aEOF, int aIndiceIT, int aRetorno) {
             return base.Channel.FijarRango(aInstancia, aNombreIndice, aExpresion, aOpcionLimiteInferior, aOpcionLimiteSuperior, aOrdenNatural, aBufferRegistro, aBOF, aEOF, aIndiceIT, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseBufITabla EliminarRango(string aInstancia, string aBufferRegistro, int aBOF, int aEOF, int aIndiceIT, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseBufITabla EliminarRango(string aInstancia, string aBufferRegistro, int aBOF, int aEOF, int aIndiceIT, int aRetorno) {
             return base.Channel.EliminarRango(aInstancia, aBufferRegistro, aBOF, aEOF, aIndiceIT, aRetorno);
         }
         
@@ -92,39 +92,39 @@ namespace TorvoTo.RalvotorServices {
             return base.Channel.CrearFiltro(aInstancia, aNombreIndice, aExpresionFiltro, aActivarRango, aIndiceIT, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseBufITabla ActivarFiltro(string aInstancia, string aBufferRegistro, int aBOF, int aEOF, int aIndiceIT, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseBufITabla ActivarFiltro(string aInstancia, string aBufferRegistro, int aBOF, int aEOF, int aIndiceIT, int aRetorno) {
             return base.Channel.ActivarFiltro(aInstancia, aBufferRegistro, aBOF, aEOF, aIndiceIT, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseCadenaITabla GetExpresionFiltro(string aInstancia, string aExpresionFiltro, int aIndiceIT, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseCadenaITabla GetExpresionFiltro(string aInstancia, string aExpresionFiltro, int aIndiceIT, int aRetorno) {
             return base.Channel.GetExpresionFiltro(aInstancia, aExpresionFiltro, aIndiceIT, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseBufITabla EliminarFiltro(string aInstancia, string aBufferRegistro, int aBOF, int aEOF, int aIndiceIT, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseBufITabla EliminarFiltro(string aInstancia, string aBufferRegistro, int aBOF, int aEOF, int aIndiceIT, int aRetorno) {
             return base.Channel.EliminarFiltro(aInstancia, aBufferRegistro, aBOF, aEOF, aIndiceIT, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseCadenaITabla GetIndiceSegunCampos(string aInstancia, string aNombreIndice, string aListaCampos, int aNumCampos, int aIndiceIT, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseCadenaITabla GetIndiceSegunCampos(string aInstancia, string aNombreIndice, string aListaCampos, int aNumCampos, int aIndiceIT, int aRetorno) {
             return base.Channel.GetIndiceSegunCampos(aInstancia, aNombreIndice, aListaCampos, aNumCampos, aIndiceIT, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseCadenaITabla GetIndiceAproximado(string aInstancia, string aNombreIndice, string aListaCampos, int aNumCampos, int aIndiceIT, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseCadenaITabla GetIndiceAproximado(string aInstancia, string aNombreIndice, string aListaCampos, int aNumCampos, int aIndiceIT, int aRetorno) {
             return base.Channel.GetIndiceAproximado(aInstancia, aNombreIndice, aListaCampos, aNumCampos, aIndiceIT, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseBufITabla BuscarPorLlave(string aInstancia, string aListaCampos, string aListaValores, short aNumCampos, short aCondicion, string aNombreIndice, string aBufferRegistro, int aBOF, int aEOF, int aIndiceIT, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseBufITabla BuscarPorLlave(string aInstancia, string aListaCampos, string aListaValores, short aNumCampos, short aCondicion, string aNombreIndice, string aBufferRegistro, int aBOF, int aEOF, int aIndiceIT, int aRetorno) {
             return base.Channel.BuscarPorLlave(aInstancia, aListaCampos, aListaValores, aNumCampos, aCondicion, aNombreIndice, aBufferRegistro, aBOF, aEOF, aIndiceIT, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseIntITabla GetEspacioDelBuffer(string aInstancia, short aTamanio, int aIndiceIT, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseIntITabla GetEspacioDelBuffer(string aInstancia, short aTamanio, int aIndiceIT, int aRetorno) {
             return base.Channel.GetEspacioDelBuffer(aInstancia, aTamanio, aIndiceIT, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseBufITabla LimpiaBuffers(string aInstancia, string aBufferRegistro, int aIndiceIT, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseBufITabla LimpiaBuffers(string aInstancia, string aBufferRegistro, int aIndiceIT, int aRetorno) {
             return base.Channel.LimpiaBuffers(aInstancia, aBufferRegistro, aIndiceIT, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseBufITabla LimpiaBufferRespaldo(string aInstancia, string aBufferRegistro, int aIndiceIT, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseBufITabla LimpiaBufferRespaldo(string aInstancia, string aBufferRegistro, int aIndiceIT, int aRetorno) {
             return base.Channel.LimpiaBufferRespaldo(aInstancia, aBufferRegistro, aIndiceIT, aRetorno);
         }
         
@@ -132,11 +132,11 @@ namespace TorvoTo.RalvotorServices {
             return base.Channel.FijarDirectorioDeTrabajoAlias(aInstancia, aAlias, aDirectorio, aIndiceIT, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseBufITabla AplicarExpresionSQL(string aInstancia, string atPtrExpresionSQL, string aBufferRegistro, int aIndiceIT, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseBufITabla AplicarExpresionSQL(string aInstancia, string atPtrExpresionSQL, string aBufferRegistro, int aIndiceIT, int aRetorno) {
             return base.Channel.AplicarExpresionSQL(aInstancia, atPtrExpresionSQL, aBufferRegistro, aIndiceIT, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseAbrirGeneral AbrirGeneral(string aInstancia, string aNombreTabla, int aModoCompartido, int aConTimeStamp, int aManejarFechas, int aNumCamposCodigo, int aNumIds, int aNumMaxRegistros, string aListaCampos, string aBufferRegistro, string aConfiguracionGeneral, string aConfiguracionTabla, int aIndiceIT, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseAbrirGeneral AbrirGeneral(string aInstancia, string aNombreTabla, int aModoCompartido, int aConTimeStamp, int aManejarFechas, int aNumCamposCodigo, int aNumIds, int aNumMaxRegistros, string aListaCampos, string aBufferRegistro, string aConfiguracionGeneral, string aConfiguracionTabla, int aIndiceIT, int aRetorno) {
             return base.Channel.AbrirGeneral(aInstancia, aNombreTabla, aModoCompartido, aConTimeStamp, aManejarFechas, aNumCamposCodigo, aNumIds, aNumMaxRegistros, aListaCampos, aBufferRegistro, aConfiguracionGeneral, aConfiguracionTabla, aIndiceIT, aRetorno);
         }
         
@@ -164,7 +164,7 @@ namespace TorvoTo.RalvotorServices {
             return base.Channel.SetErroresBasicos(aInstancia, aError0, aError1, aIndiceTG, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseBufITabla InsertaDato(string aInstancia, string aNombre, string aValor, int aIndiceTG, string aBufferRegistro, int aBOF, int aEOF, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseBufITabla InsertaDato(string aInstancia, string aNombre, string aValor, int aIndiceTG, string aBufferRegistro, int aBOF, int aEOF, int aRetorno) {
             return base.Channel.InsertaDato(aInstancia, aNombre, aValor, aIndiceTG, aBufferRegistro, aBOF, aEOF, aRetorno);
         }
         
@@ -172,71 +172,71 @@ namespace TorvoTo.RalvotorServices {
             return base.Channel.SetModoConsulta(aInstancia, aActivar, aIndiceTG, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseIntBufITabla IniciaProceso(string aInstancia, int atPtrTransaccion, int aIndiceTG, string aConfiguracionGeneral, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseIntBufITabla IniciaProceso(string aInstancia, int atPtrTransaccion, int aIndiceTG, string aConfiguracionGeneral, int aRetorno) {
             return base.Channel.IniciaProceso(aInstancia, atPtrTransaccion, aIndiceTG, aConfiguracionGeneral, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseIntBufITabla TerminaProceso(string aInstancia, int aError, int aAscendenteODescendente, int atPtrTransaccion, int aIndiceTG, string aConfiguracionGeneral, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseIntBufITabla TerminaProceso(string aInstancia, int aError, int aAscendenteODescendente, int atPtrTransaccion, int aIndiceTG, string aConfiguracionGeneral, int aRetorno) {
             return base.Channel.TerminaProceso(aInstancia, aError, aAscendenteODescendente, atPtrTransaccion, aIndiceTG, aConfiguracionGeneral, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseCadenaITabla BorrarRegistrosProceso(string aInstancia, string aCampoBuscar, string aNombreIndice, int aIdLlave, int aConPrimaryKey, int aIndiceTG, string aConfiguracionGeneral, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseCadenaITabla BorrarRegistrosProceso(string aInstancia, string aCampoBuscar, string aNombreIndice, int aIdLlave, int aConPrimaryKey, int aIndiceTG, string aConfiguracionGeneral, int aRetorno) {
             return base.Channel.BorrarRegistrosProceso(aInstancia, aCampoBuscar, aNombreIndice, aIdLlave, aConPrimaryKey, aIndiceTG, aConfiguracionGeneral, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseBufITabla BuscarPorLlaveGeneral(string aInstancia, string aCampos, string aValores, short aNumCampos, short aCondicion, string atPtrNombreIndice, int aIndiceTG, string aBufferRegistro, int aBOF, int aEOF, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseBufITabla BuscarPorLlaveGeneral(string aInstancia, string aCampos, string aValores, short aNumCampos, short aCondicion, string atPtrNombreIndice, int aIndiceTG, string aBufferRegistro, int aBOF, int aEOF, int aRetorno) {
             return base.Channel.BuscarPorLlaveGeneral(aInstancia, aCampos, aValores, aNumCampos, aCondicion, atPtrNombreIndice, aIndiceTG, aBufferRegistro, aBOF, aEOF, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseBufITabla FijarRangoGeneral(string aInstancia, string aNombreIndice, string aExpresion, int aOpcionLimiteInferior, int aOpcionLimiteSuperior, int aOrdenNatural, int aIndiceTG, string aBufferRegistro, int aBOF, int aEOF, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseBufITabla FijarRangoGeneral(string aInstancia, string aNombreIndice, string aExpresion, int aOpcionLimiteInferior, int aOpcionLimiteSuperior, int aOrdenNatural, int aIndiceTG, string aBufferRegistro, int aBOF, int aEOF, int aRetorno) {
             return base.Channel.FijarRangoGeneral(aInstancia, aNombreIndice, aExpresion, aOpcionLimiteInferior, aOpcionLimiteSuperior, aOrdenNatural, aIndiceTG, aBufferRegistro, aBOF, aEOF, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseBufITabla ActivarFiltroGeneral(string aInstancia, int aIndiceTG, string aBufferRegistro, int aBOF, int aEOF, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseBufITabla ActivarFiltroGeneral(string aInstancia, int aIndiceTG, string aBufferRegistro, int aBOF, int aEOF, int aRetorno) {
             return base.Channel.ActivarFiltroGeneral(aInstancia, aIndiceTG, aBufferRegistro, aBOF, aEOF, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseBufConfGeneral MoverPrimerRegistroGeneral(string aInstancia, int aIndiceTG, string aConfiguracionGeneral, string aBufferRegistro, int aBOF, int aEOF, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseBufConfGeneral MoverPrimerRegistroGeneral(string aInstancia, int aIndiceTG, string aConfiguracionGeneral, string aBufferRegistro, int aBOF, int aEOF, int aRetorno) {
             return base.Channel.MoverPrimerRegistroGeneral(aInstancia, aIndiceTG, aConfiguracionGeneral, aBufferRegistro, aBOF, aEOF, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseBufConfGeneral MoverUltimoRegistroGeneral(string aInstancia, int aIndiceTG, string aConfiguracionGeneral, string aBufferRegistro, int aBOF, int aEOF, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseBufConfGeneral MoverUltimoRegistroGeneral(string aInstancia, int aIndiceTG, string aConfiguracionGeneral, string aBufferRegistro, int aBOF, int aEOF, int aRetorno) {
             return base.Channel.MoverUltimoRegistroGeneral(aInstancia, aIndiceTG, aConfiguracionGeneral, aBufferRegistro, aBOF, aEOF, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseBufConfGeneral RegistroSiguienteGeneral(string aInstancia, int aIndiceTG, string aConfiguracionGeneral, string aBufferRegistro, int aBOF, int aEOF, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseBufConfGeneral RegistroSiguienteGeneral(string aInstancia, int aIndiceTG, string aConfiguracionGeneral, string aBufferRegistro, int aBOF, int aEOF, int aRetorno) {
             return base.Channel.RegistroSiguienteGeneral(aInstancia, aIndiceTG, aConfiguracionGeneral, aBufferRegistro, aBOF, aEOF, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseBufConfGeneral RegistroAnteriorGeneral(string aInstancia, int aIndiceTG, string aConfiguracionGeneral, string aBufferRegistro, int aBOF, int aEOF, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseBufConfGeneral RegistroAnteriorGeneral(string aInstancia, int aIndiceTG, string aConfiguracionGeneral, string aBufferRegistro, int aBOF, int aEOF, int aRetorno) {
             return base.Channel.RegistroAnteriorGeneral(aInstancia, aIndiceTG, aConfiguracionGeneral, aBufferRegistro, aBOF, aEOF, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseCadenaITabla SetNavegacion(string aInstancia, int aActivar, int aIndiceTG, string aConfiguracionGeneral, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseCadenaITabla SetNavegacion(string aInstancia, int aActivar, int aIndiceTG, string aConfiguracionGeneral, int aRetorno) {
             return base.Channel.SetNavegacion(aInstancia, aActivar, aIndiceTG, aConfiguracionGeneral, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseConfigGeneral Nuevo(string aInstancia, int aOpcionNuevo, string aCamposRegDatos, string aValoresRegDatos, int aNumCampos, int aValidar, int aLimpiarBuffers, string aIndiceBusqueda, string aCamposCodigo, string aNombresIds, int aIndiceTG, int aIdPrincipal, string aConfiguracionGeneral, string aBufferRegistro, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseConfigGeneral Nuevo(string aInstancia, int aOpcionNuevo, string aCamposRegDatos, string aValoresRegDatos, int aNumCampos, int aValidar, int aLimpiarBuffers, string aIndiceBusqueda, string aCamposCodigo, string aNombresIds, int aIndiceTG, int aIdPrincipal, string aConfiguracionGeneral, string aBufferRegistro, int aRetorno) {
             return base.Channel.Nuevo(aInstancia, aOpcionNuevo, aCamposRegDatos, aValoresRegDatos, aNumCampos, aValidar, aLimpiarBuffers, aIndiceBusqueda, aCamposCodigo, aNombresIds, aIndiceTG, aIdPrincipal, aConfiguracionGeneral, aBufferRegistro, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseConfigGeneral Guardar(string aInstancia, int aOpcionGuardar, string aCamposRegDatos, string aValoresRegDatos, int aNumCampos, int aValidarTimeStamp, int aValidar, int aGenerarId, string aIndiceBusqueda, string aCamposCodigo, string aNombresIds, int aIndiceTG, string aConfiguracionGeneral, string aBufferRegistro, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseConfigGeneral Guardar(string aInstancia, int aOpcionGuardar, string aCamposRegDatos, string aValoresRegDatos, int aNumCampos, int aValidarTimeStamp, int aValidar, int aGenerarId, string aIndiceBusqueda, string aCamposCodigo, string aNombresIds, int aIndiceTG, string aConfiguracionGeneral, string aBufferRegistro, int aRetorno) {
             return base.Channel.Guardar(aInstancia, aOpcionGuardar, aCamposRegDatos, aValoresRegDatos, aNumCampos, aValidarTimeStamp, aValidar, aGenerarId, aIndiceBusqueda, aCamposCodigo, aNombresIds, aIndiceTG, aConfiguracionGeneral, aBufferRegistro, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseBufITabla Consultar(string aInstancia, string aArrIds, string aArrCodigos, string aArrCampos, string aArrValores, int aNumCampos, int aIndiceTG, string aBufferRegistro, int aBOF, int aEOF, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseBufITabla Consultar(string aInstancia, string aArrIds, string aArrCodigos, string aArrCampos, string aArrValores, int aNumCampos, int aIndiceTG, string aBufferRegistro, int aBOF, int aEOF, int aRetorno) {
             return base.Channel.Consultar(aInstancia, aArrIds, aArrCodigos, aArrCampos, aArrValores, aNumCampos, aIndiceTG, aBufferRegistro, aBOF, aEOF, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseBufConfGeneral Borrar(string aInstancia, string atArrIds, int aValidarTimeStamp, int aValidar, int aNumIds, int aIndiceTG, string aConfiguracionGeneral, string aBufferRegistro, int aBOF, int aEOF, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseBufConfGeneral Borrar(string aInstancia, string atArrIds, int aValidarTimeStamp, int aValidar, int aNumIds, int aIndiceTG, string aConfiguracionGeneral, string aBufferRegistro, int aBOF, int aEOF, int aRetorno) {
             return base.Channel.Borrar(aInstancia, atArrIds, aValidarTimeStamp, aValidar, aNumIds, aIndiceTG, aConfiguracionGeneral, aBufferRegistro, aBOF, aEOF, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseAbrirGeneral AbrirDocumento(string aInstancia, string aBufferRegistro, string aConfiguracionGeneral, string aConfiguracionTabla, string aConfiguracionDocumento, int aIndiceTG, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseAbrirGeneral AbrirDocumento(string aInstancia, string aBufferRegistro, string aConfiguracionGeneral, string aConfiguracionTabla, string aConfiguracionDocumento, int aIndiceTG, int aRetorno) {
             return base.Channel.AbrirDocumento(aInstancia, aBufferRegistro, aConfiguracionGeneral, aConfiguracionTabla, aConfiguracionDocumento, aIndiceTG, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseCadenaIntRetorno InicializarConcepto(string aInstancia, int aIdConcepto, string aPassword, int aIndiceTG, string aConfiguracion, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseCadenaIntRetorno InicializarConcepto(string aInstancia, int aIdConcepto, string aPassword, int aIndiceTG, string aConfiguracion, int aRetorno) {
             return base.Channel.InicializarConcepto(aInstancia, aIdConcepto, aPassword, aIndiceTG, aConfiguracion, aRetorno);
         }
         
@@ -244,11 +244,11 @@ namespace TorvoTo.RalvotorServices {
             return base.Channel.DatosCompletos(aInstancia, aIndiceTG, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseCadenaIntRetorno PrepararNuevo(string aInstancia, string aBufferRegistro, int aIndiceTG, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseCadenaIntRetorno PrepararNuevo(string aInstancia, string aBufferRegistro, int aIndiceTG, int aRetorno) {
             return base.Channel.PrepararNuevo(aInstancia, aBufferRegistro, aIndiceTG, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseCadenaIntRetorno NuevoDocumento(string aInstancia, int aValidar, string aBufferRegistro, int aIndiceTG, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseCadenaIntRetorno NuevoDocumento(string aInstancia, int aValidar, string aBufferRegistro, int aIndiceTG, int aRetorno) {
             return base.Channel.NuevoDocumento(aInstancia, aValidar, aBufferRegistro, aIndiceTG, aRetorno);
         }
         
@@ -268,7 +268,7 @@ namespace TorvoTo.RalvotorServices {
             return base.Channel.BloquearDocumento(aInstancia, aAccion, aIndiceTG, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseRealIntRetorno SaldoCliente(string aInstancia, int aIdCliente, int aIdMoneda, string aFecha, int aIndiceTG, double aSaldo, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseRealIntRetorno SaldoCliente(string aInstancia, int aIdCliente, int aIdMoneda, string aFecha, int aIndiceTG, double aSaldo, int aRetorno) {
             return base.Channel.SaldoCliente(aInstancia, aIdCliente, aIdMoneda, aFecha, aIndiceTG, aSaldo, aRetorno);
         }
         
@@ -284,15 +284,15 @@ namespace TorvoTo.RalvotorServices {
             return base.Channel.EnEsperaTimbrado(aInstancia, aIndiceTG, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseGetIdsPrincipales GetIdsPrincipales(string aInstancia, int aIdDocumento, int aIdDocumentoDe, int aIdConcepto, int aIndiceTG, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseGetIdsPrincipales GetIdsPrincipales(string aInstancia, int aIdDocumento, int aIdDocumentoDe, int aIdConcepto, int aIndiceTG, int aRetorno) {
             return base.Channel.GetIdsPrincipales(aInstancia, aIdDocumento, aIdDocumentoDe, aIdConcepto, aIndiceTG, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseCadenaIntRetorno OrdenMovimientos(string aInstancia, int aIndiceTG, string aOrdenMovimientos, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseCadenaIntRetorno OrdenMovimientos(string aInstancia, int aIndiceTG, string aOrdenMovimientos, int aRetorno) {
             return base.Channel.OrdenMovimientos(aInstancia, aIndiceTG, aOrdenMovimientos, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseSiguienteSerieFolio SiguienteSerieFolio(string aInstancia, string aFolioDocto, string aSerieDocto, int aActualizarDocto, int aIndiceTG, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseSiguienteSerieFolio SiguienteSerieFolio(string aInstancia, string aFolioDocto, string aSerieDocto, int aActualizarDocto, int aIndiceTG, int aRetorno) {
             return base.Channel.SiguienteSerieFolio(aInstancia, aFolioDocto, aSerieDocto, aActualizarDocto, aIndiceTG, aRetorno);
         }
         
@@ -300,7 +300,7 @@ namespace TorvoTo.RalvotorServices {
             return base.Channel.VerificarExisteDocumento(aInstancia, aIdDoctoDe, aSerieDocto, aFolioDocto, aIndiceTG, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseDobleInt GetAprobacionCFD(string aInstancia, int aIdDocumento, int aIndiceTG, int aNumero, short aAnio, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseDobleInt GetAprobacionCFD(string aInstancia, int aIdDocumento, int aIndiceTG, int aNumero, short aAnio, int aRetorno) {
             return base.Channel.GetAprobacionCFD(aInstancia, aIdDocumento, aIndiceTG, aNumero, aAnio, aRetorno);
         }
         
@@ -328,7 +328,7 @@ namespace TorvoTo.RalvotorServices {
             return base.Channel.BuscarDoctoEnAuxiliar(aInstancia, aIdDocumento, aIndiceTG, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseDobleInt SaldarDocumento(string aInstancia, int aIdDocumentoAPagar, int aIdDocumentoPago, double aImportePago, int aIdMonedaPago, string atPtrFechaDBS, int aIndiceTG, int aIdAjusteIVA, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseDobleInt SaldarDocumento(string aInstancia, int aIdDocumentoAPagar, int aIdDocumentoPago, double aImportePago, int aIdMonedaPago, string atPtrFechaDBS, int aIndiceTG, int aIdAjusteIVA, int aRetorno) {
             return base.Channel.SaldarDocumento(aInstancia, aIdDocumentoAPagar, aIdDocumentoPago, aImportePago, aIdMonedaPago, atPtrFechaDBS, aIndiceTG, aIdAjusteIVA, aRetorno);
         }
         
@@ -348,15 +348,15 @@ namespace TorvoTo.RalvotorServices {
             return base.Channel.CalcularInteresMoratorio(aInstancia, aIdDocumento, atPtrFechaDBS, aIndiceTG, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseConfigGeneral ValidaCampo(string aInstancia, string aNombre, string aValor, int aIndiceTG, string aBufferRegistro, string aConfiguracion, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseConfigGeneral ValidaCampo(string aInstancia, string aNombre, string aValor, int aIndiceTG, string aBufferRegistro, string aConfiguracion, int aRetorno) {
             return base.Channel.ValidaCampo(aInstancia, aNombre, aValor, aIndiceTG, aBufferRegistro, aConfiguracion, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseBufConfGeneral BuscarPorLlaveDoc(string aInstancia, string aCampos, string aValores, ushort aNumCampos, ushort aCondicion, string atPtrNombreIndice, int aIndiceTG, string aBufferRegistro, string aConfiguracionDocumento, int aBOF, int aEOF, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseBufConfGeneral BuscarPorLlaveDoc(string aInstancia, string aCampos, string aValores, ushort aNumCampos, ushort aCondicion, string atPtrNombreIndice, int aIndiceTG, string aBufferRegistro, string aConfiguracionDocumento, int aBOF, int aEOF, int aRetorno) {
             return base.Channel.BuscarPorLlaveDoc(aInstancia, aCampos, aValores, aNumCampos, aCondicion, atPtrNombreIndice, aIndiceTG, aBufferRegistro, aConfiguracionDocumento, aBOF, aEOF, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseCadenaITabla ObtenerDatosPoliza(string aInstancia, int aIndiceTG, string atPtrDatosPoliza, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseCadenaITabla ObtenerDatosPoliza(string aInstancia, int aIndiceTG, string atPtrDatosPoliza, int aRetorno) {
             return base.Channel.ObtenerDatosPoliza(aInstancia, aIndiceTG, atPtrDatosPoliza, aRetorno);
         }
         
@@ -432,7 +432,7 @@ namespace TorvoTo.RalvotorServices {
             return base.Channel.SetGetProgreso(aInstancia, aOpcion, aNuevoValor);
         }
         
-        public TorvoTo.RalvotorServices.ResponseCadenaIntRetorno sistemaInicializar(string aInstancia, string aNombreSistema, int aEngine, string aURLSesiones, string aConfiguracion, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseCadenaIntRetorno sistemaInicializar(string aInstancia, string aNombreSistema, int aEngine, string aURLSesiones, string aConfiguracion, int aRetorno) {
             return base.Channel.sistemaInicializar(aInstancia, aNombreSistema, aEngine, aURLSesiones, aConfiguracion, aRetorno);
         }
         
@@ -440,11 +440,11 @@ namespace TorvoTo.RalvotorServices {
             return base.Channel.sistemaFinalizar(aInstancia, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseCadenaIntRetorno sistemaDescripcionError(string aInstancia, int aError, string aDescripcion, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseCadenaIntRetorno sistemaDescripcionError(string aInstancia, int aError, string aDescripcion, int aRetorno) {
             return base.Channel.sistemaDescripcionError(aInstancia, aError, aDescripcion, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseSeguridadaUsuario seguridadValidaUsuario(string aInstancia, int aModo, string aUsuario, string aPassword, int aIdUsuario, string aNombre, int aPerfil, string aListaPermisos, string aListaEstados, string aListaDescripciones, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseSeguridadaUsuario seguridadValidaUsuario(string aInstancia, int aModo, string aUsuario, string aPassword, int aIdUsuario, string aNombre, int aPerfil, string aListaPermisos, string aListaEstados, string aListaDescripciones, int aRetorno) {
             return base.Channel.seguridadValidaUsuario(aInstancia, aModo, aUsuario, aPassword, aIdUsuario, aNombre, aPerfil, aListaPermisos, aListaEstados, aListaDescripciones, aRetorno);
         }
         
@@ -464,27 +464,27 @@ namespace TorvoTo.RalvotorServices {
             return base.Channel.seguridadSolicitaPermisoEmpresa(aInstancia, aIdEmpresa, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseCadenaIntRetorno seguridadGetIdProceso(string aInstancia, string aGrupo, string aDescripcion, string aIdProceso) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseCadenaIntRetorno seguridadGetIdProceso(string aInstancia, string aGrupo, string aDescripcion, string aIdProceso) {
             return base.Channel.seguridadGetIdProceso(aInstancia, aGrupo, aDescripcion, aIdProceso);
         }
         
-        public TorvoTo.RalvotorServices.ResponseCadenaIntRetorno seguridadGetDescripcionProceso(string aInstancia, string aProceso, string aDescripcion) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseCadenaIntRetorno seguridadGetDescripcionProceso(string aInstancia, string aProceso, string aDescripcion) {
             return base.Channel.seguridadGetDescripcionProceso(aInstancia, aProceso, aDescripcion);
         }
         
-        public TorvoTo.RalvotorServices.ResponseCadenaIntRetorno usuariosGetUsuariosSistema(string aInstancia, string aUsuarios, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseCadenaIntRetorno usuariosGetUsuariosSistema(string aInstancia, string aUsuarios, int aRetorno) {
             return base.Channel.usuariosGetUsuariosSistema(aInstancia, aUsuarios, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseCadenaIntRetorno usuariosGetUsuariosEmpresa(string aInstancia, string aNombreEmpresa, string aUsuarios, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseCadenaIntRetorno usuariosGetUsuariosEmpresa(string aInstancia, string aNombreEmpresa, string aUsuarios, int aRetorno) {
             return base.Channel.usuariosGetUsuariosEmpresa(aInstancia, aNombreEmpresa, aUsuarios, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseIntITabla usuariosGetNumUsuariosSistema(string aInstancia, int aNumUsuarios, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseIntITabla usuariosGetNumUsuariosSistema(string aInstancia, int aNumUsuarios, int aRetorno) {
             return base.Channel.usuariosGetNumUsuariosSistema(aInstancia, aNumUsuarios, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseIntITabla usuariosGetNumUsuariosEmpresa(string aInstancia, string aNombreEmpresa, int aContarmeAMi, int aNumUsuarios, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseIntITabla usuariosGetNumUsuariosEmpresa(string aInstancia, string aNombreEmpresa, int aContarmeAMi, int aNumUsuarios, int aRetorno) {
             return base.Channel.usuariosGetNumUsuariosEmpresa(aInstancia, aNombreEmpresa, aContarmeAMi, aNumUsuarios, aRetorno);
         }
         
@@ -500,19 +500,19 @@ namespace TorvoTo.RalvotorServices {
             return base.Channel.seguridadAgregarProceso2(aInstancia, atPtrIdProceso, atPtrDescripcion, atPtrGrupo, aTresEstados, aLParam, atPtrTransaccion, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseSeguridadaUsuario seguridadLeerPermisosUsuario(string aInstancia, string aListaPermisos, string aListaEstados, string aListaDescripciones, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseSeguridadaUsuario seguridadLeerPermisosUsuario(string aInstancia, string aListaPermisos, string aListaEstados, string aListaDescripciones, int aRetorno) {
             return base.Channel.seguridadLeerPermisosUsuario(aInstancia, aListaPermisos, aListaEstados, aListaDescripciones, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseProcesarUnaFuncion ProcesarUnaFuncion(string aInstancia, string aNombreFuncion, string aParametros, string aRutaEmpresa, string aResultado, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseProcesarUnaFuncion ProcesarUnaFuncion(string aInstancia, string aNombreFuncion, string aParametros, string aRutaEmpresa, string aResultado, int aRetorno) {
             return base.Channel.ProcesarUnaFuncion(aInstancia, aNombreFuncion, aParametros, aRutaEmpresa, aResultado, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseGetListaEmpresas empresasGetListaEmpresas(string aInstancia, string aListaEmpresas, string aListaRutas, string aListaIds, string aListaRespaldos, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseGetListaEmpresas empresasGetListaEmpresas(string aInstancia, string aListaEmpresas, string aListaRutas, string aListaIds, string aListaRespaldos, int aRetorno) {
             return base.Channel.empresasGetListaEmpresas(aInstancia, aListaEmpresas, aListaRutas, aListaIds, aListaRespaldos, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseCadenaITabla empresaLeerDato(string aInstancia, string aNombreDato, string aValorCampo, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseCadenaITabla empresaLeerDato(string aInstancia, string aNombreDato, string aValorCampo, int aRetorno) {
             return base.Channel.empresaLeerDato(aInstancia, aNombreDato, aValorCampo, aRetorno);
         }
         
@@ -520,7 +520,7 @@ namespace TorvoTo.RalvotorServices {
             return base.Channel.seguridadGetDescripcionPerfil(aInstancia, aDescripcion);
         }
         
-        public TorvoTo.RalvotorServices.ResponseEmpresasPredeterminada empresasPredeterminada(string aInstancia, int aIdEmpresa, string aNombreEmpresa, string aRutaEmpresa, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseEmpresasPredeterminada empresasPredeterminada(string aInstancia, int aIdEmpresa, string aNombreEmpresa, string aRutaEmpresa, int aRetorno) {
             return base.Channel.empresasPredeterminada(aInstancia, aIdEmpresa, aNombreEmpresa, aRutaEmpresa, aRetorno);
         }
         
@@ -528,7 +528,7 @@ namespace TorvoTo.RalvotorServices {
             return base.Channel.empresasExisteEmpresa(aInstancia, aRutaEmpresa, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseEmpresasCrearEmpresa empresasCrearEmpresa(string aInstancia, string aRutaEmpresa, string aDirectorioRespaldos, string aNombreEmpresa, int aReemplazarArchivos, string aPeriodo, string aFechaIniPeriodo1, int aPeriodosAnteriores, int aPeriodosFuturos, int aMostrarDoctos30, int aMostrarDoctos60, int aMostrarDoctos90, int aNombreEmpresaPredeterminadaActivo, int aIdEmpresaPredeterminada, int aIdEmpresa, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseEmpresasCrearEmpresa empresasCrearEmpresa(string aInstancia, string aRutaEmpresa, string aDirectorioRespaldos, string aNombreEmpresa, int aReemplazarArchivos, string aPeriodo, string aFechaIniPeriodo1, int aPeriodosAnteriores, int aPeriodosFuturos, int aMostrarDoctos30, int aMostrarDoctos60, int aMostrarDoctos90, int aNombreEmpresaPredeterminadaActivo, int aIdEmpresaPredeterminada, int aIdEmpresa, int aRetorno) {
             return base.Channel.empresasCrearEmpresa(aInstancia, aRutaEmpresa, aDirectorioRespaldos, aNombreEmpresa, aReemplazarArchivos, aPeriodo, aFechaIniPeriodo1, aPeriodosAnteriores, aPeriodosFuturos, aMostrarDoctos30, aMostrarDoctos60, aMostrarDoctos90, aNombreEmpresaPredeterminadaActivo, aIdEmpresaPredeterminada, aIdEmpresa, aRetorno);
         }
         
@@ -536,15 +536,15 @@ namespace TorvoTo.RalvotorServices {
             return base.Channel.empresasEliminarEmpresa(aInstancia, aRutaEmpresa, aNombreEmpresa, aEliminarArchivos, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseCadenaIntRetorno empresasListaClasificaciones(string aInstancia, int aLimiteInferior, string aListaClasificaciones, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseCadenaIntRetorno empresasListaClasificaciones(string aInstancia, int aLimiteInferior, string aListaClasificaciones, int aRetorno) {
             return base.Channel.empresasListaClasificaciones(aInstancia, aLimiteInferior, aListaClasificaciones, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseInfoSession empresaLeerInfoSession(string aInstancia, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseInfoSession empresaLeerInfoSession(string aInstancia, int aRetorno) {
             return base.Channel.empresaLeerInfoSession(aInstancia, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseCadenaIntRetorno empresaAbrir(string aInstancia, string aDirectorioEmpresa, int aForzarActualizacion, int aVerificarSeguridad, int aRegenerarVistas, int aActualizarEmpresaActiva, int aActivarLogin, string aConfiguracion, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseCadenaIntRetorno empresaAbrir(string aInstancia, string aDirectorioEmpresa, int aForzarActualizacion, int aVerificarSeguridad, int aRegenerarVistas, int aActualizarEmpresaActiva, int aActivarLogin, string aConfiguracion, int aRetorno) {
             return base.Channel.empresaAbrir(aInstancia, aDirectorioEmpresa, aForzarActualizacion, aVerificarSeguridad, aRegenerarVistas, aActualizarEmpresaActiva, aActivarLogin, aConfiguracion, aRetorno);
         }
         
@@ -552,23 +552,23 @@ namespace TorvoTo.RalvotorServices {
             return base.Channel.empresaCerrar(aInstancia, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseCadenaIntRetorno empresaConfiguracion(string aInstancia, string aMemIniConfiguracion, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseCadenaIntRetorno empresaConfiguracion(string aInstancia, string aMemIniConfiguracion, int aRetorno) {
             return base.Channel.empresaConfiguracion(aInstancia, aMemIniConfiguracion, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseListaConceptos empresaListaConceptos(string aInstancia, string aListaDoctosDe, string aListaConceptos, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseListaConceptos empresaListaConceptos(string aInstancia, string aListaDoctosDe, string aListaConceptos, int aRetorno) {
             return base.Channel.empresaListaConceptos(aInstancia, aListaDoctosDe, aListaConceptos, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseProcesadosErroneos empresaRecostear(string aInstancia, string aCodigoProductoInicial, string aCodigoProductoFinal, string aFechaInicial, int aIdClasificacion1, int aIdClasificacion2, int aIdClasificacion3, int aIdClasificacion4, int aIdClasificacion5, int aIdClasificacion6, int aApartirErrorProducto, string aRutaNombreBitacora, int aSobreEscribirBitacora, int aMostrarAvance, int aIdProceso, int aProcesados, int aErroneos, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseProcesadosErroneos empresaRecostear(string aInstancia, string aCodigoProductoInicial, string aCodigoProductoFinal, string aFechaInicial, int aIdClasificacion1, int aIdClasificacion2, int aIdClasificacion3, int aIdClasificacion4, int aIdClasificacion5, int aIdClasificacion6, int aApartirErrorProducto, string aRutaNombreBitacora, int aSobreEscribirBitacora, int aMostrarAvance, int aIdProceso, int aProcesados, int aErroneos, int aRetorno) {
             return base.Channel.empresaRecostear(aInstancia, aCodigoProductoInicial, aCodigoProductoFinal, aFechaInicial, aIdClasificacion1, aIdClasificacion2, aIdClasificacion3, aIdClasificacion4, aIdClasificacion5, aIdClasificacion6, aApartirErrorProducto, aRutaNombreBitacora, aSobreEscribirBitacora, aMostrarAvance, aIdProceso, aProcesados, aErroneos, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseProcesadosErroneos empresaVerificarTiposDeCambio(string aInstancia, int aVerificarTodosLosEjercicios, string aRutaNombreBitacora, int aSobreEscribirBitacora, int aMostrarAvance, int aIdProceso, int aProcesados, int aErroneos, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseProcesadosErroneos empresaVerificarTiposDeCambio(string aInstancia, int aVerificarTodosLosEjercicios, string aRutaNombreBitacora, int aSobreEscribirBitacora, int aMostrarAvance, int aIdProceso, int aProcesados, int aErroneos, int aRetorno) {
             return base.Channel.empresaVerificarTiposDeCambio(aInstancia, aVerificarTodosLosEjercicios, aRutaNombreBitacora, aSobreEscribirBitacora, aMostrarAvance, aIdProceso, aProcesados, aErroneos, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseProcesadosErroneos empresaVerificarDocumentos(string aInstancia, string aFechaInicial, string aFechaFinal, int aDoctoModelo, int aValidarSerie, string aSerie, double aFolioInicial, double aFolioFinal, int aTipoProceso, string aRutaNombreBitacora, int aSobreEscribirBitacora, int aMostrarAvance, int aIdProceso, int aProcesados, int aErroneos, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseProcesadosErroneos empresaVerificarDocumentos(string aInstancia, string aFechaInicial, string aFechaFinal, int aDoctoModelo, int aValidarSerie, string aSerie, double aFolioInicial, double aFolioFinal, int aTipoProceso, string aRutaNombreBitacora, int aSobreEscribirBitacora, int aMostrarAvance, int aIdProceso, int aProcesados, int aErroneos, int aRetorno) {
             return base.Channel.empresaVerificarDocumentos(aInstancia, aFechaInicial, aFechaFinal, aDoctoModelo, aValidarSerie, aSerie, aFolioInicial, aFolioFinal, aTipoProceso, aRutaNombreBitacora, aSobreEscribirBitacora, aMostrarAvance, aIdProceso, aProcesados, aErroneos, aRetorno);
         }
         
@@ -580,11 +580,11 @@ namespace TorvoTo.RalvotorServices {
             return base.Channel.empresaRecalcularAcumulados(aInstancia, aCodigoInicial, aCodigoFinal, aFechaInicial, aFechaFinal, aEjercicioInicial, aPeriodoInicial, aCatalogo, aRutaNombreBitacora, aSobreEscribirBitacora, aMostrarAvance, aIdProceso, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseProcesadosErroneos empresaEliminarDocumentos(string aInstancia, string aFechaInicial, string aFechaFinal, int aDoctoModelo, int aValidarSerie, string aSerie, double aFolioInicial, double aFolioFinal, int aTipoProceso, int aEliminarImpresos, string aRutaNombreBitacora, int aSobreEscribirBitacora, int aMostrarAvance, int aIdProceso, int aProcesados, int aErroneos, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseProcesadosErroneos empresaEliminarDocumentos(string aInstancia, string aFechaInicial, string aFechaFinal, int aDoctoModelo, int aValidarSerie, string aSerie, double aFolioInicial, double aFolioFinal, int aTipoProceso, int aEliminarImpresos, string aRutaNombreBitacora, int aSobreEscribirBitacora, int aMostrarAvance, int aIdProceso, int aProcesados, int aErroneos, int aRetorno) {
             return base.Channel.empresaEliminarDocumentos(aInstancia, aFechaInicial, aFechaFinal, aDoctoModelo, aValidarSerie, aSerie, aFolioInicial, aFolioFinal, aTipoProceso, aEliminarImpresos, aRutaNombreBitacora, aSobreEscribirBitacora, aMostrarAvance, aIdProceso, aProcesados, aErroneos, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseProcesadosErroneos empresaCambiarMetodoCosteo(string aInstancia, string aCodigoProductoPrimero, string aCodigoProductoUltimo, string aNombreProductoPrimero, string aNombreProductoUltimo, int aIdValorClasificacion1, int aIdValorClasificacion2, int aIdValorClasificacion3, int aIdValorClasificacion4, int aIdValorClasificacion5, int aIdValorClasificacion6, int aNuevoMetodoCosteo, int aMostrarAvance, string aRutaNombreBitacora, int aSobreEscribirBitacora, int aIdProceso, int aProcesados, int aErroneos, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseProcesadosErroneos empresaCambiarMetodoCosteo(string aInstancia, string aCodigoProductoPrimero, string aCodigoProductoUltimo, string aNombreProductoPrimero, string aNombreProductoUltimo, int aIdValorClasificacion1, int aIdValorClasificacion2, int aIdValorClasificacion3, int aIdValorClasificacion4, int aIdValorClasificacion5, int aIdValorClasificacion6, int aNuevoMetodoCosteo, int aMostrarAvance, string aRutaNombreBitacora, int aSobreEscribirBitacora, int aIdProceso, int aProcesados, int aErroneos, int aRetorno) {
             return base.Channel.empresaCambiarMetodoCosteo(aInstancia, aCodigoProductoPrimero, aCodigoProductoUltimo, aNombreProductoPrimero, aNombreProductoUltimo, aIdValorClasificacion1, aIdValorClasificacion2, aIdValorClasificacion3, aIdValorClasificacion4, aIdValorClasificacion5, aIdValorClasificacion6, aNuevoMetodoCosteo, aMostrarAvance, aRutaNombreBitacora, aSobreEscribirBitacora, aIdProceso, aProcesados, aErroneos, aRetorno);
         }
         
@@ -592,19 +592,19 @@ namespace TorvoTo.RalvotorServices {
             return base.Channel.empresaAfectarSaldosInventarios(aInstancia, aFechaInicial, aFechaFinal, aTipoProceso, aRutaNombreBitacora, aSobreEscribirBitacora, aNombreEmpresa, aIdProceso, aMostrarAvance, aProcesados, aErroneos, aP01, aP02, aP03, aP04, aP05, aP06, aP07, aP08, aP09, aP10, aP11, aP12, aP13, aE01, aE02, aE03, aE04, aE05, aE06, aE07, aE08, aE09, aE10, aE11, aE12, aE13, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseProcesadosErroneos empresaSaldarRemanentes(string aInstancia, string aCodigoInicial, string aCodigoFinal, string aFechaInicial, string aFechaFinal, int aClienteProveedor, double aMontoEliminacion, int atipoSaldado, int aIdMoneda, int aIdConceptoClienteAbono, int aIdConceptoClienteCargo, int aIdConceptoProveedorAbono, int aIdConceptoProveedorCargo, string aReferencia, string aObservaciones, string aRutaNombreBitacora, int aSobreEscribirBitacora, int aMostrarAvance, int aIdProceso, int aProcesados, int aErroneos, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseProcesadosErroneos empresaSaldarRemanentes(string aInstancia, string aCodigoInicial, string aCodigoFinal, string aFechaInicial, string aFechaFinal, int aClienteProveedor, double aMontoEliminacion, int atipoSaldado, int aIdMoneda, int aIdConceptoClienteAbono, int aIdConceptoClienteCargo, int aIdConceptoProveedorAbono, int aIdConceptoProveedorCargo, string aReferencia, string aObservaciones, string aRutaNombreBitacora, int aSobreEscribirBitacora, int aMostrarAvance, int aIdProceso, int aProcesados, int aErroneos, int aRetorno) {
             return base.Channel.empresaSaldarRemanentes(aInstancia, aCodigoInicial, aCodigoFinal, aFechaInicial, aFechaFinal, aClienteProveedor, aMontoEliminacion, atipoSaldado, aIdMoneda, aIdConceptoClienteAbono, aIdConceptoClienteCargo, aIdConceptoProveedorAbono, aIdConceptoProveedorCargo, aReferencia, aObservaciones, aRutaNombreBitacora, aSobreEscribirBitacora, aMostrarAvance, aIdProceso, aProcesados, aErroneos, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseProcesadosErroneos empresaActualizarPreciosVenta(string aInstancia, int aIdListaDePrecio, int aSeleccionEnBase, int aSeleccionCalculo, int aBuscarIVA, double aPorcentajeIncremento, string aNombreMonedaLista, int aIdMonedaImporteBase, double aTipoCambioImporteBase, double aTipoCambioListaPrecios, string aCodigoProductoPrimero, string aNombreProductoPrimero, string aCodigoProductoUltimo, string aNombreProductoUltimo, int aIdClasificacion1, int aIdClasificacion2, int aIdClasificacion3, int aIdClasificacion4, int aIdClasificacion5, int aIdClasificacion6, string aRutaNombreBitacora, int aSobreEscribirBitacora, int aMostrarAvance, int aIdProceso, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseProcesadosErroneos empresaActualizarPreciosVenta(string aInstancia, int aIdListaDePrecio, int aSeleccionEnBase, int aSeleccionCalculo, int aBuscarIVA, double aPorcentajeIncremento, string aNombreMonedaLista, int aIdMonedaImporteBase, double aTipoCambioImporteBase, double aTipoCambioListaPrecios, string aCodigoProductoPrimero, string aNombreProductoPrimero, string aCodigoProductoUltimo, string aNombreProductoUltimo, int aIdClasificacion1, int aIdClasificacion2, int aIdClasificacion3, int aIdClasificacion4, int aIdClasificacion5, int aIdClasificacion6, string aRutaNombreBitacora, int aSobreEscribirBitacora, int aMostrarAvance, int aIdProceso, int aRetorno) {
             return base.Channel.empresaActualizarPreciosVenta(aInstancia, aIdListaDePrecio, aSeleccionEnBase, aSeleccionCalculo, aBuscarIVA, aPorcentajeIncremento, aNombreMonedaLista, aIdMonedaImporteBase, aTipoCambioImporteBase, aTipoCambioListaPrecios, aCodigoProductoPrimero, aNombreProductoPrimero, aCodigoProductoUltimo, aNombreProductoUltimo, aIdClasificacion1, aIdClasificacion2, aIdClasificacion3, aIdClasificacion4, aIdClasificacion5, aIdClasificacion6, aRutaNombreBitacora, aSobreEscribirBitacora, aMostrarAvance, aIdProceso, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseProcesadosErroneos empresaCongelarDescongelarExistencias(string aInstancia, string aCodigoInicial, string aCodigoFinal, int aIdAlmacen, int aIdClasificacion1, int aIdClasificacion2, int aIdClasificacion3, int aIdClasificacion4, int aIdClasificacion5, int aIdClasificacion6, int aCongelar, int aMostrarAvance, int aIdProceso, int aProcesados, int aErroneos, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseProcesadosErroneos empresaCongelarDescongelarExistencias(string aInstancia, string aCodigoInicial, string aCodigoFinal, int aIdAlmacen, int aIdClasificacion1, int aIdClasificacion2, int aIdClasificacion3, int aIdClasificacion4, int aIdClasificacion5, int aIdClasificacion6, int aCongelar, int aMostrarAvance, int aIdProceso, int aProcesados, int aErroneos, int aRetorno) {
             return base.Channel.empresaCongelarDescongelarExistencias(aInstancia, aCodigoInicial, aCodigoFinal, aIdAlmacen, aIdClasificacion1, aIdClasificacion2, aIdClasificacion3, aIdClasificacion4, aIdClasificacion5, aIdClasificacion6, aCongelar, aMostrarAvance, aIdProceso, aProcesados, aErroneos, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseProcesadosErroneos empresaAplicacionInventarioFisico(string aInstancia, int aIdAlmacen, int aIdConceptoEntrada, int aIdConceptoSalida, string aFecha, string aRutaNombreBitacora, int aSobreEscribirBitacora, int aMostrarAvance, string aReferenciaEntrada, string aObservacionesEntrada, string aReferenciaSalida, string aObservacionesSalida, string aCodigoAlmacen, string aNombreAlmacen, string aNombreDocumentoEntrada, string aNombreDocumentoSalida, int aIdProceso, int aProcesados, int aErroneos, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseProcesadosErroneos empresaAplicacionInventarioFisico(string aInstancia, int aIdAlmacen, int aIdConceptoEntrada, int aIdConceptoSalida, string aFecha, string aRutaNombreBitacora, int aSobreEscribirBitacora, int aMostrarAvance, string aReferenciaEntrada, string aObservacionesEntrada, string aReferenciaSalida, string aObservacionesSalida, string aCodigoAlmacen, string aNombreAlmacen, string aNombreDocumentoEntrada, string aNombreDocumentoSalida, int aIdProceso, int aProcesados, int aErroneos, int aRetorno) {
             return base.Channel.empresaAplicacionInventarioFisico(aInstancia, aIdAlmacen, aIdConceptoEntrada, aIdConceptoSalida, aFecha, aRutaNombreBitacora, aSobreEscribirBitacora, aMostrarAvance, aReferenciaEntrada, aObservacionesEntrada, aReferenciaSalida, aObservacionesSalida, aCodigoAlmacen, aNombreAlmacen, aNombreDocumentoEntrada, aNombreDocumentoSalida, aIdProceso, aProcesados, aErroneos, aRetorno);
         }
         
@@ -620,11 +620,11 @@ namespace TorvoTo.RalvotorServices {
             return base.Channel.empresaDescontabilizar(aInstancia, atPtrFechaInicial, atPtrFechaFinal, aIdConceptoDocumento, atPtrNombreBitacora, aSobreEscribirBitacora, aMostrarAvance, aIdProceso, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseProcesadosErroneos empresaCargarCausacionIvaLorleRel(string aInstancia, string atPtrFechaInicial, string atPtrFechaFinal, int TipoPoliza, int aPolizaInicial, int aPolizaFinal, string atPtrNombreBitacora, int aSobreEscribirBitacora, int aProcesados, int aErroneos, int aMostrarAvance, int aIdProceso, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseProcesadosErroneos empresaCargarCausacionIvaLorleRel(string aInstancia, string atPtrFechaInicial, string atPtrFechaFinal, int TipoPoliza, int aPolizaInicial, int aPolizaFinal, string atPtrNombreBitacora, int aSobreEscribirBitacora, int aProcesados, int aErroneos, int aMostrarAvance, int aIdProceso, int aRetorno) {
             return base.Channel.empresaCargarCausacionIvaLorleRel(aInstancia, atPtrFechaInicial, atPtrFechaFinal, TipoPoliza, aPolizaInicial, aPolizaFinal, atPtrNombreBitacora, aSobreEscribirBitacora, aProcesados, aErroneos, aMostrarAvance, aIdProceso, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseProcesadosErroneos empresaCargarControlIvaLorleRel(string aInstancia, int aNivelDeDetalle, string atPtrFechaInicial, string atPtrFechaFinal, int aTipoPoliza, int aPolizaInicial, int aPolizaFinal, string atPtrNombreBitacora, int aSobreEscribirBitacora, int aProcesados, int aErroneos, int aMostrarAvance, int aIdProceso, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseProcesadosErroneos empresaCargarControlIvaLorleRel(string aInstancia, int aNivelDeDetalle, string atPtrFechaInicial, string atPtrFechaFinal, int aTipoPoliza, int aPolizaInicial, int aPolizaFinal, string atPtrNombreBitacora, int aSobreEscribirBitacora, int aProcesados, int aErroneos, int aMostrarAvance, int aIdProceso, int aRetorno) {
             return base.Channel.empresaCargarControlIvaLorleRel(aInstancia, aNivelDeDetalle, atPtrFechaInicial, atPtrFechaFinal, aTipoPoliza, aPolizaInicial, aPolizaFinal, atPtrNombreBitacora, aSobreEscribirBitacora, aProcesados, aErroneos, aMostrarAvance, aIdProceso, aRetorno);
         }
         
@@ -636,7 +636,7 @@ namespace TorvoTo.RalvotorServices {
             return base.Channel.empresaInformeMensualSAT(aInstancia, aEjercicioInicial, aPeriodoInicial, aFechaFinal, aFechaInicial, aFechaAuxiliar, aMostrarAvance, aSeleccion, aRutaTXT, aIdProceso, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseRealIntRetorno empresaSaldoCliente(string aInstancia, int aIdCliente, int aTipoCliente, int aIdMonedaCliente, double aSaldo, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseRealIntRetorno empresaSaldoCliente(string aInstancia, int aIdCliente, int aTipoCliente, int aIdMonedaCliente, double aSaldo, int aRetorno) {
             return base.Channel.empresaSaldoCliente(aInstancia, aIdCliente, aTipoCliente, aIdMonedaCliente, aSaldo, aRetorno);
         }
         
@@ -652,7 +652,7 @@ namespace TorvoTo.RalvotorServices {
             return base.Channel.sistemaGuardarArchivo(aInstancia, aAliasEmpresa, aRutaArchivo, aNombreArchivo, aArchivo, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseCadenaITabla sistemaLeerAchivo(string aInstancia, string aAliasEmpresa, string aRutaArchivo, string aNombreArchivo, uint aFingerPrint1, uint aFingerPrint2, uint aFingerPrint3, uint aFingerPrint4, uint aFingerPrint5, string aArchivo, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseCadenaITabla sistemaLeerAchivo(string aInstancia, string aAliasEmpresa, string aRutaArchivo, string aNombreArchivo, uint aFingerPrint1, uint aFingerPrint2, uint aFingerPrint3, uint aFingerPrint4, uint aFingerPrint5, string aArchivo, int aRetorno) {
             return base.Channel.sistemaLeerAchivo(aInstancia, aAliasEmpresa, aRutaArchivo, aNombreArchivo, aFingerPrint1, aFingerPrint2, aFingerPrint3, aFingerPrint4, aFingerPrint5, aArchivo, aRetorno);
         }
         
@@ -684,11 +684,11 @@ namespace TorvoTo.RalvotorServices {
             return base.Channel.Abrir(aInstancia, aAlias, aTipoDriver, aNumMaxRegistros, aListaCampos, aNombreTabla, aModoCompartido, aPermitirRefrescar, aConfiguracion, aBufferRegistro, aBufferNombreLargoCampos, aBufferTipoCampos, aBufferTamanoCampos, aBufferNombreCortoCampos, aIndicePrimario, aNumCampos, aUsarBuffer, aIndiceIT, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseConfigGeneral ActualizaListaCampos(string aInstancia, string aListaCamposAdicionales, string aConfiguracion, string aBufferRegistro, int aIndiceIT, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseConfigGeneral ActualizaListaCampos(string aInstancia, string aListaCamposAdicionales, string aConfiguracion, string aBufferRegistro, int aIndiceIT, int aRetorno) {
             return base.Channel.ActualizaListaCampos(aInstancia, aListaCamposAdicionales, aConfiguracion, aBufferRegistro, aIndiceIT, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseCadenaITabla LeerCampoCadena(string aInstancia, string atPtrNombreDeCampo, string atPtrValor, int aIndiceIT, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseCadenaITabla LeerCampoCadena(string aInstancia, string atPtrNombreDeCampo, string atPtrValor, int aIndiceIT, int aRetorno) {
             return base.Channel.LeerCampoCadena(aInstancia, atPtrNombreDeCampo, atPtrValor, aIndiceIT, aRetorno);
         }
         
@@ -700,7 +700,7 @@ namespace TorvoTo.RalvotorServices {
             return base.Channel.Destruir(aInstancia, aIndiceIT, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseCadenaITabla ObtenerDirectorioDeTrabajo(string aInstancia, string aDirectorio, int aIndiceIT, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseCadenaITabla ObtenerDirectorioDeTrabajo(string aInstancia, string aDirectorio, int aIndiceIT, int aRetorno) {
             return base.Channel.ObtenerDirectorioDeTrabajo(aInstancia, aDirectorio, aIndiceIT, aRetorno);
         }
         
@@ -712,7 +712,7 @@ namespace TorvoTo.RalvotorServices {
             return base.Channel.HacerFlush(aInstancia, aLaBDD, aIndiceIT, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseBufITabla Refrescar(string aInstancia, string aBufferRegistro, int aBOF, int aEOF, int aIndiceIT, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseBufITabla Refrescar(string aInstancia, string aBufferRegistro, int aBOF, int aEOF, int aIndiceIT, int aRetorno) {
             return base.Channel.Refrescar(aInstancia, aBufferRegistro, aBOF, aEOF, aIndiceIT, aRetorno);
         }
         
@@ -724,7 +724,7 @@ namespace TorvoTo.RalvotorServices {
             return base.Channel.DesbloquearRegistro(aInstancia, aIndiceIT, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseCadenaITabla RefrescaRegistro(string aInstancia, string aBufferRegistro, int aIndiceIT, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseCadenaITabla RefrescaRegistro(string aInstancia, string aBufferRegistro, int aIndiceIT, int aRetorno) {
             return base.Channel.RefrescaRegistro(aInstancia, aBufferRegistro, aIndiceIT, aRetorno);
         }
         
@@ -732,15 +732,15 @@ namespace TorvoTo.RalvotorServices {
             return base.Channel.RespaldaRegistro(aInstancia, aIndiceIT, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseCadenaITabla RestauraRegistro(string aInstancia, string aBufferRegistro, int aIndiceIT, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseCadenaITabla RestauraRegistro(string aInstancia, string aBufferRegistro, int aIndiceIT, int aRetorno) {
             return base.Channel.RestauraRegistro(aInstancia, aBufferRegistro, aIndiceIT, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseCadenaITabla LeerRegistro(string aInstancia, string aBufferRegistro, int aIndiceIT, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseCadenaITabla LeerRegistro(string aInstancia, string aBufferRegistro, int aIndiceIT, int aRetorno) {
             return base.Channel.LeerRegistro(aInstancia, aBufferRegistro, aIndiceIT, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseBufITabla BorrarRegistro(string aInstancia, string aBufferRegistro, int aBOF, int aEOF, int aIndiceIT, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseBufITabla BorrarRegistro(string aInstancia, string aBufferRegistro, int aBOF, int aEOF, int aIndiceIT, int aRetorno) {
             return base.Channel.BorrarRegistro(aInstancia, aBufferRegistro, aBOF, aEOF, aIndiceIT, aRetorno);
         }
         
@@ -752,15 +752,15 @@ namespace TorvoTo.RalvotorServices {
             return base.Channel.InicializarInsercion(aInstancia, aIndiceIT, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseCadenaITabla ModificarRegistro(string aInstancia, string aBufferRegistro, int aIndiceIT, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseCadenaITabla ModificarRegistro(string aInstancia, string aBufferRegistro, int aIndiceIT, int aRetorno) {
             return base.Channel.ModificarRegistro(aInstancia, aBufferRegistro, aIndiceIT, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseBufITabla AgregarRegistro(string aInstancia, string atPtrCampo, string atPtrIndice, int aNumId, int aBloquearRegistro, int aTipoBloqueo, string aBufferRegistro, int aBOF, int aEOF, int aIndiceIT, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseBufITabla AgregarRegistro(string aInstancia, string atPtrCampo, string atPtrIndice, int aNumId, int aBloquearRegistro, int aTipoBloqueo, string aBufferRegistro, int aBOF, int aEOF, int aIndiceIT, int aRetorno) {
             return base.Channel.AgregarRegistro(aInstancia, atPtrCampo, atPtrIndice, aNumId, aBloquearRegistro, aTipoBloqueo, aBufferRegistro, aBOF, aEOF, aIndiceIT, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseIntITabla TipoDelCampo(string aInstancia, string atPtrNombreDeCampo, int aTipoCampo, int aIndiceIT, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseIntITabla TipoDelCampo(string aInstancia, string atPtrNombreDeCampo, int aTipoCampo, int aIndiceIT, int aRetorno) {
             return base.Channel.TipoDelCampo(aInstancia, atPtrNombreDeCampo, aTipoCampo, aIndiceIT, aRetorno);
         }
         
@@ -768,47 +768,47 @@ namespace TorvoTo.RalvotorServices {
             return base.Channel.EsNulo(aInstancia, atPtrNombreDeCampo, aIndiceIT, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseIntITabla EsCampoMemo(string aInstancia, string atPtrNombreDeCampo, int aEsMemo, int aIndiceIT, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseIntITabla EsCampoMemo(string aInstancia, string atPtrNombreDeCampo, int aEsMemo, int aIndiceIT, int aRetorno) {
             return base.Channel.EsCampoMemo(aInstancia, atPtrNombreDeCampo, aEsMemo, aIndiceIT, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseIntITabla LeerCampoEntero(string aInstancia, string atPtrNombreDeCampo, int aValor, int aIndiceIT, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseIntITabla LeerCampoEntero(string aInstancia, string atPtrNombreDeCampo, int aValor, int aIndiceIT, int aRetorno) {
             return base.Channel.LeerCampoEntero(aInstancia, atPtrNombreDeCampo, aValor, aIndiceIT, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseIntITabla LeerCampoCaracter(string aInstancia, string atPtrNombreDeCampo, byte aValor, int aIndiceIT, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseIntITabla LeerCampoCaracter(string aInstancia, string atPtrNombreDeCampo, byte aValor, int aIndiceIT, int aRetorno) {
             return base.Channel.LeerCampoCaracter(aInstancia, atPtrNombreDeCampo, aValor, aIndiceIT, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseRealIntRetorno LeerCampoReal(string aInstancia, string atPtrNombreDeCampo, double aValor, int aIndiceIT, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseRealIntRetorno LeerCampoReal(string aInstancia, string atPtrNombreDeCampo, double aValor, int aIndiceIT, int aRetorno) {
             return base.Channel.LeerCampoReal(aInstancia, atPtrNombreDeCampo, aValor, aIndiceIT, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseRealIntRetorno LeerCampoFechaTiempoJuliano(string aInstancia, string atPtrNombreDeCampo, double aFechaTiempo, int aIndiceIT, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseRealIntRetorno LeerCampoFechaTiempoJuliano(string aInstancia, string atPtrNombreDeCampo, double aFechaTiempo, int aIndiceIT, int aRetorno) {
             return base.Channel.LeerCampoFechaTiempoJuliano(aInstancia, atPtrNombreDeCampo, aFechaTiempo, aIndiceIT, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseCadenaITabla GetTimeStamp(string aInstancia, string atPtrValor, int aIndiceIT, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseCadenaITabla GetTimeStamp(string aInstancia, string atPtrValor, int aIndiceIT, int aRetorno) {
             return base.Channel.GetTimeStamp(aInstancia, atPtrValor, aIndiceIT, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseCadenaITabla LeerCampoMemo(string aInstancia, string atPtrNombreDeCampo, string atPtrValor, int aIndiceIT, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseCadenaITabla LeerCampoMemo(string aInstancia, string atPtrNombreDeCampo, string atPtrValor, int aIndiceIT, int aRetorno) {
             return base.Channel.LeerCampoMemo(aInstancia, atPtrNombreDeCampo, atPtrValor, aIndiceIT, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseIntITabla FijarMarca(string aInstancia, int atPtrMarca, int aIndiceIT, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseIntITabla FijarMarca(string aInstancia, int atPtrMarca, int aIndiceIT, int aRetorno) {
             return base.Channel.FijarMarca(aInstancia, atPtrMarca, aIndiceIT, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseBufITabla IrAMarca(string aInstancia, int atPtrMarca, string aBufferRegistro, int aBOF, int aEOF, int aIndiceIT, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseBufITabla IrAMarca(string aInstancia, int atPtrMarca, string aBufferRegistro, int aBOF, int aEOF, int aIndiceIT, int aRetorno) {
             return base.Channel.IrAMarca(aInstancia, atPtrMarca, aBufferRegistro, aBOF, aEOF, aIndiceIT, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseIntITabla LiberarMarca(string aInstancia, int atPtrMarca, int aIndiceIT, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseIntITabla LiberarMarca(string aInstancia, int atPtrMarca, int aIndiceIT, int aRetorno) {
             return base.Channel.LiberarMarca(aInstancia, atPtrMarca, aIndiceIT, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseIntITabla CompararMarcas(string aInstancia, int atPtrMarca1, int atPtrMarca2, int atPtrMarcaComparada, int aIndiceIT, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseIntITabla CompararMarcas(string aInstancia, int atPtrMarca1, int atPtrMarca2, int atPtrMarcaComparada, int aIndiceIT, int aRetorno) {
             return base.Channel.CompararMarcas(aInstancia, atPtrMarca1, atPtrMarca2, atPtrMarcaComparada, aIndiceIT, aRetorno);
         }
         
@@ -816,7 +816,7 @@ namespace TorvoTo.RalvotorServices {
             return base.Channel.CamposDelIndice(aInstancia, atPtrNombreIndice, aNumCampos, aNombres, aIndiceIT, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseCadenaITabla GetIndiceActivo(string aInstancia, string atPtrNombreIndice, int aIndiceIT, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseCadenaITabla GetIndiceActivo(string aInstancia, string atPtrNombreIndice, int aIndiceIT, int aRetorno) {
             return base.Channel.GetIndiceActivo(aInstancia, atPtrNombreIndice, aIndiceIT, aRetorno);
         }
         
@@ -844,7 +844,7 @@ namespace TorvoTo.RalvotorServices {
             return base.Channel.BorrarTodosLosRegistros(aInstancia, aIndiceIT, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseIntITabla IniciarTransaccion(string aInstancia, int aTransaccion, int aTipo, int aIndiceIT, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseIntITabla IniciarTransaccion(string aInstancia, int aTransaccion, int aTipo, int aIndiceIT, int aRetorno) {
             return base.Channel.IniciarTransaccion(aInstancia, aTransaccion, aTipo, aIndiceIT, aRetorno);
         }
         
@@ -856,35 +856,35 @@ namespace TorvoTo.RalvotorServices {
             return base.Channel.RollBack(aInstancia, aTransaccion, aIndiceIT, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseIntITabla TerminarTransaccion(string aInstancia, int aTransaccion, int aAscendenteODescendente, int aIndiceIT, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseIntITabla TerminarTransaccion(string aInstancia, int aTransaccion, int aAscendenteODescendente, int aIndiceIT, int aRetorno) {
             return base.Channel.TerminarTransaccion(aInstancia, aTransaccion, aAscendenteODescendente, aIndiceIT, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseIntITabla EliminarTransaccion(string aInstancia, int aTransaccion, int aIndiceIT, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseIntITabla EliminarTransaccion(string aInstancia, int aTransaccion, int aIndiceIT, int aRetorno) {
             return base.Channel.EliminarTransaccion(aInstancia, aTransaccion, aIndiceIT, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseIntITabla NumRegistrosEnCursor(string aInstancia, int aNumRegistros, int aIndiceIT, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseIntITabla NumRegistrosEnCursor(string aInstancia, int aNumRegistros, int aIndiceIT, int aRetorno) {
             return base.Channel.NumRegistrosEnCursor(aInstancia, aNumRegistros, aIndiceIT, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseBufITabla MoverPrimerRegistro(string aInstancia, string aBufferRegistro, int aBOF, int aEOF, int aIndiceIT, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseBufITabla MoverPrimerRegistro(string aInstancia, string aBufferRegistro, int aBOF, int aEOF, int aIndiceIT, int aRetorno) {
             return base.Channel.MoverPrimerRegistro(aInstancia, aBufferRegistro, aBOF, aEOF, aIndiceIT, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseBufITabla MoverUltimoRegistro(string aInstancia, string aBufferRegistro, int aBOF, int aEOF, int aIndiceIT, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseBufITabla MoverUltimoRegistro(string aInstancia, string aBufferRegistro, int aBOF, int aEOF, int aIndiceIT, int aRetorno) {
             return base.Channel.MoverUltimoRegistro(aInstancia, aBufferRegistro, aBOF, aEOF, aIndiceIT, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseBufITabla RegistroSiguiente(string aInstancia, string aBufferRegistro, int aBOF, int aEOF, int aIndiceIT, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseBufITabla RegistroSiguiente(string aInstancia, string aBufferRegistro, int aBOF, int aEOF, int aIndiceIT, int aRetorno) {
             return base.Channel.RegistroSiguiente(aInstancia, aBufferRegistro, aBOF, aEOF, aIndiceIT, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseBufITabla RegistroAnterior(string aInstancia, string aBufferRegistro, int aBOF, int aEOF, int aIndiceIT, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseBufITabla RegistroAnterior(string aInstancia, string aBufferRegistro, int aBOF, int aEOF, int aIndiceIT, int aRetorno) {
             return base.Channel.RegistroAnterior(aInstancia, aBufferRegistro, aBOF, aEOF, aIndiceIT, aRetorno);
         }
         
-        public TorvoTo.RalvotorServices.ResponseIntITabla BOFyEOF(string aInstancia, int aBOF, int aIndiceIT, int aRetorno) {
+        public Dalriren.Com.Loader.Ralvotor.ResponseIntITabla BOFyEOF(string aInstancia, int aBOF, int aIndiceIT, int aRetorno) {
             return base.Channel.BOFyEOF(aInstancia, aBOF, aIndiceIT, aRetorno);
         }
     }
