@@ -22,7 +22,8 @@ namespace InterfazVelrilorFormatos
             string aNombreEmpresa,
             string aStringConexion,
             string aGuid,
-            string printvaluecero)
+            string printvaluecero,
+            string camposRDL = "")
         {
             string servidor = "";
             string instancia = "";
@@ -42,7 +43,7 @@ namespace InterfazVelrilorFormatos
                 instancia = configuracion.GetValueToString(seccion, clave, "instancia");
                 usuario = configuracion.GetValueToString(seccion, clave, "usuario");
                 contrasena = configuracion.GetValueToString(seccion, clave, "password");
-                return metodo("CAC", aNombreEmpresa, servidor, instancia, usuario, contrasena, llave, campos, modo, aGuid, printvaluecero);
+                return metodo("CAC", aNombreEmpresa, servidor, instancia, usuario, contrasena, llave, campos, modo, aGuid, printvaluecero, camposRDL);
             }
 
             clave = "ServidorBDDNominas";
@@ -64,7 +65,7 @@ namespace InterfazVelrilorFormatos
             // commercial password is passed as read.
             contrasena = desencriptar(contrasena);
 
-            return metodo("NOM", aNombreEmpresa, servidor, instancia, usuario, contrasena, llave, campos, modo, aGuid, printvaluecero);
+            return metodo("NOM", aNombreEmpresa, servidor, instancia, usuario, contrasena, llave, campos, modo, aGuid, printvaluecero, camposRDL);
         }
 
         internal static string metodo(
@@ -78,7 +79,8 @@ namespace InterfazVelrilorFormatos
             string campos,
             int modo,
             string aGuid,
-            string printvaluecero)
+            string printvaluecero,
+            string camposRDL)
         {
             Utilidades.Aplicativo aplicativo;
             // Connection failures come back as the exception message in place of XML, so callers
@@ -109,7 +111,7 @@ namespace InterfazVelrilorFormatos
             }
 
             // Runs outside the try, so exceptions from the query itself propagate to the caller.
-            return aplicativo.QueryGenerico(llave, campos, modo, printvaluecero);
+            return aplicativo.QueryGenerico(llave, campos, modo, printvaluecero, camposRDL);
         }
 
         public static int getNumConexiones()

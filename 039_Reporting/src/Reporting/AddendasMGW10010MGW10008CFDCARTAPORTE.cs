@@ -1,6 +1,5 @@
 #pragma warning disable 1591
 
-namespace Reporting {
     using System;
     using System.Diagnostics;
     using System.Xml.Serialization;
@@ -3975,5 +3974,5 @@ namespace Reporting {
             }
         }
     }
-}
+
 #pragma warning restore 1591

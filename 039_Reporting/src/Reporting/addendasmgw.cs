@@ -1,6 +1,5 @@
 #pragma warning disable 1591
 
-namespace Reporting {
     using System.Xml.Serialization;
 
     
@@ -1513,6 +1512,6 @@ namespace Reporting {
             }
         }
     }
-}
+
 
 #pragma warning restore 1591

@@ -3,8 +3,6 @@ using System.Data.SqlClient;
 using System.Xml;
 using System.Xml.Serialization;
 
-namespace Reporting19_local
-{
     [System.SerializableAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
@@ -1701,4 +1699,3 @@ namespace Reporting19_local
             }
         }
     }
-}

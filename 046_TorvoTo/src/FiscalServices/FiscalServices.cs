@@ -205,6 +205,10 @@ namespace TorvoTo.FiscalServices {
         AuxiliarCtas,
         
         DPIVA,
+        
+        CFD33cadClient,
+        
+        CFD33cadena,
     }
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1064.2")]

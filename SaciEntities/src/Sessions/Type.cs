@@ -25,6 +25,11 @@ namespace SaciEntities.Sessions
         NOM,
         OperacionesProceso,
         PNT,
-        WebServices
+        WebServices,
+        COMERCIAL080,
+        BANCOS100,
+        INVENTARIOS030,
+        LORLERELi,
+        CONTABILIDAD120
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Xml.Serialization;
 
-namespace ReportViewerWeb.AddendasPersonalizadasWeb {
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]
     [System.SerializableAttribute()]
@@ -102,7 +101,7 @@ namespace ReportViewerWeb.AddendasPersonalizadasWeb {
         
         private AddendasMGW10010MGW10008CFDRELACIONADOS cFDRELACIONADOSField;
         
-        private AddendasMGW10010MGW10008CFDPAGOS cFDPAGOSField;
+        private AddendasMGW10010CFDPAGOS cFDPAGOSField;
         
         private AddendasMGW10010MGW10008CFDCARTAPORTE cFDCARTAPORTEField;
         
@@ -901,7 +900,7 @@ namespace ReportViewerWeb.AddendasPersonalizadasWeb {
         }
 
         /// <remarks/>
-        public AddendasMGW10010MGW10008CFDPAGOS CFDPAGOS
+        public AddendasMGW10010CFDPAGOS CFDPAGOS
         {
             get
             {
@@ -2287,4 +2286,3 @@ namespace ReportViewerWeb.AddendasPersonalizadasWeb {
             }
         }
     }
-}

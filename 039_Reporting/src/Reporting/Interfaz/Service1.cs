@@ -1,7 +1,5 @@
 using System;
 
-namespace Reporting.Interfaz
-{
     using System.CodeDom.Compiler;
     using System.ComponentModel;
     using System.Diagnostics;
@@ -1145,4 +1143,3 @@ namespace Reporting.Interfaz
             }
         }
     }
-}

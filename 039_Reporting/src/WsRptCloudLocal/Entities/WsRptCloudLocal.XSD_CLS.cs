@@ -1,6 +1,5 @@
 #pragma warning disable 1591
 
-namespace WsRptCloudLocal.Entities {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
@@ -1388,5 +1387,5 @@ namespace WsRptCloudLocal.Entities {
             }
         }
     }
-}
+
 #pragma warning restore 1591

@@ -1,4 +1,3 @@
-namespace Facturacion.Procesos_DLL.Timbres {
     using System.Xml.Serialization;
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]
@@ -388,4 +387,3 @@ namespace Facturacion.Procesos_DLL.Timbres {
             }
         }
     }
-}

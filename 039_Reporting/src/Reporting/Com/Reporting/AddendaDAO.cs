@@ -151,7 +151,7 @@ namespace Reporting.Com.Reporting
                 {
                     strIDDocSQLKardex = "";
                     stridDocto = "cSerieDocumento=" + doc.Serie + ",cFolio=" + doc.Folio + ",ciddocumentode=" + doc.DoctoModelo;
-                    strIdSecudocBDD = InterfazVelrilorFormatos.InterfazVelrilorFormatos.getXMLDocumentoBDD(stridDocto, "", 1, strLNGTRUE, strIDDocSQLKardex, session.guid, "1", "");
+                    strIdSecudocBDD = InterfazVelrilorFormatos.Com.getXMLDocumentoBDD(stridDocto, "", 1, strLNGTRUE, strIDDocSQLKardex, session.guid, "1", "");
                     Guid g;
                     if (Guid.TryParse(strIdSecudocBDD, out g))
                         doc.IdSecudoc = strIdSecudocBDD;
@@ -186,7 +186,7 @@ namespace Reporting.Com.Reporting
                     }
                     stridDocto = "ejercicio=" + ejercicionomina + ",nombretipoperiodo=" + nombretipoperiodonomina + ",numeroperiodo=" + numeroperiodonomina + ",codigoempleado=" + codigoempledo +
                         ",fechaini=" + fechainidometro + ",fechafin=" + fechafindometro + (tipodocumentoServReporte != "" ? ",DoctoType=" + tipodocumentoServReporte : "");
-                    strIdSecudocBDD = InterfazVelrilorFormatos.InterfazVelrilorFormatos.getXMLDocumentoBDD(stridDocto, "", 1, strLNGTRUE, strIDDocSQLKardex, session.guid, "1", "");
+                    strIdSecudocBDD = InterfazVelrilorFormatos.Com.getXMLDocumentoBDD(stridDocto, "", 1, strLNGTRUE, strIDDocSQLKardex, session.guid, "1", "");
                     Guid g;
                     if (Guid.TryParse(strIdSecudocBDD, out g))
                         doc.IdSecudoc = strIdSecudocBDD;
