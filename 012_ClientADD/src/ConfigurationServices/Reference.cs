@@ -1,4 +1,4 @@
-namespace ClientADD.ConfigurationServices {
+namespace TorvoTo.ConfigurationServices {
     [System.Runtime.Serialization.DataContractAttribute(Name="entry", Namespace="http://schemas.datacontract.org/2004/07/DalrirenConfig")]
     [System.Serializable()]
     [System.Diagnostics.DebuggerStepThrough()]
@@ -93,7 +93,7 @@ namespace ClientADD.ConfigurationServices {
     /// </summary>
     [System.Diagnostics.DebuggerStepThrough()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    public class ConfigurationClient : System.ServiceModel.ClientBase<ClientADD.ConfigurationServices.IConfiguration>, ClientADD.ConfigurationServices.IConfiguration {
+    public class ConfigurationClient : System.ServiceModel.ClientBase<TorvoTo.ConfigurationServices.IConfiguration>, TorvoTo.ConfigurationServices.IConfiguration {
         /// <summary>
         /// <para>Initializes a new instance of the <see cref="ConfigurationClient" /> class.</para>
         /// </summary>
@@ -131,7 +131,7 @@ namespace ClientADD.ConfigurationServices {
         public void Load(string componentName) {
             base.Channel.Load(componentName);
         }
-        public System.Collections.Generic.Dictionary<string, ClientADD.ConfigurationServices.entry> GetValues(string componentName, string sectionName) {
+        public System.Collections.Generic.Dictionary<string, TorvoTo.ConfigurationServices.entry> GetValues(string componentName, string sectionName) {
             return base.Channel.GetValues(componentName, sectionName);
         }
         public string GetValueToString(string componentName, string sectionName, string keyName) {
@@ -143,7 +143,7 @@ namespace ClientADD.ConfigurationServices {
         public void Write(string componentName) {
             base.Channel.Write(componentName);
         }
-        public void SetValues(string componentName, string sectionName, System.Collections.Generic.Dictionary<string, ClientADD.ConfigurationServices.entry> values) {
+        public void SetValues(string componentName, string sectionName, System.Collections.Generic.Dictionary<string, TorvoTo.ConfigurationServices.entry> values) {
             base.Channel.SetValues(componentName, sectionName, values);
         }
         public void Reload(string componentName) {
@@ -152,7 +152,7 @@ namespace ClientADD.ConfigurationServices {
         public string[] GetValidSections() {
             return base.Channel.GetValidSections();
         }
-        public ClientADD.ConfigurationServices.entry GetEntryValue(string componentName, string sectionName, string keyName) {
+        public TorvoTo.ConfigurationServices.entry GetEntryValue(string componentName, string sectionName, string keyName) {
             return base.Channel.GetEntryValue(componentName, sectionName, keyName);
         }
     }
