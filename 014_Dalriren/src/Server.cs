@@ -75,7 +75,9 @@ namespace Dalriren
                     // The script step only runs after the local file was written and only when the
                     // server instance itself changed; a change of user or password alone skips it.
                     if (updete && bdConfig.needsRunScriptApplier()) { //runApplier
-                        ConsumeLocalRest restLocal = new ConsumeLocalRest("http://127.0.0.1:9080/saci/storageRestServices/addapi/servicios/scriptapplier");
+                        // The script applier is reached through this server's own storage REST
+                        // service, at the SaciEndPoint setting.
+                        ConsumeLocalRest restLocal = new ConsumeLocalRest(urlSoap + "/storageRestServices/addapi/servicios/scriptapplier");
                         restLocal.request.Method = RestMethod.GET.ToString();
                         restLocal.request.ContentType = "application/json";
                         // Allows up to 180000 ms, which is three minutes, for the script step

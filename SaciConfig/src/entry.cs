@@ -1,7 +1,4 @@
-using System;
 using System.Runtime.Serialization;
-
-[assembly: ContractNamespace("http://schemas.datacontract.org/2004/07/DalrirenConfig", ClrNamespace = "SaciConfig")]
 
 namespace SaciConfig
 {
@@ -9,13 +6,18 @@ namespace SaciConfig
     /// One &lt;add key="" value="" description="" lockAttributes="" lockItem=""/&gt; of a section.
     /// Sent by its fields (descriptionField, keyField, ...), as the client's entry reads it.
     /// </summary>
-    [Serializable]
+    [DataContract(Name = "entry", Namespace = "http://schemas.datacontract.org/2004/07/DalrirenConfig")]
     public class entry
     {
+        [DataMember(IsRequired = true)]
         private string descriptionField;
+        [DataMember(IsRequired = true)]
         private string keyField;
+        [DataMember(IsRequired = true)]
         private bool lockAttributesField;
+        [DataMember(IsRequired = true)]
         private bool lockItemField;
+        [DataMember(IsRequired = true)]
         private string valueField;
 
         public string description

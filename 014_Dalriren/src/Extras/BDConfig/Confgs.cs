@@ -3,7 +3,7 @@ using System.Configuration;
 
 using Newtonsoft.Json.Linq;
 using ConfigurationManagement;
-using TorvoTo.ConfigurationService;
+using TorvoTo.ConfigurationServices;
 using System.ServiceProcess;
 using SaciLog;
 
