@@ -1,0 +1,133 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.ServiceModel;
+using System.Threading;
+using SaciEntities.Sessions;
+using TorvoTo.SessionsServices;
+
+namespace BackEnd.Tests.DalrirenTests
+{
+    /// <summary>
+    /// The SACi server (014) as it is built, copied to a folder of its own, started with mono-service on a
+    /// free 127.0.0.1 port (its SaciEndPoint setting and client endpoints pointed there) and with a test
+    /// user added to the sign-in settings.
+    /// </summary>
+    public class SaciHostFixture : IDisposable
+    {
+        public const string User = "tester";
+        public const string Password = "secret";
+
+        public string BaseUrl { get; }
+        public string Folder { get; }
+        private readonly Process host;
+
+        public SaciHostFixture()
+        {
+            string testDir = Path.GetDirectoryName(new Uri(typeof(SaciHostFixture).Assembly.CodeBase).LocalPath);
+            string configuration = new DirectoryInfo(testDir).Parent.Name;
+            DirectoryInfo root = new DirectoryInfo(testDir);
+            while (!File.Exists(Path.Combine(root.FullName, "014_Dalriren", "Dalriren.csproj")))
+            {
+                root = root.Parent;
+            }
+            string built = Path.Combine(root.FullName, "014_Dalriren", "bin", configuration, "net48");
+
+            Folder = Path.Combine(Path.GetTempPath(), "saci-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Folder);
+            foreach (string file in Directory.GetFiles(built))
+            {
+                File.Copy(file, Path.Combine(Folder, Path.GetFileName(file)));
+            }
+
+            int port = FreePort();
+            BaseUrl = "http://127.0.0.1:" + port + "/saci";
+            foreach (string name in new[] { "ConfigurationClient.config", "Dalriren.exe.config" })
+            {
+                string path = Path.Combine(Folder, name);
+                File.WriteAllText(path, File.ReadAllText(path).Replace("127.0.0.1:9080", "127.0.0.1:" + port));
+            }
+            string users = Path.Combine(Folder, "SecurityServices.config");
+            File.WriteAllText(users, File.ReadAllText(users).Replace("</Users>", "<add key=\"" + User + "\" value=\"" + Password + "\" /></Users>"));
+
+            ProcessStartInfo start = new ProcessStartInfo("mono-service",
+                "-l:" + Path.Combine(Folder, "saci.lock") + " -d:" + Folder + " --no-daemon Dalriren.exe")
+            {
+                WorkingDirectory = Folder,
+                UseShellExecute = false,
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true
+            };
+            start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            host = Process.Start(start);
+            host.BeginOutputReadLine();
+            host.BeginErrorReadLine();
+
+            // The server is up once its own start-up session has published the loaded services.
+            DateTime deadline = DateTime.Now.AddSeconds(60);
+            while (ServiceLoaderValue() == null)
+            {
+                if (DateTime.Now > deadline || host.HasExited)
+                {
+                    string log = Log();
+                    Dispose();
+                    throw new InvalidOperationException("The SACi server did not start; its log: " + log);
+                }
+                Thread.Sleep(500);
+            }
+        }
+
+        public string ServiceLoaderValue()
+        {
+            try
+            {
+                return Sessions().GetValue(new Session { guid = "ServiceLoader" }, "serviceLoader");
+            }
+            catch (Exception e) when (e is CommunicationException || e is WebException)
+            {
+                // Not listening yet, or the service not yet opened.
+                return null;
+            }
+        }
+
+        public SessionServicesClient Sessions()
+        {
+            return new SessionServicesClient(new BasicHttpBinding(), new EndpointAddress(BaseUrl + "/SessionServices"));
+        }
+
+        public string Log()
+        {
+            string logs = Path.Combine(Folder, "Log");
+            return Directory.Exists(logs) ? string.Join("\n", Directory.GetFiles(logs).Select(File.ReadAllText)) : "(none)";
+        }
+
+        private static int FreePort()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        public void Dispose()
+        {
+            if (!host.HasExited)
+            {
+                host.Kill();
+                host.WaitForExit(10000);
+            }
+            try
+            {
+                Directory.Delete(Folder, true);
+            }
+            catch (IOException)
+            {
+            }
+        }
+    }
+}
