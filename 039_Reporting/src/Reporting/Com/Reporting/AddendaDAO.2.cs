@@ -14,6 +14,7 @@ using System.Text.RegularExpressions;
 using Reporting.Com.Util;
 using TorvoTo.FiscalServices;
 using TorvoTo.DigitalStorageServices;
+using AdditionalNominas = TorvoTo.DigitalStorageServices.AdditionalNominas;
 using SaciEntities.Sessions;
 using System.Configuration;
 
