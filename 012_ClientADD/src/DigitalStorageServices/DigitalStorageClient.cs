@@ -212,6 +212,9 @@ namespace TorvoTo.DigitalStorageServices {
         public string GetXMLDocument(string guidSession, string guidDocument) {
             return base.Channel.GetXMLDocument(guidSession, guidDocument);
         }
+        public string GetXMLString(string guidDSL, string guidDocument) {
+            return base.Channel.GetXMLString(guidDSL, guidDocument);
+        }
         public TorvoTo.DigitalStorageServices.Comprobante GetComprobanteCFDIByUUID(string guidSession, string uuidDocument) {
             return base.Channel.GetComprobanteCFDIByUUID(guidSession, uuidDocument);
         }

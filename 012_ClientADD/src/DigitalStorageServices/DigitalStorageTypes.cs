@@ -982,6 +982,72 @@ namespace TorvoTo.DigitalStorageServices {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
     public partial class AdditionalNominas {
+        
+        private string periodField;
+        
+        private System.DateTime startPeriodDateField;
+        
+        private System.DateTime endPeriodDateField;
+        
+        private int yearField;
+        
+        private decimal totalPayrollField;
+        
+        private string salaryTypeField;
+        
+        public string Period {
+            get {
+                return this.periodField;
+            }
+            set {
+                this.periodField = value;
+            }
+        }
+        
+        public System.DateTime StartPeriodDate {
+            get {
+                return this.startPeriodDateField;
+            }
+            set {
+                this.startPeriodDateField = value;
+            }
+        }
+        
+        public System.DateTime EndPeriodDate {
+            get {
+                return this.endPeriodDateField;
+            }
+            set {
+                this.endPeriodDateField = value;
+            }
+        }
+        
+        public int Year {
+            get {
+                return this.yearField;
+            }
+            set {
+                this.yearField = value;
+            }
+        }
+        
+        public decimal TotalPayroll {
+            get {
+                return this.totalPayrollField;
+            }
+            set {
+                this.totalPayrollField = value;
+            }
+        }
+        
+        public string SalaryType {
+            get {
+                return this.salaryTypeField;
+            }
+            set {
+                this.salaryTypeField = value;
+            }
+        }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1064.2")]

@@ -166,6 +166,10 @@ namespace TorvoTo.DigitalStorageServices {
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
         string GetXMLDocument(string guidSession, string guidDocument);
         
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IDigitalStorage/GetXMLString", ReplyAction="http://tempuri.org/IDigitalStorage/GetXMLStringResponse")]
+        [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
+        string GetXMLString(string guidDSL, string guidDocument);
+        
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IDigitalStorage/GetComprobanteCFDIByUUID", ReplyAction="http://tempuri.org/IDigitalStorage/GetComprobanteCFDIByUUIDResponse")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
         TorvoTo.DigitalStorageServices.Comprobante GetComprobanteCFDIByUUID(string guidSession, string uuidDocument);
