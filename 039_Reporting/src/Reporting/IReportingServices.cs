@@ -7,10 +7,10 @@ namespace Reporting
 {
     /// <summary>
     /// The reporting service of the SACi server: report data of a document, RDL templates, data dictionaries and
-    /// the PDF of a document. The report data are the xsd classes of the schema, written by the XmlSerializer.
+    /// the PDF of a document. The messages are written by the DataContractSerializer (the xsd classes of the report
+    /// data by their fields), the form that 046's proxy of this service reads.
     /// </summary>
     [ServiceContract]
-    [XmlSerializerFormat]
     public interface IReportingServices
     {
         [OperationContract]

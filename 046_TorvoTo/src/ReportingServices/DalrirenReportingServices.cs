@@ -94,6 +94,7 @@ namespace TorvoTo.ReportingServices {
             }, userState);
         }
                 [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/IReportingServices/GetReportes", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlArrayItemAttribute(Namespace="http://schemas.datacontract.org/2004/07/Reporting.Com.Reporting.util")]
         public FileExtInfo[] GetReportes(int aplicacion) {
             object[] results = this.Invoke("GetReportes", new object[] {aplicacion});
             return ((FileExtInfo[])(results[0]));
@@ -136,6 +137,7 @@ namespace TorvoTo.ReportingServices {
             }, userState);
         }
                 [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/IReportingServices/GetReports", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlArrayItemAttribute(Namespace="http://schemas.datacontract.org/2004/07/Reporting.Com.Reporting.util")]
         public FileExtInfo[] GetReports() {
             object[] results = this.Invoke("GetReports", new object[] {});
             return ((FileExtInfo[])(results[0]));
