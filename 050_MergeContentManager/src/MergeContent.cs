@@ -11,7 +11,11 @@ namespace MergeContentManager
         /// backend a stored or sent value selects.
         /// </summary>
         SQL = 0,
-        MONGODB = 1
+        MONGODB = 1,
+        /// <summary>
+        /// El nombre con que el servicio de almacenamiento (038, "IWCSQL") pide el gestor de SQL Server.
+        /// </summary>
+        WC = SQL
     }
 
     public interface IMergeContent

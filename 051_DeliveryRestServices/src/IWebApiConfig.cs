@@ -7,23 +7,12 @@ using DSLCommon.Parameters;
 namespace DeliveryRestServices
 {
     /// <summary>
-    /// The Name sets the contract name WCF exposes, separate from the interface name.
+    /// The Name sets the contract name WCF exposes, separate from the interface name. The
+    /// operations are those of IDeliveryRestService.IWebApiConfig; this interface names them in
+    /// this assembly, where the host looks the contract up.
     /// </summary>
     [ServiceContract(Name = "DeliveryRestServices")]
-    public interface IWebApiConfig
+    public interface IWebApiConfig : IDeliveryRestService.IWebApiConfig
     {
-        // methods
-        [OperationContract]
-        [WebInvoke(Method = "POST", UriTemplate = "/addapi/delivery/pdf/{guidCompany}")]
-        Stream BuildPDF(string guidCompany, InputDeliveryPdf data);
-
-        /// <summary>
-        /// The {domain} segment of the URI fills the domain argument; the body is read as
-        /// emailData.
-        /// </summary>
-        [OperationContract]
-        [WebInvoke(Method = "POST", UriTemplate = "/addapi/delivery/email/{domain}")]
-        Stream SendEmail(string domain, InputMailDocument emailData);
-
     }
 }

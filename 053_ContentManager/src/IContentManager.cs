@@ -23,7 +23,16 @@ namespace ContentManager
         /// <summary>
         /// Tipo de documento indefinido.
         /// </summary>
-        UNDEFINED = 2
+        UNDEFINED = 2,
+        /// <summary>
+        /// Nombres con que otros componentes (050, 036) y DefaultDatabase nombran los mismos tipos.
+        /// </summary>
+        DT_Document = DOCUMENT,
+        DocumentoMetadata = DOCUMENT,
+        Main = DOCUMENT,
+        OtroMetadata = OTHER,
+        Secondary = OTHER,
+        Undefined = UNDEFINED
     }
 
     /// <summary>

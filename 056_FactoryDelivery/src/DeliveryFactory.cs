@@ -1,6 +1,6 @@
 using IDeliveryRestService;
 using EVVIMEXDelivery;
-using Microsoft.Practices.Unity;
+using Unity;
 using System;
 
 namespace FactoryDelivery
