@@ -55,9 +55,9 @@ namespace ContentManager.ContentFileSystem
         public ContentFSUtil()
         {
             _config = new ConfigurationClient();
-            prefixPathFSD = _config.GetValue("ContentManager", "AppSettings", "prefixFSDocument");
-            prefixPathFSO = _config.GetValue("ContentManager", "AppSettings", "prefixFSOther");
-            pathFS = _config.GetValue("DigitalStorage", "AppSettings", "indexLocationPath");
+            prefixPathFSD = (string)_config.GetValue("ContentManager", "AppSettings", "prefixFSDocument");
+            prefixPathFSO = (string)_config.GetValue("ContentManager", "AppSettings", "prefixFSOther");
+            pathFS = (string)_config.GetValue("DigitalStorage", "AppSettings", "indexLocationPath");
         }
         #endregion        
 

@@ -140,6 +140,8 @@ namespace DSLCommon.Parameters
     {
         public string fileName { get; set; }
         public string content { get; set; }
+        /// <summary>The file's bytes in base 64, as the mail providers (061) attach them.</summary>
+        public string fileContentB64 { get; set; }
     }
 
     /// <summary>The account that sends a mail.</summary>
@@ -151,6 +153,8 @@ namespace DSLCommon.Parameters
         public string password { get; set; }
         public bool enableSsl { get; set; }
         public bool isOauth { get; set; }
+        /// <summary>The OAuth2 access token used when isOauth is set.</summary>
+        public string token { get; set; }
     }
 
     /// <summary>A mail to send: addresses, subject, body and attachments.</summary>
