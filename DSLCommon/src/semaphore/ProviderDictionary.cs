@@ -67,6 +67,19 @@ namespace DSLCommon.semaphore
             }
         }
 
+        /// <summary>
+        /// Refuses as the two-argument form does, then marks the process guidProcess as running
+        /// for the company until its owner publishes its end with setValueDictionaryProcess.
+        /// </summary>
+        public static void canProcessProviderException(string company, ProviderProcess process, string guidProcess, ProviderADD add = ProviderADD.NORMAL)
+        {
+            lock (sync)
+            {
+                canProcessProviderException(company, process);
+                processes[guidProcess ?? string.Empty] = new Entry { Company = company, Process = process, Value = "0|0|0|||" };
+            }
+        }
+
         /// <summary>True when no process of the company is running.</summary>
         public static bool validateStatusProcesses(string company)
         {
