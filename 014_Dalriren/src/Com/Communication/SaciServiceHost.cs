@@ -29,9 +29,11 @@ namespace Dalriren.Com.Communication
                     value = new ServiceHost(implementedType, baseAddresses);
                     break;
                 case SaciServiceHostType.WebHost:
-                    // WebServiceHost is used for REST services so that the web programming model
-                    // applies.
-                    value = new WebServiceHost(implementedType, baseAddresses);
+                    // REST services: the web programming model applies through the WebHttpBehavior
+                    // that AddBehaviors puts on each endpoint. A plain ServiceHost, since Mono's
+                    // WebServiceHost adds a default endpoint for every base address that has none
+                    // (here the SSL one) and refuses that for a service with the mex contract too.
+                    value = new ServiceHost(implementedType, baseAddresses);
                     break;
             }
             return value;
