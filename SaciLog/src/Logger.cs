@@ -36,6 +36,11 @@ namespace SaciLog
             Write(new LogEntry(message) { Severity = severity });
         }
 
+        public static void WriteError(string message)
+        {
+            Write(message, TraceEventType.Error);
+        }
+
         public static void Write(LogEntry entry)
         {
             string line = formatter.Format(entry);
