@@ -1,6 +1,6 @@
 using IUtilitiesRestServices;
 using AlneRen;
-using Microsoft.Practices.Unity;
+using Unity;
 using System;
 
 namespace FactoryUtilities

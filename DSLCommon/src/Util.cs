@@ -38,7 +38,7 @@ namespace DSLCommon
         }
 
         /// <summary>The Description attribute of an enum value, or its name when it has none.</summary>
-        public static string getDescription(Enum value)
+        public static string getDescription(this Enum value)
         {
             FieldInfo field = value.GetType().GetField(value.ToString());
             DescriptionAttribute attribute = field == null ? null : (DescriptionAttribute)Attribute.GetCustomAttribute(field, typeof(DescriptionAttribute));

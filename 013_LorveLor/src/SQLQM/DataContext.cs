@@ -1,4 +1,4 @@
-using BusinessRules.SQL.QM.Execution;
+using DigitalStorage.SQL.QM.Execution;
 using System.Collections.Generic;
 using System.Data;
 

@@ -12,6 +12,12 @@ namespace SecurityRestService.Entities
         INVALID_CLIENT,
 
         [System.ComponentModel.Description("Invalid grant")]
-        INVALID_GRANT
+        INVALID_GRANT,
+
+        [System.ComponentModel.Description("Authorization incomplete")]
+        AUTHORIZATION_INCOMPLETE,
+
+        [System.ComponentModel.Description("Authorization error")]
+        AUTHORIZATION_ERROR
     }
 }
