@@ -12,7 +12,13 @@ namespace DSLCommon
         CatalogoCuentas, Retenciones, AuxiliarFolios, AuxiliarCtas, DPIVA, AcuseDPIVA, CatalogoCuentas13,
         AuxiliarCtas13, AuxiliarFolios13, Balanza13, Polizas13, Pago, Factura33, Nomina33, Retencion33,
         CancelacionFactura33, CancelacionNomina33, CancelacionRetencion33,
-        Ninguno, None, other, Nominas, cartificadoPublico, ContPoliza, CatalogAccounting, CatalogAccounting_1_3
+        Ninguno, None, other, Nominas, cartificadoPublico, ContPoliza, CatalogAccounting, CatalogAccounting_1_3,
+
+        // Other spellings of the kinds above (066): not written to XML.
+        [XmlIgnore] Comprobante = CFDI,
+        [XmlIgnore] CFDIRETENCIONES = Retenciones,
+        [XmlIgnore] CFDv2_CFDv22 = CFD,
+        [XmlIgnore] Vacio = NA
     }
 
     /// <summary>Status of a document in its life (created, stamped, ...).</summary>

@@ -226,6 +226,54 @@ namespace TorvoTo.DigitalStorageServices {
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
     public enum SearcherParamType {
+        
+        ParamDocumentCode,
+        
+        Multiple,
+        
+        HASHASTRING,
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1064.2")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    public enum CertificateInfoActualCSDStatus {
+        
+        CSDNoDefinido,
+        
+        activo,
+        
+        CSDVencido,
+        
+        CSDInvalido,
+        
+        Certificado_indeterminado,
+        
+        Certificado_Revocado_o_Caduco,
+        
+        Certificado_no_emitido_por_el_SAT,
+        
+        Valid,
+        
+        Invalid,
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1064.2")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    public enum CertificateSATType {
+        
+        activo,
+        
+        revocado,
+        
+        A1_FIEL,
+        
+        A1_FIEL_SellosPendienteRevocar,
+        
+        SelloCFD,
+        
+        ManejadorDeSolicitud,
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1064.2")]
@@ -974,6 +1022,20 @@ namespace TorvoTo.DigitalStorageServices {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
     public partial class CertificateInfo {
+        
+        public string SerialNumber { get; set; }
+        
+        public string SubjectName { get; set; }
+        
+        public string IssuerName { get; set; }
+        
+        public System.DateTime NotBefore { get; set; }
+        
+        public System.DateTime NotAfter { get; set; }
+        
+        public bool IsTestingCertificate { get; set; }
+        
+        public CertificateInfoActualCSDStatus ActualCSDStatus { get; set; }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1064.2")]
@@ -990,6 +1052,10 @@ namespace TorvoTo.DigitalStorageServices {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
     public partial class ValidatePublicCerResponse {
+        
+        public CertificadoPublico CertificadoPublico { get; set; }
+        
+        public bool isInDSLPublicCertificate { get; set; }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1064.2")]
@@ -1038,6 +1104,14 @@ namespace TorvoTo.DigitalStorageServices {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
     public partial class CertificadoPublico {
+        
+        public CertificateInfo CertificateInf { get; set; }
+        
+        public string LlavePublica { get; set; }
+        
+        public CertificateSATType CertificateSATType { get; set; }
+        
+        public string Version { get; set; }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1064.2")]

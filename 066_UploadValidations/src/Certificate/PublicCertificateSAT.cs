@@ -4,6 +4,7 @@ using DSLCommon;
 using DSLCommon.Utilities;
 using TorvoTo.ConfigurationServices;
 using TorvoTo.DigitalStorageServices;
+using ValidatePublicCerResponse = TorvoTo.DigitalStorageServices.ValidatePublicCerResponse;
 
 namespace UploadValidations.Certificate
 {

@@ -2,7 +2,6 @@ using System;
 using System.Xml.Linq;
 using System.Xml.Schema;
 using DSLCommon;
-using diCrSysPKINet;
 using DSLCommon.ErrorHandling;
 using System.Reflection;
 

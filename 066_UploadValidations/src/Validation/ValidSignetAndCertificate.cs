@@ -1,14 +1,11 @@
 namespace UploadValidations.Validation
 {
     using DSLCommon;
-    using TorvoTo.BillingServices;
     using TorvoTo.ConfigurationServices;
-    using TorvoTo.CustomerServices;
     using TorvoTo.DigitalStorageServices;
-    using TorvoTo.FiscalSecurityLibrary.Entities;
-    using TorvoTo.FiscalSecurityLibrary.Helpers;
-    using TorvoTo.ProviderServices;
-    using TorvoTo.UriBuilderServices;
+    using CertificadoPublico = DSLCommon.CertificadoPublico;
+    using CertificateSATType = DSLCommon.CertificateSATType;
+    using ValidatePublicCerResponse = TorvoTo.DigitalStorageServices.ValidatePublicCerResponse;
     using System;
     using System.Collections.Generic;
     using System.Linq;
