@@ -10,13 +10,15 @@ namespace SaciConfig
     /// Sent by its fields (descriptionField, keyField, ...), as the client's entry reads it.
     /// </summary>
     [Serializable]
+    [DataContract(Namespace = "http://schemas.datacontract.org/2004/07/DalrirenConfig")]
     public class entry
     {
-        private string descriptionField;
-        private string keyField;
-        private bool lockAttributesField;
-        private bool lockItemField;
-        private string valueField;
+        // Named in the data contract as well: Mono's serializer does not apply the assembly's ContractNamespace.
+        [DataMember(IsRequired = true)] private string descriptionField;
+        [DataMember(IsRequired = true)] private string keyField;
+        [DataMember(IsRequired = true)] private bool lockAttributesField;
+        [DataMember(IsRequired = true)] private bool lockItemField;
+        [DataMember(IsRequired = true)] private string valueField;
 
         public string description
         {

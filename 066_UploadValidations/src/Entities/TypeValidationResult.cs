@@ -15,6 +15,8 @@ namespace UploadValidations.Entities
         [EnumMember]
         OK,
         [EnumMember]
-        NA
+        NA,
+        [EnumMember]
+        NotValidated
     }
 }

@@ -45,7 +45,7 @@ namespace UploadValidations.Helper
 		/// <param name="node"></param>
 		/// <param name="attr"></param>
 		/// <returns></returns>
-		public string getAttribute(string sourceFile, string node, string attr, bool isLocalName = false)
+		public string getAttribute(string sourceFile, string node, string attr, bool isLocalName = true)
 		{
 			List<string> attrs = new List<string> { attr };
 			// Also tries the name with a lowercase first letter, so "Total" matches "Total" or
@@ -110,7 +110,7 @@ namespace UploadValidations.Helper
 		/// <param name="sourceFile"></param>
 		/// <param name="node"></param>
 		/// <returns></returns>
-		public bool existNodeXML(string sourceFile, string node, bool isLocalName = false)
+		public bool existNodeXML(string sourceFile, string node, bool isLocalName = true)
 		{
 			return (isLocalName) ? existNodeByLocalName(sourceFile, node) : existNodeByName(sourceFile, node);
 		}

@@ -1,0 +1,24 @@
+using System.Xml;
+using System.Xml.Serialization;
+
+namespace DSLCommon.CFDI
+{
+    /// <summary>A CFDI de retenciones e información de pagos (SAT, version 2.0): the members that callers use.</summary>
+    [XmlType(AnonymousType = true, Namespace = Retenciones.XmlNamespace)]
+    [XmlRoot(Namespace = Retenciones.XmlNamespace, IsNullable = false)]
+    public class Retenciones : DSLCommon.Interface.IDocumentBase
+    {
+        public const string XmlNamespace = "http://www.sat.gob.mx/esquemas/retencionpago/2";
+
+        public RetencionesComplemento Complemento { get; set; }
+
+        [XmlAttribute] public string Version { get; set; }
+        [XmlAttribute] public string Sello { get; set; }
+    }
+
+    [XmlType(AnonymousType = true, Namespace = Retenciones.XmlNamespace)]
+    public class RetencionesComplemento
+    {
+        [XmlAnyElement] public XmlElement[] Any { get; set; }
+    }
+}
