@@ -1,7 +1,4 @@
-using System;
 using System.Runtime.Serialization;
-
-[assembly: ContractNamespace("http://schemas.datacontract.org/2004/07/DalrirenConfig", ClrNamespace = "SaciConfig")]
 
 namespace SaciConfig
 {
@@ -9,16 +6,19 @@ namespace SaciConfig
     /// One &lt;add key="" value="" description="" lockAttributes="" lockItem=""/&gt; of a section.
     /// Sent by its fields (descriptionField, keyField, ...), as the client's entry reads it.
     /// </summary>
-    [Serializable]
-    [DataContract(Namespace = "http://schemas.datacontract.org/2004/07/DalrirenConfig")]
+    [DataContract(Name = "entry", Namespace = "http://schemas.datacontract.org/2004/07/DalrirenConfig")]
     public class entry
     {
-        // Named in the data contract as well: Mono's serializer does not apply the assembly's ContractNamespace.
-        [DataMember(IsRequired = true)] private string descriptionField;
-        [DataMember(IsRequired = true)] private string keyField;
-        [DataMember(IsRequired = true)] private bool lockAttributesField;
-        [DataMember(IsRequired = true)] private bool lockItemField;
-        [DataMember(IsRequired = true)] private string valueField;
+        [DataMember(IsRequired = true)]
+        private string descriptionField;
+        [DataMember(IsRequired = true)]
+        private string keyField;
+        [DataMember(IsRequired = true)]
+        private bool lockAttributesField;
+        [DataMember(IsRequired = true)]
+        private bool lockItemField;
+        [DataMember(IsRequired = true)]
+        private string valueField;
 
         public string description
         {
