@@ -9,7 +9,6 @@ namespace BackupStorage
     using System.Threading.Tasks;
     using DSLCommon.ErrorHandling;
     using TorvoTo.ConfigurationServices;
-    using DSLCommon.IndexMetadataStorage;
     using DSLCommon.SQLStorage;
     using DSLCommon.semaphore;
     using Ionic.Zip;
