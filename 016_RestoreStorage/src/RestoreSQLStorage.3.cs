@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Reflection;
 using System.Linq;
 using DSLCommon;
+using ErrorHandling = DSLCommon.ErrorHandling;
 using Ionic.Zip;
 using Newtonsoft.Json.Linq;
 

@@ -16,7 +16,6 @@ namespace RestoreStorage
     using System.Text.RegularExpressions;
     using System.Collections;
     using System.Collections.Generic;
-    using RestoreStorage.Entities.File;
     using System.Globalization;
 
     public partial class RestoreSQLStorage

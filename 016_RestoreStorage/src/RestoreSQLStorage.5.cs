@@ -17,7 +17,6 @@ using RestoreStorage.Entities;
 
 using Newtonsoft.Json;
 
-using Constants = DSLCommon.Constants;
 using RestoreStorage.Database;
 
 #endregion

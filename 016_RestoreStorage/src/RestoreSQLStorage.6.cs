@@ -1,9 +1,7 @@
 using System;
 using System.Data.SqlClient;
-using Dominio;
 using Ionic.Zip;
 using Newtonsoft.Json;
-using SQLeto;
 using System.Security.Cryptography;
 
 namespace RestoreStorage

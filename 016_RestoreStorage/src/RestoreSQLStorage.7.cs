@@ -4,17 +4,12 @@ using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using RestoreStorage.Entities;
-using RestoreStorage.Conection;
-using Dalriren;
 using DSLCommon.SQLStorage;
 using RestoreStorage.Database;
 using DSLCommon.ErrorHandling;
 using Newtonsoft.Json.Linq;
-using DSLCommon.DSLManager.Helpers;
 using Newtonsoft.Json;
-using DSLCommon.DSLManager.Exceptions;
 using ScriptApplier;
-using RestoreStorage.ScriptApplier;
 
 namespace RestoreStorage
 {

@@ -44,9 +44,9 @@ namespace BackupStorage
         static BackupStorage()
         {
             var configServicesClient = new ConfigurationClient();
-            indexLocationPath = configServicesClient.GetValue("DigitalStorage", "AppSettings", "indexLocationPath");
-            dbDirectory = configServicesClient.GetValue("Backup", "AppSettings", "dbDirectory");
-            dbMaster = configServicesClient.GetValue("Backup", "AppSettings", "dbMaster");
+            indexLocationPath = (string)configServicesClient.GetValue("DigitalStorage", "AppSettings", "indexLocationPath");
+            dbDirectory = (string)configServicesClient.GetValue("Backup", "AppSettings", "dbDirectory");
+            dbMaster = (string)configServicesClient.GetValue("Backup", "AppSettings", "dbMaster");
         }
 
         private string PREFIX_SQL = "SQL";

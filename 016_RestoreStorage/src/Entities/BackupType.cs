@@ -1,4 +1,3 @@
-using RestoreStorage.Utilities;
 using System.Data.SqlClient;
 
 namespace RestoreStorage.Entities
