@@ -10,6 +10,7 @@ using Migrador.Database;
 using Migrador.Entities;
 using Migrador.Helper;
 using ContentManager;
+using DocumentType = ContentManager.DocumentType;
 using System.Xml.Linq;
 using System.Xml.XPath;
 using DSLCommon;

@@ -25,13 +25,17 @@ namespace DSLCommon.SQLStorage
     /// <summary>Which of a company's storages a database belongs to.</summary>
     public enum StorageType
     {
-        DocumentsStorage, OthersStorage, DocumentContent, OtherContent, SQL, SQLContent, Object, fs
+        DocumentsStorage, OthersStorage, DocumentContent, OtherContent, SQL, SQLContent, Object, fs,
+        /// <summary>028 names the metadata database of the documents' storage with METADATA and DataType.DOCUMENT.</summary>
+        METADATA = DocumentsStorage
     }
 
     /// <summary>Which database of a storage: the metadata or the content.</summary>
     public enum DataType
     {
-        DataBase, Metadata, Content
+        DataBase, Metadata, Content,
+        /// <summary>See StorageType.METADATA.</summary>
+        DOCUMENT = Metadata
     }
 
     /// <summary>Connection strings to the SQL Server of the storage, from the AppSettings DBServerName, DBUserName and DBPassword.</summary>
