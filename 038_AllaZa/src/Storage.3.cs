@@ -18,7 +18,6 @@ using System.ServiceModel.Web;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Xml;
-using AllaZa.Repository.DocumentRepositoryV40;
 using p = DSLCommon.Parameters;
 using ContentManager;
 #endregion

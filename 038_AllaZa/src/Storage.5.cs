@@ -8,23 +8,14 @@ using System.Net.Http;
 using System.Net;
 using System.Runtime.Serialization.Json;
 using ContentManager;
-using AllaZa.BackUp.Implement;
-using AllaZa.DBContext;
-using AllaZa.DBContext.Repository.DataAccess.Impl;
 using DSLCommon;
 using DSLCommon.ErrorHandling;
 using System.Reflection;
-using AllaZa.Validator.Implement;
-using AllaZa.Common;
 using System.ServiceModel.Web;
 using System.ServiceModel;
-using AllaZa.UploadValidations;
-using AllaZa.Validator.ValidateXML.Implement;
 using TorvoTo.ConfigurationServices;
-using AllaZa.RestoreStorage;
 using Newtonsoft.Json;
 using System.Xml.Serialization;
-using ScriptApplier.Implement;
 using System.Data;
 using System.Data.SqlClient;
 using AllaZa.Repository;
@@ -34,10 +25,7 @@ using System.Text.RegularExpressions;
 using System.Diagnostics;
 using System.Xml.Linq;
 using Ionic.Zip;
-using AllaZa.MergeContentManager;
-using AllaZa.Migrations;
 using IStorageRestService;
-using static QM.MigrationContext;
 
 namespace AllaZa
 {

@@ -139,7 +139,40 @@ namespace ContentManager
         /// Tipo de documento indefinido.
         /// </summary>
         [System.ComponentModel.Description("Undefined")]
-        UNDEFINED = 19
+        UNDEFINED = 19,
+        /// <summary>
+        /// Tipos que 038 (AllaZa) recibe y clasifica: un documento sin XML, el XML y los documentos de contabilidad e impuestos.
+        /// </summary>
+        [System.ComponentModel.Description("Document")]
+        DOCUMENT = 20,
+        [System.ComponentModel.Description("Xml")]
+        XML = 21,
+        [System.ComponentModel.Description("Nomina12")]
+        NOMINA12 = 22,
+        [System.ComponentModel.Description("Anexo20")]
+        ANEXO20 = 23,
+        [System.ComponentModel.Description("AuxiliarFolios13")]
+        AUXFOLIOS13 = 24,
+        [System.ComponentModel.Description("AuxiliarCtas13")]
+        AUXILIARCTAS13 = 25,
+        [System.ComponentModel.Description("CatalogoCuentas13")]
+        CATALOGOCUENTAS13 = 26,
+        [System.ComponentModel.Description("AcreditamientoPro")]
+        ACREDITAMIENTOPRO = 27,
+        [System.ComponentModel.Description("Diot")]
+        DIOT = 28,
+        [System.ComponentModel.Description("OpinionCumpMes32")]
+        OPINIONCUMPMES32 = 29,
+        [System.ComponentModel.Description("OpinionCumpMes40")]
+        OPINIONCUMPMES40 = 30,
+        [System.ComponentModel.Description("OpinionCumpPro")]
+        OPINIONCUMPPRO = 31,
+        [System.ComponentModel.Description("PlzOperaciones")]
+        PLZOPERACIONES = 32,
+        [System.ComponentModel.Description("PlzOperaciones13")]
+        PLZOPERACIONES13 = 33,
+        [System.ComponentModel.Description("RetencionDividendos")]
+        RETENCIONDIVIDENDOS = 34
     }
 
     [ServiceContract]

@@ -1,6 +1,5 @@
 using DSLCommon;
 using DSLCommon.ErrorHandling;
-using DSLCommon.Globals;
 using DSLCommon.Parameters;
 using DigitalStorage.SQL.QM.Parameters;
 using AllaZa.CommonDC;

@@ -1,15 +1,10 @@
 using Migrador;
-using Migrador.DataAccess;
-using Migrador.DataAccess.DMS;
 using Migrador.Extractor;
 using Migrador.Helper;
 using DSLCommon;
 using DSLCommon.Entities;
-using DSLCommon.Extensions;
 using DSLCommon.ErrorHandling;
-using DSLCommon.PerformanceCounters;
 using DSLCommon.Parameters;
-using DSLCommon.Globals;
 using DSLCommon.Entities;
 using DSLCommon.semaphore;
 using DigitalStorage.SQL.QM.ErrorHandling;
@@ -25,7 +20,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Xml.XPath;
-using AllaZa.Repository.Services;
 
 namespace AllaZa.Repository
 {

@@ -1,9 +1,5 @@
 using DSLCommon;
-using DSLCommon.DataAccess;
-using DSLCommon.DataAccess.SQL;
-using DSLCommon.DataAccess.SQLProvider;
 using DigitalStorage.SQL.QM;
-using TorvoTo.Samples.ServiceModel;
 
 namespace AllaZa.Repository
 {

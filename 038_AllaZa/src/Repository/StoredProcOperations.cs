@@ -20,6 +20,8 @@ using DSLCommon.Parameters;
 using System.Collections;
 using DSLCommon.Base;
 using DatabaseType = AllaZa.SQLQM.DatabaseType;
+using MetadataParameter = AllaZa.Repository.Parameters.MetadataParameter;
+using DocumentType = ContentManager.DocumentType;
 namespace AllaZa.Repository
 {
     /// <summary>

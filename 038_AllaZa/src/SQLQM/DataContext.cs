@@ -24,7 +24,6 @@ using DSLCommon.ErrorHandling;
 using DSLCommon;
 using DSLCommon.SQLStorage;
 using DSLCommon.SQLStorage.Entities;
-using DSLCommon.Logging;
 
 namespace AllaZa.SQLQM {
   public class DataContext {
