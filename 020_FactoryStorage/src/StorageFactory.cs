@@ -1,5 +1,5 @@
 using System;
-using Microsoft.Practices.Unity;
+using Unity;
 using SegregationInterface;
 using AllaZa;
 using IStorageRestService;
