@@ -1,7 +1,6 @@
 using DSLCommon;
 using DSLCommon.CFDI;
 using DSLCommon.Interface;
-using StorageBaseEntities.Index;
 using System;
 using System.Diagnostics;
 using System.Linq;

@@ -1,6 +1,5 @@
 using DSLCommon;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
-using Microsoft.Practices.EnterpriseLibrary.Logging.Formatters;
 using TorvoTo.ConfigurationServices;
 using System;
 using System.Collections.Generic;

@@ -1,7 +1,9 @@
 using DSLCommon;
+using Metadata = DSLCommon.Metadata;
+using MetadataDocumentRef = DSLCommon.MetadataDocumentRef;
+using MetadataAppType = DSLCommon.MetadataAppType;
 using DSLCommon.Interface;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
-using Microsoft.Practices.EnterpriseLibrary.Logging.Formatters;
 using TorvoTo.DigitalStorageServices;
 using System;
 using System.Linq;

@@ -1,7 +1,6 @@
 using DSLCommon;
 using DSLCommon.Entities;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
-using Microsoft.Practices.EnterpriseLibrary.Logging.Formatters;
 using TorvoTo.ConfigurationServices;
 using TorvoTo.SessionsServices;
 using System;

@@ -1,8 +1,10 @@
 using DSLCommon;
+using Metadata = DSLCommon.Metadata;
+using MetadataDocumentRef = DSLCommon.MetadataDocumentRef;
+using MetadataAppType = DSLCommon.MetadataAppType;
 using DSLCommon.CFDI;
 using DSLCommon.Interface;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
-using Microsoft.Practices.EnterpriseLibrary.Logging.Formatters;
 using SaciEntities.Sessions.Etc;
 using TorvoTo.DigitalStorageServices;
 using System;

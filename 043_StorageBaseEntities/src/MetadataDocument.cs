@@ -11,6 +11,9 @@ using System.Diagnostics;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 
 using DSLCommon;
+using Metadata = DSLCommon.Metadata;
+using MetadataDocumentRef = DSLCommon.MetadataDocumentRef;
+using MetadataAppType = DSLCommon.MetadataAppType;
 using Validator;
 using Newtonsoft.Json;
 using TorvoTo.DigitalStorageServices;

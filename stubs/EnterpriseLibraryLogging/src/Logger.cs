@@ -1,0 +1,51 @@
+// Stands in for Enterprise Library Logging (Microsoft.Practices.EnterpriseLibrary.Logging), which no package
+// registry serves: the Logger.Write(LogEntry) and LogEntry members that 043 and 007 call. The entries go to the
+// program's SACi log (SaciLog), with the same message, category, priority, event id, severity and title.
+using System.Collections.Generic;
+using System.Diagnostics;
+
+namespace Microsoft.Practices.EnterpriseLibrary.Logging
+{
+    public class LogEntry
+    {
+        public string Message { get; set; }
+        public string Category { get; set; }
+        public int Priority { get; set; }
+        public int EventId { get; set; }
+        public TraceEventType Severity { get; set; }
+        public string Title { get; set; }
+        public IDictionary<string, object> ExtendedProperties { get; set; }
+
+        public LogEntry(object message, string category, int priority, int eventId, TraceEventType severity, string title, IDictionary<string, object> properties = null)
+        {
+            Message = message == null ? string.Empty : message.ToString();
+            Category = category;
+            Priority = priority;
+            EventId = eventId;
+            Severity = severity;
+            Title = title;
+            ExtendedProperties = properties;
+        }
+    }
+
+    public static class Logger
+    {
+        public static void Write(LogEntry entry)
+        {
+            SaciLog.Logger.Write(new SaciLog.LogEntry(entry.Message, entry.Category, entry.Priority, entry.EventId, toSaci(entry.Severity), entry.Title, entry.ExtendedProperties));
+        }
+
+        private static SaciLog.TraceEventType toSaci(TraceEventType severity)
+        {
+            switch (severity)
+            {
+                case TraceEventType.Critical: return SaciLog.TraceEventType.Critical;
+                case TraceEventType.Error: return SaciLog.TraceEventType.Error;
+                case TraceEventType.Verbose: return SaciLog.TraceEventType.Verbose;
+                case TraceEventType.Start: return SaciLog.TraceEventType.Start;
+                case TraceEventType.Stop: return SaciLog.TraceEventType.Stop;
+                default: return SaciLog.TraceEventType.Information;
+            }
+        }
+    }
+}
