@@ -1,0 +1,20 @@
+using Newtonsoft.Json;
+
+namespace UtilsExtensions
+{
+    /// <summary>JSON of the pages and services (Json.NET).</summary>
+    public static class JsonExtensions
+    {
+        /// <summary>The object the JSON text describes.</summary>
+        public static T ParseToJson<T>(this string json)
+        {
+            return JsonConvert.DeserializeObject<T>(json);
+        }
+
+        /// <summary>The object as JSON text.</summary>
+        public static string ToJson(this object value)
+        {
+            return JsonConvert.SerializeObject(value);
+        }
+    }
+}
