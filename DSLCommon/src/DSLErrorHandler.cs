@@ -31,8 +31,11 @@ namespace DSLCommon
         private static readonly Dictionary<string, string> messages = new Dictionary<string, string>
         {
             { "12005", "El certificado de sello digital está vencido o no es válido" },
+            { "12006", "El certificado es de la autoridad de pruebas del SAT" },
+            { "12007", "El certificado no pertenece al RFC indicado" },
             { "12009", "Ocurrió un error al consultar la base de datos del almacén digital" },
             { "12013", "El tipo de documento no corresponde a la operación solicitada" },
+            { "12021", "No fue posible leer el XML del documento para validarlo" },
             { "12023", "El documento no cumple con el esquema que le corresponde" },
             { "12024", "El documento ya se encuentra almacenado" },
             { "12101", "Ocurrió un error al serializar el documento" },

@@ -16,7 +16,8 @@ namespace DSLCommon
         public string WarningMessage { get; set; }
         public string CodError { get; set; }
         public string WarningCodError { get; set; }
-        public bool xmlValid { get; set; }
+        /// <summary>The XML text that was validated, set by the documents once it passed.</summary>
+        public string xmlValid { get; set; }
 
         public bool HasError
         {
@@ -34,12 +35,10 @@ namespace DSLCommon
         {
             ErrorMessage = string.Empty;
             WarningMessage = string.Empty;
-            xmlValid = true;
         }
 
         public void AddError(string error)
         {
-            xmlValid = false;
             if (string.IsNullOrEmpty(CodError))
             {
                 CodError = error;
