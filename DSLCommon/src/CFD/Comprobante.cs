@@ -17,6 +17,9 @@ namespace DSLCommon.CFD
 
         public ComprobanteEmisor Emisor { get; set; }
         public ComprobanteReceptor Receptor { get; set; }
+        /// <summary>The parts of the document not named here (Conceptos, Impuestos, ...), kept as they come and in their place.</summary>
+        [XmlAnyElement] public XmlElement[] Any { get; set; }
+        [XmlAnyAttribute] public XmlAttribute[] AnyAttr { get; set; }
         public ComprobanteComplemento Complemento { get; set; }
         public ComprobanteAddenda Addenda { get; set; }
 

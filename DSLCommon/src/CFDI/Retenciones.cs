@@ -10,10 +10,20 @@ namespace DSLCommon.CFDI
     {
         public const string XmlNamespace = "http://www.sat.gob.mx/esquemas/retencionpago/2";
 
+        [XmlAnyAttribute] public XmlAttribute[] AnyAttr { get; set; }
+        /// <summary>Emisor, Receptor, Periodo and Totales, kept as they come.</summary>
+        [XmlAnyElement] public XmlElement[] Any { get; set; }
         public RetencionesComplemento Complemento { get; set; }
+        public RetencionesAddenda Addenda { get; set; }
 
         [XmlAttribute] public string Version { get; set; }
         [XmlAttribute] public string Sello { get; set; }
+    }
+
+    [XmlType(AnonymousType = true, Namespace = Retenciones.XmlNamespace)]
+    public class RetencionesAddenda
+    {
+        [XmlAnyElement] public XmlElement[] Any { get; set; }
     }
 
     [XmlType(AnonymousType = true, Namespace = Retenciones.XmlNamespace)]
