@@ -8,7 +8,7 @@ namespace DSLCommon
     /// <summary>Status of a CSD against the SAT's list, as the storage reports it.</summary>
     public enum CertificateInfoActualCSDStatus
     {
-        CSDNoDefinido, activo, CSDVencido, CSDInvalido, Certificado_indeterminado, Certificado_Revocado_o_Caduco, Certificado_no_emitido_por_el_SAT
+        CSDNoDefinido, activo, CSDVencido, CSDInvalido, Certificado_indeterminado, Certificado_Revocado_o_Caduco, Certificado_no_emitido_por_el_SAT, Valid, Invalid
     }
 
     /// <summary>What the X.509 certificate of a CSD says of itself.</summary>
@@ -16,6 +16,7 @@ namespace DSLCommon
     [XmlType(Namespace = Metadata.XmlNamespace)]
     public class CertificateInfo
     {
+        public string GuidCertificate { get; set; }
         public string SerialNumber { get; set; }
         public string SubjectName { get; set; }
         public string IssuerName { get; set; }

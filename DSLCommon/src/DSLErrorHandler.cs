@@ -12,6 +12,8 @@ namespace DSLCommon
         public string Code { get; set; }
         public string SaciMessage { get; set; }
         public string DalrirenMessage { get; set; }
+        /// <summary>The code as the accounting system's client (RalvoTor) reports it.</summary>
+        public string RalvoTorCode { get; set; }
     }
 
     /// <summary>
@@ -66,7 +68,7 @@ namespace DSLCommon
             {
                 message = string.Empty;
             }
-            return new DSLErrorDictionary { Code = key, SaciMessage = message, DalrirenMessage = message };
+            return new DSLErrorDictionary { Code = key, SaciMessage = message, DalrirenMessage = message, RalvoTorCode = key };
         }
 
         /// <summary>The exception's message followed by the messages of its inner exceptions.</summary>

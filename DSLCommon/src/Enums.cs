@@ -18,7 +18,26 @@ namespace DSLCommon
         [XmlIgnore] Comprobante = CFDI,
         [XmlIgnore] CFDIRETENCIONES = Retenciones,
         [XmlIgnore] CFDv2_CFDv22 = CFD,
-        [XmlIgnore] Vacio = NA
+        [XmlIgnore] Vacio = NA,
+
+        // The names 043 gives the kinds of accounting documents (one per kind: its document factory keys on them).
+        [XmlIgnore] Accounting = Polizas,
+        [XmlIgnore] Accounting_1_3 = Polizas13,
+        [XmlIgnore] Poliza = Polizas13,
+        [XmlIgnore] AccountingCatalog = CatalogoCuentas,
+        [XmlIgnore] AccountingCatalog_1_3 = CatalogoCuentas13,
+        [XmlIgnore] BriefAccounting = Balanza,
+        [XmlIgnore] BalanceContable = Balanza,
+        [XmlIgnore] BriefAccounting_1_3 = Balanza13,
+        [XmlIgnore] BalanceContable13 = Balanza13,
+        [XmlIgnore] AuxiliarCtas_1_3 = AuxiliarCtas13,
+        [XmlIgnore] AuxiliarFolios_1_3 = AuxiliarFolios13,
+        [XmlIgnore] ReporteAuxiliarFolios = AuxiliarFolios13,
+        [XmlIgnore] MetaData = Metadata,
+        [XmlIgnore] CBB = Certificate,
+
+        // Kinds of their own: the digital document, the company's own certificates and the other uploads.
+        DoctoDigital_1_0, System, OtherDocuments, OthersComprobanesRetencion, ComprobantesPagoNoEstandarizados, Imagen
     }
 
     /// <summary>Status of a document in its life (created, stamped, ...).</summary>
@@ -26,7 +45,7 @@ namespace DSLCommon
     [XmlType(Namespace = global::DSLCommon.Metadata.XmlNamespace)]
     public enum MetadataEstatus
     {
-        NA, New, sinDefinir, Sello, Finalizado
+        NA, New, sinDefinir, Sello, Finalizado, Creado, Generado, Timbrado, NoDefinido
     }
 
     /// <summary>Kind of the applications' data kept in a document's metadata (one element each).</summary>
@@ -37,14 +56,17 @@ namespace DSLCommon
         NA, MetadataEstatusApp, ReferenceApp, NotesApp, UserResponsibleApp, NoPaymentStatusApp, ValidationStatus,
         SourceFile, AdditionalNominas, AdditionalAccounting, ProcessApp, AdditionalRetenciones, AdditionalDoctoDigital,
         Reference, usuarioresponsable, refapptype, procesos, MetaAppStatus, MetaAppAccount, FinancialStatus, status,
-        contGuidIE, UsuarioResponsable, Proceso, Estatus, Deuda, Comentario
+        contGuidIE, UsuarioResponsable, Proceso, Estatus, Deuda, Comentario,
+        Status, AppStatus, EstatusSistema, Accounting, AppAccounting, AccountingAdditional, AccountingDetail,
+        AdditionalReference, NominaComplement, RetencionesPagoExteriorFileName
     }
 
     [Serializable]
     [XmlType(Namespace = global::DSLCommon.Metadata.XmlNamespace)]
     public enum MetadataDocumentRefApplicationType
     {
-        NA, Comercial, Contabilidad, Bancos, ADD, Associated
+        NA, Comercial, Contabilidad, Bancos, ADD, Associated,
+        [XmlIgnore] ComercialNegocios = Comercial
     }
 
     [Serializable]
@@ -59,7 +81,9 @@ namespace DSLCommon
     [XmlType(Namespace = global::DSLCommon.Metadata.XmlNamespace)]
     public enum DocumentType
     {
-        XML, PDF, HTML, Document, Metadata, MetadataV3, certificadopublico
+        XML, PDF, HTML, Document, Metadata, MetadataV3, certificadopublico,
+        CFDI, Comprobante, Certificado, Accounting, AuxiliarCtas, AuxiliarFolios,
+        [XmlIgnore] Xml = XML
     }
 
     /// <summary>State of a long process (reindex, backup, restore, ...).</summary>
@@ -75,7 +99,7 @@ namespace DSLCommon
 
     public enum MetadataStatus
     {
-        none, locked
+        none, locked, Locked, Avaliable, LOCKED, UNLOCKED
     }
 
     /// <summary>Status of a certificate in the SAT's list of certificates.</summary>

@@ -20,7 +20,8 @@ namespace DSLCommon
         [XmlAttribute] public MetadataType Type { get; set; }
         [XmlAttribute] public DateTime TimeStamp { get; set; }
         [XmlAttribute] public string Hash { get; set; }
-        [XmlAttribute] public MetadataEstatus Status { get; set; }
+        /// <summary>Whether the document is locked for changes.</summary>
+        [XmlAttribute] public MetadataStatus Status { get; set; }
         public XmlElement Document { get; set; }
 
         [XmlArrayItem("DocumentRef", IsNullable = false)]
@@ -71,7 +72,7 @@ namespace DSLCommon
     [Serializable]
     [XmlType(Namespace = Metadata.XmlNamespace)]
     [XmlRoot(Namespace = Metadata.XmlNamespace, IsNullable = false)]
-    public class Document
+    public class Document : DSLCommon.Interface.IDocumentBase
     {
         public XmlElement Body { get; set; }
         public bool Compressed { get; set; }

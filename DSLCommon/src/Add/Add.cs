@@ -9,7 +9,8 @@ namespace DSLCommon.Add
         Emitidos, Recibidos, OtrosDoctos, Referenciados, Observaciones, MetadataApp, ReciboNomina, RetencionesRecibidas,
         RetencionesEmitidas, DoctosContaBan, PagosRecibidos, PagosEmitidos,
         Almacenados, OtrosDocumentos, IncomeInvoice, OutcomeInvoice, OtherDocs, ElectronicAccounting, BalanceSheet,
-        IncomeRetention, OutcomeRetention, PaymentIncome, PaymentOutcome
+        IncomeRetention, OutcomeRetention, PaymentIncome, PaymentOutcome,
+        Descargas, OtherDocuments, DoctosContabilidad, AdministradorPagos, ConsultaPagos
     }
 
     /// <summary>Filters that a view applies before the user's own.</summary>
