@@ -9,7 +9,6 @@ namespace BackupStorage
     using System.Threading.Tasks;
     using DSLCommon.ErrorHandling;
     using TorvoTo.ConfigurationServices;
-    using DSLCommon.IndexMetadataStorage;
     using DSLCommon.SQLStorage;
     using DSLCommon.semaphore;
     using Ionic.Zip;
@@ -45,9 +44,9 @@ namespace BackupStorage
         static BackupStorage()
         {
             var configServicesClient = new ConfigurationClient();
-            indexLocationPath = configServicesClient.GetValue("DigitalStorage", "AppSettings", "indexLocationPath");
-            dbDirectory = configServicesClient.GetValue("Backup", "AppSettings", "dbDirectory");
-            dbMaster = configServicesClient.GetValue("Backup", "AppSettings", "dbMaster");
+            indexLocationPath = (string)configServicesClient.GetValue("DigitalStorage", "AppSettings", "indexLocationPath");
+            dbDirectory = (string)configServicesClient.GetValue("Backup", "AppSettings", "dbDirectory");
+            dbMaster = (string)configServicesClient.GetValue("Backup", "AppSettings", "dbMaster");
         }
 
         private string PREFIX_SQL = "SQL";
