@@ -3,7 +3,6 @@ using SaciEntities.Indexer;
 using System;
 using SaciLog;
 using System.Reflection;
-using StorageTypeList = DigitalStorage.DigitalStorageType.StorageTypeList;
 
 namespace DigitalStorage
 {

@@ -11,7 +11,6 @@ using System.Collections.Generic;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using UtilsExtensions.String;
-using StorageTypeList = MongoStorage.StorageTypeList;
 
 namespace DigitalStorage
 {
@@ -19,15 +18,8 @@ namespace DigitalStorage
     /// Service facade that resolves a storage back end per call and forwards the request, wrapping
     /// each call in a Start/Stop trace pair that shares the method name.
     /// </summary>
-    public class DigitalStorage : IDigitalStorage
+    public partial class DigitalStorage : IDigitalStorage
     {
-        /// <summary>
-        /// Scope tags passed to StorageTypeList.getStorage; "company" means the key is an index or
-        /// company name, "session" means it is a session guid.
-        /// </summary>
-        private const string STR_COMPANY = "company";
-        private const string STR_SESSION = "session";
-
         /// <summary>
         /// The limit is forwarded unchanged; range handling is left to the back end.
         /// </summary>
