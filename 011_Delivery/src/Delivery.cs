@@ -15,6 +15,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
+using EVVIMEXDelivery.Entities;
 
 namespace Delivery
 {

@@ -59,7 +59,9 @@ namespace DSLCommon
     [XmlType(Namespace = global::DSLCommon.Metadata.XmlNamespace)]
     public enum DocumentType
     {
-        XML, PDF, HTML, Document, Metadata, MetadataV3, certificadopublico
+        XML, PDF, HTML, Document, Metadata, MetadataV3, certificadopublico,
+        // The delivery (011) and the documents of 007 write the same two types as Xml and Pdf.
+        Xml = XML, Pdf = PDF
     }
 
     /// <summary>State of a long process (reindex, backup, restore, ...).</summary>

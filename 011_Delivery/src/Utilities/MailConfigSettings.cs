@@ -1,0 +1,62 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Xml.Serialization;
+
+namespace Delivery.Utilities
+{
+    /// <summary>
+    /// The mail providers' settings, kept in "MailConfigs.xml" beside the service's assembly and read
+    /// once per process (then served from the cache).
+    /// </summary>
+    public class MailConfigSettings
+    {
+        private static List<MailConfigsMailConfig> cache;
+        private static readonly object sync = new object();
+
+        private static string File
+        {
+            get { return Path.Combine(Path.GetDirectoryName(typeof(MailConfigSettings).Assembly.Location), "MailConfigs.xml"); }
+        }
+
+        public List<MailConfigsMailConfig> GetConfigurationFromCache()
+        {
+            lock (sync)
+            {
+                if (cache == null)
+                {
+                    cache = new List<MailConfigsMailConfig>();
+                    if (System.IO.File.Exists(File))
+                    {
+                        using (StreamReader reader = new StreamReader(File))
+                        {
+                            cache = (List<MailConfigsMailConfig>)new XmlSerializer(typeof(List<MailConfigsMailConfig>), new XmlRootAttribute("MailConfigs")).Deserialize(reader);
+                        }
+                    }
+                }
+                return cache.ToList();
+            }
+        }
+
+        /// <summary>Adds (or replaces, by provider and server name) or removes a provider and writes the file.</summary>
+        public bool SaveProvider(MailConfigsMailConfig conToSave, SaveType saveType)
+        {
+            List<MailConfigsMailConfig> configs = GetConfigurationFromCache();
+            lock (sync)
+            {
+                configs.RemoveAll(c => c.mailService == conToSave.mailService && string.Equals(c.servername, conToSave.servername, StringComparison.OrdinalIgnoreCase));
+                if (saveType == SaveType.Insert)
+                {
+                    configs.Add(conToSave);
+                }
+                using (StreamWriter writer = new StreamWriter(File))
+                {
+                    new XmlSerializer(typeof(List<MailConfigsMailConfig>), new XmlRootAttribute("MailConfigs")).Serialize(writer, configs);
+                }
+                cache = configs;
+                return true;
+            }
+        }
+    }
+}
