@@ -54,7 +54,7 @@ namespace AllaZa
 
 				DocumentRepository repo = new DocumentRepository(guidempresa);
 
-				ContentManager.IContentManager contentManager = new ContentManager.ContentManager();
+				global::ContentManager.IContentManager contentManager = new global::ContentManager.ContentManager();
 				List<DocumentSearch> documents = new List<DocumentSearch>();
 
 				for (int i = 0; i < docsGuid.Count(); i++)
@@ -205,7 +205,7 @@ namespace AllaZa
 
 				DBDocumentType dbDocType = (DBDocumentType)Enum.Parse(typeof(DBDocumentType), @dbDocument, true);
 				LoggerMessage<Storage>.loggerStart(MethodBase.GetCurrentMethod().Name, "Incia busqueda en el ContentManager", this);
-				ContentManager.IContentManager contentManager = new ContentManager.ContentManager();
+				global::ContentManager.IContentManager contentManager = new global::ContentManager.ContentManager();
 
 				List<DocumentSearch> documents = new List<DocumentSearch>();
 				documents.Add(new DocumentSearch() { guidDocument = guiddoc, dbDocumentType = dbDocType });
@@ -306,7 +306,7 @@ namespace AllaZa
 
 				String[] docsGuid = guids.Split(new Char[] { ',' });
 
-				ContentManager.IContentManager contentManager = new ContentManager.ContentManager();
+				global::ContentManager.IContentManager contentManager = new global::ContentManager.ContentManager();
 				List<DocumentSearch> documents = new List<DocumentSearch>();
 
 				DocumentRepository repo = new DocumentRepository(guidempresa);

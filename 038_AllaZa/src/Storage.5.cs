@@ -9,6 +9,7 @@ using System.Net;
 using System.Runtime.Serialization.Json;
 using ContentManager;
 using DSLCommon;
+using DocumentType = ContentManager.DocumentType;
 using DSLCommon.ErrorHandling;
 using System.Reflection;
 using System.ServiceModel.Web;

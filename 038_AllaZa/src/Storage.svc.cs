@@ -49,7 +49,7 @@ namespace AllaZa
             Guid guidProcess = Guid.NewGuid();
 
             // Obtiene la ruta donde se almacenara de forma temporal.
-            string indexLocationPath = this._config.GetValue("DigitalStorage", "AppSettings", "indexLocationPath");
+            string indexLocationPath = (string)this._config.GetValue("DigitalStorage", "AppSettings", "indexLocationPath");
             string tmpMainFolder = string.Format("tmp_{0}", guidempresa);
             string specialDB = string.Format("{0}_SQL", guidempresa);
             string temporalFolder = Path.Combine(indexLocationPath, specialDB);

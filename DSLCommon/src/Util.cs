@@ -175,6 +175,26 @@ namespace DSLCommon
             }
         }
 
+        /// <summary>Moves the folder to the new path; false (logged) when it cannot.</summary>
+        public static bool renameDirectory(string source, string destination)
+        {
+            try
+            {
+                Directory.Move(source, destination);
+                return true;
+            }
+            catch (IOException ex)
+            {
+                SaciLog.Logger.WriteError("renameDirectory - " + ex.Message);
+                return false;
+            }
+            catch (UnauthorizedAccessException ex)
+            {
+                SaciLog.Logger.WriteError("renameDirectory - " + ex.Message);
+                return false;
+            }
+        }
+
         /// <summary>Gives every user full control of the folder and what it holds.</summary>
         public static void SetFullAccessPermissionsForEveryone(string path)
         {

@@ -55,7 +55,7 @@ namespace AllaZa.CommonDC
         {
             // The base folder comes from the configuration service. A result of null or empty is
             // passed straight on to Path.Combine.
-            string fileLog = new TorvoTo.ConfigurationServices.ConfigurationClient().GetValue("DigitalStorage","AppSettings","indexLocationPath");
+            string fileLog = (string)new TorvoTo.ConfigurationServices.ConfigurationClient().GetValue("DigitalStorage","AppSettings","indexLocationPath");
             // The ToUpper call throws when type is null. Matching is case-insensitive, so
             // "migration", "MIGRATION" and "3" all take the same branch.
             switch (type.ToUpper())

@@ -20,7 +20,8 @@ using DSLCommon.Parameters;
 using System.Collections;
 using DSLCommon.Base;
 using DatabaseType = AllaZa.SQLQM.DatabaseType;
-using MetadataParameter = AllaZa.Repository.Parameters.MetadataParameter;
+using MetadataParameter = DSLCommon.Parameters.MetadataParameter;
+using AllaZa.Repository.Entities;
 using DocumentType = ContentManager.DocumentType;
 namespace AllaZa.Repository
 {

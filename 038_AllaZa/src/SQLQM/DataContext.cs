@@ -380,7 +380,7 @@ namespace AllaZa.SQLQM {
     private string getDatabaseByType(DatabaseType dbType) {
 
       DbConnectionString connector = DSLCommon.SQLStorage.ProviderConnectionString.getConnectionStringCompany(_guidEmpresa);
-      return dbType == DatabaseType.Metadata? connector.documentMetadata : connector.otherMetadata;
+      return dbType == DatabaseType.DOCUMENT ? connector.documentMetadata : connector.otherMetadata;
     }
 
     private IEnumerable<string> getSubStrings(string text, string start, string end) {

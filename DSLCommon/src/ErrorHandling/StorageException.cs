@@ -22,6 +22,13 @@ namespace DSLCommon.ErrorHandling
         {
             this.details = details;
         }
+
+        /// <summary>A client error with only its code: the message is the cause and what the client reads.</summary>
+        public StorageException(string message, ADDERRORCODE code)
+            : this(message, new StorageExceptionMsg { code = code, message = message, cause = message, clientMessage = message,
+                type = StorageErrors.getDescription(AddErrorType.VALIDATION), category = StorageErrors.getDescription(AddErrorCategory.Client) })
+        {
+        }
     }
 
     public static class RestExceptionHandling

@@ -86,7 +86,7 @@ namespace DSLCommon.Parameters
     public class InputDataReference
     {
         public string guid { get; set; }
-        public string association { get; set; }
+        public List<string> association { get; set; }
         public string applicationtype { get; set; }
         public string tipodoc { get; set; }
         public string fecha { get; set; }
@@ -106,11 +106,11 @@ namespace DSLCommon.Parameters
         public object value { get; set; }
     }
 
-    /// <summary>The metadata values of one group of a document.</summary>
+    /// <summary>One metadata value of a document: the dictionary tag and its value ({"Field":..,"Value":..}, as 055 sends them).</summary>
     public class MetadataParameter
     {
-        public string id { get; set; }
-        public List<MetadataValue> data { get; set; }
+        public string Field { get; set; }
+        public string Value { get; set; }
     }
 
     public class InputArrayMetadata
@@ -132,7 +132,14 @@ namespace DSLCommon.Parameters
 
     public class InputArrayValidationRule
     {
-        public Dictionary<string, string> data { get; set; }
+        public List<InputValidationRule> data { get; set; }
+    }
+
+    /// <summary>A validation rule of the "Fiscal" configuration to switch on or off.</summary>
+    public class InputValidationRule
+    {
+        public string id { get; set; }
+        public bool value { get; set; }
     }
 
     /// <summary>An attachment of a mail, its content in Base64.</summary>

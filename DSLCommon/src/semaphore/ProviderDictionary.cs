@@ -16,6 +16,7 @@ namespace DSLCommon.semaphore
             public string Company;
             public ProviderProcess Process;
             public string Value;
+            public string Description;
         }
 
         private static readonly Dictionary<string, Entry> processes = new Dictionary<string, Entry>();
@@ -42,13 +43,26 @@ namespace DSLCommon.semaphore
             }
         }
 
-        /// <summary>The status of one process, or an empty string when it published none.</summary>
-        public static string getExclusiveProcess(string guidProcess)
+        /// <summary>A process that runs for a company: its guid, kind (number and name) and description.</summary>
+        public class ExclusiveProcess
+        {
+            public string guidProcess { get; set; }
+            public int processId { get; set; }
+            public string process { get; set; }
+            public string description { get; set; }
+        }
+
+        /// <summary>The process that runs for the company (the last one started), or null when none runs.</summary>
+        public static ExclusiveProcess getExclusiveProcess(string company)
         {
             lock (sync)
             {
-                Entry entry;
-                return processes.TryGetValue(guidProcess ?? string.Empty, out entry) ? entry.Value : string.Empty;
+                KeyValuePair<string, Entry> running = processes.LastOrDefault(p => string.Equals(p.Value.Company, company, StringComparison.OrdinalIgnoreCase) && IsRunning(p.Value.Value));
+                if (running.Value == null)
+                {
+                    return null;
+                }
+                return new ExclusiveProcess { guidProcess = running.Key, processId = (int)running.Value.Process, process = running.Value.Process.ToString(), description = running.Value.Description ?? running.Value.Value };
             }
         }
 
@@ -71,12 +85,12 @@ namespace DSLCommon.semaphore
         /// Refuses as the two-argument form does, then marks the process guidProcess as running
         /// for the company until its owner publishes its end with setValueDictionaryProcess.
         /// </summary>
-        public static void canProcessProviderException(string company, ProviderProcess process, string guidProcess, ProviderADD add = ProviderADD.NORMAL)
+        public static void canProcessProviderException(string company, ProviderProcess process, string guidProcess, ProviderADD add = ProviderADD.NORMAL, string description = null)
         {
             lock (sync)
             {
                 canProcessProviderException(company, process);
-                processes[guidProcess ?? string.Empty] = new Entry { Company = company, Process = process, Value = "0|0|0|||" };
+                processes[guidProcess ?? string.Empty] = new Entry { Company = company, Process = process, Value = "0|0|0|||", Description = description };
             }
         }
 

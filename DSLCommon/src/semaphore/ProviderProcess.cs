@@ -14,6 +14,8 @@ namespace DSLCommon.semaphore
     /// <summary>How a document reaches the storage (ProviderADD.NotAdd: kept out of the ADD's document index).</summary>
     public enum ProviderADD
     {
-        NORMAL, NotAdd, SQL
+        NORMAL, NotAdd, SQL,
+        // The names 038 takes its locks with.
+        MAIN, PRODUCTION, Database
     }
 }
