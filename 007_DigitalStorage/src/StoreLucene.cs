@@ -3926,7 +3926,7 @@ namespace DigitalStorage
             {
                 if (element.metadata != null)
                 {
-                    if (element.metadata.accessibility == Indexer.Implement.Index.AccessibilityType.Pública)
+                    if (element.metadata.accessibility == Indexer.Implement.Index.AccessibilityType.PUBLIC)
                     {
                         DSLCommon.Entities.StorageBasicInfo info = new DSLCommon.Entities.StorageBasicInfo();
                         info.guidIndex = element.name;

@@ -1,7 +1,7 @@
 using DigitalStorage.Interface;
 using DSLCommon;
 using DSLCommon.Interface;
-using Indexer.Implement.Index.IndexFileInsideDAO;
+using static Indexer.Implement.Index.IndexFileInsideDAO;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 using System;
 using System.Collections.Generic;

@@ -303,7 +303,7 @@ namespace DigitalStorage.Documents
                         Logger.Write("NoCatched: " + Ex.Message);
                     }
 
-                    _serviceIndex.SetMetadataIndex(new IndexMetadata() { alias = this._indexName, accessibility = AccessibilityType.Public, guid = this._indexName });
+                    _serviceIndex.SetMetadataIndex(new IndexMetadata() { alias = this._indexName, accessibility = AccessibilityType.PUBLIC, guid = this._indexName });
                     // The flag is set only on the branch that creates the index, so an index that
                     // already exists is checked again on every call.
                     _indexExistValidate = true;
