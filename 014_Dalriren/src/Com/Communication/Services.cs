@@ -30,6 +30,12 @@ namespace Dalriren.Com.Communication
                     singlentonInstance = tType;
                 }
             }
+            // A contract kept in its own assembly (IStorageRestService.IWebApiConfig) is found among the interfaces
+            // of the service class.
+            if (implementedContract == null && singlentonInstance != null)
+            {
+                implementedContract = singlentonInstance.GetInterface(service.ImplementedContract);
+            }
         }
 
     }
