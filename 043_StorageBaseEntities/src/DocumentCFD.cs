@@ -2,7 +2,6 @@ using DSLCommon;
 using DSLCommon.CFD;
 using DSLCommon.Interface;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
-using SaciEntities.Helpers;
 using SaciEntities.Sessions.Etc;
 using System;
 using System.Collections.Generic;

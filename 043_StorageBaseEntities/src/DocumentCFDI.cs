@@ -2,7 +2,6 @@ using DSLCommon;
 using DSLCommon.CFDI;
 using DSLCommon.Interface;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
-using SaciEntities.Helpers;
 using Newtonsoft.Json;
 using SaciEntities.Sessions.Etc;
 using System;

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Security.Cryptography.X509Certificates;
-using DSL.Common.Logical.Base;
 using DSLCommon;
 using DSLCommon.Interface;
 using Microsoft.Practices.EnterpriseLibrary.Logging;

@@ -2,7 +2,6 @@ using System;
 using DSLCommon;
 using StorageBaseEntities.Base;
 using System.Data.SqlTypes;
-using StorageBaseEntities.DC.DAL;
 using System.Net.NetworkInformation;
 
 

@@ -1,11 +1,8 @@
 using System;
-using DSL.Common.Logical.DocumentStatus;
 using DSLCommon;
-using DSLCommon.Const;
 using DSLCommon.Interface;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 using StorageBaseEntities.Base;
-using StorageBaseEntities.DC.DAL;
 
 namespace StorageBaseEntities
 {

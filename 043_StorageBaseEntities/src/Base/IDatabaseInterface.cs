@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using SaciDataModelArchives;
 
 namespace StorageBaseEntities.Base
 {
