@@ -33,7 +33,7 @@ namespace StorageBaseEntities
             _document = new AuxiliarCtas();
             // The schema path is read from configuration once per instance. ValidateDocument hands
             // it to the validator.
-            _pathXSD = _config.GetValue("DigitalStorage", "AppSettings", "PathXSD");
+            _pathXSD = (string)_config.GetValue("DigitalStorage", "AppSettings", "PathXSD");
             _timeZone = timeZone;
         }
 
@@ -44,7 +44,7 @@ namespace StorageBaseEntities
                 base(guidDocument, indexName)
         {
             _document = new AuxiliarCtas();
-            _pathXSD = _config.GetValue("DigitalStorage", "AppSettings", "PathXSD");
+            _pathXSD = (string)_config.GetValue("DigitalStorage", "AppSettings", "PathXSD");
             _timeZone = timeZone;
         }
 

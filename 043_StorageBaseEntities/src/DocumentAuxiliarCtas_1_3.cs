@@ -33,7 +33,7 @@ namespace StorageBaseEntities
             _document = new AuxiliarCtasSACI_1_3();
             // The schema path comes from configuration when the instance is built.
             // ValidateDocument passes it to the 1.3 validator.
-            _pathXSD = _config.GetValue("DigitalStorage", "AppSettings", "PathXSD");
+            _pathXSD = (string)_config.GetValue("DigitalStorage", "AppSettings", "PathXSD");
             _timeZone = timeZone;
         }
 
@@ -44,7 +44,7 @@ namespace StorageBaseEntities
                 base(guidDocument, indexName)
         {
             _document = new AuxiliarCtasSACI_1_3();
-            _pathXSD = _config.GetValue("DigitalStorage", "AppSettings", "PathXSD");
+            _pathXSD = (string)_config.GetValue("DigitalStorage", "AppSettings", "PathXSD");
             _timeZone = timeZone;
         }
 

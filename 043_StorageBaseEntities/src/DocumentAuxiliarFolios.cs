@@ -33,7 +33,7 @@ namespace StorageBaseEntities
             _document = new RepAuxFol();
             // The schema path is read once from configuration. It is used only by
             // ValidateDocument.
-            _pathXSD = _config.GetValue("DigitalStorage", "AppSettings", "PathXSD");
+            _pathXSD = (string)_config.GetValue("DigitalStorage", "AppSettings", "PathXSD");
             _timeZone = timeZone;
         }
 
@@ -44,7 +44,7 @@ namespace StorageBaseEntities
                 base(guidDocument, indexName)
         {
             _document = new RepAuxFol();
-            _pathXSD = _config.GetValue("DigitalStorage", "AppSettings", "PathXSD");
+            _pathXSD = (string)_config.GetValue("DigitalStorage", "AppSettings", "PathXSD");
             _timeZone = timeZone;
         }
 

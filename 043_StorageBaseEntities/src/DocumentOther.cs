@@ -165,7 +165,7 @@ namespace StorageBaseEntities
         public Guid IsDuplicated(string guidDocumentReference)
         {
             Guid guidDocumentDuplicado = Guid.Empty;
-            QueryViewerRows queryViewerRows = _serviceIndex.SearchDocument(_indexName, "\"documentRefGuid:" + guidDocumentReference + "\" Type=\"Other\"");
+            TorvoTo.DigitalStorageServices.QueryViewerRows queryViewerRows = _serviceIndex.SearchDocument(_indexName, "\"documentRefGuid:" + guidDocumentReference + "\" Type=\"Other\"");
             if(queryViewerRows.rows.Count() > 0)
             {
                 // Only the first hit is read, as a file location relative to the configured index

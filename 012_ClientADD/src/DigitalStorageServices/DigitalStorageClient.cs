@@ -379,6 +379,9 @@ namespace TorvoTo.DigitalStorageServices {
         public bool DeleteFile(string indexName, string keyword, bool deleleFile) {
             return base.Channel.DeleteFile(indexName, keyword, deleleFile);
         }
+        public bool UpdateFileToStamp(string indexName, string keyword, string newfileName, string newStreamFileBase64) {
+            return base.Channel.UpdateFileToStamp(indexName, keyword, newfileName, newStreamFileBase64);
+        }
         public bool UpdateFile(string indexName, string keyword, string newfileName, string newStreamFileBase64) {
             return base.Channel.UpdateFile(indexName, keyword, newfileName, newStreamFileBase64);
         }

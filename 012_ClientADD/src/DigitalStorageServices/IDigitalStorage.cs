@@ -326,6 +326,10 @@ namespace TorvoTo.DigitalStorageServices {
         [System.ServiceModel.XmlSerializerFormatAttribute(Style=System.ServiceModel.OperationFormatStyle.Rpc, SupportFaults=true)]
         bool DeleteFile(string indexName, string keyword, bool deleleFile);
         
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IDigitalStorage/UpdateFileToStamp", ReplyAction="http://tempuri.org/IDigitalStorage/UpdateFileToStampResponse")]
+        [System.ServiceModel.XmlSerializerFormatAttribute(Style=System.ServiceModel.OperationFormatStyle.Rpc, SupportFaults=true)]
+        bool UpdateFileToStamp(string indexName, string keyword, string newfileName, string newStreamFileBase64);
+        
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IDigitalStorage/UpdateFile", ReplyAction="http://tempuri.org/IDigitalStorage/UpdateFileResponse")]
         [System.ServiceModel.XmlSerializerFormatAttribute(Style=System.ServiceModel.OperationFormatStyle.Rpc, SupportFaults=true)]
         bool UpdateFile(string indexName, string keyword, string newfileName, string newStreamFileBase64);

@@ -9,15 +9,31 @@ namespace Microsoft.Practices.EnterpriseLibrary.Logging
     public class LogEntry
     {
         public string Message { get; set; }
-        public string Category { get; set; }
         public int Priority { get; set; }
         public int EventId { get; set; }
         public TraceEventType Severity { get; set; }
         public string Title { get; set; }
         public IDictionary<string, object> ExtendedProperties { get; set; }
+        public ICollection<string> Categories { get; private set; }
+
+        /// <summary>The category of the entry: the first of Categories.</summary>
+        public string Category
+        {
+            get { return Categories.Count > 0 ? System.Linq.Enumerable.First(Categories) : null; }
+            set { Categories.Clear(); Categories.Add(value); }
+        }
+
+        public LogEntry()
+        {
+            Categories = new List<string>();
+            Message = string.Empty;
+            Priority = -1;
+            Severity = TraceEventType.Information;
+        }
 
         public LogEntry(object message, string category, int priority, int eventId, TraceEventType severity, string title, IDictionary<string, object> properties = null)
         {
+            Categories = new List<string>();
             Message = message == null ? string.Empty : message.ToString();
             Category = category;
             Priority = priority;
@@ -30,6 +46,16 @@ namespace Microsoft.Practices.EnterpriseLibrary.Logging
 
     public static class Logger
     {
+        public static void Write(object message)
+        {
+            Write(new LogEntry(message, "General", -1, 0, TraceEventType.Information, string.Empty));
+        }
+
+        public static void Write(object message, string category, int priority, int eventId, TraceEventType severity, string title)
+        {
+            Write(new LogEntry(message, category, priority, eventId, severity, title));
+        }
+
         public static void Write(LogEntry entry)
         {
             SaciLog.Logger.Write(new SaciLog.LogEntry(entry.Message, entry.Category, entry.Priority, entry.EventId, toSaci(entry.Severity), entry.Title, entry.ExtendedProperties));
