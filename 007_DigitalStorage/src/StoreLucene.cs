@@ -3597,7 +3597,7 @@ namespace DigitalStorage
                         result = deliveryClient.ExportDocuments(guidSession, lListGuids.ToArray());
                         break;
                     case DSLCommon.DocumentType.PDF:
-                        DSLCommon.Utilities.Convert tmp = new DSLCommon.Utilities.Convert();
+                        DSLCommon.Utilities.DataTableConvert tmp = new DSLCommon.Utilities.DataTableConvert();
                         System.Data.DataTable Datos = null;
                         if (viewType == ViewType.Others)
                         {

@@ -5,7 +5,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using DSLCommon;
-using SaciEntities.Result;
 using System.Reflection;
 using DigitalStorageRepository.Parameters.Index;
 using MongoStorage.Repository.Index;

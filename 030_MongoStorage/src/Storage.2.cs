@@ -12,10 +12,10 @@ using DigitalStorageRepository.Parameters.Metadata;
 using System.Collections.Generic;
 using Newtonsoft.Json;
 using DSLCommon.Add;
-using DSLCommon.Security;
 using DSLCommon.Utilities;
 using DSLCommon.Reindexer;
 using UtilsExtensions;
+using DocumentRef = DSLCommon.DocumentRef;
 
 
 namespace MongoStorage
@@ -29,7 +29,7 @@ namespace MongoStorage
             try
             {               
                 var term = "\"DocumentReferences:" + guidReference + "\"";
-                var obs = base.SessionLoad(guidSession, System.Reflection.MethodBase.GetCurrentMethod());
+                var obs = SessionLoad(guidSession, System.Reflection.MethodBase.GetCurrentMethod());
                 var pagingFile = new StorageBaseEntities.Paging();
                 pagingFile.beginRange = 0;
                 pagingFile.endRange = 1;
@@ -59,7 +59,7 @@ namespace MongoStorage
             try
             {
                 var term = "\"guidReference:" + guidReference + "\"";
-                var obs = base.SessionLoad(guidSession, System.Reflection.MethodBase.GetCurrentMethod());
+                var obs = SessionLoad(guidSession, System.Reflection.MethodBase.GetCurrentMethod());
             
                 QueryViewerRows pv = null;
                 DigitalStorageRepository.Parameters.Index.SearchDocumentParameter pI = new DigitalStorageRepository.Parameters.Index.SearchDocumentParameter
@@ -217,7 +217,7 @@ namespace MongoStorage
         }
 
         [Feature("E6364B6C-56C2-4B24-8E62-74885E9F4550")]
-        public override List<DocumentRef> GetAssociatedDocumentsPaging(string guidSession, string guidReference, StorageBaseEntities.Paging paging, string sortKeyword, bool SortReverse, StorageBaseEntities.SortFieldType sortFieldType)
+        public override List<DocumentRef> GetAssociatedDocumentsPaging(string guidSession, string guidReference, StorageBaseEntities.Paging paging, string sortKeyword = "", bool SortReverse = false, StorageBaseEntities.SortFieldType sortFieldType = StorageBaseEntities.SortFieldType.STRING)
         {
             List<DocumentRef> lstDocRefs = new List<DocumentRef>();
             string fileType = "";
@@ -225,7 +225,7 @@ namespace MongoStorage
             try
             {
                 var term = "\"DocumentReferences:" + guidReference + "\"";
-                var obs = base.SessionLoad(guidSession, System.Reflection.MethodBase.GetCurrentMethod());
+                var obs = SessionLoad(guidSession, System.Reflection.MethodBase.GetCurrentMethod());
 
                 DigitalStorageRepository.Parameters.Index.SearchDocumentMultipleValuesParameter pI = new DigitalStorageRepository.Parameters.Index.SearchDocumentMultipleValuesParameter
                 {
@@ -312,7 +312,7 @@ namespace MongoStorage
 
             try
             {
-                var obs = base.SessionLoad(guidSession, System.Reflection.MethodBase.GetCurrentMethod());
+                var obs = SessionLoad(guidSession, System.Reflection.MethodBase.GetCurrentMethod());
 
                 DigitalStorageRepository.Parameters.Index.SearchDocumentMultipleValuesParameter pI = new DigitalStorageRepository.Parameters.Index.SearchDocumentMultipleValuesParameter
                 {
@@ -382,7 +382,7 @@ namespace MongoStorage
 
             try
             {
-                var obs = base.SessionLoad(guidSession, System.Reflection.MethodBase.GetCurrentMethod());
+                var obs = SessionLoad(guidSession, System.Reflection.MethodBase.GetCurrentMethod());
                 DigitalStorageRepository.Parameters.Index.SearchDocumentMultipleValuesParameter pI = new DigitalStorageRepository.Parameters.Index.SearchDocumentMultipleValuesParameter
                 {
                     IndexName = obs.ControlTagSaci.GuidDSL,
@@ -415,7 +415,7 @@ namespace MongoStorage
 
             try
             {
-                var obs = base.SessionLoad(guidSession, System.Reflection.MethodBase.GetCurrentMethod());
+                var obs = SessionLoad(guidSession, System.Reflection.MethodBase.GetCurrentMethod());
 
                 TorvoTo.DeliveryServices.DeliveryClient deliver = new TorvoTo.DeliveryServices.DeliveryClient();
 
@@ -435,7 +435,7 @@ namespace MongoStorage
                     case DocumentType.PDF:
                         break;
                     case DocumentType.XLSX:
-                        var convert = new DSLCommon.Utilities.Convert();
+                        var convert = new DSLCommon.Utilities.DataTableConvert();
                         System.Data.DataTable dt = null;
                         if (viewType == ViewType.Otros)
                         {

@@ -7,18 +7,13 @@ using DalrirenConf = TorvoTo.ConfigurationServices;
 using TorvoTo;
 using SaciEntities.Sessions.Etc;
 using SaciEntities.Security;
-using DSL;
 using Traceability = SaciLog.Logger;
-using IndexRepository;
-using NsDigitalStorageEntities = DigitalStorageEntities;
-using NsReportACTS = ReportACTSEntities;
-using NsBetaCFDI= DSLCommon.Beta.Review.CFDI;
 using StorageBaseEntities;
 using DSLCommon;
 using Ns = DigitalStorageRepository;
 using System.Data.SqlClient;
 using DSLCommon.Utilities;
-using DSLCommon.Beta.Review;
+using Reindexer = DSLCommon.Reindexer;
 
 namespace MongoStorage
 {

@@ -26,6 +26,7 @@ using SaciEntities.Sessions.Etc;
 using TorvoTo.ConfigurationServices;
 using StorageBaseEntities;
 using StorageInterface;
+using SearchDocumentParameter = DigitalStorageRepository.Parameters.Index.SearchDocumentParameter;
 
 namespace MongoStorage
 {

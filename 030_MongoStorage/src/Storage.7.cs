@@ -8,7 +8,6 @@ using StorageBaseEntities;
 using TorvoTo.ConfigurationServices;
 using System.IO;
 using DigitalStorageRepository;
-using TorvoTo.MonitoreoStorageReferenceWrapper;
 
 namespace MongoStorage
 {

@@ -11,7 +11,6 @@ using SaciEntities;
 using SaciBus;
 
 using SaciEntities.Sessions.Etc;
-using SaciEntities.Documents;
 using SaciLog;
 
 using Newtonsoft.Json;
@@ -37,7 +36,7 @@ namespace MongoStorage
             try
             {
                 ObSession saciSession = SessionLoad(guidSession, MethodBase.GetCurrentMethod());
-                var locationIndex = _config.GetValue("DigitalStorage", "AppSettings", "indexLocationPath");
+                var locationIndex = (string)_config.GetValue("DigitalStorage", "AppSettings", "indexLocationPath");
                 // The index file status is logged once before and once after the metadata write,
                 // so the two entries can be compared.
                 Logger.Write(new LogEntry(GetIsmBackFileStatusMessage(locationIndex, indexMetadata.guid, "SetMetadataIndexSession"), "General", 1, 1, TraceEventType.Information, "DigitalStorage", null));
@@ -60,7 +59,7 @@ namespace MongoStorage
             int skip = 0;
             int take = 99;
             // A missing or non-numeric setting falls back to a 90-day window.
-            string daysBack = _config.GetValue("DigitalStorage", "AppSettings", "DiasBusquedaResponsable");
+            string daysBack = (string)_config.GetValue("DigitalStorage", "AppSettings", "DiasBusquedaResponsable");
             int daysBackInt = 90;
 
             if (!int.TryParse(daysBack, out daysBackInt))
@@ -118,7 +117,7 @@ namespace MongoStorage
             try
             {
                 ObSession saciSession = SessionLoad(guidSession, MethodBase.GetCurrentMethod());
-                var locationIndex = _config.GetValue("DigitalStorage", "AppSettings", "indexLocationPath");
+                var locationIndex = (string)_config.GetValue("DigitalStorage", "AppSettings", "indexLocationPath");
                 // The file locked or unlocked is named by the session's GuidDSL inside the
                 // configured index folder.
                 var locationToFile = Path.Combine(locationIndex, saciSession.ControlTagSaci.GuidDSL);
@@ -138,7 +137,7 @@ namespace MongoStorage
             try
             {
                 ObSession saciSession = SessionLoad(guidSession, MethodBase.GetCurrentMethod());
-                var locationIndex = _config.GetValue("DigitalStorage", "AppSettings", "indexLocationPath");
+                var locationIndex = (string)_config.GetValue("DigitalStorage", "AppSettings", "indexLocationPath");
                 var locationToFile = Path.Combine(locationIndex, saciSession.ControlTagSaci.GuidDSL);
 
                 Locked(locationToFile);

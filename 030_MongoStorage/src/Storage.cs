@@ -25,10 +25,10 @@ using MongoStorage.Repository.Document;
 using TorvoTo.SecurityService;
 using Newtonsoft.Json;
 using System.IO.Compression;
-using StorageBaseEntities.CustomAttributes;
 using System.ServiceModel;
 using MongoStorage.Repository.Comprobante;
 using MongoStorage.Repository.Acuse;
+using DocumentRef = DSLCommon.DocumentRef;
 namespace MongoStorage
 {
     public partial class Storage : DigitalStorageBase

@@ -25,6 +25,7 @@ using UtilsExtensions;
 using System.IO;
 using TorvoTo.ConfigurationServices;
 using System.Reflection;
+using DocumentRef = DSLCommon.DocumentRef;
 
 namespace SQLStorage
 {

@@ -13,21 +13,12 @@ using DSLCommon.ErrorHandling;
 using DSLCommon.semaphore;
 
 using SaciEntities.Sessions.Etc;
-using SaciEntities.Namespaces;
-using SaciEntities.Documents;
-using SaciEntities.Events;
 using SaciEntities.Security;
-using SaciEntities.Tag;
-using SaciEntities.History;
 
-using SaciBus.NamespacesBus;
-using SaciBus.DocumentsBus;
-using SaciBus.SessionBus;
 using StorageInterface;
 
 using TorvoTo.ConfigurationServices;
 
-using SQLStorage.Repository.Configuration;
 using AllaZa;
 using AllaZa.Repository;
 using AllaZa.Repository.Schema;
@@ -35,7 +26,6 @@ using BackupStorage;
 using RestoreStorage;
 using ScriptApplier;
 using SQLStorage.Repository.Restore;
-using AllaZa.Repository.Configuration;
 using MergeContentManager;
 using System.Data.SqlClient;
 using System.Web.Services;
@@ -95,7 +85,7 @@ namespace SQLStorage {
         }
 
         string indexDirectory = (string)this._config.GetValue("DigitalStorage", "AppSettings", "indexLocationPath");
-        ObSession session = base.SessionLoad(guidSession, MethodBase.GetCurrentMethod());
+        ObSession session = SessionLoad(guidSession, MethodBase.GetCurrentMethod());
 
         // The dictionary values are pipe-separated; IndexMerger_out treats a seventh field that is
         // not empty as a failure. Every error path below writes "0|0|0|||" plus a message, and

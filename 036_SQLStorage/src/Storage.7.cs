@@ -1,13 +1,11 @@
 using DSLCommon;
 using DSLCommon.semaphore;
 using DSLCommon.Utilities;
-using EVVIMEX.UtilsExtensions;
 using AllaZa.Repository;
 using SaciEntities.Sessions;
 using SaciEntities.Sessions.Etc;
 using SaciLog;
 using TorvoTo.ConfigurationServices;
-using TorvoTo.Helpers;
 using SQLStorage.Repository.Index;
 using SQLStorage.Repository.Metadata;
 using SQLStorage.Repository.Parameters;
@@ -21,7 +19,6 @@ using System.Linq;
 using System.Reflection;
 using DigitalStorageRepository.Parameters.Index; //Referencia agregada a DigitalStorage.SQL.QM.Paramerters
 using DigitalStorageRepository.Parameters.Metadata; 
-using SQLStorage.Repository.StoredProc.Exceptions;
 using Newtonsoft.Json;
 using System.Data.Common;
 using DigitalStorageRepository.StoredProc; //Referencia agregada a DigitalStorage.SQL.QM
@@ -45,7 +42,7 @@ namespace SQLStorage
             }
             try 
 	        {
-                SaciEntities.Sessions.Etc.ObSession ssObj = base.SessionLoad(guidSession, System.Reflection.MethodInfo.GetCurrentMethod());
+                SaciEntities.Sessions.Etc.ObSession ssObj = SessionLoad(guidSession, System.Reflection.MethodInfo.GetCurrentMethod());
                 // The condition is built as text and sent as a BETWEEN range, from midnight of the
                 // first day to 23:59:59 of today. With 90 days on 2024-04-10 it yields "TimeStamp
                 // BETWEEN '2024-01-11 00:00:00' AND '2024-04-10 23:59:59'".
@@ -183,7 +180,7 @@ namespace SQLStorage
             try
             {
 
-                SaciEntities.Sessions.Etc.ObSession ssObj = base.SessionLoad(guidSession, System.Reflection.MethodInfo.GetCurrentMethod());
+                SaciEntities.Sessions.Etc.ObSession ssObj = SessionLoad(guidSession, System.Reflection.MethodInfo.GetCurrentMethod());
 
                 string fullIndexName = (string)_config.GetValue("DigitalStorage", "AppSettings", "indexLocationPath");
 
@@ -250,7 +247,7 @@ namespace SQLStorage
         [SaciEntities.Security.Feature("E6364B6C-56C2-4B24-8E62-74885E9F4550")]
         public override List<IndexSecurityMember> GetSecurityIndexSession(string guidSession, string index)
         {
-            SaciEntities.Sessions.Session sesion = base.SessionLoaded(guidSession, System.Reflection.MethodInfo.GetCurrentMethod());
+            SaciEntities.Sessions.Session sesion = SessionLoaded(guidSession, System.Reflection.MethodInfo.GetCurrentMethod());
             string fullIndexName = (string)_config.GetValue("DigitalStorage", "AppSettings", "indexLocationPath");
             IndexSecurityMemberRepository _indexSecurityMemberRepository = new IndexSecurityMemberRepository(index);
             return _indexSecurityMemberRepository.GetResults(index).ToList();
@@ -306,7 +303,7 @@ namespace SQLStorage
             try
             {
 
-                SaciEntities.Sessions.Etc.ObSession ssObj = base.SessionLoad(guidSession, System.Reflection.MethodInfo.GetCurrentMethod());
+                SaciEntities.Sessions.Etc.ObSession ssObj = SessionLoad(guidSession, System.Reflection.MethodInfo.GetCurrentMethod());
 
                 // Loading the session first validates the caller; an exception from
                 // DelSecurityIndex is rethrown there and handled here, so it does not reach the
@@ -340,7 +337,7 @@ namespace SQLStorage
                 string guidDSL = string.Empty;
                 if (isGuid(guidSession))
                 {
-                    SaciEntities.Sessions.Etc.ObSession ssObj = base.SessionLoad(guidSession, System.Reflection.MethodInfo.GetCurrentMethod());
+                    SaciEntities.Sessions.Etc.ObSession ssObj = SessionLoad(guidSession, System.Reflection.MethodInfo.GetCurrentMethod());
                     guidDSL = ssObj.ControlTagSaci.GuidDSL;
                 }
                 else
@@ -439,7 +436,7 @@ namespace SQLStorage
             Metadata Metadata = new Metadata();
             try
             {
-                SaciEntities.Sessions.Etc.ObSession ssObj = base.SessionLoad(guidSession, System.Reflection.MethodInfo.GetCurrentMethod());
+                SaciEntities.Sessions.Etc.ObSession ssObj = SessionLoad(guidSession, System.Reflection.MethodInfo.GetCurrentMethod());
                 // CompanyGuid is overwritten with the index GUID so that the connection string and
                 // the metadata lookup both use the same company key.
                 ssObj.CompanyGuid = ssObj.ControlTagSaci.GuidDSL;
@@ -532,7 +529,7 @@ namespace SQLStorage
             string resultMetadata = string.Empty;
             try
             {
-                SaciEntities.Sessions.Etc.ObSession ssObj = base.SessionLoad(guidSession, System.Reflection.MethodInfo.GetCurrentMethod());
+                SaciEntities.Sessions.Etc.ObSession ssObj = SessionLoad(guidSession, System.Reflection.MethodInfo.GetCurrentMethod());
                 ConnectionRepository connObj = new ConnectionRepository();
                 connObj.initConnStrCompany(ssObj.ControlTagSaci.GuidDSL);
 
@@ -566,7 +563,7 @@ namespace SQLStorage
                 // A null value makes this a no-op, with no session check and no write.
                 if (value != null)
                 {
-                    SaciEntities.Sessions.Etc.ObSession ssObj = base.SessionLoad(guidSession, System.Reflection.MethodInfo.GetCurrentMethod());
+                    SaciEntities.Sessions.Etc.ObSession ssObj = SessionLoad(guidSession, System.Reflection.MethodInfo.GetCurrentMethod());
                     var updNomRepository = new UpdNomAditionalMetadata(ssObj.ControlTagSaci.GuidDSL);
                                         
                     var spSecurityParameters = new AdditionalNominasWDocGuid
@@ -624,7 +621,7 @@ namespace SQLStorage
                     // GetGuid is called for its validation of the document string; its result is
                     // not used further.
                     Guid docGuid = GuidHandler.GetGuid(guidDocument);
-                    SaciEntities.Sessions.Etc.ObSession ssObj = base.SessionLoad(guidSession, System.Reflection.MethodInfo.GetCurrentMethod());
+                    SaciEntities.Sessions.Etc.ObSession ssObj = SessionLoad(guidSession, System.Reflection.MethodInfo.GetCurrentMethod());
                     guidDSL = ssObj.ControlTagSaci.GuidDSL;
                     // The operation is registered as started before the write; the same GUID is
                     // then used to close it with the "0|0|0|||" result string.

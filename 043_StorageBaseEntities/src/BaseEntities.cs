@@ -23,6 +23,14 @@ namespace StorageBaseEntities
         LONG = 6,
         [EnumMember]
         DOUBLE = 7,
+        // The names the digital storage (007) and its providers give the sort kinds; the last two are their own.
+        String = STRING,
+        StringField = STRING,
+        NUMERIC = LONG,
+        [EnumMember]
+        reference = 11,
+        [EnumMember]
+        setOrdenateByNormal = 0,
     }
 
     /// <summary>
@@ -45,6 +53,13 @@ namespace StorageBaseEntities
         LONG = 6,
         [EnumMember]
         DOUBLE = 7,
+        // The names the digital storage (007) and its providers give the sort kinds; the last two are their own.
+        Custom = CUSTOM,
+        NUMERIC = LONG,
+        [EnumMember]
+        File = 11,
+        [EnumMember]
+        Globalindex = 12,
     }
 
     /// <summary>
@@ -114,7 +129,10 @@ namespace StorageBaseEntities
         [EnumMember]
         RFC,
         [EnumMember]
-        COMPANY_PATH
+        COMPANY_PATH,
+        // The tags the storage providers (030, 036) read and write.
+        [EnumMember]
+        Owner
 
     }
 

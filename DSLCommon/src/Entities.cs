@@ -4,17 +4,24 @@ using System.Xml.Serialization;
 
 namespace DSLCommon
 {
+    /// <summary>A document file as the SQL storage keeps it (spAddDocumento): its type (CFD, CFDI, ...) and its XML.</summary>
+    public class Documento
+    {
+        public string Type { get; set; }
+        public string FileContent { get; set; }
+    }
+
     /// <summary>Payroll data of a document (MetadataAppType.AdditionalNominas).</summary>
     [Serializable]
     [XmlRoot("AdditionalNominas", Namespace = Metadata.XmlNamespace)]
     public class AdditionalNominas
     {
-        public string Period { get; set; }
+        public int Period { get; set; }
         public string PeriodDesc { get; set; }
         public DateTime StartPeriodDate { get; set; }
         public DateTime EndPeriodDate { get; set; }
         public int Year { get; set; }
-        public decimal TotalPayroll { get; set; }
+        public double TotalPayroll { get; set; }
         public string SalaryType { get; set; }
         public DateTime EmisionDate { get; set; }
         public string OperationNum { get; set; }
@@ -27,17 +34,18 @@ namespace DSLCommon
     [Serializable]
     public class AdditionalNominas2
     {
-        public string Period { get; set; }
-        public DateTime StartPeriodDate { get; set; }
-        public DateTime EndPeriodDate { get; set; }
+        public int Period { get; set; }
+        /// <summary>The dates as text, "yyyy-MM-ddTHH:mm:ss".</summary>
+        public string StartPeriodDate { get; set; }
+        public string EndPeriodDate { get; set; }
         public int Year { get; set; }
-        public decimal TotalPayroll { get; set; }
+        public double TotalPayroll { get; set; }
         public string SalaryType { get; set; }
     }
 
     /// <summary>Payroll data of one document, with the document's guid.</summary>
     [Serializable]
-    public class AdditionalNominasWDocGuid : AdditionalNominas2
+    public class AdditionalNominasWDocGuid : AdditionalNominas
     {
         public string GuidDocument { get; set; }
     }
@@ -86,19 +94,19 @@ namespace DSLCommon
         public string XmlAcknowledgmentGuid { get; set; }
     }
 
-    /// <summary>A document named by guid and the form it is asked for in.</summary>
+    /// <summary>A document named by guid and its kind of metadata (CFDI, Other, ...).</summary>
     [Serializable]
     public class DocumentRef
     {
         public string GuidDocument { get; set; }
-        public DocumentType DocumentType { get; set; }
+        public MetadataType DocumentType { get; set; }
     }
 
     /// <summary>The current status of a fiscal document (stamped, cancelled, ...) and its last error.</summary>
     [Serializable]
     public class ActualStatus
     {
-        public string Status { get; set; }
+        public MetadataEstatus Status { get; set; }
         public DateTime TimeStamp { get; set; }
         public string CodeError { get; set; }
         public string Error { get; set; }
@@ -121,8 +129,8 @@ namespace DSLCommon
         public string GuidDocument { get; set; }
         public string GuidReference { get; set; }
         public string Comment { get; set; }
-        public MetadataDocumentRefAggregationType AggregationType { get; set; }
-        public MetadataDocumentRefApplicationType ApplicationType { get; set; }
+        public string AggregationType { get; set; }
+        public string ApplicationType { get; set; }
     }
 
     /// <summary>Result of an operation on one document.</summary>

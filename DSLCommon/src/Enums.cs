@@ -44,7 +44,12 @@ namespace DSLCommon
         [XmlIgnore] CBB = Certificate,
 
         // Kinds of their own: the digital document, the company's own certificates and the other uploads.
-        DoctoDigital_1_0, System, OtherDocuments, OthersComprobanesRetencion, ComprobantesPagoNoEstandarizados, Imagen
+        DoctoDigital_1_0, System, OtherDocuments, OthersComprobanesRetencion, ComprobantesPagoNoEstandarizados, Imagen,
+
+        // The names the storage providers (030) give some kinds.
+        [XmlIgnore] PDF = Pdf,
+        [XmlIgnore] IMAGES = Imagen,
+        [XmlIgnore] Invalid = NA
     }
 
     /// <summary>Status of a document in its life (created, stamped, ...).</summary>
@@ -52,7 +57,7 @@ namespace DSLCommon
     [XmlType(Namespace = global::DSLCommon.Metadata.XmlNamespace)]
     public enum MetadataEstatus
     {
-        NA, New, sinDefinir, Sello, Finalizado, Creado, Generado, Timbrado, NoDefinido
+        NA, New, sinDefinir, Sello, Finalizado, Creado, Generado, Timbrado, NoDefinido, Error
     }
 
     /// <summary>Kind of the applications' data kept in a document's metadata (one element each).</summary>
@@ -65,7 +70,15 @@ namespace DSLCommon
         Reference, usuarioresponsable, refapptype, procesos, MetaAppStatus, MetaAppAccount, FinancialStatus, status,
         contGuidIE, UsuarioResponsable, Proceso, Estatus, Deuda, Comentario,
         Status, AppStatus, EstatusSistema, Accounting, AppAccounting, AccountingAdditional, AccountingDetail,
-        AdditionalReference, NominaComplement, RetencionesPagoExteriorFileName
+        AdditionalReference, NominaComplement, RetencionesPagoExteriorFileName,
+        // The images' own data (030: "PDF Comprobante" marks the PDF of a receipt).
+        CUNEUS,
+
+        // The names the storage providers (030) give the applications' data read from the index terms.
+        [XmlIgnore] Observasions = Comentario,
+        [XmlIgnore] ResponsableUser = UsuarioResponsable,
+        [XmlIgnore] NoPaymentStatus = Deuda,
+        [XmlIgnore] RefetenceNominas = AdditionalNominas
     }
 
     [Serializable]
@@ -88,7 +101,7 @@ namespace DSLCommon
     [XmlType(Namespace = global::DSLCommon.Metadata.XmlNamespace)]
     public enum DocumentType
     {
-        XML, PDF, HTML, Document, Metadata, MetadataV3, certificadopublico,
+        XML, PDF, HTML, Document, Metadata, MetadataV3, certificadopublico, XLSX,
         CFDI, Comprobante, Certificado, Accounting, AuxiliarCtas, AuxiliarFolios,
         [XmlIgnore] Xml = XML, [XmlIgnore] Pdf = PDF
     }
@@ -96,7 +109,7 @@ namespace DSLCommon
     /// <summary>State of a long process (reindex, backup, restore, ...).</summary>
     public enum ProcessStatus
     {
-        NotStarted, InProcess, Finished
+        NotStarted, InProcess, Finished, Error
     }
 
     public enum NoPaymentStatus

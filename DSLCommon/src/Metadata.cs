@@ -57,15 +57,15 @@ namespace DSLCommon
         public MetadataDocumentRefApplicationType ApplicationType { get; set; }
     }
 
-    /// <summary>The references of a document, as the services hand them over.</summary>
+    /// <summary>A reference to set on a document, as the services hand it over.</summary>
     [Serializable]
     [XmlType(Namespace = Metadata.XmlNamespace)]
     public class MetadataDocumentRefs
     {
-        public string GuidDocument { get; set; }
+        /// <summary>The document that gets the reference (or the value of the term that finds it).</summary>
+        public string Guid { get; set; }
 
-        [XmlArrayItem("DocumentRef", IsNullable = false)]
-        public MetadataDocumentRef[] DocumentRef { get; set; }
+        public MetadataDocumentRef Reference { get; set; }
     }
 
     /// <summary>A stored document: its body (XML) and how it is kept.</summary>
@@ -92,6 +92,13 @@ namespace DSLCommon
     public class MetadataAppObj
     {
         public string GuidDocument { get; set; }
+        public MetadataAppData DataApp { get; set; }
+    }
+
+    /// <summary>The kind of an application's data and its text.</summary>
+    [Serializable]
+    public class MetadataAppData
+    {
         public MetadataAppType AppType { get; set; }
         public string Value { get; set; }
     }

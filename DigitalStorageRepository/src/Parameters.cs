@@ -60,10 +60,8 @@ namespace DigitalStorageRepository.Parameters.Index
         public string PathIndex { get; set; }
     }
 
-    public class SearchDocumentMultiReturnParameter
+    public class SearchDocumentMultiReturnParameter : SearchDocumentParameter
     {
-        public string IndexName { get; set; }
-        public string Keyword { get; set; }
         public string SortKeyword { get; set; }
         public bool SortReverse { get; set; }
     }
@@ -78,7 +76,7 @@ namespace DigitalStorageRepository.Parameters.Index
     public class SearchDocumentPagingParameter : SearchDocumentMultiReturnParameter
     {
         public Paging PagingParam { get; set; }
-        public IndexSortDataType IndexSortDataTypeParam { get; set; }
+        public SortFieldType IndexSortDataTypeParam { get; set; }
         public bool MultipleValuesReturn { get; set; }
     }
 

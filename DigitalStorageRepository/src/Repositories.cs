@@ -73,6 +73,11 @@ namespace DigitalStorageRepository
             throw NotSupported("Read");
         }
 
+        public virtual double Read<T, Q>(T Parameter1, Q Parameter2)
+        {
+            throw NotSupported("Read");
+        }
+
         public virtual void Update<T>(T parameter)
         {
             throw NotSupported("Update");

@@ -15,6 +15,15 @@ namespace StorageInterface
             return new NotSupportedException(operation + " no está disponible en el almacén " + GetType().FullName);
         }
 
+        /// <summary>The state of a company's index folder under root, for the log before and after an operation on it.</summary>
+        protected string GetIsmBackFileStatusMessage(string root, string index, string operation)
+        {
+            string folder = System.IO.Path.Combine(root ?? string.Empty, index ?? string.Empty);
+            return System.IO.Directory.Exists(folder)
+                ? operation + ": índice " + index + " en " + folder + ", " + System.IO.Directory.GetFiles(folder).Length + " archivos"
+                : operation + ": el índice " + index + " no existe en " + root;
+        }
+
         public virtual string BackupIndex(string guidSession, string backUpPath, bool addBakFile, string configFilePath)
         {
             throw NotSupported("BackupIndex");

@@ -10,7 +10,10 @@ namespace DSLCommon.Add
         RetencionesEmitidas, DoctosContaBan, PagosRecibidos, PagosEmitidos,
         Almacenados, OtrosDocumentos, IncomeInvoice, OutcomeInvoice, OtherDocs, ElectronicAccounting, BalanceSheet,
         IncomeRetention, OutcomeRetention, PaymentIncome, PaymentOutcome,
-        Descargas, OtherDocuments, DoctosContabilidad, AdministradorPagos, ConsultaPagos
+        Descargas, OtherDocuments, DoctosContabilidad, AdministradorPagos, ConsultaPagos,
+        // The names the digital storage's exports (007, 030) give the views that 043's ViewerProvider reads.
+        Others = OtherDocuments, Otros = OtherDocuments, Retenciones = RetencionesRecibidas, Retenciones2 = RetencionesEmitidas,
+        RetencionesRPC = RetencionesEmitidas, DoctosConta = DoctosContabilidad, Pagos10 = AdministradorPagos, Pagos11 = ConsultaPagos
     }
 
     /// <summary>Filters that a view applies before the user's own.</summary>

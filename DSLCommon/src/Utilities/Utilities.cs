@@ -18,6 +18,46 @@ namespace DSLCommon.Utilities
         }
     }
 
+    /// <summary>The session data (ObSession) that the session service keeps for a signed-in session.</summary>
+    public class SessionHandler
+    {
+        /// <summary>The value as an ObSession; ExceptionDSL 12401 when the session keeps none (it is not signed in).</summary>
+        public SaciEntities.Sessions.Etc.ObSession GetSession(object value)
+        {
+            SaciEntities.Sessions.Etc.ObSession session = value as SaciEntities.Sessions.Etc.ObSession;
+            if (session == null)
+            {
+                throw new ExceptionDSL(DSLErrorHandler.DSLErrorConvert("12401").SaciMessage, "12401");
+            }
+            return session;
+        }
+    }
+
+    /// <summary>Lists of rows turned into tables (the viewers' rows exported to a spreadsheet). Named so that it does not hide System.Convert where DSLCommon.Utilities is imported.</summary>
+    public class DataTableConvert
+    {
+        /// <summary>One column per public property of T (its name and type), one row per item.</summary>
+        public System.Data.DataTable ConvertToDataTable<T>(System.Collections.Generic.IList<T> items)
+        {
+            System.Data.DataTable table = new System.Data.DataTable(typeof(T).Name);
+            System.Reflection.PropertyInfo[] properties = typeof(T).GetProperties();
+            foreach (System.Reflection.PropertyInfo property in properties)
+            {
+                table.Columns.Add(property.Name, Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType);
+            }
+            foreach (T item in items)
+            {
+                System.Data.DataRow row = table.NewRow();
+                foreach (System.Reflection.PropertyInfo property in properties)
+                {
+                    row[property.Name] = property.GetValue(item) ?? DBNull.Value;
+                }
+                table.Rows.Add(row);
+            }
+            return table;
+        }
+    }
+
     /// <summary>A file handed between the services: its name and content.</summary>
     [Serializable]
     public class FileData

@@ -1,7 +1,6 @@
 using DigitalStorageRepository.Metadata;
 using DSLCommon;
 using Newtonsoft.Json;
-using StorageInterface.Repository;
 using System.Collections.Generic;
 
 namespace MongoStorage.Repository.Metadata

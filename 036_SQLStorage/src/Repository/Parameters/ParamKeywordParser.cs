@@ -1,4 +1,3 @@
-using DigitalStorageRepository.Resources;
 using DSLCommon;
 using System;
 using System.Collections.Generic;

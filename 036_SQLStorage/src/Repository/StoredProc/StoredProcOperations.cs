@@ -8,17 +8,14 @@ using System.Linq;
 using System.Web.Services;
 using System.Configuration;
 using DigitalStorageRepository.Parameters.Document;
-using SQLStorage.Repository.StoredProc.Databases;
 using System.Data;
 using DigitalStorageRepository.Parameters.StoredProc;
 using DSLCommon.Entities;
 using DSLCommon;
 using StorageBaseEntities;
-using UtilsExtensions.Utils;
 using System.IO;
 using DigitalStorage.SQL.QM.Paramerters;
 using DigitalStorage.SQL.QM;
-using DocumentPublicCertificate = DSLCommon.DocumentPublicCertificate;
 using BackupStorage;
 
 namespace SQLStorage.Repository.StoredProc
