@@ -26,6 +26,8 @@ using System.IO;
 using TorvoTo.ConfigurationServices;
 using System.Reflection;
 using DocumentRef = DSLCommon.DocumentRef;
+using SearchDocumentParameter = DigitalStorageRepository.Parameters.Index.SearchDocumentParameter;
+using OpenXMLUtil = UtilsExtensions.OpenXMLUtil;
 
 namespace SQLStorage
 {
@@ -529,7 +531,7 @@ namespace SQLStorage
                         break;                    
                     case DocumentType.Manager:
 
-                        DSLCommon.Utilities.Convert convert = new DSLCommon.Utilities.Convert();
+                        DSLCommon.Utilities.DataTableConvert convert = new DSLCommon.Utilities.DataTableConvert();
                         System.Data.DataTable datos = null;
 
                         // Each cast below needs the PVResult subtype that ViewerProvider builds

@@ -22,6 +22,7 @@ using ContentManager.Entities;
 using System.Text;
 using System.Xml;
 using System.Xml.Serialization;
+using DocumentRef = DSLCommon.DocumentRef;
 
 namespace SQLStorage
 {

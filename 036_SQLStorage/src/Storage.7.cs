@@ -21,6 +21,7 @@ using DigitalStorageRepository.Parameters.Index; //Referencia agregada a Digital
 using DigitalStorageRepository.Parameters.Metadata; 
 using Newtonsoft.Json;
 using System.Data.Common;
+using StoredProcOperations = SQLStorage.Repository.StoredProc.StoredProcOperations;
 using DigitalStorageRepository.StoredProc; //Referencia agregada a DigitalStorage.SQL.QM
 
 namespace SQLStorage

@@ -31,6 +31,7 @@ using System.Linq;
 using System.Reflection;
 using ContentManager.Entities;
 using Newtonsoft.Json;
+using StoredProcOperations = SQLStorage.Repository.StoredProc.StoredProcOperations;
 
 namespace SQLStorage
 {

@@ -132,7 +132,13 @@ namespace StorageBaseEntities
         COMPANY_PATH,
         // The tags the storage providers (030, 036) read and write.
         [EnumMember]
-        Owner
+        Owner,
+        [EnumMember]
+        rfc,
+        [EnumMember]
+        @string,
+        [EnumMember]
+        guid
 
     }
 

@@ -165,7 +165,7 @@ namespace StorageBaseEntities
         /// upper-cased, or "" when it is absent. Splitting on ',' and '=' assumes values contain
         /// neither character.
         /// </summary>
-        private static string getRFC(string Subject)
+        public static string getRFC(string Subject)
         {
             string[] subj = Subject.Trim().Split(',');
             string[] arrElement = new string[2];

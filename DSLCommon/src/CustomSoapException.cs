@@ -10,7 +10,9 @@ namespace DSLCommon
         public enum FaultCode
         {
             Client,
-            Server
+            Server,
+            /// <summary>An error of the application (sent as a server fault).</summary>
+            ApplicationError
         }
 
         public static SoapException RaiseException(string uri, string message, FaultCode code, Exception inner)

@@ -87,7 +87,7 @@ namespace DSLCommon
         public int Year { get; set; }
         public decimal TotalPayroll { get; set; }
         public string SalaryType { get; set; }
-        public DateTime EmisionDate { get; set; }
+        public string EmisionDate { get; set; }
         public string OperationNum { get; set; }
         public string FileName { get; set; }
         public string PdfAcknowledgmentGuid { get; set; }
@@ -181,7 +181,7 @@ namespace DSLCommon.Entities
         public string guidPertence { get; set; }
         public string applicationType { get; set; }
         public string comment { get; set; }
-        public bool forceSetReference { get; set; }
-        public bool forceTypeExp { get; set; }
+        public int forceSetReference { get; set; }
+        public string forceTypeExp { get; set; }
     }
 }

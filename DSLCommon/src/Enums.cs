@@ -49,7 +49,10 @@ namespace DSLCommon
         // The names the storage providers (030) give some kinds.
         [XmlIgnore] PDF = Pdf,
         [XmlIgnore] IMAGES = Imagen,
-        [XmlIgnore] Invalid = NA
+        [XmlIgnore] Invalid = NA,
+        // ... and 036.
+        [XmlIgnore] CFDIXmlType = CFDI,
+        [XmlIgnore] PreviewAppType = Imagen
     }
 
     /// <summary>Status of a document in its life (created, stamped, ...).</summary>
@@ -71,14 +74,18 @@ namespace DSLCommon
         contGuidIE, UsuarioResponsable, Proceso, Estatus, Deuda, Comentario,
         Status, AppStatus, EstatusSistema, Accounting, AppAccounting, AccountingAdditional, AccountingDetail,
         AdditionalReference, NominaComplement, RetencionesPagoExteriorFileName,
-        // The images' own data (030: "PDF Comprobante" marks the PDF of a receipt).
+        // The images' own data (030, 036: "PDF Comprobante" marks the PDF of a receipt).
         CUNEUS,
+        // The kinds of data that 036 keeps in columns of its own.
+        MetadataEstatus, ExpirationAppDate, OriginFilePath, DescriptionFilePath, InformationFilePath, DispersionStatus,
+        NoTulipa, ForDeclarationData,
 
         // The names the storage providers (030) give the applications' data read from the index terms.
         [XmlIgnore] Observasions = Comentario,
         [XmlIgnore] ResponsableUser = UsuarioResponsable,
         [XmlIgnore] NoPaymentStatus = Deuda,
-        [XmlIgnore] RefetenceNominas = AdditionalNominas
+        [XmlIgnore] RefetenceNominas = AdditionalNominas,
+        [XmlIgnore] PreviewApp = CUNEUS
     }
 
     [Serializable]
@@ -93,7 +100,7 @@ namespace DSLCommon
     [XmlType(Namespace = global::DSLCommon.Metadata.XmlNamespace)]
     public enum MetadataDocumentRefAggregationType
     {
-        Asc, Desc, Term
+        Asc, Desc, Term, General
     }
 
     /// <summary>Form in which a document's body is kept or handed over.</summary>
@@ -101,7 +108,7 @@ namespace DSLCommon
     [XmlType(Namespace = global::DSLCommon.Metadata.XmlNamespace)]
     public enum DocumentType
     {
-        XML, PDF, HTML, Document, Metadata, MetadataV3, certificadopublico, XLSX,
+        XML, PDF, HTML, Document, Metadata, MetadataV3, certificadopublico, XLSX, Collection, Manager,
         CFDI, Comprobante, Certificado, Accounting, AuxiliarCtas, AuxiliarFolios,
         [XmlIgnore] Xml = XML, [XmlIgnore] Pdf = PDF
     }

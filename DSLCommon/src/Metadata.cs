@@ -22,6 +22,8 @@ namespace DSLCommon
         [XmlAttribute] public string Hash { get; set; }
         /// <summary>Whether the document is locked for changes.</summary>
         [XmlAttribute] public MetadataStatus Status { get; set; }
+        /// <summary>Where the document's file is kept (the SQL storage's Document.InsUpd).</summary>
+        [XmlAttribute] public string Path { get; set; }
         public XmlElement Document { get; set; }
 
         [XmlArrayItem("DocumentRef", IsNullable = false)]

@@ -18,6 +18,8 @@ namespace DigitalStorageRepository.Parameters.Index
     {
         public string Index { get; set; }
         public string Name { get; set; }
+        /// <summary>Whether the company's count of documents is read too.</summary>
+        public bool IncludeDocs { get; set; }
     }
 
     public class MetadataIndexParameter
@@ -87,15 +89,6 @@ namespace DigitalStorageRepository.Parameters.Index
         public Paging PagingParam { get; set; }
         public bool MultipleValuesReturn { get; set; }
     }
-
-    public class MetadataDistinctParameter
-    {
-        public string Table { get; set; }
-        public string columName { get; set; }
-        public string conditionValue { get; set; }
-        public int typeCondition { get; set; }
-        public bool useDistinct { get; set; }
-    }
 }
 
 namespace DigitalStorageRepository.Parameters.Document
@@ -121,6 +114,16 @@ namespace DigitalStorageRepository.Parameters.Document
 
 namespace DigitalStorageRepository.Parameters.Metadata
 {
+    /// <summary>The values of one column of the documents (spGetDistinctValues), filtered by the condition's value.</summary>
+    public class MetadataDistinctParameter
+    {
+        public string columName { get; set; }
+        public string conditionValue { get; set; }
+        /// <summary>How the value is compared (1: BETWEEN).</summary>
+        public int typeCondition { get; set; }
+        public bool useDistinct { get; set; }
+    }
+
     public class MetadataAppParameter
     {
         public string GuidDocument { get; set; }

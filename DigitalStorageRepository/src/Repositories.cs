@@ -156,6 +156,33 @@ namespace DigitalStorageRepository.Acuse
 
 namespace DigitalStorageRepository.StoredProc
 {
-    /// <summary>Runs the providers' stored procedures (create, update, delete of rows).</summary>
-    public class StoredProcOperations : CRUDRepositoryBase { }
+    /// <summary>
+    /// Runs the providers' stored procedures (create, update, delete of rows). The outcome of each run is told to
+    /// the subscribers of the two events: the procedure's result, or the exception that stopped it.
+    /// </summary>
+    public class StoredProcOperations : CRUDRepositoryBase
+    {
+        public event EventHandler<StoredProcSuccessEventArgs> OnStoredProcSuccessEventHandler;
+        public event EventHandler<StoredProcFailEventArgs> OnStoredProcFailEvenHandler;
+
+        protected void OnStoredProcSuccess(object sender, StoredProcSuccessEventArgs args)
+        {
+            OnStoredProcSuccessEventHandler?.Invoke(sender, args);
+        }
+
+        protected void OnStoredProcFail(object sender, StoredProcFailEventArgs args)
+        {
+            OnStoredProcFailEvenHandler?.Invoke(sender, args);
+        }
+    }
+
+    public class StoredProcSuccessEventArgs : EventArgs
+    {
+        public string ExecutionResult { get; set; }
+    }
+
+    public class StoredProcFailEventArgs : EventArgs
+    {
+        public Exception StoredProcException { get; set; }
+    }
 }

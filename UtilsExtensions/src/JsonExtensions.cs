@@ -16,5 +16,11 @@ namespace UtilsExtensions
         {
             return JsonConvert.SerializeObject(value);
         }
+
+        /// <summary>The items as a JSON array.</summary>
+        public static string ToJson<T>(this System.Collections.Generic.IEnumerable<T> value)
+        {
+            return JsonConvert.SerializeObject(value);
+        }
     }
 }

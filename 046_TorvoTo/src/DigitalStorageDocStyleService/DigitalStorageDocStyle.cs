@@ -9,6 +9,9 @@ namespace TorvoTo.DigitalStorageDocStyleService {
         GROUP,
         
         USER,
+        
+        // The spelling the SQL storage (036) writes.
+        user,
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.3056.0")]
@@ -21,6 +24,17 @@ namespace TorvoTo.DigitalStorageDocStyleService {
         RFC,
         
         COMPANY_PATH,
+        
+        // The tags the digital storage (007, 036) reads and writes.
+        OWNER,
+        
+        username,
+        
+        name,
+        
+        rfc,
+        
+        @string,
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.3056.0")]

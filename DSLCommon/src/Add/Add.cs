@@ -13,7 +13,10 @@ namespace DSLCommon.Add
         Descargas, OtherDocuments, DoctosContabilidad, AdministradorPagos, ConsultaPagos,
         // The names the digital storage's exports (007, 030) give the views that 043's ViewerProvider reads.
         Others = OtherDocuments, Otros = OtherDocuments, Retenciones = RetencionesRecibidas, Retenciones2 = RetencionesEmitidas,
-        RetencionesRPC = RetencionesEmitidas, DoctosConta = DoctosContabilidad, Pagos10 = AdministradorPagos, Pagos11 = ConsultaPagos
+        RetencionesRPC = RetencionesEmitidas, DoctosConta = DoctosContabilidad, Pagos10 = AdministradorPagos, Pagos11 = ConsultaPagos,
+        VisorOtros = OtherDocuments, VisorHaberesPagosCero = ReciboNomina, VisorRetenciones = RetencionesRecibidas,
+        VisorRetencionesAT = RetencionesEmitidas, VisorDoctosContaBan = DoctosContabilidad, VisorHaberes = AdministradorPagos,
+        VisorMedioPago = ConsultaPagos
     }
 
     /// <summary>Filters that a view applies before the user's own.</summary>

@@ -81,6 +81,12 @@ namespace DSLCommon.semaphore
             }
         }
 
+        /// <summary>Refuses as the two-argument form does (the kind of storage is not looked at).</summary>
+        public static void canProcessProviderException(string company, ProviderProcess process, ProviderADD add)
+        {
+            canProcessProviderException(company, process);
+        }
+
         /// <summary>
         /// Refuses as the two-argument form does, then marks the process guidProcess as running
         /// for the company until its owner publishes its end with setValueDictionaryProcess.
@@ -94,12 +100,12 @@ namespace DSLCommon.semaphore
             }
         }
 
-        /// <summary>True when no process of the company is running.</summary>
-        public static bool validateStatusProcesses(string company)
+        /// <summary>1 when no process of the company is running, 0 when one is.</summary>
+        public static int validateStatusProcesses(string company)
         {
             lock (sync)
             {
-                return !processes.Values.Any(e => string.Equals(e.Company, company, StringComparison.OrdinalIgnoreCase) && IsRunning(e.Value));
+                return processes.Values.Any(e => string.Equals(e.Company, company, StringComparison.OrdinalIgnoreCase) && IsRunning(e.Value)) ? 0 : 1;
             }
         }
 

@@ -16,6 +16,8 @@ namespace DSLCommon.semaphore
     {
         NORMAL, NotAdd, SQL,
         // The names 038 takes its locks with.
-        MAIN, PRODUCTION, Database
+        MAIN, PRODUCTION, Database,
+        // ... and the SQL storage (036).
+        Index, allValues, Sum, No
     }
 }

@@ -7,6 +7,9 @@ using System.Data.SqlClient;
 
 namespace SQLStorage.Repository.Document
 {
+    // Metadata here is the document's metadata, not the sibling namespace SQLStorage.Repository.Metadata.
+    using Metadata = DSLCommon.Metadata;
+
     /// <summary>
     /// Both lookups always return an empty Metadata or an empty list, whatever the parameter is.
     /// </summary>

@@ -7,6 +7,7 @@ using StorageBaseEntities;
 using System;
 using System.Collections.Generic;
 using System.Data;
+using SearchDocumentParameter = DigitalStorageRepository.Parameters.Index.SearchDocumentParameter;
 
 namespace SQLStorage.Repository.Index
 {

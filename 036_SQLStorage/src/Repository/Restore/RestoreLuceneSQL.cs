@@ -1,4 +1,4 @@
-using SQLStorage.Entities;
+using RestoreStorage.Entities;
 using System;
 using System.Collections.Generic;
 using System.Reflection;
