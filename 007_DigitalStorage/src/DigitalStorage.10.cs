@@ -1,14 +1,9 @@
 using System;
 using System.Collections.Generic;
-using DigitalStorageLucene.Indexer.Document;
 using System.Reflection;
 using DSLCommon;
-using DigitalStorage.Writer;
-using DigitalStorage.Entities;
-using DigitalStorage.Internals;
 using Ionic.Zip;
-using SAAS;
-using Segregation;
+using semaphore = DSLCommon.semaphore;
 
 namespace DigitalStorage
 {

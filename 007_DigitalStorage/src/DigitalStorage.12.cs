@@ -6,7 +6,6 @@ using DSLCommon.ErrorHandling;
 using Indexer.Implement.Index;
 using Indexer.Implement.Index.Viewer;
 using Newtonsoft.Json;
-using SaciEntities.Common;
 using SaciEntities.Indexer;
 
 namespace DigitalStorage

@@ -1,5 +1,3 @@
-using Entities;
-using Factory;
 using Indexer.Implement.Index;
 using SaciLog;
 using System;

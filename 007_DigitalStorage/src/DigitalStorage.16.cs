@@ -2,13 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using Indexer.Implement.Index;
-using Indexer.Implement.Search;
-using Indexer.Interface.Search;
 using SaciLog;
 using UtilsCryptography;
 using DSLCommon;
-using DSLCommon.MailDSL;
-using DSLCommon.ReferenceDSLCompany;
 using SaciLog.Formatters;
 
 namespace DigitalStorage {

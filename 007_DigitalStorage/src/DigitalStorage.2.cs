@@ -3,7 +3,6 @@ using DSLCommon;
 using DSLCommon.Add;
 using DSLCommon.semaphore;
 using DSLCommon.Utilities;
-using Indexer.Implement.Search;
 using SaciLog;
 using StorageBaseEntities;
 using System;
@@ -12,7 +11,6 @@ using System.IO.Compression;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
-using Validator.Validation;
 
 
 namespace DigitalStorage

@@ -4,6 +4,7 @@ using SaciLog;
 using StorageBaseEntities;
 using System;
 using System.Collections.Generic;
+using DocumentRef = DSLCommon.DocumentRef;
 
 namespace DigitalStorage
 {

@@ -6,6 +6,7 @@ using SaciLog;
 using Indexer.Implement.Index;
 using StorageBaseEntities;
 using System.Linq;
+using IndexManager = Indexer.Implement.Index.IndexManager;
 
 namespace DigitalStorage
 {

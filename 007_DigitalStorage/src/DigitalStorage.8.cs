@@ -1,16 +1,10 @@
 using DSLCommon;
-using DSLCommon.DataContracts;
 using DSLCommon.semaphore;
 using FactoryStorage;
 using SaciLog;
-using SaciPersistent;
-using TorvoTo.References;
-using StorageBaseEntities.EFP;
-using StorageBaseEntities.Persistent.EFP;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Runtime.CompilerServices;
-using UtilsExtensions.String;
 
 namespace DigitalStorage
 {

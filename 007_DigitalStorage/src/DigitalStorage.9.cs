@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using DigitalStorageServices.entities;
 using SaciLog;
 using DSLCommon;
-using DSLCommon.services;
 using DSLCommon.semaphore;
 
 namespace DigitalStorage

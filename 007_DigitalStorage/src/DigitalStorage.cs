@@ -6,6 +6,7 @@ using DSLCommon.semaphore;
 using Indexer.Implement.Index;
 using StorageBaseEntities;
 using SaciLog;
+using IndexSecurityMember = Indexer.Implement.Index.IndexSecurityMember;
 
 namespace DigitalStorage
 {

@@ -8,7 +8,6 @@ using DSLCommon;
 using SaciEntities.Indexer;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 using System.Diagnostics;
-using DigitalStorage.DigitalStorageService;
 using Validator;
 using TorvoTo.ConfigurationServices;
 

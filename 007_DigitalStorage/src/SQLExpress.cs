@@ -3,10 +3,7 @@ using System.Data;
 using System.Data.SqlServerCe;
 using System.Linq;
 using DigitalStorage.Context;
-using DigitalStorage.Utils;
 using Validator;
-using UtilsBase;
-using UtilsBase.Information;
 
 namespace DigitalStorage
 {

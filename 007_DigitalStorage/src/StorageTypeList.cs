@@ -16,7 +16,7 @@ namespace DigitalStorage
         /// <summary>
         /// Storage Type Objects
         /// </summary>
-        private static volatile ConcurrentDictionary<string, object> _companiesStorages = new ConcurrentDictionary<string, object>(StringComparer.OrdinalIgnoreCase);
+        private static volatile ConcurrentDictionary<string, dynamic> _companiesStorages = new ConcurrentDictionary<string, dynamic>(StringComparer.OrdinalIgnoreCase);
 
         /// <summary>
         /// Storage types

@@ -22,6 +22,8 @@ using SaciEntities.Indexer;
 using SaciEntities.Security;
 using SaciLog;
 using UtilsExtensions;
+using DocumentFactory = StorageBaseEntities.DocumentFactory;
+using ViewerProvider = StorageBaseEntities.ViewerProvider;
 
 namespace DigitalStorage
 {

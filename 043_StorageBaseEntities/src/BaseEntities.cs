@@ -90,7 +90,10 @@ namespace StorageBaseEntities
         RFC = 0x00,
 
 
-        SERIE = 0x01
+        SERIE = 0x01,
+
+        // The search of a text in the documents that the providers other than the file index take (007).
+        HASHASTRING = 0x02
     }
     /// <summary>
     /// EnumMember is used here without a DataContract attribute on the enum itself.

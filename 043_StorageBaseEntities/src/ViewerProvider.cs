@@ -915,7 +915,7 @@ namespace StorageBaseEntities
         /// </summary>
         /// <param name="listToProcess"></param>
         /// <returns></returns>
-        internal List<string> ProcessDocuments(List<UploadDocument> listToProcess, ControlTagSaci ct)
+        public List<string> ProcessDocuments(List<UploadDocument> listToProcess, ControlTagSaci ct)
         {
             List<string> respuesta = new List<string>();
             int ok = 0;

@@ -52,7 +52,15 @@ namespace DSLCommon
         [XmlIgnore] Invalid = NA,
         // ... and 036.
         [XmlIgnore] CFDIXmlType = CFDI,
-        [XmlIgnore] PreviewAppType = Imagen
+        [XmlIgnore] PreviewAppType = Imagen,
+        // ... and 007's documents.
+        [XmlIgnore] Cfd = CFD,
+        [XmlIgnore] FiscalDocument = CFDI,
+        [XmlIgnore] CERTIFICATE = Certificate,
+        [XmlIgnore] POL = Polizas,
+        [XmlIgnore] Contabilidad = AuxiliarCtas,
+        [XmlIgnore] BalanzaComprobacion = Balanza,
+        [XmlIgnore] AcuseCancel = Acuse
     }
 
     /// <summary>Status of a document in its life (created, stamped, ...).</summary>
@@ -60,7 +68,10 @@ namespace DSLCommon
     [XmlType(Namespace = global::DSLCommon.Metadata.XmlNamespace)]
     public enum MetadataEstatus
     {
-        NA, New, sinDefinir, Sello, Finalizado, Creado, Generado, Timbrado, NoDefinido, Error
+        NA, New, sinDefinir, Sello, Finalizado, Creado, Generado, Timbrado, NoDefinido, Error,
+        // The placeholders 007's documents start from.
+        [XmlIgnore] TMP = NA,
+        [XmlIgnore] Undefined = NA
     }
 
     /// <summary>Kind of the applications' data kept in a document's metadata (one element each).</summary>
@@ -85,7 +96,13 @@ namespace DSLCommon
         [XmlIgnore] ResponsableUser = UsuarioResponsable,
         [XmlIgnore] NoPaymentStatus = Deuda,
         [XmlIgnore] RefetenceNominas = AdditionalNominas,
-        [XmlIgnore] PreviewApp = CUNEUS
+        [XmlIgnore] PreviewApp = CUNEUS,
+        // ... and 007's documents.
+        [XmlIgnore] STATUS_S = MetadataEstatusApp,
+        [XmlIgnore] EstatusDocumento = MetadataEstatusApp,
+        [XmlIgnore] ACCOUNTING_P = AdditionalAccounting,
+        [XmlIgnore] Nominas = AdditionalNominas,
+        [XmlIgnore] CFDI_Data_Value_Comprobante = AdditionalDoctoDigital
     }
 
     [Serializable]
@@ -110,7 +127,10 @@ namespace DSLCommon
     {
         XML, PDF, HTML, Document, Metadata, MetadataV3, certificadopublico, XLSX, Collection, Manager,
         CFDI, Comprobante, Certificado, Accounting, AuxiliarCtas, AuxiliarFolios,
-        [XmlIgnore] Xml = XML, [XmlIgnore] Pdf = PDF
+        [XmlIgnore] Xml = XML, [XmlIgnore] Pdf = PDF,
+        // The names 007's documents give their bodies.
+        [XmlIgnore] GEN = XML, [XmlIgnore] AUXILIAR_CTAS = AuxiliarCtas, [XmlIgnore] BrieAccounting = Accounting,
+        [XmlIgnore] CERTIFICATE = Certificado, [XmlIgnore] Retenciones = XML
     }
 
     /// <summary>State of a long process (reindex, backup, restore, ...).</summary>

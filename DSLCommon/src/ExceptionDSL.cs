@@ -40,9 +40,9 @@ namespace DSLCommon
     }
 
     /// <summary>Log categories of the digital storage.</summary>
-    public enum LoggerCategory
+    public static class LoggerCategory
     {
-        TRACE,
-        ExceptionHandling
+        public const string TRACE = "Trace";
+        public const string ExceptionHandling = "ExceptionHandling";
     }
 }

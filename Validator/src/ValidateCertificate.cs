@@ -52,6 +52,12 @@ namespace Validator
             return response;
         }
 
+        /// <summary>The certificate with its private key and password, and its RFC (the checks of ValidateDocument).</summary>
+        public ValidateCerResponse ValidateCertificatePassword(byte[] certificate, string rfc, byte[] privateKey, string password)
+        {
+            return ValidateDocument(certificate, rfc, privateKey, password, null);
+        }
+
         private static ValidateCerResponse Read(byte[] certificate, out X509Certificate2 cer)
         {
             ValidateCerResponse response = new ValidateCerResponse();

@@ -1,5 +1,3 @@
-using Indexer.Implement.Index.Exceptions;
-using DalrirenBus.Exceptions;
 using System;
 using System.Linq;
 using DigitalStorage.Interface;

@@ -1,5 +1,3 @@
-using Indexer.Implement.Index.Exceptions;
-using DalrirenBus.Exceptions;
 using System;
 using System.Collections.Generic;
 using System.Linq;

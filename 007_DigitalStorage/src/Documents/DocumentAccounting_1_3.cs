@@ -1,4 +1,3 @@
-using DigitalStorage.Documents.Util;
 using DigitalStorage.Interface;
 using System;
 using System.Collections.Generic;
@@ -11,6 +10,8 @@ using StorageBaseEntities;
 using Validator;
 using SaciEntities.Sessions.Etc;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
+using IDocument = DigitalStorage.Interface.IDocument;
+using QueryViewerRows = SaciEntities.Indexer.QueryViewerRows;
 
 namespace DigitalStorage.Documents
 {
@@ -51,7 +52,7 @@ namespace DigitalStorage.Documents
         public DocumentAccounting_1_3(string indexName, Guid guidDocument, SaciEntities.Sessions.Etc.TimeZone timeZone) : base(guidDocument, indexName)
         {
             _document = new DSLCommon.CFDI.PolizasSACI_1_3();
-            _pathXSD = _config.GetValue("DigitalStorage", "AppSettings", "PathXSD");
+            _pathXSD = (string)_config.GetValue("DigitalStorage", "AppSettings", "PathXSD");
             _timeZone = timeZone;
         }
 
@@ -62,7 +63,7 @@ namespace DigitalStorage.Documents
         public DocumentAccounting_1_3(string indexName, Guid guidDocument, DSLCommon.CFDI.PolizasSACI_1_3 document, SaciEntities.Sessions.Etc.TimeZone timeZone) : base(guidDocument, indexName)
         {
             _document = new DSLCommon.CFDI.PolizasSACI_1_3();
-            _pathXSD = _config.GetValue("DigitalStorage", "AppSettings", "PathXSD");
+            _pathXSD = (string)_config.GetValue("DigitalStorage", "AppSettings", "PathXSD");
             
             QueryViewerRows query = _serviceIndex.SearchDocument(indexName, "\"guid:" + guidDocument.ToString() + "\"");
             if (query.rows.Count() > 0)

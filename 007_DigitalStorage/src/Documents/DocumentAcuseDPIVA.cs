@@ -1,7 +1,5 @@
-using DigitalStorage.Documents.Util;
 using Indexer.Implement.Index.etc;
 using DigitalStorage.Interface;
-using Indexer.Interface.Exceptions;
 using System;
 using System.Linq;
 using SaciEntities.Indexer;
@@ -9,6 +7,8 @@ using Validator;
 using MongoStorage;
 using StorageBaseEntities;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
+using IDocument = DigitalStorage.Interface.IDocument;
+using QueryViewerRows = SaciEntities.Indexer.QueryViewerRows;
 
 namespace DigitalStorage.Documents
 {
@@ -31,7 +31,7 @@ namespace DigitalStorage.Documents
         {
             _document = new DSLCommon.AcusePACSRDD();
 
-            _pathXSD = _config.GetValue("DigitalStorage", "AppSettings", "PathXSD");
+            _pathXSD = (string)_config.GetValue("DigitalStorage", "AppSettings", "PathXSD");
         }
 
         /// <summary>
@@ -41,7 +41,7 @@ namespace DigitalStorage.Documents
         {
             _document = new DSLCommon.AcusePACSRDD();
 
-            _pathXSD = _config.GetValue("DigitalStorage", "AppSettings", "PathXSD");
+            _pathXSD = (string)_config.GetValue("DigitalStorage", "AppSettings", "PathXSD");
         }
 
         /// <summary>
@@ -50,7 +50,7 @@ namespace DigitalStorage.Documents
         public DocumentAcuseDPIVA(string indexName, Guid guidDocument, DSLCommon.AcusePACSRDD document) : base(guidDocument, indexName)
         {
             _document = new DSLCommon.AcusePACSRDD();
-            _pathXSD = _config.GetValue("DigitalStorage", "AppSettings", "PathXSD");
+            _pathXSD = (string)_config.GetValue("DigitalStorage", "AppSettings", "PathXSD");
 
             SetDocument(document);
         }

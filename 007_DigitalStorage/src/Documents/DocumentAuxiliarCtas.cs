@@ -1,4 +1,3 @@
-using DigitalStorage.Documents.Util;
 using DigitalStorage.Interface;
 using System;
 using System.Linq;
@@ -9,6 +8,8 @@ using MongoStorage;
 using StorageBaseEntities;
 using Validator;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
+using IDocument = DigitalStorage.Interface.IDocument;
+using QueryViewerRows = SaciEntities.Indexer.QueryViewerRows;
 
 namespace DigitalStorage.Documents
 {
@@ -47,7 +48,7 @@ namespace DigitalStorage.Documents
         public DocumentAuxiliarCtas(string indexName, Guid guidDocument, SaciEntities.Sessions.Etc.TimeZone timeZone) : base(guidDocument, indexName)
         {
             _document = new DSLCommon.CFDI.AuxiliarCtas();
-            _pathXSD = _config.GetValue("DigitalStorage", "AppSettings", "PathXSD");
+            _pathXSD = (string)_config.GetValue("DigitalStorage", "AppSettings", "PathXSD");
             _timeZone = timeZone;
         }
 
@@ -58,7 +59,7 @@ namespace DigitalStorage.Documents
         public DocumentAuxiliarCtas(string indexName, Guid guidDocument, DSLCommon.CFDI.AuxiliarCtas document, SaciEntities.Sessions.Etc.TimeZone timeZone) : base(guidDocument, indexName)
         {
             _document = new DSLCommon.CFDI.AuxiliarCtas();
-            _pathXSD = _config.GetValue("DigitalStorage", "AppSettings", "PathXSD");
+            _pathXSD = (string)_config.GetValue("DigitalStorage", "AppSettings", "PathXSD");
 
             QueryViewerRows query = _serviceIndex.SearchDocument(indexName, "\"guid:" + guidDocument.ToString() + "\"");
             if (query.rows.Count() > 0)

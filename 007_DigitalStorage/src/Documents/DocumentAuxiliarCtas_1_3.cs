@@ -42,7 +42,7 @@ namespace DigitalStorage.Documents
 			: base(guidDocument, indexName)
 		{
 			_document = new AuxiliarCtasSACI_1_3();
-			_pathXSD = _config.GetValue("DigitalStorage", "AppSettings", "PathXSD");
+			_pathXSD = (string)_config.GetValue("DigitalStorage", "AppSettings", "PathXSD");
 			_timeZone = timeZone;
 		}
 
@@ -57,7 +57,7 @@ namespace DigitalStorage.Documents
 			: base(guidDocument, indexName)
 		{
 			_document = new AuxiliarCtasSACI_1_3();
-			_pathXSD = _config.GetValue("DigitalStorage", "AppSettings", "PathXSD");
+			_pathXSD = (string)_config.GetValue("DigitalStorage", "AppSettings", "PathXSD");
 			// The index is searched by exact GUID phrase. Any hit means this GUID is already
 			// stored, and the stored copy takes priority over the document passed in.
 			var fileData = _serviceIndex.SearchDocument(indexName, "\"guid:" + guidDocument + "\"");

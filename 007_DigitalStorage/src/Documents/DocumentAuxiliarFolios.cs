@@ -41,7 +41,7 @@ namespace DigitalStorage.Documents
 			: base(guidDocument, indexName)
 		{
 			_document = new RepAuxFol();
-			_pathXSD = _config.GetValue("DigitalStorage", "AppSettings", "PathXSD");
+			_pathXSD = (string)_config.GetValue("DigitalStorage", "AppSettings", "PathXSD");
 			_timeZone = timeZone;
 		}
 
@@ -56,7 +56,7 @@ namespace DigitalStorage.Documents
 			: base(guidDocument, indexName)
 		{
 			_document = new RepAuxFol();
-			_pathXSD = _config.GetValue("DigitalStorage", "AppSettings", "PathXSD");
+			_pathXSD = (string)_config.GetValue("DigitalStorage", "AppSettings", "PathXSD");
 			// An existing entry for this GUID always wins over the document argument. There is no
 			// check of the storage backend here.
 			var fileData = _serviceIndex.SearchDocument(indexName, "\"guid:" + guidDocument + "\"");

@@ -8,9 +8,7 @@ using DSLCommon.CFDI;
 using DSLCommon.Interface;
 using Indexer.Implement.Index.etc;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
-using SaciEntities.MetadataApp;
 using SaciEntities.Sessions.Etc;
-using SaciEntities.Tables;
 using Validator;
 using TimeZone = SaciEntities.Sessions.Etc.TimeZone;
 

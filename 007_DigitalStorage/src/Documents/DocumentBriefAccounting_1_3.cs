@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using DigitalStorage.Context;
-using DigitalStorage.General;
-using DigitalStorage.Interface.MultiTenant;
 using DSLCommon;
 using DSLCommon.CFDI;
 using DSLCommon.Interface;

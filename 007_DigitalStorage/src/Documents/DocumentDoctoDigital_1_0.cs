@@ -32,7 +32,7 @@ namespace DigitalStorage.Documents
             this._document = new DSLCommon.CFDI.DoctoDigital_1_0();
             // The schema path is read once per instance from the DigitalStorage AppSettings and
             // passed to the validator in ValidateDocument.
-            this._pathXSD = _config.GetValue("DigitalStorage", "AppSettings", "PathXSD");
+            this._pathXSD = (string)_config.GetValue("DigitalStorage", "AppSettings", "PathXSD");
             this._timeZone = timeZone;
         }
 
@@ -46,7 +46,7 @@ namespace DigitalStorage.Documents
             : base(guidDocument, indexName)
         {
             this._document = new DSLCommon.CFDI.DoctoDigital_1_0();
-            this._pathXSD = _config.GetValue("DigitalStorage", "AppSettings", "PathXSD");
+            this._pathXSD = (string)_config.GetValue("DigitalStorage", "AppSettings", "PathXSD");
 
             // With no document passed in, the body is loaded from the index only when a record
             // with this guid already exists; otherwise _document stays as the empty instance built

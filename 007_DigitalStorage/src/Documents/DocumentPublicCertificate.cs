@@ -44,7 +44,7 @@ namespace DigitalStorage.Documents
         {
             this._document = new DSLCommon.CertificadoPublico();
             this._document.CertificateInf = new DSLCommon.CertificateInfo();
-            this._pathValidationCer = _config.GetValue("DigitalStorage", "AppSettings", "pathCerSAT");
+            this._pathValidationCer = (string)_config.GetValue("DigitalStorage", "AppSettings", "pathCerSAT");
 
             _queryViewRowsRepository = new QueryViewerRowsRepository();
 
@@ -59,7 +59,7 @@ namespace DigitalStorage.Documents
         {
             this._document = new DSLCommon.CertificadoPublico();
             this._document.CertificateInf = new DSLCommon.CertificateInfo();
-            this._pathValidationCer = _config.GetValue("DigitalStorage", "AppSettings", "pathCerSAT");
+            this._pathValidationCer = (string)_config.GetValue("DigitalStorage", "AppSettings", "pathCerSAT");
 
             _queryViewRowsRepository = new QueryViewerRowsRepository();
 
@@ -352,7 +352,7 @@ namespace DigitalStorage.Documents
 
             try
             {
-                string locationPath = _config.GetValue("DigitalStorage", "AppSettings", "indexLocationPath");
+                string locationPath = (string)_config.GetValue("DigitalStorage", "AppSettings", "indexLocationPath");
                 QueryViewerRows query = _serviceIndex.SearchDocument(this._indexName, "\"SerialNumber:" + Serial + "\"");
                 if (query.rows.Count > 0)
                 {
@@ -432,7 +432,7 @@ namespace DigitalStorage.Documents
 
             try
             {
-                string locationPath = _config.GetValue("DigitalStorage", "AppSettings", "indexLocationPath");
+                string locationPath = (string)_config.GetValue("DigitalStorage", "AppSettings", "indexLocationPath");
                 string path = Path.Combine(locationPath, pathFile);
                 DSLCommon.Document document = (DSLCommon.Document)Serializer.DeserializeObject<DSLCommon.Document>(Serializer.SerializeObject<XmlElement>(DesserializeMetadata(File.ReadAllText(path)).Document));
                 certificadoPublico = DesserializeDocument(Serializer.SerializeObject<System.Xml.XmlElement>(document.Body));

@@ -2,14 +2,11 @@ using System;
 using DSLCommon;
 using System.Linq;
 using Validator;
-using SaciEntities.Etc;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
-using Utils.CSharp;
 using System.Diagnostics;
 using DSLCommon.CFDI;
 using DSLCommon.Interface;
 using SaciEntities.Sessions.Etc;
-using DSLCommon.Additional;
 using DigitalStorage.Interface;
 using TimeZone = SaciEntities.Sessions.Etc.TimeZone;
 

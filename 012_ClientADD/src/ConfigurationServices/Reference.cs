@@ -93,7 +93,7 @@ namespace TorvoTo.ConfigurationServices {
     /// </summary>
     [System.Diagnostics.DebuggerStepThrough()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    public class ConfigurationClient : System.ServiceModel.ClientBase<TorvoTo.ConfigurationServices.IConfiguration>, TorvoTo.ConfigurationServices.IConfiguration {
+    public partial class ConfigurationClient : System.ServiceModel.ClientBase<TorvoTo.ConfigurationServices.IConfiguration>, TorvoTo.ConfigurationServices.IConfiguration {
         /// <summary>
         /// <para>Initializes a new instance of the <see cref="ConfigurationClient" /> class.</para>
         /// </summary>

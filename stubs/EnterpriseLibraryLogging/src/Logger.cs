@@ -14,13 +14,15 @@ namespace Microsoft.Practices.EnterpriseLibrary.Logging
         public TraceEventType Severity { get; set; }
         public string Title { get; set; }
         public IDictionary<string, object> ExtendedProperties { get; set; }
-        public ICollection<string> Categories { get; private set; }
+        public ICollection<string> Categories { get; set; }
+        /// <summary>The activity the entry belongs to, as the callers number it.</summary>
+        public int ActivityId { get; set; }
 
         /// <summary>The category of the entry: the first of Categories.</summary>
         public string Category
         {
-            get { return Categories.Count > 0 ? System.Linq.Enumerable.First(Categories) : null; }
-            set { Categories.Clear(); Categories.Add(value); }
+            get { return Categories != null && Categories.Count > 0 ? System.Linq.Enumerable.First(Categories) : null; }
+            set { Categories = new List<string> { value }; }
         }
 
         public LogEntry()
@@ -29,6 +31,11 @@ namespace Microsoft.Practices.EnterpriseLibrary.Logging
             Message = string.Empty;
             Priority = -1;
             Severity = TraceEventType.Information;
+        }
+
+        public LogEntry(object message) : this()
+        {
+            Message = message == null ? string.Empty : message.ToString();
         }
 
         public LogEntry(object message, string category, int priority, int eventId, TraceEventType severity, string title, IDictionary<string, object> properties = null)

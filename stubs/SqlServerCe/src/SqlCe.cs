@@ -65,6 +65,16 @@ namespace System.Data.SqlServerCe
             Connection.Close();
         }
 
+        public ConnectionState State
+        {
+            get { return Connection.State; }
+        }
+
+        public SqlCeCommand CreateCommand()
+        {
+            return new SqlCeCommand(null, this);
+        }
+
         /// <summary>
         /// The file named by "Data Source"; backslashes are taken as folder separators where the
         /// runtime does so (MONO_IOMAP on Mono).
@@ -149,38 +159,99 @@ namespace System.Data.SqlServerCe
 
     public class SqlCeCommand
     {
-        private readonly string commandText;
         private readonly SqlCeConnection connection;
+
+        public string CommandText { get; set; }
+
+        public SqlCeParameterCollection Parameters { get; } = new SqlCeParameterCollection();
 
         public SqlCeCommand(string commandText, SqlCeConnection connection)
         {
-            this.commandText = commandText;
+            CommandText = commandText;
             this.connection = connection;
+        }
+
+        /// <summary>The statement for SQLite, with the parameters' values.</summary>
+        internal SQLiteCommand ToSQLite()
+        {
+            SQLiteCommand command = new SQLiteCommand(connection.ToSQLite(CommandText), connection.Connection);
+            foreach (SqlCeParameter parameter in Parameters)
+            {
+                command.Parameters.AddWithValue(parameter.ParameterName, parameter.Value ?? DBNull.Value);
+            }
+            return command;
         }
 
         public int ExecuteNonQuery()
         {
-            using (SQLiteCommand command = new SQLiteCommand(connection.ToSQLite(commandText), connection.Connection))
+            using (SQLiteCommand command = ToSQLite())
             {
                 return command.ExecuteNonQuery();
             }
+        }
+
+        public SqlCeDataReader ExecuteReader()
+        {
+            return new SqlCeDataReader(ToSQLite());
+        }
+    }
+
+    public class SqlCeParameter
+    {
+        public string ParameterName { get; set; }
+        public SqlDbType SqlDbType { get; set; }
+        public object Value { get; set; }
+    }
+
+    public class SqlCeParameterCollection : List<SqlCeParameter>
+    {
+        public SqlCeParameter Add(string parameterName, SqlDbType type)
+        {
+            SqlCeParameter parameter = new SqlCeParameter { ParameterName = parameterName, SqlDbType = type };
+            Add(parameter);
+            return parameter;
+        }
+    }
+
+    /// <summary>The rows of a query, read forward; the columns by position.</summary>
+    public class SqlCeDataReader : IDisposable
+    {
+        private readonly SQLiteCommand command;
+        private readonly SQLiteDataReader reader;
+
+        internal SqlCeDataReader(SQLiteCommand command)
+        {
+            this.command = command;
+            reader = command.ExecuteReader();
+        }
+
+        public bool Read() { return reader.Read(); }
+        public bool IsDBNull(int i) { return reader.IsDBNull(i); }
+        public Guid GetGuid(int i) { return reader.GetGuid(i); }
+        public DateTime GetDateTime(int i) { return reader.GetDateTime(i); }
+        public int GetInt32(int i) { return reader.GetInt32(i); }
+        public string GetString(int i) { return reader.GetString(i); }
+
+        public void Dispose()
+        {
+            reader.Dispose();
+            command.Dispose();
         }
     }
 
     public class SqlCeDataAdapter
     {
-        private readonly string selectCommandText;
-        private readonly SqlCeConnection connection;
+        public SqlCeCommand SelectCommand { get; }
 
         public SqlCeDataAdapter(string selectCommandText, SqlCeConnection connection)
         {
-            this.selectCommandText = selectCommandText;
-            this.connection = connection;
+            SelectCommand = new SqlCeCommand(selectCommandText, connection);
         }
 
         public int Fill(DataTable dataTable)
         {
-            using (SQLiteDataAdapter adapter = new SQLiteDataAdapter(connection.ToSQLite(selectCommandText), connection.Connection))
+            using (SQLiteCommand command = SelectCommand.ToSQLite())
+            using (SQLiteDataAdapter adapter = new SQLiteDataAdapter(command))
             {
                 return adapter.Fill(dataTable);
             }
