@@ -118,6 +118,10 @@ namespace DigitalStorage
                     break;
             }
 
+            // The default file index, which getStorage hands out for the key "Lucene" itself.
+            if (sRFC == "Lucene")
+                return "Lucene";
+
             if (_companiesTypeOfStorage.ContainsKey(sRFC))
             {
                 if (_companiesTypeOfStorage[sRFC].storageType == "Lucene")

@@ -45,6 +45,8 @@ namespace DSLCommon
 
         // Kinds of their own: the digital document, the company's own certificates and the other uploads.
         DoctoDigital_1_0, System, OtherDocuments, OthersComprobanesRetencion, ComprobantesPagoNoEstandarizados, Imagen,
+        // A mail kept as a document (011 delivers it under its own name).
+        Email,
 
         // The names the storage providers (030) give some kinds.
         [XmlIgnore] PDF = Pdf,
@@ -87,6 +89,8 @@ namespace DSLCommon
         AdditionalReference, NominaComplement, RetencionesPagoExteriorFileName,
         // The images' own data (030, 036: "PDF Comprobante" marks the PDF of a receipt).
         CUNEUS,
+        // The other documents' own data (011 reads it back with the document).
+        Other,
         // The kinds of data that 036 keeps in columns of its own.
         MetadataEstatus, ExpirationAppDate, OriginFilePath, DescriptionFilePath, InformationFilePath, DispersionStatus,
         NoTulipa, ForDeclarationData,

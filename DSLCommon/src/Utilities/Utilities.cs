@@ -60,10 +60,11 @@ namespace DSLCommon.Utilities
 
     /// <summary>A file handed between the services: its name and content.</summary>
     [Serializable]
+    [System.Runtime.Serialization.DataContract]
     public class FileData
     {
-        public string FileName { get; set; }
-        public byte[] FileContent { get; set; }
+        [System.Runtime.Serialization.DataMember] public string FileName { get; set; }
+        [System.Runtime.Serialization.DataMember] public byte[] FileContent { get; set; }
 
         public string FileContentB64
         {

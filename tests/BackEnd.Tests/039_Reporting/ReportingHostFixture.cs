@@ -82,7 +82,7 @@ namespace BackEnd.Tests.ReportingTests
             {
                 string path = Path.Combine(Folder, name);
                 File.WriteAllText(path, File.ReadAllText(path)
-                    .Replace("http://127.0.0.1:9080/saci/DigitalStorage", storageHost.BaseAddresses[0].ToString())
+                    .Replace("http://127.0.0.1:9080/saci/DigitalStorageServices", storageHost.BaseAddresses[0].ToString())
                     .Replace("127.0.0.1:9080", "127.0.0.1:" + port));
             }
 
