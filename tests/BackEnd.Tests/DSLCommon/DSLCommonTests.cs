@@ -32,17 +32,32 @@ namespace BackEnd.Tests.DSLCommonTests
         }
 
         [Fact]
-        public void TheSemaphoreRefusesASecondExclusiveProcessUntilTheFirstEnds()
+        public void TheSemaphoreRefusesAnotherCallOfTheSameProcessUntilTheFirstEnds()
         {
             string index = Guid.NewGuid().ToString();
             ProviderLock.canProcessExclusive(index, ProviderProcess.EliminarCFDI);
-
-            ExceptionDSL refused = Assert.Throws<ExceptionDSL>(() => ProviderLock.canProcessExclusive(index, ProviderProcess.Metadata));
-            Assert.Equal("12499", refused.CodeError);
-
-            ProviderLock.setExclusiveProcess(index, ProviderProcess.EliminarCFDI);
+            // The holder may take it again, and another process of the same storage is not held back.
+            ProviderLock.canProcessExclusive(index, ProviderProcess.EliminarCFDI);
             ProviderLock.canProcessExclusive(index, ProviderProcess.Metadata);
             ProviderLock.setExclusiveProcess(index, ProviderProcess.Metadata);
+
+            Assert.Equal("12499", Assert.IsType<ExceptionDSL>(OnAnotherThread(() => ProviderLock.canProcessExclusive(index, ProviderProcess.EliminarCFDI))).CodeError);
+
+            ProviderLock.setExclusiveProcess(index, ProviderProcess.EliminarCFDI);
+            ProviderLock.setExclusiveProcess(index, ProviderProcess.EliminarCFDI);
+            Assert.Null(OnAnotherThread(() => ProviderLock.canProcessExclusive(index, ProviderProcess.EliminarCFDI)));
+        }
+
+        private static Exception OnAnotherThread(Action action)
+        {
+            Exception thrown = null;
+            System.Threading.Thread thread = new System.Threading.Thread(() =>
+            {
+                try { action(); } catch (Exception e) { thrown = e; }
+            });
+            thread.Start();
+            thread.Join();
+            return thrown;
         }
 
         [Fact]

@@ -47,6 +47,23 @@ namespace Dalriren.Com.Communication
         {
             switch (type)
             {
+                case SaciServiceHostType.SOAPHost:
+                    // .NET serializes the operations of a contract marked [XmlSerializerFormat] (the digital
+                    // storage's, Rpc) with the XmlSerializer unless they carry a format of their own; Mono reads the
+                    // attribute from the operations only, so it is applied to the others here.
+                    foreach (ServiceEndpoint endpoint in host.Description.Endpoints)
+                    {
+                        XmlSerializerFormatAttribute format = (XmlSerializerFormatAttribute)Attribute.GetCustomAttribute(endpoint.Contract.ContractType, typeof(XmlSerializerFormatAttribute));
+                        foreach (OperationDescription operation in endpoint.Contract.Operations)
+                        {
+                            if (format != null && operation.SyncMethod != null && !operation.SyncMethod.IsDefined(typeof(XmlSerializerFormatAttribute), false))
+                            {
+                                operation.Behaviors.Remove<DataContractSerializerOperationBehavior>();
+                                operation.Behaviors.Add(new XmlSerializerOperationBehavior(operation, format));
+                            }
+                        }
+                    }
+                    break;
                 case SaciServiceHostType.WebHost:
                     // Only endpoints already added are covered, so this must run after
                     // AddServiceEndpoint.

@@ -87,6 +87,14 @@ namespace Dalriren.Com.Communication
             ServiceLoader serviceLoader = ServiceLoaderDAO.GetServiceLoaderConfig();
             // serviceLoader is null if the XML could not be read, and this line then throws
             // NullReferenceException.
+            // Under Mono each opened host keeps pool threads waiting in its listeners; the pool starts with
+            // enough threads for all of them, so that requests (and the server's own calls to its services)
+            // do not wait for it to grow one thread at a time.
+            int workerThreads, ioThreads, maxWorkerThreads, maxIoThreads;
+            ThreadPool.GetMinThreads(out workerThreads, out ioThreads);
+            ThreadPool.GetMaxThreads(out maxWorkerThreads, out maxIoThreads);
+            ThreadPool.SetMinThreads(Math.Min(maxWorkerThreads, Math.Max(workerThreads, 16 * serviceLoader.Services.Count)),
+                Math.Min(maxIoThreads, Math.Max(ioThreads, 16 * serviceLoader.Services.Count)));
             foreach (Service service in serviceLoader.Services)
             {
                 StringBuilder stringBuilder = new StringBuilder();
