@@ -10,7 +10,8 @@ namespace BackEnd.Tests.DigitalStorageTests
     // 007's digital storage hosted by 014 (ServiceLoader.xml) and called through its client (012's
     // TorvoTo.DigitalStorageServices). SQL Server is not on these machines, so the documents go to the file index:
     // the default store "Lucene" (StoreLucene over the Indexer's Lucene.Net index under indexLocationPath).
-    public class DigitalStorageTests : IClassFixture<StorageHostFixture>
+    [Collection("Digital storage")]
+    public class DigitalStorageTests
     {
         private readonly StorageHostFixture saci;
 
@@ -19,27 +20,12 @@ namespace BackEnd.Tests.DigitalStorageTests
             this.saci = saci;
         }
 
-        /// <summary>A CFDI kept as the storage keeps a document: its metadata, the XML as the body of its document.</summary>
-        public static string Stored(StorageHostFixture saci, string guid, string uuid)
-        {
-            string cfdi = "<cfdi:Comprobante xmlns:cfdi=\"http://www.sat.gob.mx/cfd/4\" Version=\"4.0\" Serie=\"A\" Folio=\"7\" Total=\"116.00\">" +
-                "<cfdi:Emisor Rfc=\"AAA010101AAA\" /><cfdi:Complemento><Timbre UUID=\"" + uuid + "\" /></cfdi:Complemento></cfdi:Comprobante>";
-            Metadata metadata = new Metadata
-            {
-                GuidDocument = guid,
-                Type = MetadataType.CFDI,
-                Document = Serializer.GetXMLElement(Serializer.SerializeObject(new Document { Type = DocumentType.XML, Body = Serializer.GetXMLElement(cfdi) }))
-            };
-            saci.Storage().IndexFile("Lucene", guid + ".xml", Convert.ToBase64String(Encoding.UTF8.GetBytes(Serializer.SerializeObject(metadata))));
-            return cfdi;
-        }
-
         [Fact]
         public void A_document_stored_in_the_file_index_is_found_by_its_terms_and_read_back_by_its_guid()
         {
             string guid = Guid.NewGuid().ToString();
             string uuid = Guid.NewGuid().ToString().ToUpper();
-            Stored(saci, guid, uuid);
+            saci.Store(guid, uuid);
 
             var found = saci.Storage().SearchDocumentSort("Lucene", "\"guid:" + guid + "\"", null, false);
             Assert.Single(found.rows);
@@ -55,7 +41,7 @@ namespace BackEnd.Tests.DigitalStorageTests
         public void A_call_of_a_session_that_is_not_signed_in_is_refused()
         {
             string guid = Guid.NewGuid().ToString();
-            Stored(saci, guid, Guid.NewGuid().ToString());
+            saci.Store(guid, Guid.NewGuid().ToString());
 
             FaultException refused = Assert.ThrowsAny<FaultException>(() => saci.Storage().GetXMLDocument(Guid.NewGuid().ToString(), guid));
             Assert.Contains(DSLErrorHandler.DSLErrorConvert("12401").SaciMessage, refused.Message);

@@ -4,7 +4,13 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.ServiceModel;
+using System.Text;
 using System.Threading;
+using Metadata = DSLCommon.Metadata;
+using MetadataMetadataApp = DSLCommon.MetadataMetadataApp;
+using MetadataType = DSLCommon.MetadataType;
+using Document = DSLCommon.Document;
+using Serializer = DSLCommon.Serializer;
 using SaciEntities.Sessions;
 using SaciEntities.Sessions.Etc;
 using TorvoTo.DeliveryServices;
@@ -18,6 +24,11 @@ namespace BackEnd.Tests.DigitalStorageTests
     /// The SACi server (014) as built, in a folder of its own (with its web pages' temporary folder), started with
     /// mono-service on a free 127.0.0.1 port, hosting the digital storage (007) and the delivery (011) services.
     /// </summary>
+    [Xunit.CollectionDefinition("Digital storage")]
+    public class StorageHostCollection : Xunit.ICollectionFixture<StorageHostFixture>
+    {
+    }
+
     public class StorageHostFixture : IDisposable
     {
         public const string User = "tester";
@@ -91,6 +102,22 @@ namespace BackEnd.Tests.DigitalStorageTests
         public DeliveryClient Delivery()
         {
             return new DeliveryClient(Binding(), new EndpointAddress(BaseUrl + "/DeliveryServices"));
+        }
+
+        /// <summary>Stores a CFDI in the default file index ("Lucene") kept as the storage keeps a document: its metadata, the XML as the body of its document.</summary>
+        public string Store(string guid, string uuid)
+        {
+            string cfdi = "<cfdi:Comprobante xmlns:cfdi=\"http://www.sat.gob.mx/cfd/4\" Version=\"4.0\" Serie=\"A\" Folio=\"7\" Total=\"116.00\">" +
+                "<cfdi:Emisor Rfc=\"AAA010101AAA\" /><cfdi:Complemento><Timbre UUID=\"" + uuid + "\" /></cfdi:Complemento></cfdi:Comprobante>";
+            Metadata metadata = new Metadata
+            {
+                GuidDocument = guid,
+                Type = MetadataType.CFDI,
+                MetadataApp = new MetadataMetadataApp(),
+                Document = Serializer.GetXMLElement(Serializer.SerializeObject(new Document { Type = DSLCommon.DocumentType.XML, Body = Serializer.GetXMLElement(cfdi) }))
+            };
+            Storage().IndexFile("Lucene", guid + ".xml", Convert.ToBase64String(Encoding.UTF8.GetBytes(Serializer.SerializeObject(metadata))));
+            return cfdi;
         }
 
         /// <summary>A signed-in session of the test user whose company is the given storage.</summary>
