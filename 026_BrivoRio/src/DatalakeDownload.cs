@@ -2,6 +2,7 @@ using IProviderDownload;
 using RestServicesCaller;
 using SynchronizerLog;
 using SyncCommon;
+using SyncCommon.Entities;
 using SyncCommon.Util;
 using System.Collections.Generic;
 using System.Configuration;
@@ -123,6 +124,15 @@ namespace BrivoRio
                 response.ErrorMessage = ex.Message;
                 return response;
             }
+        }
+
+        /// <summary>
+        /// The Datalake lists a request's files by instance and request (documentDownload); it takes
+        /// no platform download requests.
+        /// </summary>
+        public List<string> downloadRequest(CfdiDownloadDto request)
+        {
+            throw new System.NotSupportedException();
         }
     }
 }
