@@ -1,5 +1,5 @@
 using IProviderDownload;
-using OrchestratorWorker.Entities;
+using ErrorHandlerCommon.Enums;
 using OrchestratorWorker.ErrorHandling;
 using SyncCommon;
 using SyncCommon.Entities;

@@ -2,6 +2,7 @@ using DBManager.Constants;
 using DBManager.Interface;
 using DBManager.Utils;
 using OrchestratorWorker.ErrorHandling;
+using ErrorHandlerCommon.Enums;
 using SACiInterface;
 using SynchronizerFileManager;
 using SynchronizerLog;

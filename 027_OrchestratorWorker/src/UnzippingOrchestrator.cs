@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using SynchronizerLog;
 using System.IO;
 using OrchestratorWorker.ErrorHandling;
+using ErrorHandlerCommon.Enums;
 using System.Reflection;
 
 namespace OrchestratorWorker

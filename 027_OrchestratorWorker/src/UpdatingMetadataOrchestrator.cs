@@ -9,7 +9,7 @@ using SynchronizerLog;
 using OrchestratorWorker.ErrorHandling;
 using SyncCommon.Util;
 using SynchronizerFileManager;
-using OrchestratorWorker.Entities;
+using ErrorHandlerCommon.Enums;
 using SyncCommon.Entities;
 using System.Dynamic;
 

@@ -5,22 +5,15 @@ using System.Reflection;
 using System.Linq;
 using System.Security.Permissions;
 using OrchestratorWorker.ErrorHandling;
-using OrchestratorWorker.Entities;
+using ErrorHandlerCommon.Enums;
 using OrchestratorWorker.Helper;
 
 using SynchronizerFileManager;
-using DatabaseManager;
 using SynchronizerLog;
-using DatabaseManagerNs.Entities;
-using DatabaseManagerNs.Managers;
 using SACiInterface;
 using SyncCommon;
 using SyncCommon.Entities;
 using SyncCommon.Util;
-
-using SynchronizerCloudDownload.Downloaders;
-using ProviderDownload;
-using ProviderDownload.Recibidas;
 
 namespace OrchestratorWorker
 {

@@ -1,4 +1,3 @@
-using OrchestratorWorker.Entities;
 using SynchronizerLog;
 using System;
 using System.Reflection;

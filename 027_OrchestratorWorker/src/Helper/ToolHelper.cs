@@ -1,12 +1,7 @@
-using OrchestratorWorker.Common;
-using OrchestratorWorker.Const;
-using OrchestratorWorker.Entities;
-using Synchronizer;
+using SyncCommon.Entities;
 using SyncCommon.Util;
-using OrchestratorWorker.Class;
 using System.Management;
 using DBManager;
-using SyncCommon.Common;
 
 namespace OrchestratorWorker.Helper
 {
