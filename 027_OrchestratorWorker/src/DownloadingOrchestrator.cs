@@ -47,7 +47,7 @@ namespace OrchestratorWorker
         internal void downloadFiles(string guidProcess, string idOperation, string guidCompany, string rfc, string instanceId, string cloudToken, string licenseToken, string downloadType)
         {
             ICloudDownload cloudDownload = new CloudDownload();
-            IFileManager fileManager = new FileManager();
+            IFileManager fileManager = new SynchronizerFileManager.FileManager();
             IJsonManager jsonManager;
 
             try

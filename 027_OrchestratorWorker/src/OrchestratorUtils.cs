@@ -4,6 +4,7 @@ using DBManager.Constants;
 using SynchronizerFileManager;
 using SynchronizerLog;
 using SyncCommon.Entities;
+using SyncCommon.Enum;
 using SyncCommon.Util;
 using System;
 using System.Collections.Generic;
@@ -112,7 +113,7 @@ namespace OrchestratorWorker
                 // the one used in the select.
                 dbManager.Delete("CreationDate < '" + DBManager.Utils.ToSaveDateTimeFormat.ToStringFormattedToSave(DateTime.Now.AddDays(DAYS_TO_DELETE_OLD_ROWS * -1)) + "'");
                 //Delete Files Old
-                IFileManager fileManager = new FileManager();
+                IFileManager fileManager = new SynchronizerFileManager.FileManager();
                 Task.Factory.StartNew(() => {
                     for (int i = 0; i < deleteRows.Rows.Count; i++)
                     {
@@ -128,7 +129,7 @@ namespace OrchestratorWorker
 
         internal void deleteDownloadedFiles(string guidProcess,string guidCompany, string rfc)
         {
-            IFileManager fileManager = new FileManager();
+            IFileManager fileManager = new SynchronizerFileManager.FileManager();
             Task.Factory.StartNew(() => {
                 fileManager.deleteDownloadedFiles(rfc, guidCompany, guidProcess);
             });

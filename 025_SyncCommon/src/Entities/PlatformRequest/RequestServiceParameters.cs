@@ -33,5 +33,10 @@ namespace SyncCommon.Entities.PlatformRequest
         /// Plain int; no enum binds it to RequestType here.
         /// </summary>
         public int TypeRequest { get; set; }
+
+        /// <summary>
+        /// The kind of document asked for (the scheduler asks for "cfdi").
+        /// </summary>
+        public string DocumentType { get; set; }
     }
 }
