@@ -8,7 +8,7 @@
 //   POST cfdi/requests/status [ids]: [{RequestID, StatusID (5 CFDI Recibidos, 11 Rechazada), Status, Errormessage,
 //        NumberDocuments}] for the known ids.
 //   GET  cfdi/requests/{id}/packages (SatToken of the request's RFC): the package addresses.
-//   GET  cfdi/packages/{id}.zip: the package.
+//   GET  cfdi/packages/{id}.ZIP: the package (032 lists a request's packages as *.ZIP).
 // Calls without an Authorization header (the access token) or a SatToken that they need get 401.
 // Start: mono SatDownloadPlatform.exe <folder of CFDI XML files> [http://127.0.0.1:9110/]
 using Newtonsoft.Json;
@@ -89,7 +89,7 @@ namespace SatDownloadPlatform
                 body = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(new { error = ex.Message }));
             }
             context.Response.StatusCode = status;
-            context.Response.ContentType = status == 200 && context.Request.Url.AbsolutePath.EndsWith(".zip") ? "application/zip" : "application/json";
+            context.Response.ContentType = status == 200 && context.Request.Url.AbsolutePath.EndsWith(".ZIP") ? "application/zip" : "application/json";
             context.Response.OutputStream.Write(body, 0, body.Length);
             context.Response.Close();
         }
@@ -143,7 +143,7 @@ namespace SatDownloadPlatform
                     status = 401;
                     return Json(new { error = "Token SAT inválido" });
                 }
-                return Json(request.Package == null ? new string[0] : new[] { url + "cfdi/packages/" + parts[2] + ".zip" });
+                return Json(request.Package == null ? new string[0] : new[] { url + "cfdi/packages/" + parts[2] + ".ZIP" });
             }
             status = 404;
             return Json(new { error = "No encontrado: " + path });
