@@ -102,7 +102,7 @@ namespace PelbeTor.Repositories
                 string requestType = ValidationHelper.Instance.isValidValue("requestType", data.requestType, true);
                 DocumentStatus rt = new DocumentStatus();
                 // requestType must match a DocumentStatus member, not just be non-empty.
-                ValidationHelper.Instance.isValidEnum<DocumentStatus>("requestType", requestType, ref rt, true);
+                ValidationHelper.Instance.isValidEnum<DocumentStatus>("requestType", requestType, out rt, true);
 
                 // instanceId is optional. Its GUID format is checked only when a non-empty value
                 // was given.
@@ -504,7 +504,7 @@ namespace PelbeTor.Repositories
                 if (data[i].Field.Equals("RequestType"))
                 {
                     DocumentStatus dt = new DocumentStatus();
-                    ValidationHelper.Instance.isValidEnum<DocumentStatus>("RequestType", data[i].Value, ref dt, false);
+                    ValidationHelper.Instance.isValidEnum<DocumentStatus>("RequestType", data[i].Value, out dt, false);
                 }
 
                 //verificar existencia

@@ -3,7 +3,7 @@ using System.Xml;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
 using System.ServiceModel.Description;
-using Dalriren.Com.Enumeradores;
+using Dalriren.Com.Communication;
 
 namespace SSCi.Extras.Com.Communication
 {
@@ -12,22 +12,22 @@ namespace SSCi.Extras.Com.Communication
         /// <summary>
         /// Returns null for any type outside the four handled cases.
         /// </summary>
-        public static Binding GetHttpBinding(DalrirenBindingType type)
+        public static Binding GetHttpBinding(SaciBindingType type)
         {
             Binding binding = null;
             switch (type)
             {
-                case DalrirenBindingType.Basic:
+                case SaciBindingType.Basic:
                     binding = GetBasicHttpBinding();
                     break;
-                case DalrirenBindingType.SSLBasic:
+                case SaciBindingType.SSLBasic:
                     binding = GetBasicHttpBinding();
                     ((BasicHttpBinding)binding).Security.Mode = BasicHttpSecurityMode.Transport;
                     break;
-                case DalrirenBindingType.Web:
+                case SaciBindingType.Web:
                     binding = GetWebHttpBinding();
                     break;
-                case DalrirenBindingType.SSLWeb:
+                case SaciBindingType.SSLWeb:
                     binding = GetWebHttpBinding();
                     ((WebHttpBinding)binding).Security.Mode = WebHttpSecurityMode.Transport;
                     break;
@@ -35,23 +35,23 @@ namespace SSCi.Extras.Com.Communication
             return binding;
         }
 
-        public static DalrirenBindingType GetBindingType(string type)
+        public static SaciBindingType GetBindingType(string type)
         {
             // Null or empty falls back to plain basic binding rather than failing.
             if (String.IsNullOrEmpty(type))
             {
-                return DalrirenBindingType.Basic;
+                return SaciBindingType.Basic;
             }
             Binders tipo = type.ToEnum<Binders>();
-            DalrirenBindingType bindingType = DalrirenBindingType.Basic;
-            // Binders members other than Basic and Web fall through and yield Basic.
+            SaciBindingType bindingType = SaciBindingType.Basic;
+            // Binders.Empty falls through and yields Basic.
             switch (tipo)
             {
-                case Binders.Basic:
-                    bindingType = DalrirenBindingType.Basic;
+                case Binders.BasicHttp:
+                    bindingType = SaciBindingType.Basic;
                     break;
-                case Binders.Web:
-                    bindingType = DalrirenBindingType.Web;
+                case Binders.WebHttp:
+                    bindingType = SaciBindingType.Web;
                     break;
                 default:
                     break;
@@ -59,23 +59,23 @@ namespace SSCi.Extras.Com.Communication
             return bindingType;
         }
 
-        public static DalrirenBindingType GetSslBindingType(string type)
+        public static SaciBindingType GetSslBindingType(string type)
         {
             // Null or empty defaults to the secure basic binding.
             if (String.IsNullOrEmpty(type))
             {
-                return DalrirenBindingType.SSLBasic;
+                return SaciBindingType.SSLBasic;
             }
             Binders tipo = type.ToEnum<Binders>();
-            // Unhandled Binders members yield the non-SSL Basic type here, not SSLBasic.
-            DalrirenBindingType bindingType = DalrirenBindingType.Basic;
+            // Binders.Empty yields the non-SSL Basic type here, not SSLBasic.
+            SaciBindingType bindingType = SaciBindingType.Basic;
             switch (tipo)
             {
-                case Binders.Basic:
-                    bindingType = DalrirenBindingType.SSLBasic;
+                case Binders.BasicHttp:
+                    bindingType = SaciBindingType.SSLBasic;
                     break;
-                case Binders.Web:
-                    bindingType = DalrirenBindingType.SSLWeb;
+                case Binders.WebHttp:
+                    bindingType = SaciBindingType.SSLWeb;
                     break;
                 default:
                     break;

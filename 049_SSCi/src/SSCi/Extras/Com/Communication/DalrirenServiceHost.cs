@@ -2,7 +2,7 @@ using System;
 using System.ServiceModel;
 using System.ServiceModel.Description;
 using System.ServiceModel.Web;
-using Dalriren.Com.Enumeradores;
+using Dalriren.Com.Communication;
 
 namespace SSCi.Extras.Com.Communication
 {
@@ -12,15 +12,15 @@ namespace SSCi.Extras.Com.Communication
         /// Returns null for unhandled host types; WebHttp uses WebServiceHost, which adds a default
         /// web endpoint only when none is configured.
         /// </summary>
-        public static ServiceHost GetServiceHost(Type implementedType, Uri[] baseAddresses, DalrirenServiceHostType type)
+        public static ServiceHost GetServiceHost(Type implementedType, Uri[] baseAddresses, SaciServiceHostType type)
         {
             ServiceHost serviceHost = null;
             switch (type)
             {
-                case DalrirenServiceHostType.Basic:
+                case SaciServiceHostType.SOAPHost:
                     serviceHost = new ServiceHost(implementedType, baseAddresses);
                     break;
-                case DalrirenServiceHostType.WebHttp:
+                case SaciServiceHostType.WebHost:
                     serviceHost = new WebServiceHost(implementedType, baseAddresses);
                     break;
             }
@@ -31,11 +31,11 @@ namespace SSCi.Extras.Com.Communication
         /// Must run after endpoints are added, since it only touches endpoints already in the
         /// description.
         /// </summary>
-        public static void AddBehaviors(DalrirenServiceHostType type, ServiceHost host)
+        public static void AddBehaviors(SaciServiceHostType type, ServiceHost host)
         {
             switch (type)
             {
-                case DalrirenServiceHostType.WebHttp:
+                case SaciServiceHostType.WebHost:
                     foreach (var endpoint in host.Description.Endpoints)
                     {
                         WebHttpBehavior behavior = new WebHttpBehavior();
@@ -49,21 +49,21 @@ namespace SSCi.Extras.Com.Communication
         /// <summary>
         /// Mirrors GetBindingType, so a Web binding is always paired with a WebServiceHost.
         /// </summary>
-        public static DalrirenServiceHostType GetHostType(string type)
+        public static SaciServiceHostType GetHostType(string type)
         {
             if (String.IsNullOrEmpty(type))
             {
-                return DalrirenServiceHostType.Basic;
+                return SaciServiceHostType.SOAPHost;
             }
             Binders tipo = type.ToEnum<Binders>();
-            DalrirenServiceHostType hostType = DalrirenServiceHostType.Basic;
+            SaciServiceHostType hostType = SaciServiceHostType.SOAPHost;
             switch (tipo)
             {
-                case Binders.Basic:
-                    hostType = DalrirenServiceHostType.Basic;
+                case Binders.BasicHttp:
+                    hostType = SaciServiceHostType.SOAPHost;
                     break;
-                case Binders.Web:
-                    hostType = DalrirenServiceHostType.WebHttp;
+                case Binders.WebHttp:
+                    hostType = SaciServiceHostType.WebHost;
                     break;
                 default:
                     break;
