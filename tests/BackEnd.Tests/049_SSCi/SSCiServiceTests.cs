@@ -1,0 +1,153 @@
+using System;
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using BackEnd.Tests.OrchestratorWorkerTests;
+using Newtonsoft.Json.Linq;
+using SyncCommon;
+using SyncCommon.Entities;
+using Xunit;
+
+namespace BackEnd.Tests.SSCiTests
+{
+    /// <summary>
+    /// SSCi (049) in a sandbox of its own, started as SSCiService.OnStart starts it, behind Program.Main's protection
+    /// check: it hosts the services of its ServiceLoader.xml (063, 047) on 127.0.0.1 and runs its workers. SACi's
+    /// storage REST, which the services ask whether a company exists, is a peer on 127.0.0.1.
+    /// </summary>
+    public sealed class SSCiFixture : IDisposable
+    {
+        public const string Company = "5d1f0b6e-8f5a-4c43-9a57-2b1c2e0a7d11";
+        public readonly string Url;
+        public readonly Service Ssci;
+        private readonly HttpPeer saci;
+        private readonly SyncSandbox sandbox;
+
+        public class Service : MarshalByRefObject
+        {
+            public void Start()
+            {
+                new Thread(new SSCi.Worker().DoWork).Start();
+            }
+
+            // 033's client of the 063 API: HTTP status and body.
+            public string[] AddRequestDownload(string company, string idOperation)
+            {
+                return Answer(new SynchronizerConsumer.Consumer().AddRequestDownload(company, new InputAddRequest
+                {
+                    RFC = "AAA010101AAA", IdOperation = idOperation, CloudToken = "Bearer nube", InstanceId = "0b0f6a1e-3c55-4d7e-9f43-0d5a9e1c2b77",
+                    LicToken = "lic", RequestType = "Daily", DocumentStatus = "Todos"
+                }, new Dictionary<string, string>()));
+            }
+
+            public string[] GetRequestDownloadStatus(string company, string process)
+            {
+                return Answer(new SynchronizerConsumer.Consumer().GetRequestDownloadStatus(company, process, new Dictionary<string, string>()));
+            }
+
+            private static string[] Answer(ResponseRestCaller response)
+            {
+                return new[] { response.HttpStatusCode, response.Content };
+            }
+        }
+
+        public SSCiFixture()
+        {
+            int ssciPort = SyncSandbox.FreePort(), saciPort = SyncSandbox.FreePort();
+            saci = new HttpPeer("http://127.0.0.1:" + saciPort + "/saci/", (request, body) =>
+                request == "GET /saci/storageRestServices/addapi/servicios/ambiente/" + Company ? "{\"provider\":\"sql\"}" : "{}");
+            sandbox = new SyncSandbox(
+                "ConfigurationClient.config", "127.0.0.1:9080", "127.0.0.1:" + saciPort,
+                "ConfigurationClient.config", "\"9090\"", "\"" + ssciPort + "\"",
+                "ConfigurationClient.config", "127.0.0.1:9090", "127.0.0.1:" + ssciPort,
+                "SynchronizerConsumer.dll.config", "127.0.0.1:9090", "127.0.0.1:" + ssciPort);
+            Url = "http://127.0.0.1:" + ssciPort + "/ssci/";
+            Ssci = sandbox.Create<Service>();
+            Ssci.Start();
+            for (DateTime end = DateTime.Now.AddSeconds(30); DateTime.Now < end; Thread.Sleep(200))
+            {
+                try
+                {
+                    using (new TcpClient("127.0.0.1", ssciPort))
+                        break;
+                }
+                catch (SocketException) { }
+            }
+        }
+
+        public void Dispose()
+        {
+            sandbox.Dispose();
+            saci.Dispose();
+        }
+    }
+
+    public class SSCiServiceTests : IClassFixture<SSCiFixture>
+    {
+        private readonly SSCiFixture ssci;
+
+        public SSCiServiceTests(SSCiFixture ssci)
+        {
+            this.ssci = ssci;
+        }
+
+        private string Call(string method, string path, string json, out HttpStatusCode status)
+        {
+            using (WebClient client = new WebClient())
+            {
+                client.Headers[HttpRequestHeader.ContentType] = "application/json";
+                try
+                {
+                    string body = method == "GET" ? client.DownloadString(ssci.Url + path) : client.UploadString(ssci.Url + path, method, json);
+                    status = HttpStatusCode.OK;
+                    return body;
+                }
+                catch (WebException e) when (e.Response is HttpWebResponse)
+                {
+                    status = ((HttpWebResponse)e.Response).StatusCode;
+                    return new System.IO.StreamReader(e.Response.GetResponseStream()).ReadToEnd();
+                }
+            }
+        }
+
+        [Fact]
+        public void The_063_service_adds_a_download_request_and_reads_its_status_back_through_033s_Consumer()
+        {
+            string operation = Guid.NewGuid().ToString();
+            string[] added = ssci.Ssci.AddRequestDownload(SSCiFixture.Company, operation);
+            Assert.Equal("OK", added[0]);
+            string process = (string)JObject.Parse(added[1])["success"];
+            Assert.True(Guid.TryParse(process, out _));
+
+            string[] status = ssci.Ssci.GetRequestDownloadStatus(SSCiFixture.Company, process);
+            Assert.Equal("OK", status[0]);
+            JObject row = JObject.Parse(status[1]);
+            Assert.Equal(operation, (string)row["operationId"]);
+            Assert.InRange((int)row["currentProcessId"], 1, 6);
+        }
+
+        [Fact]
+        public void The_047_service_adds_a_companys_scheduled_downloads_and_reads_them_back()
+        {
+            HttpStatusCode status;
+            string added = Call("POST", "scheduledDownloadsServices/addScheduledDownloads/" + SSCiFixture.Company,
+                "{\"rfc\":\"BBB010101BBB\",\"periodicity\":\"7\",\"cert\":\"/tmp/e.cer\",\"certKey\":\"/tmp/e.key\",\"password\":\"secreto\",\"applicationId\":\"app-1\",\"requestType\":\"Recibidos\"}", out status);
+            Assert.Equal(HttpStatusCode.OK, status);
+            Assert.True((bool)JObject.Parse(added)["Success"]);
+
+            JObject company = JObject.Parse(Call("GET", "scheduledDownloadsServices/getScheduledDownloadsCompany/BBB010101BBB/app-1", null, out status));
+            Assert.Equal(HttpStatusCode.OK, status);
+            Assert.Equal(SSCiFixture.Company, (string)company["Data"]["guidCompany"]);
+            Assert.Equal("Recibidos", (string)company["Data"]["requestType"]);
+        }
+
+        [Fact]
+        public void A_request_for_an_empty_process_guid_is_refused_by_the_services_validation()
+        {
+            string[] status = ssci.Ssci.GetRequestDownloadStatus(SSCiFixture.Company, "");
+            Assert.Equal("BadRequest", status[0]);
+            Assert.Contains("GuidProcess", status[1]);
+        }
+    }
+}
