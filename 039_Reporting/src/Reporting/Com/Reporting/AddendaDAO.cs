@@ -1,13 +1,13 @@
 using InterfazVelrilorFormatos;
 using ReportingCloud.Viewer.Com.Reporting.Dummy;
-using DalrirenEntities.Sessions;
+using SaciEntities.Sessions;
 using TorvoTo.DigitalStorageServices;
 using System;
 using System.Configuration;
 using System.IO;
 using System.Xml;
 using System.Xml.Serialization;
-using Type = DalrirenEntities.Sessions.Type;
+using Type = SaciEntities.Sessions.Type;
 
 namespace Reporting.Com.Reporting
 {
@@ -37,7 +37,7 @@ namespace Reporting.Com.Reporting
                 return session.guid.Split('■')[2];
             else
             {
-                DalrirenEntities.Sessions.Etc.ObSession objConn = new TorvoTo.SessionsServices.SessionServicesClient().GetValueObSession(session, "ObSession");
+                SaciEntities.Sessions.Etc.ObSession objConn = new TorvoTo.SessionsServices.SessionServicesClient().GetValueObSession(session, "ObSession");
                 if (objConn.CompanyPath != null)
                 {
                     resultado = objConn.CompanyPath;
@@ -83,7 +83,7 @@ namespace Reporting.Com.Reporting
 
             if (isGuid(session.guid))
             {
-                DalrirenEntities.Sessions.Etc.ObSession objConn = sessionServices.GetValueObSession(session, "ObSession");
+                SaciEntities.Sessions.Etc.ObSession objConn = sessionServices.GetValueObSession(session, "ObSession");
                 session = sessionServices.GetSession(session);
             }
             else
@@ -151,7 +151,7 @@ namespace Reporting.Com.Reporting
                 {
                     strIDDocSQLKardex = "";
                     stridDocto = "cSerieDocumento=" + doc.Serie + ",cFolio=" + doc.Folio + ",ciddocumentode=" + doc.DoctoModelo;
-                    strIdSecudocBDD = InterfazVelrilorFormatos.InterfazVelrilorFormatos.getXMLDocumentoBDD(stridDocto, "", 1, strLNGTRUE, strIDDocSQLKardex, session.guid, "1", "");
+                    strIdSecudocBDD = InterfazVelrilorFormatos.Com.getXMLDocumentoBDD(stridDocto, "", 1, strLNGTRUE, strIDDocSQLKardex, session.guid, "1", "");
                     Guid g;
                     if (Guid.TryParse(strIdSecudocBDD, out g))
                         doc.IdSecudoc = strIdSecudocBDD;
@@ -186,7 +186,7 @@ namespace Reporting.Com.Reporting
                     }
                     stridDocto = "ejercicio=" + ejercicionomina + ",nombretipoperiodo=" + nombretipoperiodonomina + ",numeroperiodo=" + numeroperiodonomina + ",codigoempleado=" + codigoempledo +
                         ",fechaini=" + fechainidometro + ",fechafin=" + fechafindometro + (tipodocumentoServReporte != "" ? ",DoctoType=" + tipodocumentoServReporte : "");
-                    strIdSecudocBDD = InterfazVelrilorFormatos.InterfazVelrilorFormatos.getXMLDocumentoBDD(stridDocto, "", 1, strLNGTRUE, strIDDocSQLKardex, session.guid, "1", "");
+                    strIdSecudocBDD = InterfazVelrilorFormatos.Com.getXMLDocumentoBDD(stridDocto, "", 1, strLNGTRUE, strIDDocSQLKardex, session.guid, "1", "");
                     Guid g;
                     if (Guid.TryParse(strIdSecudocBDD, out g))
                         doc.IdSecudoc = strIdSecudocBDD;
