@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using BackEnd.Tests.OrchestratorWorkerTests;
 using Newtonsoft.Json.Linq;
@@ -21,14 +20,35 @@ namespace BackEnd.Tests.SSCiTests
         public const string Company = "5d1f0b6e-8f5a-4c43-9a57-2b1c2e0a7d11";
         public readonly string Url;
         public readonly Service Ssci;
+        public readonly string Refusal;
         private readonly HttpPeer saci;
         private readonly SyncSandbox sandbox;
 
         public class Service : MarshalByRefObject
         {
+            // The program's start (Program.Main, SSCi.exe being the domain's entry assembly from here on): the
+            // maker's protection check, native AppKeyX.dll, refuses it.
+            public string RunProgram()
+            {
+                try
+                {
+                    AppDomain.CurrentDomain.ExecuteAssembly(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SSCi.exe"));
+                    return null;
+                }
+                catch (DllNotFoundException e)
+                {
+                    return e.Message;
+                }
+            }
+
+            private Thread worker;
+
+            // Behind the check, as SSCiService.OnStart starts the server; returns once its start-up has ended.
             public void Start()
             {
-                new Thread(new SSCi.Worker().DoWork).Start();
+                worker = new Thread(new SSCi.Worker().DoWork);
+                worker.Start();
+                worker.Join(60000);
             }
 
             // 033's client of the 063 API: HTTP status and body.
@@ -62,18 +82,15 @@ namespace BackEnd.Tests.SSCiTests
                 "ConfigurationClient.config", "\"9090\"", "\"" + ssciPort + "\"",
                 "ConfigurationClient.config", "127.0.0.1:9090", "127.0.0.1:" + ssciPort,
                 "SynchronizerConsumer.dll.config", "127.0.0.1:9090", "127.0.0.1:" + ssciPort);
+            // The test folder holds SACi's ServiceLoader.xml as well (014): SSCi's own goes beside its exe.
+            System.IO.DirectoryInfo root = new System.IO.DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+            while (!System.IO.File.Exists(System.IO.Path.Combine(root.FullName, "049_SSCi", "ServiceLoader.xml")))
+                root = root.Parent;
+            System.IO.File.Copy(System.IO.Path.Combine(root.FullName, "049_SSCi", "ServiceLoader.xml"), System.IO.Path.Combine(sandbox.Folder, "ServiceLoader.xml"), true);
             Url = "http://127.0.0.1:" + ssciPort + "/ssci/";
             Ssci = sandbox.Create<Service>();
+            Refusal = Ssci.RunProgram();
             Ssci.Start();
-            for (DateTime end = DateTime.Now.AddSeconds(30); DateTime.Now < end; Thread.Sleep(200))
-            {
-                try
-                {
-                    using (new TcpClient("127.0.0.1", ssciPort))
-                        break;
-                }
-                catch (SocketException) { }
-            }
         }
 
         public void Dispose()
@@ -112,16 +129,22 @@ namespace BackEnd.Tests.SSCiTests
         }
 
         [Fact]
+        public void The_program_stops_at_the_makers_protection_check()
+        {
+            Assert.Contains("AppKeyX.dll", ssci.Refusal);
+        }
+
+        [Fact]
         public void The_063_service_adds_a_download_request_and_reads_its_status_back_through_033s_Consumer()
         {
             string operation = Guid.NewGuid().ToString();
             string[] added = ssci.Ssci.AddRequestDownload(SSCiFixture.Company, operation);
-            Assert.Equal("OK", added[0]);
+            Assert.Equal("200", added[0]);
             string process = (string)JObject.Parse(added[1])["success"];
             Assert.True(Guid.TryParse(process, out _));
 
             string[] status = ssci.Ssci.GetRequestDownloadStatus(SSCiFixture.Company, process);
-            Assert.Equal("OK", status[0]);
+            Assert.Equal("200", status[0]);
             JObject row = JObject.Parse(status[1]);
             Assert.Equal(operation, (string)row["operationId"]);
             Assert.InRange((int)row["currentProcessId"], 1, 6);
@@ -143,11 +166,13 @@ namespace BackEnd.Tests.SSCiTests
         }
 
         [Fact]
-        public void A_request_for_an_empty_process_guid_is_refused_by_the_services_validation()
+        public void A_download_request_with_an_empty_operation_guid_is_refused_by_the_services_validation()
         {
-            string[] status = ssci.Ssci.GetRequestDownloadStatus(SSCiFixture.Company, "");
-            Assert.Equal("BadRequest", status[0]);
-            Assert.Contains("GuidProcess", status[1]);
+            string[] added = ssci.Ssci.AddRequestDownload(SSCiFixture.Company, "");
+            Assert.Equal("400", added[0]);
+            JObject error = JObject.Parse(added[1]);
+            Assert.Equal(601, (int)error["status"]);
+            Assert.Contains("IdOperation", added[1]);
         }
     }
 }

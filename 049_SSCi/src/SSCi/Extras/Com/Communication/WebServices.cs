@@ -2,6 +2,7 @@ using SynchronizerLog;
 using System;
 using System.ServiceModel;
 using System.ServiceModel.Description;
+using Dalriren.Com.Communication;
 
 namespace SSCi.Extras.Com.Communication
 {
@@ -64,13 +65,20 @@ namespace SSCi.Extras.Com.Communication
                     DalrirenServiceHost.AddBehaviors(bindingType, serviceHost);
                     Logger.LogInfo("Start WS Services at " + serviceUrl);
 
-                    //Grab MetaData
-                    ServiceMetadataBehavior metadataBehavior = new ServiceMetadataBehavior();
-                    metadataBehavior.HttpGetEnabled = HTTP_GET_ENABLED;
-                    serviceHost.Description.Behaviors.Add(metadataBehavior);
+                    // Mono's WebServiceHost puts its WebHttpBehavior on every endpoint, which refuses
+                    // the SOAP mex one, and Mono's HTTP GET metadata leaves a transaction scope open on
+                    // the opening thread (which the database work after it would join): there the REST
+                    // hosts go without metadata.
+                    if (bindingType != SaciServiceHostType.WebHost || Type.GetType("Mono.Runtime") == null)
+                    {
+                        //Grab MetaData
+                        ServiceMetadataBehavior metadataBehavior = new ServiceMetadataBehavior();
+                        metadataBehavior.HttpGetEnabled = HTTP_GET_ENABLED;
+                        serviceHost.Description.Behaviors.Add(metadataBehavior);
 
-                    // Relative address, so metadata is served at the service URL plus "/mex".
-                    serviceHost.AddServiceEndpoint(typeof(IMetadataExchange), metadataExchangeBinding, "mex");
+                        // Relative address, so metadata is served at the service URL plus "/mex".
+                        serviceHost.AddServiceEndpoint(typeof(IMetadataExchange), metadataExchangeBinding, "mex");
+                    }
 
                     //Grab Debug Info
                     ServiceDebugBehavior debugBehavior = serviceHost.Description.Behaviors.Find<ServiceDebugBehavior>();
