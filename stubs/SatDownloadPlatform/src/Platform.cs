@@ -116,7 +116,7 @@ namespace SatDownloadPlatform
             satTokens.TryGetValue(http.Headers["SatToken"] ?? "", out satRfc);
 
             if (http.HttpMethod == "POST" && path == "CriptoGateway/authenticate")
-                return Json(new { Token = Authenticate(JObject.Parse(text)) });
+                return Json(new { Token = Authenticate(Parse(text)) });
             if (http.HttpMethod == "POST" && path == "cfdi/requests/status")
             {
                 var known = JsonConvert.DeserializeObject<List<Guid>>(text).Where(id => requests.ContainsKey(id));
@@ -124,7 +124,7 @@ namespace SatDownloadPlatform
             }
             if (http.HttpMethod == "POST" && path == "cfdi/requests")
             {
-                JObject asked = JObject.Parse(text);
+                JObject asked = Parse(text);
                 if (satRfc == null || satRfc != (string)asked["Rfc"])
                 {
                     status = 401;
@@ -202,6 +202,12 @@ namespace SatDownloadPlatform
                 }
             }
             return request;
+        }
+
+        // Dates stay as the text sent (the signed Created above all).
+        private static JObject Parse(string text)
+        {
+            return JsonConvert.DeserializeObject<JObject>(text, new JsonSerializerSettings { DateParseHandling = DateParseHandling.None });
         }
 
         private static byte[] Json(object value)

@@ -66,6 +66,8 @@ namespace System.Data.SqlServerCe
             {
                 DataSource = GetDataSource(connectionString),
                 FailIfMissing = true,
+                // SQL Server CE waits for a lock held by another connection; SQLite then waits up to this (ms).
+                BusyTimeout = 5000,
                 DateTimeFormat = SQLiteDateFormats.InvariantCulture
             }.ToString());
         }

@@ -9,8 +9,10 @@ using Xunit;
 
 namespace BackEnd.Tests.OrchestratorWorkerTests
 {
+    [Collection("SyncSandbox")]
     public class OrchestratorTests
     {
+        // Its loop goes on in the sandbox until the test run ends.
         public class Worker : MarshalByRefObject
         {
             // As 049's Server.StartUp starts it.
@@ -22,6 +24,7 @@ namespace BackEnd.Tests.OrchestratorWorkerTests
                 orchestrator.startProcessDownloads();
                 return true;
             }
+
         }
 
         private const string Rfc = "AAA010101AAA", Company = "5d1f0b6e-8f5a-4c43-9a57-2b1c2e0a7d11", Instance = "inst-1";
@@ -44,23 +47,18 @@ namespace BackEnd.Tests.OrchestratorWorkerTests
         [Fact]
         public void A_pass_downloads_unzips_and_uploads_a_Datalake_request_to_SACi_and_finalizes_the_row()
         {
-            int datalakePort = SyncSandbox.FreePort(), saciPort = SyncSandbox.FreePort();
+            // Pauses long enough for a stage's task to mark its row busy before the next pass.
+            SyncSandbox sandbox = new SyncSandbox("orchestrator", 500);
             string cloud = Path.Combine(Path.GetTempPath(), "datalake-" + Guid.NewGuid().ToString("N"));
             Zip(Path.Combine(cloud, Instance, "req-1", "cfdis", "CFDIS_1.ZIP"), "A1.xml", Cfdi("A1", "BBB010101BBB"));
             Zip(Path.Combine(cloud, Instance, "req-1", "cfdis", "CFDIS_2.ZIP"), "B2.xml", Cfdi("B2", "CCC010101CCC"));
             Zip(Path.Combine(cloud, Instance, "req-1", "metadata", "METADATA.ZIP"), "metadata.json",
                 "[{\"Uuid\":\"A1\",\"RfcEmisor\":\"BBB010101BBB\",\"FechaCancelacion\":\"\"},{\"Uuid\":\"B2\",\"RfcEmisor\":\"CCC010101CCC\",\"FechaCancelacion\":\"\"}]");
 
-            Datalake.Datalake datalake = new Datalake.Datalake(cloud, "http://127.0.0.1:" + datalakePort + "/");
+            Datalake.Datalake datalake = new Datalake.Datalake(cloud, "http://127.0.0.1:" + sandbox.DatalakePort + "/");
             datalake.Start();
-            using (HttpPeer saci = new HttpPeer("http://127.0.0.1:" + saciPort + "/saci/", (request, body) =>
+            using (HttpPeer saci = new HttpPeer("http://127.0.0.1:" + sandbox.SaciPort + "/saci/", (request, body) =>
                 request.StartsWith("POST") ? "[{\"guiddoc\":\"" + Guid.NewGuid() + "\",\"uuid\":\"\",\"msg\":\"\"}]" : "{}"))
-            using (SyncSandbox sandbox = new SyncSandbox(
-                "SyncCommon.dll.config", "\"Platform\"", "\"Datalake\"",
-                "BrivoRio.dll.config", "127.0.0.1:9100", "127.0.0.1:" + datalakePort,
-                "ConfigurationClient.config", "127.0.0.1:9080", "127.0.0.1:" + saciPort,
-                "OrchestratorWorker.dll.config", "\"2000\"", "\"100\"",
-                "OrchestratorWorker.dll.config", "\"3000\"", "\"100\""))
             {
                 SyncDb db = sandbox.Create<SyncDb>();
                 string created = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
@@ -72,7 +70,7 @@ namespace BackEnd.Tests.OrchestratorWorkerTests
                 Assert.True(sandbox.Create<Worker>().Start());
 
                 DataTable rows = null;
-                for (DateTime end = DateTime.Now.AddSeconds(60); DateTime.Now < end; Thread.Sleep(200))
+                for (DateTime end = DateTime.Now.AddSeconds(60); DateTime.Now < end; Thread.Sleep(500))
                 {
                     rows = db.Select("GuidProcess,CurrentProcess,DeleteReadyFlag,ErrorCode", "1 = 1 ORDER BY GuidProcess", "Synchronizer");
                     if (Convert.ToInt32(rows.Rows[0]["CurrentProcess"]) == 6 && Convert.ToBoolean(rows.Rows[1]["DeleteReadyFlag"]))

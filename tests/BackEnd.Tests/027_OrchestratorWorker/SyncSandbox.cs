@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -9,59 +10,66 @@ using System.Text;
 namespace BackEnd.Tests.OrchestratorWorkerTests
 {
     /// <summary>
-    /// A copy of the test folder, with its own Sync.sdf, DownloadXML folder, logs and settings, where the
-    /// synchronizer's workers run in an application domain of their own; unloading it ends their loops.
+    /// A copy of the test folder's files (sandbox-NAME in it, made anew each run), with its own Sync.sdf, DownloadXML folder, logs and settings (the peers on free ports
+    /// of 127.0.0.1, the Datalake as the cloud, short pauses), where the synchronizer's workers run in an application
+    /// domain of their own until the test run ends. SQLite's native library stays the test folder's (a dllmap): Mono
+    /// crashes when a second domain loads a copy of it, or when a domain that used it is unloaded.
     /// </summary>
-    public sealed class SyncSandbox : IDisposable
+    public sealed class SyncSandbox
     {
-        public readonly string Folder = Path.Combine(Path.GetTempPath(), "sync-" + Guid.NewGuid().ToString("N"));
+        public readonly int DatalakePort, SaciPort, PlatformPort, SsciPort;
+        public readonly string Folder;
         private readonly AppDomain domain;
 
-        /// <param name="settings">triples: settings file of the folder, text, the text that replaces it</param>
-        public SyncSandbox(params string[] settings)
+        /// <param name="pause">the workers' pauses between passes (ms)</param>
+        public SyncSandbox(string name, int pause)
         {
+            TcpListener[] free = Enumerable.Range(0, 4).Select(i => new TcpListener(IPAddress.Loopback, 0)).ToArray();
+            int[] ports = free.Select(l => { l.Start(); return ((IPEndPoint)l.LocalEndpoint).Port; }).ToArray();
+            Array.ForEach(free, l => l.Stop());
+            DatalakePort = ports[0]; SaciPort = ports[1]; PlatformPort = ports[2]; SsciPort = ports[3];
+
             string source = AppDomain.CurrentDomain.BaseDirectory;
-            foreach (string file in Directory.GetFiles(source, "*", SearchOption.AllDirectories))
+            Folder = Path.Combine(source, "sandbox-" + name);
+            if (Directory.Exists(Folder))
+                Directory.Delete(Folder, true);
+            Directory.CreateDirectory(Folder);
+            foreach (string file in Directory.GetFiles(source).Where(f => !Path.GetFileName(f).StartsWith("Sync.sdf")))
+                File.Copy(file, Path.Combine(Folder, Path.GetFileName(file)));
+            Set("SyncCommon.dll.config", "\"Platform\"", "\"Datalake\"");
+            Set("BrivoRio.dll.config", "127.0.0.1:9100", "127.0.0.1:" + DatalakePort);
+            Set("ConfigurationClient.config", "127.0.0.1:9080", "127.0.0.1:" + SaciPort);
+            Set("PlatformServicesConsumer.dll.config", "127.0.0.1:9110", "127.0.0.1:" + PlatformPort);
+            Set("SynchronizerConsumer.dll.config", "127.0.0.1:9090", "127.0.0.1:" + SsciPort);
+            foreach (string worker in new[] { "OrchestratorWorker.dll.config", "SchedulerWorker.dll.config" })
             {
-                string copy = Path.Combine(Folder, file.Substring(source.Length).TrimStart('/', '\\'));
-                Directory.CreateDirectory(Path.GetDirectoryName(copy));
-                File.Copy(file, copy);
+                Set(worker, "\"2000\"", "\"" + pause + "\"");
+                Set(worker, "\"3000\"", "\"" + pause + "\"");
             }
-            for (int i = 0; i < settings.Length; i += 3)
-            {
-                string file = Path.Combine(Folder, settings[i]);
-                File.WriteAllText(file, File.ReadAllText(file).Replace(settings[i + 1], settings[i + 2]));
-            }
+            File.Delete(Path.Combine(Folder, "SQLite.Interop.dll"));
+            File.WriteAllText(Path.Combine(Folder, "System.Data.SQLite.dll.config"), "<configuration><dllmap dll=\"SQLite.Interop.dll\" target=\"" + Path.Combine(source, "SQLite.Interop.dll") + "\" /></configuration>");
             domain = AppDomain.CreateDomain(Folder, null, new AppDomainSetup { ApplicationBase = Folder });
+        }
+
+        private void Set(string file, string text, string replacement)
+        {
+            string path = Path.Combine(Folder, file);
+            File.WriteAllText(path, File.ReadAllText(path).Replace(text, replacement));
         }
 
         public T Create<T>()
         {
             return (T)domain.CreateInstanceAndUnwrap(typeof(T).Assembly.FullName, typeof(T).FullName);
         }
-
-        public static int FreePort()
-        {
-            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
-
-        public void Dispose()
-        {
-            AppDomain.Unload(domain);
-            try { Directory.Delete(Folder, true); } catch (IOException) { }
-        }
     }
 
     /// <summary>
-    /// The sandbox's Sync.sdf, through DBManager in the sandbox's domain.
+    /// The sandbox's Sync.sdf, through DBManager in the sandbox's domain. Its folder is named: DBManager looks for a
+    /// Sync.sdf to create in the working folder (the test folder's) when none is named.
     /// </summary>
     public class SyncDb : MarshalByRefObject
     {
-        private readonly DBManager.DBManager db = new DBManager.DBManager { DataBaseName = "Sync", DataBasePath = "" };
+        private readonly DBManager.DBManager db = new DBManager.DBManager { DataBaseName = "Sync", DataBasePath = AppDomain.CurrentDomain.BaseDirectory };
 
         public bool Insert(string fields, string values, string table) { return db.Insert(fields, values, table); }
 
