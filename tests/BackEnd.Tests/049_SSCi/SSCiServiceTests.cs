@@ -22,7 +22,6 @@ namespace BackEnd.Tests.SSCiTests
         public readonly Service Ssci;
         public readonly string Refusal;
         private readonly HttpPeer saci;
-        private readonly SyncSandbox sandbox;
 
         public class Service : MarshalByRefObject
         {
@@ -39,6 +38,12 @@ namespace BackEnd.Tests.SSCiTests
                 {
                     return e.Message;
                 }
+            }
+
+            // Sync.sdf made beside the exe: DBManager would otherwise look for it in the working folder (the test folder's).
+            public void MakeDb()
+            {
+                new DBManager.DBManager { DataBaseName = "Sync", DataBasePath = AppDomain.CurrentDomain.BaseDirectory }.Delete("1 = 0");
             }
 
             private Thread worker;
@@ -74,32 +79,32 @@ namespace BackEnd.Tests.SSCiTests
 
         public SSCiFixture()
         {
-            int ssciPort = SyncSandbox.FreePort(), saciPort = SyncSandbox.FreePort();
-            saci = new HttpPeer("http://127.0.0.1:" + saciPort + "/saci/", (request, body) =>
+            SyncSandbox sandbox = new SyncSandbox("ssci", 2000);
+            saci = new HttpPeer("http://127.0.0.1:" + sandbox.SaciPort + "/saci/", (request, body) =>
                 request == "GET /saci/storageRestServices/addapi/servicios/ambiente/" + Company ? "{\"provider\":\"sql\"}" : "{}");
-            sandbox = new SyncSandbox(
-                "ConfigurationClient.config", "127.0.0.1:9080", "127.0.0.1:" + saciPort,
-                "ConfigurationClient.config", "\"9090\"", "\"" + ssciPort + "\"",
-                "ConfigurationClient.config", "127.0.0.1:9090", "127.0.0.1:" + ssciPort,
-                "SynchronizerConsumer.dll.config", "127.0.0.1:9090", "127.0.0.1:" + ssciPort);
-            // The test folder holds SACi's ServiceLoader.xml as well (014): SSCi's own goes beside its exe.
-            System.IO.DirectoryInfo root = new System.IO.DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+            // SSCi listens on the sandbox's port; its own ServiceLoader.xml goes beside its exe (the test folder holds
+            // SACi's as well).
+            string settings = System.IO.Path.Combine(sandbox.Folder, "ConfigurationClient.config");
+            System.IO.File.WriteAllText(settings, System.IO.File.ReadAllText(settings).Replace("9090", sandbox.SsciPort.ToString()));
+            System.IO.DirectoryInfo root = new System.IO.DirectoryInfo(sandbox.Folder);
             while (!System.IO.File.Exists(System.IO.Path.Combine(root.FullName, "049_SSCi", "ServiceLoader.xml")))
                 root = root.Parent;
             System.IO.File.Copy(System.IO.Path.Combine(root.FullName, "049_SSCi", "ServiceLoader.xml"), System.IO.Path.Combine(sandbox.Folder, "ServiceLoader.xml"), true);
-            Url = "http://127.0.0.1:" + ssciPort + "/ssci/";
+            Url = "http://127.0.0.1:" + sandbox.SsciPort + "/ssci/";
             Ssci = sandbox.Create<Service>();
+            Ssci.MakeDb();
             Refusal = Ssci.RunProgram();
             Ssci.Start();
         }
 
+        // SSCi goes on in the sandbox until the test run ends.
         public void Dispose()
         {
-            sandbox.Dispose();
             saci.Dispose();
         }
     }
 
+    [Collection("SyncSandbox")]
     public class SSCiServiceTests : IClassFixture<SSCiFixture>
     {
         private readonly SSCiFixture ssci;
