@@ -5,22 +5,20 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Text;
-using SaciEntities.Providers;
 using SaciEntities.Sessions.Etc;
-using SaciEntities.Session;
 using TorvoTo.DeliveryServices;
 using TorvoTo.DigitalStorageServices;
-using TorvoTo.MetadataServices;
 using TorvoTo.SessionsServices;
-using SaciEntities.Digital;
 using Ext.Net;
-using TorvoTo.DigitalAddendaAssetServices;
 using HttpDefault.App_Code;
 using DSLCommon;
 using Newtonsoft.Json;
 using HttpDefault.Add;
 using DSLCommon.Add;
 using ViewType = DSLCommon.Add.ViewType;
+using MetadataDocumentRefApplicationType = DSLCommon.MetadataDocumentRefApplicationType;
+using MetadataAppType = DSLCommon.MetadataAppType;
+using PVResultHeader = TorvoTo.DigitalStorageServices.PVResultHeader;
 
 namespace HttpDefault
 {

@@ -13,12 +13,8 @@ namespace HttpDefault
     using System.Web.UI;
     using System.Web.UI.HtmlControls;
     using System.Web.UI.WebControls;
-    using SaciEntities.SiseEntities;
-    using TorvoTo.SerializationServices;
-    using SaciEntities.SaciEntities;
     using TorvoTo;
     using TorvoTo.ConfigurationServices;
-    using AsyncCFDIs.Models;
     using SaciEntities.Sessions.Etc;
     using HttpDefault.App_Code;
     using HttpDefault.Add;
@@ -29,6 +25,9 @@ namespace HttpDefault
     using ViewType = DSLCommon.Add.ViewType;
     using PreFilter = DSLCommon.Add.PreFilter;
     using MetadataDocumentRefApplicationType = DSLCommon.MetadataDocumentRefApplicationType;
+    using MetadataAppType = DSLCommon.MetadataAppType;
+    using MetadataDocumentRef = TorvoTo.DigitalStorageServices.MetadataDocumentRef;
+    using PVResultHeader = TorvoTo.DigitalStorageServices.PVResultHeader;
 
     public partial class CustomViewFrameSelect : System.Web.UI.Page
     {

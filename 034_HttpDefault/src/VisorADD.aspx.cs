@@ -1,6 +1,5 @@
 using DSLCommon.Add;
 using Ext.Net;
-using Ext.Net.Utilities;
 using HttpDefault.App_Code;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

@@ -37,14 +37,15 @@ namespace DSLCommon
         NA, MetadataEstatusApp, ReferenceApp, NotesApp, UserResponsibleApp, NoPaymentStatusApp, ValidationStatus,
         SourceFile, AdditionalNominas, AdditionalAccounting, ProcessApp, AdditionalRetenciones, AdditionalDoctoDigital,
         Reference, usuarioresponsable, refapptype, procesos, MetaAppStatus, MetaAppAccount, FinancialStatus, status,
-        contGuidIE, UsuarioResponsable, Proceso, Estatus, Deuda, Comentario
+        contGuidIE, UsuarioResponsable, Proceso, Estatus, Deuda, Comentario, None, Unknown
     }
 
     [Serializable]
     [XmlType(Namespace = global::DSLCommon.Metadata.XmlNamespace)]
     public enum MetadataDocumentRefApplicationType
     {
-        NA, Comercial, Contabilidad, Bancos, ADD, Associated
+        NA, Comercial, Contabilidad, Bancos, ADD, Associated,
+        OrdenCompra, Recepcion, Traslado, Factura, Recibido, PurchaseOrder, PurchaseBill, SalesOrder, OperationOrder, ASBESTOS
     }
 
     [Serializable]
@@ -70,7 +71,7 @@ namespace DSLCommon
 
     public enum NoPaymentStatus
     {
-        S
+        Sí, No
     }
 
     public enum MetadataStatus

@@ -37,6 +37,12 @@ namespace DSLCommon
             }
         }
 
+        /// <summary>A configuration value as the configuration service hands it (an object holding text).</summary>
+        public static string DecodeValue(object value)
+        {
+            return DecodeValue(value as string);
+        }
+
         /// <summary>The Description attribute of an enum value, or its name when it has none.</summary>
         public static string getDescription(this Enum value)
         {

@@ -259,6 +259,9 @@ namespace TorvoTo.DigitalStorageServices {
         public string DeleteDocumentsCFDI(string guidSession, string[] listado) {
             return base.Channel.DeleteDocumentsCFDI(guidSession, listado);
         }
+        public string[] ValidateDeleteDocumentsCFDI(string guidSession, string[] listado) {
+            return base.Channel.ValidateDeleteDocumentsCFDI(guidSession, listado);
+        }
         public void RemoveMetadataApp(string guidSession, string guidDocument, TorvoTo.DigitalStorageServices.MetadataAppType type) {
             base.Channel.RemoveMetadataApp(guidSession, guidDocument, type);
         }

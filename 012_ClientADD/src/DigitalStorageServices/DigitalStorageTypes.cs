@@ -78,6 +78,28 @@ namespace TorvoTo.DigitalStorageServices {
         Bancos,
         
         ADD,
+        
+        Associated,
+        
+        OrdenCompra,
+        
+        Recepcion,
+        
+        Traslado,
+        
+        Factura,
+        
+        Recibido,
+        
+        PurchaseOrder,
+        
+        PurchaseBill,
+        
+        SalesOrder,
+        
+        OperationOrder,
+        
+        ASBESTOS,
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1064.2")]
@@ -158,6 +180,14 @@ namespace TorvoTo.DigitalStorageServices {
         LONG,
         
         DOUBLE,
+        
+        AUTODETECT,
+        
+        NUMERIC,
+        
+        Numeric,
+        
+        RelevanceDescending,
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1064.2")]
@@ -188,6 +218,38 @@ namespace TorvoTo.DigitalStorageServices {
         PagosRecibidos,
         
         PagosEmitidos,
+        
+        Almacenados,
+        
+        OtrosDocumentos,
+        
+        IncomeInvoice,
+        
+        OutcomeInvoice,
+        
+        OtherDocs,
+        
+        ElectronicAccounting,
+        
+        BalanceSheet,
+        
+        IncomeRetention,
+        
+        OutcomeRetention,
+        
+        PaymentIncome,
+        
+        PaymentOutcome,
+        
+        RetencionesRecibidos,
+        
+        RetencionesEmitidos,
+        
+        DocsRecibidos,
+        
+        ViewAll,
+        
+        EDocumentsSentToERPSuppliers,
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1064.2")]
@@ -280,6 +342,10 @@ namespace TorvoTo.DigitalStorageServices {
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
     public enum ExportDocumentDSLDocumentType {
+        
+        ZIP,
+        
+        ExcelXLSXFormat,
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1064.2")]
@@ -931,7 +997,7 @@ namespace TorvoTo.DigitalStorageServices {
         
         private string GuidField;
         
-        private MetadataDocumentRef[] ReferenceField;
+        private MetadataDocumentRef ReferenceField;
         
         public string Guid {
             get {
@@ -942,7 +1008,7 @@ namespace TorvoTo.DigitalStorageServices {
             }
         }
         
-        public MetadataDocumentRef[] Reference {
+        public MetadataDocumentRef Reference {
             get {
                 return this.ReferenceField;
             }
@@ -1064,6 +1130,12 @@ namespace TorvoTo.DigitalStorageServices {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
     public partial class StorageBasicInfo {
+        
+        public string guidIndex { get; set; }
+        
+        public string aliasIndex { get; set; }
+        
+        public string RFC { get; set; }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1064.2")]
@@ -1096,6 +1168,32 @@ namespace TorvoTo.DigitalStorageServices {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
     public partial class ListHeadersPublicCert {
+        
+        public int TotalRows { get; set; }
+        
+        public int FromRow { get; set; }
+        
+        public int ToRow { get; set; }
+        
+        public HeaderPublicCert[] HeadersPublicCert { get; set; }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1064.2")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    public partial class HeaderPublicCert {
+        
+        public string SerialNumber { get; set; }
+        
+        public string RFC { get; set; }
+        
+        public System.DateTime StartDate { get; set; }
+        
+        public System.DateTime EndDate { get; set; }
+        
+        public bool IsTestingCertificate { get; set; }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1064.2")]

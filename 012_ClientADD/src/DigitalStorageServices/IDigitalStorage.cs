@@ -218,6 +218,10 @@ namespace TorvoTo.DigitalStorageServices {
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
         string DeleteDocumentsCFDI(string guidSession, string[] listado);
         
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IDigitalStorage/ValidateDeleteDocumentsCFDI", ReplyAction="http://tempuri.org/IDigitalStorage/ValidateDeleteDocumentsCFDIResponse")]
+        [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
+        string[] ValidateDeleteDocumentsCFDI(string guidSession, string[] listado);
+        
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IDigitalStorage/RemoveMetadataApp", ReplyAction="http://tempuri.org/IDigitalStorage/RemoveMetadataAppResponse")]
         [System.ServiceModel.XmlSerializerFormatAttribute(Style=System.ServiceModel.OperationFormatStyle.Rpc, SupportFaults=true)]
         void RemoveMetadataApp(string guidSession, string guidDocument, TorvoTo.DigitalStorageServices.MetadataAppType type);

@@ -12,12 +12,8 @@ using System.Web.Script.Services;
 using System.Web.UI.HtmlControls;
 using TorvoTo.DigitalStorageServices;
 using SaciEntities.Sessions;
-using SaciEntities.IntegrationMessenger.RFC;
 using System.Net.NetworkInformation;
-using TorvoTo.Errors;
 using System.Net.Security;
-using SaciEntities.IntegrationMessenger.FileUtilsModule;
-using TorvoTo.Help;
 
 namespace HttpDefault.Add
 {

@@ -12,6 +12,8 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using TorvoTo.DigitalStorageServices;
 using TorvoTo.DeliveryServices;
+using MetadataDocumentRefApplicationType = DSLCommon.MetadataDocumentRefApplicationType;
+using PVResultHeader = TorvoTo.DigitalStorageServices.PVResultHeader;
 
 namespace HttpDefault.Add
 {

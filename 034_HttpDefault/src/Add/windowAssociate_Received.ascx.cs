@@ -13,6 +13,7 @@ using System.Text;
 using System.Runtime.Serialization.Json;
 using MetadataDocumentRefApplicationType = DSLCommon.MetadataDocumentRefApplicationType;
 using ViewType = DSLCommon.Add.ViewType;
+using PVResultHeader = TorvoTo.DigitalStorageServices.PVResultHeader;
 
 namespace HttpDefault.Add
 {

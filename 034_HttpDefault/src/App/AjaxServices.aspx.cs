@@ -15,7 +15,6 @@ using System.Web.UI.WebControls;
 using Ext.Net;
 using HttpDefault.App_Code;
 using Newtonsoft.Json;
-using SaciEntities.RequestResult;
 using SaciEntities.Sessions;
 using TorvoTo;
 using TorvoTo.ConfigurationServices;

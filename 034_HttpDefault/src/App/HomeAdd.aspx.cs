@@ -50,7 +50,7 @@ namespace HttpDefault.App
                             obSession.Guid = guidSession;
                         }
 
-                        IDigitalStorageServices digitalStorageServices = new DigitalStorageClient();
+                        IDigitalStorage digitalStorageServices = new DigitalStorageClient();
                         IndexInfo indexesInfo = digitalStorageServices.GetIndexInfosNumber(false);
                         var searchIndex = from p in indexesInfo.ListIndexDirectory where p.name == obSession.ControlTagSaci.GuidDSL select p;
                         Index index = searchIndex.First();

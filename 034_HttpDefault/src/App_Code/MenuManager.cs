@@ -6,6 +6,7 @@ using SaciEntities.Sessions.Etc;
 using SaciEntities.Sessions;
 
 using TorvoTo.SessionsServices;
+using Type = SaciEntities.Sessions.Type;
 using System.Runtime.Serialization;
 namespace HttpDefault.App_Code
 {

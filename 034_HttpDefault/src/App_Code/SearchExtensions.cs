@@ -129,7 +129,7 @@ namespace HttpDefault.App_Code
             return FilterDate;
         }
 
-        public static string GetFilters(string filtersJSON, string currentFilter)
+        public static string GetFilters(this string filtersJSON, string currentFilter)
         {
             string filter = "";
             List<Filters> listFilter = new List<Filters>();

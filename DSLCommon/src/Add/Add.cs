@@ -9,18 +9,23 @@ namespace DSLCommon.Add
         Emitidos, Recibidos, OtrosDoctos, Referenciados, Observaciones, MetadataApp, ReciboNomina, RetencionesRecibidas,
         RetencionesEmitidas, DoctosContaBan, PagosRecibidos, PagosEmitidos,
         Almacenados, OtrosDocumentos, IncomeInvoice, OutcomeInvoice, OtherDocs, ElectronicAccounting, BalanceSheet,
-        IncomeRetention, OutcomeRetention, PaymentIncome, PaymentOutcome
+        IncomeRetention, OutcomeRetention, PaymentIncome, PaymentOutcome,
+        RetencionesRecibidos, RetencionesEmitidos, DocsRecibidos, ViewAll, EDocumentsSentToERPSuppliers
     }
 
     /// <summary>Filters that a view applies before the user's own.</summary>
     public enum PreFilter
     {
-        OtrosDocumentos, OtherDocs
+        OtrosDocumentos, OtherDocs,
+        TablaRecibidos, TablaEmitidos, TablaConsultaXML, CfdiDelProvedor, CfdiDelReceptor, IncomeInvoice, PreviewModule,
+        AsociarDocumentos, PagoAProveedor, PagosPendientes, Papelera, Rep_Emis, VCuentasporPagar, VDocumentosAsociados,
+        VMasProximapPagar, VPendientesAll, VPendientesAsociar, VPendientesFlete
     }
 
     /// <summary>The applications whose associations the user may remove.</summary>
     public enum EnableRemoveAsoc
     {
-        ADD, Accounting, Banks
+        ADD, Accounting, Banks,
+        OrdenCompra, Recepcion, Traslado, Factura
     }
 }
