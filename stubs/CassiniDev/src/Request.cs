@@ -11,12 +11,32 @@ namespace CassiniDev
     internal class Request : SimpleWorkerRequest
     {
         private readonly HttpListenerContext context;
+        private readonly string filePath;
+        private readonly string pathInfo;
         private byte[] body;
 
         public Request(HttpListenerContext context)
             : base(Page(context), context.Request.Url.Query.TrimStart('?'), TextWriter.Null)
         {
             this.context = context;
+            // The page's virtual path, and what follows the file in it (a page method's name:
+            // /App/AjaxServices.aspx/GetMainMenu). SimpleWorkerRequest would take everything after the
+            // page's first '/' as path info, which leaves pages in folders unfound.
+            string path = HttpRuntime.AppDomainAppVirtualPath.TrimEnd('/') + "/" + Page(context);
+            int dot = path.LastIndexOf('.');
+            int slash = path.IndexOf('/', Math.Max(dot, 0));
+            filePath = dot >= 0 && slash > dot ? path.Substring(0, slash) : path;
+            pathInfo = path.Substring(filePath.Length);
+        }
+
+        public override string GetUriPath() { return filePath + pathInfo; }
+        public override string GetFilePath() { return filePath; }
+        public override string GetPathInfo() { return pathInfo; }
+
+        public override string GetFilePathTranslated()
+        {
+            string relative = filePath.Substring(HttpRuntime.AppDomainAppVirtualPath.TrimEnd('/').Length).TrimStart('/');
+            return Path.Combine(HttpRuntime.AppDomainAppPath, relative.Replace('/', Path.DirectorySeparatorChar));
         }
 
         /// <summary>
