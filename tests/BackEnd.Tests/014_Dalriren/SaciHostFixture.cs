@@ -23,6 +23,9 @@ namespace BackEnd.Tests.DalrirenTests
 
         public string BaseUrl { get; }
         public string Folder { get; }
+        /// <summary>The checkout's folder and the build configuration the tests run in.</summary>
+        protected string Root { get; }
+        protected string Configuration { get; }
         private readonly Process host;
 
         public SaciHostFixture()
@@ -34,6 +37,8 @@ namespace BackEnd.Tests.DalrirenTests
             {
                 root = root.Parent;
             }
+            Root = root.FullName;
+            Configuration = configuration;
             string built = Path.Combine(root.FullName, "014_Dalriren", "bin", configuration, "net48");
 
             Folder = Path.Combine(Path.GetTempPath(), "saci-" + Guid.NewGuid().ToString("N"));
@@ -52,6 +57,7 @@ namespace BackEnd.Tests.DalrirenTests
             }
             string users = Path.Combine(Folder, "SecurityServices.config");
             File.WriteAllText(users, File.ReadAllText(users).Replace("</Users>", "<add key=\"" + User + "\" value=\"" + Password + "\" /></Users>"));
+            Prepare();
 
             ProcessStartInfo start = new ProcessStartInfo("mono-service",
                 "-l:" + Path.Combine(Folder, "saci.lock") + " -d:" + Folder + " --no-daemon Dalriren.exe")
@@ -81,6 +87,11 @@ namespace BackEnd.Tests.DalrirenTests
             }
         }
 
+        /// <summary>Settings a derived fixture changes in the copied server folder before the server starts.</summary>
+        protected virtual void Prepare()
+        {
+        }
+
         public string ServiceLoaderValue()
         {
             try
@@ -105,7 +116,7 @@ namespace BackEnd.Tests.DalrirenTests
             return Directory.Exists(logs) ? string.Join("\n", Directory.GetFiles(logs).Select(File.ReadAllText)) : "(none)";
         }
 
-        private static int FreePort()
+        protected static int FreePort()
         {
             TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();

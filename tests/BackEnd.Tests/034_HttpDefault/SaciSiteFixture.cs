@@ -1,0 +1,44 @@
+using System;
+using System.IO;
+using BackEnd.Tests.DalrirenTests;
+
+namespace BackEnd.Tests.HttpDefault
+{
+    /// <summary>
+    /// The SACi server (014) serving the web pages of 034: the built site copied to the server's
+    /// ApplicationPath (HttpDefault), its service endpoints pointed at the server, HttpServer on and the
+    /// pages on a free 127.0.0.1 port (SaciHttpPort).
+    /// </summary>
+    public class SaciSiteFixture : SaciHostFixture
+    {
+        public string SiteUrl { get; private set; }
+
+        protected override void Prepare()
+        {
+            string site = Path.Combine(Folder, "HttpDefault");
+            Copy(Path.Combine(Root, "034_HttpDefault", "bin", Configuration, "site"), site);
+            string webConfig = Path.Combine(site, "Web.config");
+            File.WriteAllText(webConfig, File.ReadAllText(webConfig).Replace("127.0.0.1:9080", new Uri(BaseUrl).Authority));
+
+            int port = FreePort();
+            SiteUrl = "http://127.0.0.1:" + port;
+            string client = Path.Combine(Folder, "ConfigurationClient.config");
+            File.WriteAllText(client, File.ReadAllText(client).Replace("\"SaciHttpPort\" value=\"9081\"", "\"SaciHttpPort\" value=\"" + port + "\""));
+            string saci = Path.Combine(Folder, "Saci.config");
+            File.WriteAllText(saci, File.ReadAllText(saci).Replace("\"HttpServer\" value=\"false\"", "\"HttpServer\" value=\"true\""));
+        }
+
+        private static void Copy(string from, string to)
+        {
+            Directory.CreateDirectory(to);
+            foreach (string file in Directory.GetFiles(from))
+            {
+                File.Copy(file, Path.Combine(to, Path.GetFileName(file)));
+            }
+            foreach (string folder in Directory.GetDirectories(from))
+            {
+                Copy(folder, Path.Combine(to, Path.GetFileName(folder)));
+            }
+        }
+    }
+}
