@@ -12,6 +12,8 @@ namespace DSLCommon
         public string Code { get; set; }
         public string SaciMessage { get; set; }
         public string DalrirenMessage { get; set; }
+        /// <summary>The code as the accounting system's client (RalvoTor) reports it.</summary>
+        public string RalvoTorCode { get; set; }
     }
 
     /// <summary>
@@ -31,8 +33,11 @@ namespace DSLCommon
         private static readonly Dictionary<string, string> messages = new Dictionary<string, string>
         {
             { "12005", "El certificado de sello digital está vencido o no es válido" },
+            { "12006", "El certificado es de la autoridad de pruebas del SAT" },
+            { "12007", "El certificado no pertenece al RFC indicado" },
             { "12009", "Ocurrió un error al consultar la base de datos del almacén digital" },
             { "12013", "El tipo de documento no corresponde a la operación solicitada" },
+            { "12021", "No fue posible leer el XML del documento para validarlo" },
             { "12023", "El documento no cumple con el esquema que le corresponde" },
             { "12024", "El documento ya se encuentra almacenado" },
             { "12101", "Ocurrió un error al serializar el documento" },
@@ -63,7 +68,7 @@ namespace DSLCommon
             {
                 message = string.Empty;
             }
-            return new DSLErrorDictionary { Code = key, SaciMessage = message, DalrirenMessage = message };
+            return new DSLErrorDictionary { Code = key, SaciMessage = message, DalrirenMessage = message, RalvoTorCode = key };
         }
 
         /// <summary>The exception's message followed by the messages of its inner exceptions.</summary>

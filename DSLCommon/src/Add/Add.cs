@@ -10,7 +10,8 @@ namespace DSLCommon.Add
         RetencionesEmitidas, DoctosContaBan, PagosRecibidos, PagosEmitidos,
         Almacenados, OtrosDocumentos, IncomeInvoice, OutcomeInvoice, OtherDocs, ElectronicAccounting, BalanceSheet,
         IncomeRetention, OutcomeRetention, PaymentIncome, PaymentOutcome,
-        RetencionesRecibidos, RetencionesEmitidos, DocsRecibidos, ViewAll, EDocumentsSentToERPSuppliers
+        RetencionesRecibidos, RetencionesEmitidos, DocsRecibidos, ViewAll, EDocumentsSentToERPSuppliers,
+        Descargas, OtherDocuments, DoctosContabilidad, AdministradorPagos, ConsultaPagos
     }
 
     /// <summary>Filters that a view applies before the user's own.</summary>
