@@ -39,6 +39,9 @@ namespace BackEnd.Tests.HttpDefault
         [Fact]
         public void The_login_lands_on_the_home_page_until_logout()
         {
+            // The site's address (what 058 opens) leads to the login page.
+            Assert.EndsWith("/App/Login.aspx", Get("/").Headers.Location.OriginalString);
+
             HttpResponseMessage login = LogIn(SaciHostFixture.Password);
             Assert.Equal(HttpStatusCode.Found, login.StatusCode);
             Assert.EndsWith("/App/Home.aspx", login.Headers.Location.OriginalString);
