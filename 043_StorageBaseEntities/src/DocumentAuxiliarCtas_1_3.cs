@@ -1,13 +1,11 @@
 using DSLCommon;
 using DSLCommon.CFDI;
 using DSLCommon.Interface;
-using StorageBaseEntities.Index;
 using System;
 using System.Diagnostics;
 using System.Linq;
 using System.Text;
 using SaciEntities.Sessions.Etc;
-using DSLCommon.Enums;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 using Validator;
 
@@ -35,7 +33,7 @@ namespace StorageBaseEntities
             _document = new AuxiliarCtasSACI_1_3();
             // The schema path comes from configuration when the instance is built.
             // ValidateDocument passes it to the 1.3 validator.
-            _pathXSD = _config.GetValue("DigitalStorage", "AppSettings", "PathXSD");
+            _pathXSD = (string)_config.GetValue("DigitalStorage", "AppSettings", "PathXSD");
             _timeZone = timeZone;
         }
 
@@ -46,7 +44,7 @@ namespace StorageBaseEntities
                 base(guidDocument, indexName)
         {
             _document = new AuxiliarCtasSACI_1_3();
-            _pathXSD = _config.GetValue("DigitalStorage", "AppSettings", "PathXSD");
+            _pathXSD = (string)_config.GetValue("DigitalStorage", "AppSettings", "PathXSD");
             _timeZone = timeZone;
         }
 

@@ -1,13 +1,11 @@
 using DSLCommon;
 using DSLCommon.CFDI;
 using DSLCommon.Interface;
-using StorageBaseEntities.Index;
 using System;
 using System.Diagnostics;
 using System.Linq;
 using System.Text;
 using SaciEntities.Sessions.Etc;
-using DSLCommon.Enums;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 using Validator;
 
@@ -35,7 +33,7 @@ namespace StorageBaseEntities
             _document = new RepAuxFol();
             // The schema path is read once from configuration. It is used only by
             // ValidateDocument.
-            _pathXSD = _config.GetValue("DigitalStorage", "AppSettings", "PathXSD");
+            _pathXSD = (string)_config.GetValue("DigitalStorage", "AppSettings", "PathXSD");
             _timeZone = timeZone;
         }
 
@@ -46,7 +44,7 @@ namespace StorageBaseEntities
                 base(guidDocument, indexName)
         {
             _document = new RepAuxFol();
-            _pathXSD = _config.GetValue("DigitalStorage", "AppSettings", "PathXSD");
+            _pathXSD = (string)_config.GetValue("DigitalStorage", "AppSettings", "PathXSD");
             _timeZone = timeZone;
         }
 

@@ -1,7 +1,6 @@
 using DSLCommon;
 using DSLCommon.Entities;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
-using Microsoft.Practices.EnterpriseLibrary.Logging.Formatters;
 using TorvoTo.ConfigurationServices;
 using TorvoTo.SessionsServices;
 using System;
@@ -90,7 +89,7 @@ namespace StorageBaseEntities
 
             if (certificateValidateResponse != null)
             {
-                result.Validations = new ValidateCerResponseSer();
+                result.Validations = new DSLCommon.ValidateCerResponseSer();
                 result.Validations.CodError = certificateValidateResponse.CodError;
                 result.Validations.ErrorMessage = certificateValidateResponse.ErrorMessage;
                 result.Validations.HasError = certificateValidateResponse.HasError;

@@ -12,7 +12,39 @@ namespace DSLCommon
         CatalogoCuentas, Retenciones, AuxiliarFolios, AuxiliarCtas, DPIVA, AcuseDPIVA, CatalogoCuentas13,
         AuxiliarCtas13, AuxiliarFolios13, Balanza13, Polizas13, Pago, Factura33, Nomina33, Retencion33,
         CancelacionFactura33, CancelacionNomina33, CancelacionRetencion33,
-        Ninguno, None, other, Nominas, cartificadoPublico, ContPoliza, CatalogAccounting, CatalogAccounting_1_3
+        Ninguno, None, other, Nominas, cartificadoPublico, ContPoliza, CatalogAccounting, CatalogAccounting_1_3,
+        // The kinds of document the storage REST service (038) receives and stores.
+        Normal, Retention, Pdf, Noaplica, Binary, RawData, Document, Nomina, NominaCambioSalario, NominaPTU,
+        NominaAguinaldo, NominaPlanJubilacion, NominaFonacot, NominaIndeminizacion, NominaJubilacion, NominaReparto,
+        NominaResultanosEjerciciosAnteriores, NominaSeparacion, NominaTiempoExtraordinario, ReciboHonorario,
+        NominaOtrosPagos, XML, XML_INGRESO, XML_EGRESO, XML_TRASLADO, XML_GENERICO, XML_ADDENDA, XML_NOMINA, XML_ACUSE,
+        XML_PAGO, XML_AVISO_RETENCION, PDF_PAGO, XML_PORTE, XML_CARTAPORTE, XML_ESTADO_CUENTA_BANCARIO,
+        XML_COMPROBANTE_ESTADO_CUENTA,
+
+        // Other spellings of the kinds above (066): not written to XML.
+        [XmlIgnore] Comprobante = CFDI,
+        [XmlIgnore] CFDIRETENCIONES = Retenciones,
+        [XmlIgnore] CFDv2_CFDv22 = CFD,
+        [XmlIgnore] Vacio = NA,
+
+        // The names 043 gives the kinds of accounting documents (one per kind: its document factory keys on them).
+        [XmlIgnore] Accounting = Polizas,
+        [XmlIgnore] Accounting_1_3 = Polizas13,
+        [XmlIgnore] Poliza = Polizas13,
+        [XmlIgnore] AccountingCatalog = CatalogoCuentas,
+        [XmlIgnore] AccountingCatalog_1_3 = CatalogoCuentas13,
+        [XmlIgnore] BriefAccounting = Balanza,
+        [XmlIgnore] BalanceContable = Balanza,
+        [XmlIgnore] BriefAccounting_1_3 = Balanza13,
+        [XmlIgnore] BalanceContable13 = Balanza13,
+        [XmlIgnore] AuxiliarCtas_1_3 = AuxiliarCtas13,
+        [XmlIgnore] AuxiliarFolios_1_3 = AuxiliarFolios13,
+        [XmlIgnore] ReporteAuxiliarFolios = AuxiliarFolios13,
+        [XmlIgnore] MetaData = Metadata,
+        [XmlIgnore] CBB = Certificate,
+
+        // Kinds of their own: the digital document, the company's own certificates and the other uploads.
+        DoctoDigital_1_0, System, OtherDocuments, OthersComprobanesRetencion, ComprobantesPagoNoEstandarizados, Imagen
     }
 
     /// <summary>Status of a document in its life (created, stamped, ...).</summary>
@@ -20,7 +52,7 @@ namespace DSLCommon
     [XmlType(Namespace = global::DSLCommon.Metadata.XmlNamespace)]
     public enum MetadataEstatus
     {
-        NA, New, sinDefinir, Sello, Finalizado
+        NA, New, sinDefinir, Sello, Finalizado, Creado, Generado, Timbrado, NoDefinido
     }
 
     /// <summary>Kind of the applications' data kept in a document's metadata (one element each).</summary>
@@ -31,14 +63,18 @@ namespace DSLCommon
         NA, MetadataEstatusApp, ReferenceApp, NotesApp, UserResponsibleApp, NoPaymentStatusApp, ValidationStatus,
         SourceFile, AdditionalNominas, AdditionalAccounting, ProcessApp, AdditionalRetenciones, AdditionalDoctoDigital,
         Reference, usuarioresponsable, refapptype, procesos, MetaAppStatus, MetaAppAccount, FinancialStatus, status,
-        contGuidIE, UsuarioResponsable, Proceso, Estatus, Deuda, Comentario
+        contGuidIE, UsuarioResponsable, Proceso, Estatus, Deuda, Comentario,
+        Status, AppStatus, EstatusSistema, Accounting, AppAccounting, AccountingAdditional, AccountingDetail,
+        AdditionalReference, NominaComplement, RetencionesPagoExteriorFileName, None, Unknown
     }
 
     [Serializable]
     [XmlType(Namespace = global::DSLCommon.Metadata.XmlNamespace)]
     public enum MetadataDocumentRefApplicationType
     {
-        NA, Comercial, Contabilidad, Bancos, ADD, Associated
+        NA, Comercial, Contabilidad, Bancos, ADD, Associated,
+        OrdenCompra, Recepcion, Traslado, Factura, Recibido, PurchaseOrder, PurchaseBill, SalesOrder, OperationOrder, ASBESTOS,
+        [XmlIgnore] ComercialNegocios = Comercial
     }
 
     [Serializable]
@@ -53,7 +89,9 @@ namespace DSLCommon
     [XmlType(Namespace = global::DSLCommon.Metadata.XmlNamespace)]
     public enum DocumentType
     {
-        XML, PDF, HTML, Document, Metadata, MetadataV3, certificadopublico
+        XML, PDF, HTML, Document, Metadata, MetadataV3, certificadopublico,
+        CFDI, Comprobante, Certificado, Accounting, AuxiliarCtas, AuxiliarFolios,
+        [XmlIgnore] Xml = XML
     }
 
     /// <summary>State of a long process (reindex, backup, restore, ...).</summary>
@@ -64,12 +102,12 @@ namespace DSLCommon
 
     public enum NoPaymentStatus
     {
-        S
+        Sí, No
     }
 
     public enum MetadataStatus
     {
-        none, locked
+        none, locked, Locked, Avaliable, LOCKED, UNLOCKED
     }
 
     /// <summary>Status of a certificate in the SAT's list of certificates.</summary>

@@ -37,8 +37,14 @@ namespace DSLCommon
             }
         }
 
+        /// <summary>A configuration value as the configuration service hands it (an object holding text).</summary>
+        public static string DecodeValue(object value)
+        {
+            return DecodeValue(value as string);
+        }
+
         /// <summary>The Description attribute of an enum value, or its name when it has none.</summary>
-        public static string getDescription(Enum value)
+        public static string getDescription(this Enum value)
         {
             FieldInfo field = value.GetType().GetField(value.ToString());
             DescriptionAttribute attribute = field == null ? null : (DescriptionAttribute)Attribute.GetCustomAttribute(field, typeof(DescriptionAttribute));
@@ -172,6 +178,26 @@ namespace DSLCommon
                 case "AuxiliarCtas": return MetadataType.AuxiliarCtas;
                 case "RepAuxFol": return MetadataType.AuxiliarFolios;
                 default: return MetadataType.Other;
+            }
+        }
+
+        /// <summary>Moves the folder to the new path; false (logged) when it cannot.</summary>
+        public static bool renameDirectory(string source, string destination)
+        {
+            try
+            {
+                Directory.Move(source, destination);
+                return true;
+            }
+            catch (IOException ex)
+            {
+                SaciLog.Logger.WriteError("renameDirectory - " + ex.Message);
+                return false;
+            }
+            catch (UnauthorizedAccessException ex)
+            {
+                SaciLog.Logger.WriteError("renameDirectory - " + ex.Message);
+                return false;
             }
         }
 

@@ -78,6 +78,28 @@ namespace TorvoTo.DigitalStorageServices {
         Bancos,
         
         ADD,
+        
+        Associated,
+        
+        OrdenCompra,
+        
+        Recepcion,
+        
+        Traslado,
+        
+        Factura,
+        
+        Recibido,
+        
+        PurchaseOrder,
+        
+        PurchaseBill,
+        
+        SalesOrder,
+        
+        OperationOrder,
+        
+        ASBESTOS,
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1064.2")]
@@ -158,6 +180,14 @@ namespace TorvoTo.DigitalStorageServices {
         LONG,
         
         DOUBLE,
+        
+        AUTODETECT,
+        
+        NUMERIC,
+        
+        Numeric,
+        
+        RelevanceDescending,
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1064.2")]
@@ -188,6 +218,38 @@ namespace TorvoTo.DigitalStorageServices {
         PagosRecibidos,
         
         PagosEmitidos,
+        
+        Almacenados,
+        
+        OtrosDocumentos,
+        
+        IncomeInvoice,
+        
+        OutcomeInvoice,
+        
+        OtherDocs,
+        
+        ElectronicAccounting,
+        
+        BalanceSheet,
+        
+        IncomeRetention,
+        
+        OutcomeRetention,
+        
+        PaymentIncome,
+        
+        PaymentOutcome,
+        
+        RetencionesRecibidos,
+        
+        RetencionesEmitidos,
+        
+        DocsRecibidos,
+        
+        ViewAll,
+        
+        EDocumentsSentToERPSuppliers,
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1064.2")]
@@ -226,12 +288,64 @@ namespace TorvoTo.DigitalStorageServices {
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
     public enum SearcherParamType {
+        
+        ParamDocumentCode,
+        
+        Multiple,
+        
+        HASHASTRING,
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1064.2")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    public enum CertificateInfoActualCSDStatus {
+        
+        CSDNoDefinido,
+        
+        activo,
+        
+        CSDVencido,
+        
+        CSDInvalido,
+        
+        Certificado_indeterminado,
+        
+        Certificado_Revocado_o_Caduco,
+        
+        Certificado_no_emitido_por_el_SAT,
+        
+        Valid,
+        
+        Invalid,
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1064.2")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    public enum CertificateSATType {
+        
+        activo,
+        
+        revocado,
+        
+        A1_FIEL,
+        
+        A1_FIEL_SellosPendienteRevocar,
+        
+        SelloCFD,
+        
+        ManejadorDeSolicitud,
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1064.2")]
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
     public enum ExportDocumentDSLDocumentType {
+        
+        ZIP,
+        
+        ExcelXLSXFormat,
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1064.2")]
@@ -883,7 +997,7 @@ namespace TorvoTo.DigitalStorageServices {
         
         private string GuidField;
         
-        private MetadataDocumentRef[] ReferenceField;
+        private MetadataDocumentRef ReferenceField;
         
         public string Guid {
             get {
@@ -894,7 +1008,7 @@ namespace TorvoTo.DigitalStorageServices {
             }
         }
         
-        public MetadataDocumentRef[] Reference {
+        public MetadataDocumentRef Reference {
             get {
                 return this.ReferenceField;
             }
@@ -974,6 +1088,20 @@ namespace TorvoTo.DigitalStorageServices {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
     public partial class CertificateInfo {
+        
+        public string SerialNumber { get; set; }
+        
+        public string SubjectName { get; set; }
+        
+        public string IssuerName { get; set; }
+        
+        public System.DateTime NotBefore { get; set; }
+        
+        public System.DateTime NotAfter { get; set; }
+        
+        public bool IsTestingCertificate { get; set; }
+        
+        public CertificateInfoActualCSDStatus ActualCSDStatus { get; set; }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1064.2")]
@@ -982,6 +1110,72 @@ namespace TorvoTo.DigitalStorageServices {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
     public partial class AdditionalNominas {
+        
+        private string periodField;
+        
+        private System.DateTime startPeriodDateField;
+        
+        private System.DateTime endPeriodDateField;
+        
+        private int yearField;
+        
+        private decimal totalPayrollField;
+        
+        private string salaryTypeField;
+        
+        public string Period {
+            get {
+                return this.periodField;
+            }
+            set {
+                this.periodField = value;
+            }
+        }
+        
+        public System.DateTime StartPeriodDate {
+            get {
+                return this.startPeriodDateField;
+            }
+            set {
+                this.startPeriodDateField = value;
+            }
+        }
+        
+        public System.DateTime EndPeriodDate {
+            get {
+                return this.endPeriodDateField;
+            }
+            set {
+                this.endPeriodDateField = value;
+            }
+        }
+        
+        public int Year {
+            get {
+                return this.yearField;
+            }
+            set {
+                this.yearField = value;
+            }
+        }
+        
+        public decimal TotalPayroll {
+            get {
+                return this.totalPayrollField;
+            }
+            set {
+                this.totalPayrollField = value;
+            }
+        }
+        
+        public string SalaryType {
+            get {
+                return this.salaryTypeField;
+            }
+            set {
+                this.salaryTypeField = value;
+            }
+        }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1064.2")]
@@ -990,6 +1184,10 @@ namespace TorvoTo.DigitalStorageServices {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
     public partial class ValidatePublicCerResponse {
+        
+        public CertificadoPublico CertificadoPublico { get; set; }
+        
+        public bool isInDSLPublicCertificate { get; set; }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1064.2")]
@@ -998,6 +1196,12 @@ namespace TorvoTo.DigitalStorageServices {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
     public partial class StorageBasicInfo {
+        
+        public string guidIndex { get; set; }
+        
+        public string aliasIndex { get; set; }
+        
+        public string RFC { get; set; }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1064.2")]
@@ -1030,6 +1234,32 @@ namespace TorvoTo.DigitalStorageServices {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
     public partial class ListHeadersPublicCert {
+        
+        public int TotalRows { get; set; }
+        
+        public int FromRow { get; set; }
+        
+        public int ToRow { get; set; }
+        
+        public HeaderPublicCert[] HeadersPublicCert { get; set; }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1064.2")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    public partial class HeaderPublicCert {
+        
+        public string SerialNumber { get; set; }
+        
+        public string RFC { get; set; }
+        
+        public System.DateTime StartDate { get; set; }
+        
+        public System.DateTime EndDate { get; set; }
+        
+        public bool IsTestingCertificate { get; set; }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1064.2")]
@@ -1038,6 +1268,14 @@ namespace TorvoTo.DigitalStorageServices {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
     public partial class CertificadoPublico {
+        
+        public CertificateInfo CertificateInf { get; set; }
+        
+        public string LlavePublica { get; set; }
+        
+        public CertificateSATType CertificateSATType { get; set; }
+        
+        public string Version { get; set; }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1064.2")]

@@ -166,6 +166,10 @@ namespace TorvoTo.DigitalStorageServices {
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
         string GetXMLDocument(string guidSession, string guidDocument);
         
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IDigitalStorage/GetXMLString", ReplyAction="http://tempuri.org/IDigitalStorage/GetXMLStringResponse")]
+        [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
+        string GetXMLString(string guidDSL, string guidDocument);
+        
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IDigitalStorage/GetComprobanteCFDIByUUID", ReplyAction="http://tempuri.org/IDigitalStorage/GetComprobanteCFDIByUUIDResponse")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
         TorvoTo.DigitalStorageServices.Comprobante GetComprobanteCFDIByUUID(string guidSession, string uuidDocument);
@@ -217,6 +221,10 @@ namespace TorvoTo.DigitalStorageServices {
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IDigitalStorage/DeleteDocumentsCFDI", ReplyAction="http://tempuri.org/IDigitalStorage/DeleteDocumentsCFDIResponse")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
         string DeleteDocumentsCFDI(string guidSession, string[] listado);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IDigitalStorage/ValidateDeleteDocumentsCFDI", ReplyAction="http://tempuri.org/IDigitalStorage/ValidateDeleteDocumentsCFDIResponse")]
+        [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
+        string[] ValidateDeleteDocumentsCFDI(string guidSession, string[] listado);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IDigitalStorage/RemoveMetadataApp", ReplyAction="http://tempuri.org/IDigitalStorage/RemoveMetadataAppResponse")]
         [System.ServiceModel.XmlSerializerFormatAttribute(Style=System.ServiceModel.OperationFormatStyle.Rpc, SupportFaults=true)]
@@ -321,6 +329,10 @@ namespace TorvoTo.DigitalStorageServices {
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IDigitalStorage/DeleteFile", ReplyAction="http://tempuri.org/IDigitalStorage/DeleteFileResponse")]
         [System.ServiceModel.XmlSerializerFormatAttribute(Style=System.ServiceModel.OperationFormatStyle.Rpc, SupportFaults=true)]
         bool DeleteFile(string indexName, string keyword, bool deleleFile);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IDigitalStorage/UpdateFileToStamp", ReplyAction="http://tempuri.org/IDigitalStorage/UpdateFileToStampResponse")]
+        [System.ServiceModel.XmlSerializerFormatAttribute(Style=System.ServiceModel.OperationFormatStyle.Rpc, SupportFaults=true)]
+        bool UpdateFileToStamp(string indexName, string keyword, string newfileName, string newStreamFileBase64);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IDigitalStorage/UpdateFile", ReplyAction="http://tempuri.org/IDigitalStorage/UpdateFileResponse")]
         [System.ServiceModel.XmlSerializerFormatAttribute(Style=System.ServiceModel.OperationFormatStyle.Rpc, SupportFaults=true)]

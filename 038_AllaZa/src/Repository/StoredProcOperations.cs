@@ -20,6 +20,9 @@ using DSLCommon.Parameters;
 using System.Collections;
 using DSLCommon.Base;
 using DatabaseType = AllaZa.SQLQM.DatabaseType;
+using MetadataParameter = DSLCommon.Parameters.MetadataParameter;
+using AllaZa.Repository.Entities;
+using DocumentType = ContentManager.DocumentType;
 namespace AllaZa.Repository
 {
     /// <summary>

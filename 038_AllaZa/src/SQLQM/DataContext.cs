@@ -24,7 +24,6 @@ using DSLCommon.ErrorHandling;
 using DSLCommon;
 using DSLCommon.SQLStorage;
 using DSLCommon.SQLStorage.Entities;
-using DSLCommon.Logging;
 
 namespace AllaZa.SQLQM {
   public class DataContext {
@@ -381,7 +380,7 @@ namespace AllaZa.SQLQM {
     private string getDatabaseByType(DatabaseType dbType) {
 
       DbConnectionString connector = DSLCommon.SQLStorage.ProviderConnectionString.getConnectionStringCompany(_guidEmpresa);
-      return dbType == DatabaseType.Metadata? connector.documentMetadata : connector.otherMetadata;
+      return dbType == DatabaseType.DOCUMENT ? connector.documentMetadata : connector.otherMetadata;
     }
 
     private IEnumerable<string> getSubStrings(string text, string start, string end) {

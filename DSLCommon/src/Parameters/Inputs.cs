@@ -86,7 +86,7 @@ namespace DSLCommon.Parameters
     public class InputDataReference
     {
         public string guid { get; set; }
-        public string association { get; set; }
+        public List<string> association { get; set; }
         public string applicationtype { get; set; }
         public string tipodoc { get; set; }
         public string fecha { get; set; }
@@ -106,11 +106,11 @@ namespace DSLCommon.Parameters
         public object value { get; set; }
     }
 
-    /// <summary>The metadata values of one group of a document.</summary>
+    /// <summary>One metadata value of a document: the dictionary tag and its value ({"Field":..,"Value":..}, as 055 sends them).</summary>
     public class MetadataParameter
     {
-        public string id { get; set; }
-        public List<MetadataValue> data { get; set; }
+        public string Field { get; set; }
+        public string Value { get; set; }
     }
 
     public class InputArrayMetadata
@@ -132,7 +132,14 @@ namespace DSLCommon.Parameters
 
     public class InputArrayValidationRule
     {
-        public Dictionary<string, string> data { get; set; }
+        public List<InputValidationRule> data { get; set; }
+    }
+
+    /// <summary>A validation rule of the "Fiscal" configuration to switch on or off.</summary>
+    public class InputValidationRule
+    {
+        public string id { get; set; }
+        public bool value { get; set; }
     }
 
     /// <summary>An attachment of a mail, its content in Base64.</summary>
@@ -140,6 +147,8 @@ namespace DSLCommon.Parameters
     {
         public string fileName { get; set; }
         public string content { get; set; }
+        /// <summary>The file's bytes in base 64, as the mail providers (061) attach them.</summary>
+        public string fileContentB64 { get; set; }
     }
 
     /// <summary>The account that sends a mail.</summary>
@@ -151,6 +160,8 @@ namespace DSLCommon.Parameters
         public string password { get; set; }
         public bool enableSsl { get; set; }
         public bool isOauth { get; set; }
+        /// <summary>The OAuth2 access token used when isOauth is set.</summary>
+        public string token { get; set; }
     }
 
     /// <summary>A mail to send: addresses, subject, body and attachments.</summary>
