@@ -10,7 +10,7 @@ namespace BackEnd.Tests.RALTENORUtils
     public class SignClientTests
     {
         // Runs in an application domain that reads 067's own settings (RALTENORUtils.dll.config): the
-        // wsHttpBinding_ISign endpoint and URLSignLunaService, which point at the stand-in on 127.0.0.1:8733.
+        // wsHttpBinding_ISign endpoint and URLSignLunaService, pointed at the stand-in on a free loopback port.
         public class Signer : MarshalByRefObject
         {
             public string Sign(string xml) { return new SignatureEnvelope().getSignature(xml); }
@@ -20,13 +20,19 @@ namespace BackEnd.Tests.RALTENORUtils
         public void getSignature_has_the_signing_service_sign_the_prepared_xml()
         {
             const string xml = "<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n<Solicitud Id=\"1\">\r\n  <Dato />\r\n</Solicitud>";
+            var free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            free.Start();
+            string url = "http://127.0.0.1:" + ((System.Net.IPEndPoint)free.LocalEndpoint).Port + "/SignService";
+            free.Stop();
+            string config = Path.GetTempFileName();
+            File.WriteAllText(config, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "RALTENORUtils.dll.config")).Replace("http://127.0.0.1:8733/SignService", url));
             AppDomainSetup setup = new AppDomainSetup
             {
                 ApplicationBase = AppDomain.CurrentDomain.BaseDirectory,
-                ConfigurationFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "RALTENORUtils.dll.config")
+                ConfigurationFile = config
             };
             AppDomain domain = AppDomain.CreateDomain("SignClient", null, setup);
-            using (ServiceHost host = SignServiceStandIn.SignService.Start("http://127.0.0.1:8733/SignService"))
+            using (ServiceHost host = SignServiceStandIn.SignService.Start(url))
             {
                 Signer signer = (Signer)domain.CreateInstanceAndUnwrap(typeof(Signer).Assembly.FullName, typeof(Signer).FullName);
                 byte[] signature = Convert.FromBase64String(signer.Sign(xml));
