@@ -232,7 +232,7 @@ namespace StorageBaseEntities
 
             // Local server time, not UTC.
             _metaDocument.TimeStamp = DateTime.Now;
-            _metaDocument.Type = MetadataType.Accounting;
+            _metaDocument.Type = MetadataType.Polizas;
 
             _metaDocument.GuidDocument = GuidDocument.ToString();
             string strMetaDocument = Serializer.SerializeObject(_metaDocument);

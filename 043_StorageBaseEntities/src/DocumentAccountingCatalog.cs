@@ -212,7 +212,7 @@ namespace StorageBaseEntities
             _metaDocument.TimeStamp = DateTime.Now;
             // This type is what tells the catalog apart from pólizas and from the 1.3 catalog in
             // the index.
-            _metaDocument.Type = MetadataType.AccountingCatalog;
+            _metaDocument.Type = MetadataType.CatalogoCuentas;
 
             _metaDocument.GuidDocument = GuidDocument.ToString();
             string strMetaDocument = Serializer.SerializeObject(_metaDocument);

@@ -11,7 +11,7 @@ using TimeZone = SaciEntities.Sessions.Etc.TimeZone;
 namespace StorageBaseEntities
 {
     /// <summary>
-    /// Version 1.3 chart-of-accounts catalog, stored under MetadataType.AccountingCatalog_1_3 with
+    /// Version 1.3 chart-of-accounts catalog, stored under MetadataType.CatalogoCuentas13 with
     /// the same index flow.
     /// </summary>
     public class DocumentAccountingCatalog_1_3 : MetadataDocument, IDocument
@@ -202,7 +202,7 @@ namespace StorageBaseEntities
 
             _metaDocument.TimeStamp = DateTime.Now;
             // This value must stay distinct so that 1.3 catalogs read back through this class.
-            _metaDocument.Type = MetadataType.AccountingCatalog_1_3;
+            _metaDocument.Type = MetadataType.CatalogoCuentas13;
 
             _metaDocument.GuidDocument = GuidDocument.ToString();
             string strMetaDocument = Serializer.SerializeObject(_metaDocument);

@@ -138,7 +138,7 @@ namespace StorageBaseEntities
         {
             try
             {
-                Document iDDField = new Document { Body = Serializer.GetXMLElement(SerializeDocument()), Compressed = false, Type = DocumentType.Xml };
+                Document iDDField = new Document { Body = Serializer.GetXMLElement(SerializeDocument()), Compressed = false, Type = DocumentType.XML };
                 _metaDocument.Document = Serializer.GetXMLElement(Serializer.SerializeObject(iDDField));
             }
             catch (Exception ex)
@@ -193,7 +193,7 @@ namespace StorageBaseEntities
             _metaDocument.Hash = hash;
             // Local server time, not the document time zone.
             _metaDocument.TimeStamp = DateTime.Now;
-            _metaDocument.Type = MetadataType.Poliza;
+            _metaDocument.Type = MetadataType.Polizas13;
             _metaDocument.GuidDocument = GuidDocument.ToString();
 
             string metadata = Serializer.SerializeObject(_metaDocument);

@@ -98,7 +98,7 @@ namespace StorageBaseEntities
 			try
 			{
 				// Overwrites the metadata body with the current receipt as uncompressed XML.
-				Document iDDField = new Document { Body = Serializer.GetXMLElement(SerializeDocument()), Compressed = false, Type = DocumentType.Xml };
+				Document iDDField = new Document { Body = Serializer.GetXMLElement(SerializeDocument()), Compressed = false, Type = DocumentType.XML };
 				_metaDocument.Document = Serializer.GetXMLElement(Serializer.SerializeObject(iDDField));
 			}
 			catch (Exception ex)

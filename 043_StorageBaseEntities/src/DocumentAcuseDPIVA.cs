@@ -143,7 +143,7 @@ namespace StorageBaseEntities
         {
             try
             {
-                Document iDDField = new Document { Body = Serializer.GetXMLElement(SerializeDocument()), Compressed = false, Type = DocumentType.Xml };
+                Document iDDField = new Document { Body = Serializer.GetXMLElement(SerializeDocument()), Compressed = false, Type = DocumentType.XML };
                 _metaDocument.Document = Serializer.GetXMLElement(Serializer.SerializeObject(iDDField));
             }
             catch (Exception ex)
@@ -182,7 +182,7 @@ namespace StorageBaseEntities
             // is not checked, so the status is always written.
             var valor = MetadataEstatus.Timbrado;
 
-            Document iDDField = new Document { Body = Serializer.GetXMLElement(SerializeDocument()), Compressed = false, Type = DocumentType.Xml };
+            Document iDDField = new Document { Body = Serializer.GetXMLElement(SerializeDocument()), Compressed = false, Type = DocumentType.XML };
             _metaDocument.Document = Serializer.GetXMLElement(Serializer.SerializeObject(iDDField));
 
             valor = status;

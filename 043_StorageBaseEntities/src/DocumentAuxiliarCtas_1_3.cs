@@ -195,7 +195,7 @@ namespace StorageBaseEntities
             _metaDocument.TimeStamp = DateTime.Now;
             // The metadata type marks the entry as version 1.3. This lets it be told apart from
             // entries of the earlier account auxiliary.
-            _metaDocument.Type = MetadataType.AuxiliarCtas_1_3;
+            _metaDocument.Type = MetadataType.AuxiliarCtas13;
             _metaDocument.GuidDocument = GuidDocument.ToString();
             String index = Serializer.SerializeObject(_metaDocument);
             // The lookup uses the quoted "guid:<guid>" phrase. A match means update, no match

@@ -240,7 +240,7 @@ namespace StorageBaseEntities
             _metaDocument.Hash = this.GetHash();
             // Local server time, not UTC.
             _metaDocument.TimeStamp = DateTime.Now;
-            _metaDocument.Type = MetadataType.ReporteAuxiliarFolios;
+            _metaDocument.Type = MetadataType.AuxiliarFolios13;
             _metaDocument.GuidDocument = GuidDocument.ToString();
             // The whole metadata object, not just the report, is serialized. This is the XML that
             // is Base64-encoded and sent to the index as "<guid>.xml".

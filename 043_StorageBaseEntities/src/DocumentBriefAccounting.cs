@@ -7,7 +7,7 @@ namespace StorageBaseEntities
 {
     /// <summary>
     /// Storage entity for the trial balance, version 1.1. It follows the same load, validate and
-    /// index cycle as the other report entities, stored under MetadataType.BalanceContable.
+    /// index cycle as the other report entities, stored under MetadataType.Balanza.
     /// </summary>
     public class DocumentBriefAccounting : MetadataDocument, IDocument
     {
@@ -245,7 +245,7 @@ namespace StorageBaseEntities
             _metaDocument.Hash = this.GetHash();
             // Local time, not UTC.
             _metaDocument.TimeStamp = DateTime.Now;
-            _metaDocument.Type = MetadataType.BalanceContable;
+            _metaDocument.Type = MetadataType.Balanza;
             _metaDocument.GuidDocument = GuidDocument.ToString();
             var xmlDoc = DSLCommon.Serializer.SerializeObject(_metaDocument);
 

@@ -7,7 +7,7 @@ namespace StorageBaseEntities
 { 
     /// <summary>
     /// Storage entity for the trial balance, version 1.3, stored under
-    /// MetadataType.BalanceContable13. It keeps the typed BalanzaSACI_1_3 report in step with the
+    /// MetadataType.Balanza13. It keeps the typed BalanzaSACI_1_3 report in step with the
     /// metadata held by the base class.
     /// </summary>
     public class DocumentBriefAccounting_1_3 : MetadataDocument, IDocument
@@ -232,7 +232,7 @@ namespace StorageBaseEntities
             _metaDocument.Hash = this.GetHash();
             // Local server time.
             _metaDocument.TimeStamp = DateTime.Now;
-            _metaDocument.Type = MetadataType.BalanceContable13;
+            _metaDocument.Type = MetadataType.Balanza13;
             _metaDocument.GuidDocument = GuidDocument.ToString();
             // The full metadata, including the status and accounting params, is what gets
             // Base64-encoded into the index.

@@ -20,13 +20,13 @@ namespace StorageBaseEntities
         {
             this._documents = new Dictionary<MetadataType, Type>();
             this._documents.Add(MetadataType.Acuse, typeof(DocumentAcuse));
-            this._documents.Add(MetadataType.CBB, typeof(DocumentCertificate));
+            this._documents.Add(MetadataType.Certificate, typeof(DocumentCertificate));
             this._documents.Add(MetadataType.CFD, typeof(DocumentCFD));
             this._documents.Add(MetadataType.CFDI, typeof(DocumentCFDI));
-            this._documents.Add(MetadataType.MetaData, typeof(DocumentMetaData));
-            this._documents.Add(MetadataType.AccountingCatalog, typeof(DocumentAccountingCatalog));
-            this._documents.Add(MetadataType.BriefAccounting, typeof(DocumentBriefAccounting));
-            this._documents.Add(MetadataType.Accounting, typeof(DocumentAccounting));
+            this._documents.Add(MetadataType.Metadata, typeof(DocumentMetaData));
+            this._documents.Add(MetadataType.CatalogoCuentas, typeof(DocumentAccountingCatalog));
+            this._documents.Add(MetadataType.Balanza, typeof(DocumentBriefAccounting));
+            this._documents.Add(MetadataType.Polizas, typeof(DocumentAccounting));
             this._documents.Add(MetadataType.Retenciones, typeof(DocumentRetenciones));
             // Keys and types cross over here: AuxiliarFolios maps to DocumentAuxiliarCtas, and
             // AuxiliarCtas maps to DocumentAuxiliarFolios.
@@ -34,11 +34,11 @@ namespace StorageBaseEntities
             this._documents.Add(MetadataType.AuxiliarCtas, typeof(DocumentAuxiliarFolios));
             this._documents.Add(MetadataType.DoctoDigital_1_0, typeof(DocumentDoctoDigital_1_0));
             this._documents.Add(MetadataType.AcuseDPIVA, typeof(DocumentAcuseDPIVA));
-            this._documents.Add(MetadataType.AuxiliarCtas_1_3, typeof(DocumentAuxiliarCtas_1_3));
-            this._documents.Add(MetadataType.AuxiliarFolios_1_3, typeof(DocumentAuxiliarFolios_1_3));
-            this._documents.Add(MetadataType.AccountingCatalog_1_3, typeof(DocumentAccountingCatalog_1_3));
-            this._documents.Add(MetadataType.BriefAccounting_1_3, typeof(DocumentBriefAccounting_1_3));
-            this._documents.Add(MetadataType.Accounting_1_3, typeof(DocumentAccounting_1_3));
+            this._documents.Add(MetadataType.AuxiliarCtas13, typeof(DocumentAuxiliarCtas_1_3));
+            this._documents.Add(MetadataType.AuxiliarFolios13, typeof(DocumentAuxiliarFolios_1_3));
+            this._documents.Add(MetadataType.CatalogoCuentas13, typeof(DocumentAccountingCatalog_1_3));
+            this._documents.Add(MetadataType.Balanza13, typeof(DocumentBriefAccounting_1_3));
+            this._documents.Add(MetadataType.Polizas13, typeof(DocumentAccounting_1_3));
         }
 
         public MetadataType GetType

@@ -181,7 +181,7 @@ namespace StorageBaseEntities
                                         {
                                             switch (v.ApplicationType)
                                             {
-                                                case MetadataDocumentRefApplicationType.ComercialNegocios: ((PVAlmacenados)result).Asociacion3 = true; break;
+                                                case MetadataDocumentRefApplicationType.Comercial: ((PVAlmacenados)result).Asociacion3 = true; break;
                                                 case MetadataDocumentRefApplicationType.Contabilidad: ((PVAlmacenados)result).Asociacion1 = true; break;
                                                 case MetadataDocumentRefApplicationType.Bancos: ((PVAlmacenados)result).Asociacion2 = true; break;
                                             }
@@ -263,7 +263,7 @@ namespace StorageBaseEntities
 
                                             switch (v.ApplicationType)
                                             {
-                                                case MetadataDocumentRefApplicationType.ComercialNegocios: ((PVAlmacenados)result).Asociacion3 = true; break;
+                                                case MetadataDocumentRefApplicationType.Comercial: ((PVAlmacenados)result).Asociacion3 = true; break;
                                                 case MetadataDocumentRefApplicationType.Contabilidad: ((PVAlmacenados)result).Asociacion1 = true; break;
                                                 case MetadataDocumentRefApplicationType.Bancos: ((PVAlmacenados)result).Asociacion2 = true; break;
                                             }

@@ -80,7 +80,7 @@ namespace UploadValidations
                 // 7.1
                 switch (cbi.documentType)
                 {
-                    case MetadataType.Comprobante:
+                    case MetadataType.CFDI:
                         // Only versions other than 3.3 and 4.0 are deserialized into Comprobante
                         // from the schema-corrected XML; those two versions are checked straight
                         // from the decoded text.
@@ -273,7 +273,7 @@ namespace UploadValidations
                             if (informacionComprobante.Version.StartsWith("3") ||
                                 informacionComprobante.Version.StartsWith("4"))
                             {
-                                informacionComprobante.documentType = MetadataType.Comprobante;
+                                informacionComprobante.documentType = MetadataType.CFDI;
                             }
                             else if (informacionComprobante.Version.StartsWith("2"))
                             {

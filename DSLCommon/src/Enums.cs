@@ -14,30 +14,15 @@ namespace DSLCommon
         CancelacionFactura33, CancelacionNomina33, CancelacionRetencion33,
         Ninguno, None, other, Nominas, cartificadoPublico, ContPoliza, CatalogAccounting, CatalogAccounting_1_3,
 
-        // Other spellings of the kinds above (066): not written to XML.
-        [XmlIgnore] Comprobante = CFDI,
-        [XmlIgnore] CFDIRETENCIONES = Retenciones,
-        [XmlIgnore] CFDv2_CFDv22 = CFD,
-        [XmlIgnore] Vacio = NA,
-
-        // The names 043 gives the kinds of accounting documents (one per kind: its document factory keys on them).
-        [XmlIgnore] Accounting = Polizas,
-        [XmlIgnore] Accounting_1_3 = Polizas13,
-        [XmlIgnore] Poliza = Polizas13,
-        [XmlIgnore] AccountingCatalog = CatalogoCuentas,
-        [XmlIgnore] AccountingCatalog_1_3 = CatalogoCuentas13,
-        [XmlIgnore] BriefAccounting = Balanza,
-        [XmlIgnore] BalanceContable = Balanza,
-        [XmlIgnore] BriefAccounting_1_3 = Balanza13,
-        [XmlIgnore] BalanceContable13 = Balanza13,
-        [XmlIgnore] AuxiliarCtas_1_3 = AuxiliarCtas13,
-        [XmlIgnore] AuxiliarFolios_1_3 = AuxiliarFolios13,
-        [XmlIgnore] ReporteAuxiliarFolios = AuxiliarFolios13,
-        [XmlIgnore] MetaData = Metadata,
-        [XmlIgnore] CBB = Certificate,
-
         // Kinds of their own: the digital document, the company's own certificates and the other uploads.
-        DoctoDigital_1_0, System, OtherDocuments, OthersComprobanesRetencion, ComprobantesPagoNoEstandarizados, Imagen
+        DoctoDigital_1_0, System, OtherDocuments, OthersComprobanesRetencion, ComprobantesPagoNoEstandarizados, Imagen,
+
+        // The kinds of file that the storage REST services (038) take: XML by the kind of document, binary and raw data.
+        Document, Binary, RawData, Normal, Noaplica, Pdf, PDF_PAGO, XML, XML_INGRESO, XML_EGRESO, XML_TRASLADO, XML_GENERICO,
+        XML_ADDENDA, XML_NOMINA, XML_ACUSE, XML_PAGO, XML_AVISO_RETENCION, XML_PORTE, XML_CARTAPORTE,
+        XML_ESTADO_CUENTA_BANCARIO, XML_COMPROBANTE_ESTADO_CUENTA, ReciboHonorario, Nomina, NominaCambioSalario, NominaPTU,
+        NominaAguinaldo, NominaPlanJubilacion, NominaFonacot, NominaIndeminizacion, NominaJubilacion, NominaReparto,
+        NominaResultanosEjerciciosAnteriores, NominaSeparacion, NominaTiempoExtraordinario, NominaOtrosPagos
     }
 
     /// <summary>Status of a document in its life (created, stamped, ...).</summary>
@@ -65,8 +50,7 @@ namespace DSLCommon
     [XmlType(Namespace = global::DSLCommon.Metadata.XmlNamespace)]
     public enum MetadataDocumentRefApplicationType
     {
-        NA, Comercial, Contabilidad, Bancos, ADD, Associated,
-        [XmlIgnore] ComercialNegocios = Comercial
+        NA, Comercial, Contabilidad, Bancos, ADD, Associated
     }
 
     [Serializable]
@@ -82,8 +66,7 @@ namespace DSLCommon
     public enum DocumentType
     {
         XML, PDF, HTML, Document, Metadata, MetadataV3, certificadopublico,
-        CFDI, Comprobante, Certificado, Accounting, AuxiliarCtas, AuxiliarFolios,
-        [XmlIgnore] Xml = XML
+        CFDI, Comprobante, Certificado, Accounting, AuxiliarCtas, AuxiliarFolios
     }
 
     /// <summary>State of a long process (reindex, backup, restore, ...).</summary>

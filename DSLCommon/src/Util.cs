@@ -17,6 +17,20 @@ namespace DSLCommon
 {
     public static class Util
     {
+        /// <summary>Moves the folder to its new path; false when it can't be moved.</summary>
+        public static bool renameDirectory(string source, string destination)
+        {
+            try
+            {
+                Directory.Move(source, destination);
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
         /// <summary>
         /// A configuration value as the project writes it encrypted (CryptoProvider); a value that
         /// is not such a text is taken as it is.

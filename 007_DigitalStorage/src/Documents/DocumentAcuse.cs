@@ -119,7 +119,7 @@ namespace DigitalStorage.Documents
                 {
                     Body = Serializer.GetXMLElement(SerializeDocument()),
                     Compressed = false,
-                    Type = DocumentType.Xml
+                    Type = DocumentType.XML
                 };
 
                 _metaDocument.Document = Serializer.GetXMLElement(Serializer.SerializeObject<Document>(doc));
@@ -164,7 +164,7 @@ namespace DigitalStorage.Documents
             {
                 Body = Serializer.GetXMLElement(SerializeDocument()),
                 Compressed = false,
-                Type = DocumentType.Xml
+                Type = DocumentType.XML
             };
 
             _metaDocument.Document = Serializer.GetXMLElement(Serializer.SerializeObject<Document>(doc));

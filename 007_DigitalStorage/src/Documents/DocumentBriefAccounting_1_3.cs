@@ -264,7 +264,7 @@ namespace DigitalStorage.Documents
             // server time.
             _metaDocument.Hash = GetHash();
             _metaDocument.TimeStamp = DateTime.Now;
-            _metaDocument.Type = MetadataType.BriefAccounting;
+            _metaDocument.Type = MetadataType.Balanza;
             _metaDocument.GuidDocument = GuidDocument.ToString();
 
             var xmlMetadata = DSLCommon.Serializer.SerializeObject(_metaDocument);

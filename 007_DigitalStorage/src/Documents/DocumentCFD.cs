@@ -123,7 +123,7 @@ namespace DigitalStorage.Documents
                 {
                     Body = Serializer.GetXMLElement(SerializeDocument()),
                     Compressed = false,
-                    Type = DocumentType.Xml
+                    Type = DocumentType.XML
                 };
 
                 // The envelope is serialized and stored as an XmlElement in the metadata;

@@ -122,7 +122,7 @@ namespace AllaZa.Repository
             DataTable dtResults = this.getData(guidDoc, docType);
             // Retention documents keep their UUID in "UUIDRetenciones", but it is still reported
             // under the field name "UUID".
-            string tipoUUID = docType == MetadataType.Retention ? "UUIDRetenciones" : "UUID";
+            string tipoUUID = docType == MetadataType.Retenciones ? "UUIDRetenciones" : "UUID";
 
             if (dtResults.Rows.Count > 0)
             {
@@ -149,7 +149,7 @@ namespace AllaZa.Repository
 
             switch (docType)
             {
-                case MetadataType.Retention:
+                case MetadataType.Retenciones:
                     // Query config as JSON-like text: ATTR lists the columns and COND filters
                     // GuidDocument with operator 0.
                     sqlConfig = @"{'ATTR':['GuidDocument','RFCEmisor','Fecha','UUIDRetenciones'],

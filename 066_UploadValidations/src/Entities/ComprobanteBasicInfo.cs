@@ -21,6 +21,6 @@ namespace UploadValidations.Entities
         public string NoAprobacion = "";
         public string AnoAprobacion = "";
         public Boolean ComplementoRegistroFiscal = false;
-        public MetadataType documentType = MetadataType.CFDv2_CFDv22;
+        public MetadataType documentType = MetadataType.CFD;
     }
 }

@@ -59,7 +59,7 @@ namespace UploadValidations.Utilities
                         else if (version == "2.0")
                             cadenaOriginalXslt = "cadenaoriginal_2_0.xslt";
                         break;
-                    case MetadataType.CFDIRETENCIONES:
+                    case MetadataType.Retenciones:
                         if (version == "2.0")
                             cadenaOriginalXslt = "retenciones_2_0.xslt";
                         else // Version 1.0

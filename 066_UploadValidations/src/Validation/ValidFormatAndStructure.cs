@@ -66,7 +66,7 @@ namespace UploadValidations.Validation
             DateTime dtNew = DateTime.Parse("2012-07-01T00:00:00.0000000Z").ToUniversalTime();
             DateTime dtOld = DateTime.Parse("2012-01-01T00:00:00.0000000Z").ToUniversalTime();
 
-            if ((comprobanteBasicInfo.Version == "3.0" || comprobanteBasicInfo.Version == "2.0") && comprobanteBasicInfo.FechaComprobante.ToUniversalTime() >= dtNew && comprobanteBasicInfo.documentType != MetadataType.Vacio)
+            if ((comprobanteBasicInfo.Version == "3.0" || comprobanteBasicInfo.Version == "2.0") && comprobanteBasicInfo.FechaComprobante.ToUniversalTime() >= dtNew && comprobanteBasicInfo.documentType != MetadataType.NA)
             {
                 resultadoTemp.Add(new ValidationItemResult()
                 {
@@ -76,7 +76,7 @@ namespace UploadValidations.Validation
                     descriptionResult = TypeValidationResult.Error.ToString()
                 });
             }
-            else if ((comprobanteBasicInfo.Version == "3.2" || comprobanteBasicInfo.Version == "2.2") && comprobanteBasicInfo.FechaComprobante < dtOld && comprobanteBasicInfo.documentType != MetadataType.Vacio)
+            else if ((comprobanteBasicInfo.Version == "3.2" || comprobanteBasicInfo.Version == "2.2") && comprobanteBasicInfo.FechaComprobante < dtOld && comprobanteBasicInfo.documentType != MetadataType.NA)
             {
                 resultadoTemp.Add(new ValidationItemResult()
                 {

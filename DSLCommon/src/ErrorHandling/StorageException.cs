@@ -22,6 +22,19 @@ namespace DSLCommon.ErrorHandling
         {
             this.details = details;
         }
+
+        /// <summary>An error of the request: the body carries the code and the message.</summary>
+        public StorageException(string message, ADDERRORCODE code) : this(message, new StorageExceptionMsg
+        {
+            code = code,
+            message = message,
+            cause = message,
+            clientMessage = message,
+            type = StorageErrors.getDescription(AddErrorType.ERROR),
+            category = StorageErrors.getDescription(AddErrorCategory.PETITION)
+        })
+        {
+        }
     }
 
     public static class RestExceptionHandling

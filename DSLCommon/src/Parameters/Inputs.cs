@@ -86,7 +86,8 @@ namespace DSLCommon.Parameters
     public class InputDataReference
     {
         public string guid { get; set; }
-        public string association { get; set; }
+        /// <summary>The guids of the documents to associate.</summary>
+        public List<string> association { get; set; }
         public string applicationtype { get; set; }
         public string tipodoc { get; set; }
         public string fecha { get; set; }
@@ -99,18 +100,11 @@ namespace DSLCommon.Parameters
         public List<InputDataReference> data { get; set; }
     }
 
-    /// <summary>One metadata value of a document, by its tag id.</summary>
-    public class MetadataValue
-    {
-        public string id { get; set; }
-        public object value { get; set; }
-    }
-
-    /// <summary>The metadata values of one group of a document.</summary>
+    /// <summary>One metadata value of a document: the dictionary's tag and its text.</summary>
     public class MetadataParameter
     {
-        public string id { get; set; }
-        public List<MetadataValue> data { get; set; }
+        public string Field { get; set; }
+        public string Value { get; set; }
     }
 
     public class InputArrayMetadata
@@ -132,7 +126,14 @@ namespace DSLCommon.Parameters
 
     public class InputArrayValidationRule
     {
-        public Dictionary<string, string> data { get; set; }
+        public List<InputValidationRule> data { get; set; }
+    }
+
+    /// <summary>A validation rule to set: its id in the rules' section and its value.</summary>
+    public class InputValidationRule
+    {
+        public string id { get; set; }
+        public string value { get; set; }
     }
 
     /// <summary>An attachment of a mail, its content in Base64.</summary>

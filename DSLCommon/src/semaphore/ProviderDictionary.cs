@@ -9,6 +9,15 @@ namespace DSLCommon.semaphore
     /// publishes its status ("done|total|percent|||error") under its guid; the monitors read the
     /// entries as "guid|status" joined with ';'.
     /// </summary>
+    /// <summary>A running process: its guid, kind (number and name) and published status.</summary>
+    public class ExclusiveProcess
+    {
+        public string guidProcess { get; set; }
+        public int processId { get; set; }
+        public string process { get; set; }
+        public string description { get; set; }
+    }
+
     public static class ProviderDictionary
     {
         private class Entry
@@ -42,13 +51,14 @@ namespace DSLCommon.semaphore
             }
         }
 
-        /// <summary>The status of one process, or an empty string when it published none.</summary>
-        public static string getExclusiveProcess(string guidProcess)
+        /// <summary>The process that runs for the company (the key it was taken under, in lower case), or null when none runs.</summary>
+        public static ExclusiveProcess getExclusiveProcess(string company)
         {
             lock (sync)
             {
-                Entry entry;
-                return processes.TryGetValue(guidProcess ?? string.Empty, out entry) ? entry.Value : string.Empty;
+                return processes.Where(p => string.Equals(p.Value.Company, company, StringComparison.OrdinalIgnoreCase) && IsRunning(p.Value.Value))
+                    .Select(p => new ExclusiveProcess { guidProcess = p.Key, processId = (int)p.Value.Process, process = p.Value.Process.ToString(), description = p.Value.Value })
+                    .FirstOrDefault();
             }
         }
 
@@ -71,13 +81,19 @@ namespace DSLCommon.semaphore
         /// Refuses as the two-argument form does, then marks the process guidProcess as running
         /// for the company until its owner publishes its end with setValueDictionaryProcess.
         /// </summary>
-        public static void canProcessProviderException(string company, ProviderProcess process, string guidProcess, ProviderADD add = ProviderADD.NORMAL)
+        public static void canProcessProviderException(string company, ProviderProcess process, string guidProcess, ProviderADD add = ProviderADD.NORMAL, string detail = null)
         {
             lock (sync)
             {
                 canProcessProviderException(company, process);
                 processes[guidProcess ?? string.Empty] = new Entry { Company = company, Process = process, Value = "0|0|0|||" };
             }
+        }
+
+        /// <summary>Refuses as the two-argument form does.</summary>
+        public static void canProcessProviderException(string company, ProviderProcess process, ProviderADD add)
+        {
+            canProcessProviderException(company, process);
         }
 
         /// <summary>True when no process of the company is running.</summary>

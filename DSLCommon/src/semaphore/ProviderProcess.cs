@@ -11,9 +11,9 @@ namespace DSLCommon.semaphore
         indexAddDocumento, indexDeleteTransaction, mergeempresasprocess, retoreFSContent, retoreFSStorage
     }
 
-    /// <summary>How a document reaches the storage (ProviderADD.NotAdd: kept out of the ADD's document index).</summary>
+    /// <summary>Where a process acts on the storage (ProviderADD.NotAdd: kept out of the ADD's document index).</summary>
     public enum ProviderADD
     {
-        NORMAL, NotAdd, SQL
+        NORMAL, NotAdd, SQL, MAIN, PRODUCTION, Database, Index, allValues, No, Sum
     }
 }

@@ -32,7 +32,7 @@ namespace BackEnd.Tests.UploadValidations
         {
             public string CadenaOriginal(string xml)
             {
-                return ComprobanteXML.GetCadenaOriginal(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Schemas") + "/", xml, "4.0", MetadataType.Comprobante);
+                return ComprobanteXML.GetCadenaOriginal(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Schemas") + "/", xml, "4.0", MetadataType.CFDI);
             }
 
             /// <summary>Validate, then compareWithRules as the storage service runs them: IsValid, then code=result per item.</summary>
