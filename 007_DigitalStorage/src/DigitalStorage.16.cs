@@ -7,8 +7,6 @@ using Indexer.Interface.Search;
 using SaciLog;
 using UtilsCryptography;
 using DSLCommon;
-using DSLCommon.MailDSL;
-using DSLCommon.ReferenceDSLCompany;
 using SaciLog.Formatters;
 
 namespace DigitalStorage {

@@ -12,7 +12,6 @@ using System.IO.Compression;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
-using Validator.Validation;
 
 
 namespace DigitalStorage

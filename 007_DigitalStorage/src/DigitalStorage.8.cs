@@ -1,5 +1,4 @@
 using DSLCommon;
-using DSLCommon.DataContracts;
 using DSLCommon.semaphore;
 using FactoryStorage;
 using SaciLog;
@@ -10,7 +9,6 @@ using StorageBaseEntities.Persistent.EFP;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Runtime.CompilerServices;
-using UtilsExtensions.String;
 using StorageTypeList = MongoStorage.StorageTypeList;
 
 namespace DigitalStorage

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using DigitalStorageServices.entities;
 using SaciLog;
 using DSLCommon;
-using DSLCommon.services;
 using DSLCommon.semaphore;
 
 namespace DigitalStorage

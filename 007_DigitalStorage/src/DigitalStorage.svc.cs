@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using DSLCommon;
 using DSLCommon.CFD;
 using DSLCommon.CFDI;
-using DSLCommon.Logger;
-using DSLCommon.Logs;
 
 
 namespace DigitalStorage

@@ -7,7 +7,6 @@ using TorvoTo.Ged.ServerReferences;
 using System;
 using System.Collections.Concurrent;
 using System.ServiceModel;
-using Validator.Validator;
 using Ionic.Zip;
 using System.Data.SqlServerCe;
 using Microsoft.CSharp.RuntimeBinder;

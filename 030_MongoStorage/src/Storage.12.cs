@@ -5,14 +5,10 @@ using System.Xml.XPath;
 using StorageBaseEntities;
 using System.Runtime.InteropServices;
 using DSLCommon;
-using DSLCommon.DigitalStorageRepository;
-using DSLCommon.DigitalStorageRepository.Bus;
 using TorvoTo;
 using DSLCommon.Utilities;
 using System.Reflection;
 using StorageInterface;
-using DSLCommon.MetadataToolsClasses;
-using DSLCommon.BigFileIOExtensions;
 using SaciEntities.Sessions.Etc;
 using SaciEntities.Security;
 

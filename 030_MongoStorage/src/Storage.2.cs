@@ -12,7 +12,6 @@ using DigitalStorageRepository.Parameters.Metadata;
 using System.Collections.Generic;
 using Newtonsoft.Json;
 using DSLCommon.Add;
-using DSLCommon.Security;
 using DSLCommon.Utilities;
 using DSLCommon.Reindexer;
 using UtilsExtensions;

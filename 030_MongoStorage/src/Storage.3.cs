@@ -12,13 +12,11 @@ using Traceability = SaciLog.Logger;
 using IndexRepository;
 using NsDigitalStorageEntities = DigitalStorageEntities;
 using NsReportACTS = ReportACTSEntities;
-using NsBetaCFDI= DSLCommon.Beta.Review.CFDI;
 using StorageBaseEntities;
 using DSLCommon;
 using Ns = DigitalStorageRepository;
 using System.Data.SqlClient;
 using DSLCommon.Utilities;
-using DSLCommon.Beta.Review;
 
 namespace MongoStorage
 {

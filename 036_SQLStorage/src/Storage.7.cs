@@ -1,7 +1,6 @@
 using DSLCommon;
 using DSLCommon.semaphore;
 using DSLCommon.Utilities;
-using EVVIMEX.UtilsExtensions;
 using AllaZa.Repository;
 using SaciEntities.Sessions;
 using SaciEntities.Sessions.Etc;

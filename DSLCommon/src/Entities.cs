@@ -177,3 +177,14 @@ namespace DSLCommon.Entities
         public bool forceTypeExp { get; set; }
     }
 }
+
+namespace DSLCommon
+{
+    /// <summary>A document handed to the SQL storage as it is: its XML and its kind (CFD, CFDI, ...).</summary>
+    [Serializable]
+    public class Documento
+    {
+        public string FileContent { get; set; }
+        public string Type { get; set; }
+    }
+}

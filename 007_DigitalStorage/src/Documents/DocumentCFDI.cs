@@ -5,7 +5,6 @@ using DSLCommon;
 using DSLCommon.Interface;
 using DSLCommon.CFDI;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
-using DSLCommon.Nomina;
 
 namespace DigitalStorage.Documents
 {

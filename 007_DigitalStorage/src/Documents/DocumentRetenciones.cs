@@ -9,7 +9,6 @@ using System.Diagnostics;
 using DSLCommon.CFDI;
 using DSLCommon.Interface;
 using SaciEntities.Sessions.Etc;
-using DSLCommon.Additional;
 using DigitalStorage.Interface;
 using TimeZone = SaciEntities.Sessions.Etc.TimeZone;
 

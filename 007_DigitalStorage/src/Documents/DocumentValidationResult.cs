@@ -1,10 +1,8 @@
 using System;
-using DSLCommon.Validator;
 using System.Linq;
 using DSLCommon;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 
-using DSLCommon.Models;
 using System.IO;
 using Utils.CSharp;
 using DSLCommon.CFDI;

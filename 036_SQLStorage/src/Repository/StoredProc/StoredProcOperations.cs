@@ -14,11 +14,9 @@ using DigitalStorageRepository.Parameters.StoredProc;
 using DSLCommon.Entities;
 using DSLCommon;
 using StorageBaseEntities;
-using UtilsExtensions.Utils;
 using System.IO;
 using DigitalStorage.SQL.QM.Paramerters;
 using DigitalStorage.SQL.QM;
-using DocumentPublicCertificate = DSLCommon.DocumentPublicCertificate;
 using BackupStorage;
 
 namespace SQLStorage.Repository.StoredProc
