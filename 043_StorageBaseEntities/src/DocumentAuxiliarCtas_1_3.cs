@@ -6,7 +6,6 @@ using System.Diagnostics;
 using System.Linq;
 using System.Text;
 using SaciEntities.Sessions.Etc;
-using DSLCommon.Enums;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 using Validator;
 

@@ -1,7 +1,6 @@
 using System;
 using DSL.Common.Logical.DocumentStatus;
 using DSLCommon;
-using DSLCommon.Const;
 using DSLCommon.Interface;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 using StorageBaseEntities.Base;
