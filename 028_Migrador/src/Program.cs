@@ -1,3 +1,4 @@
+using DSLCommon.ErrorHandling;
 using ContentManager.Common;
 using DSLCommon;
 using System;

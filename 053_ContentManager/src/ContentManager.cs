@@ -1,3 +1,4 @@
+using DSLCommon.ErrorHandling;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -26,12 +27,12 @@ namespace ContentManager
             // Only the empty string is rejected here; a null identifier never reaches this branch
             // because calling Equals on it throws first.
             if (guidCompany.Equals("")) {
-                Common.LoggerMessage<ContentManager>.loggerError
+                LoggerMessage<ContentManager>.loggerError
                   (MethodBase.GetCurrentMethod().Name, "No viene especificado un GUID de la empresa", this);
                 return false;
             }
             if (guidDoc.Equals("")) {
-                Common.LoggerMessage<ContentManager>.loggerError
+                LoggerMessage<ContentManager>.loggerError
                    (MethodBase.GetCurrentMethod().Name, "No viene especificado un GUID del documento", this);
                 return false;
             }
@@ -53,7 +54,7 @@ namespace ContentManager
         {
             if (guidCompany.Equals(""))
             {
-                Common.LoggerMessage<ContentManager>.loggerError
+                LoggerMessage<ContentManager>.loggerError
                   (MethodBase.GetCurrentMethod().Name, "No viene especificado un GUID de la empresa", this);
                 return null;
             }
@@ -61,14 +62,14 @@ namespace ContentManager
             // check gives, not with an empty list.
             if (guidDocs.Count == 0)
             {
-                Common.LoggerMessage<ContentManager>.loggerError
+                LoggerMessage<ContentManager>.loggerError
                    (MethodBase.GetCurrentMethod().Name, "No vienen especificados los documentos a recuperar", this);
                 return null;
             }
             // The cap is inclusive: 100 documents pass, and 101 or more are refused with null.
             if (!(guidDocs.Count() < 101))
             {
-                Common.LoggerMessage<ContentManager>.loggerError
+                LoggerMessage<ContentManager>.loggerError
                   (MethodBase.GetCurrentMethod().Name, "Se ha excedido el numero maximo de documentos que se pueden obtener", this);
                 return null;
             }
@@ -91,13 +92,13 @@ namespace ContentManager
         {
             if (guidCompany.Equals(""))
             {
-                Common.LoggerMessage<ContentManager>.loggerError
+                LoggerMessage<ContentManager>.loggerError
                   (MethodBase.GetCurrentMethod().Name, "No viene especificado un GUID de la empresa", this);
                 return false;
             }
             if (guidDoc.Equals(""))
             {
-                Common.LoggerMessage<ContentManager>.loggerError
+                LoggerMessage<ContentManager>.loggerError
                    (MethodBase.GetCurrentMethod().Name, "No viene especificado un GUID del documento", this);
                 return false;
             }
@@ -105,7 +106,7 @@ namespace ContentManager
             // content stream are required.
             if (content == null)
             {
-                Common.LoggerMessage<ContentManager>.loggerError
+                LoggerMessage<ContentManager>.loggerError
                    (MethodBase.GetCurrentMethod().Name, "El contenido del documento es nulo", this);
                 return false;
             }
@@ -123,12 +124,12 @@ namespace ContentManager
             // This method returns nothing, so a refused request is only visible in the log.
             if (guidCompany.Equals(""))
             {
-                Common.LoggerMessage<ContentManager>.loggerError
+                LoggerMessage<ContentManager>.loggerError
                    (MethodBase.GetCurrentMethod().Name, "No viene especificado un GUID de la empresa", this);
                 return;
             }
             if (documents.Count == 0) {
-                Common.LoggerMessage<ContentManager>.loggerError
+                LoggerMessage<ContentManager>.loggerError
                    (MethodBase.GetCurrentMethod().Name, "Se debe especificar los documentos a guardar", this);
                 return;
             }
@@ -136,7 +137,7 @@ namespace ContentManager
             // allows.
             if (!(documents.Count() < 100))
             {
-                Common.LoggerMessage<ContentManager>.loggerError
+                LoggerMessage<ContentManager>.loggerError
                   (MethodBase.GetCurrentMethod().Name, "Se ha excedido el numero maximo de documentos que se pueden procesar", this);
                 return;
             }

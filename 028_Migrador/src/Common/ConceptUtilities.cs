@@ -1,3 +1,4 @@
+using DSLCommon.ErrorHandling;
 using Migrador.Database;
 using System;
 using System.Reflection;

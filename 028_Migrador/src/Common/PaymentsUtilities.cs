@@ -1,3 +1,4 @@
+using DSLCommon.ErrorHandling;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;

@@ -1,3 +1,4 @@
+using DSLCommon.ErrorHandling;
 using DSLCommon.SQLStorage;
 using System.Reflection;
 

@@ -1,3 +1,4 @@
+using DSLCommon.ErrorHandling;
 using System;
 using System.Collections.Generic;
 using System.IO;

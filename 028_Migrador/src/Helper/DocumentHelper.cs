@@ -1,3 +1,4 @@
+using DSLCommon.ErrorHandling;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -72,7 +73,7 @@ namespace Migrador.Helper {
                     return results;
                 }
             } catch(Exception ex) {
-                ContentManager.Common.LoggerMessage<DocumentHelper>.loggerCritical(MethodBase.GetCurrentMethod().Name, ex.Message, this);
+                LoggerMessage<DocumentHelper>.loggerCritical(MethodBase.GetCurrentMethod().Name, ex.Message, this);
                 return results;
             }
         } 
@@ -134,7 +135,7 @@ namespace Migrador.Helper {
             }
             catch (Exception ex)
             {
-                ContentManager.Common.LoggerMessage<DocumentHelper>.loggerCritical(MethodBase.GetCurrentMethod().Name, ex.Message, this);
+                LoggerMessage<DocumentHelper>.loggerCritical(MethodBase.GetCurrentMethod().Name, ex.Message, this);
                 return null;
             }            
         }

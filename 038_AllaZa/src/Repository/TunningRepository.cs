@@ -1,4 +1,5 @@
 using ContentManager.Common;
+using DSLCommon.ErrorHandling;
 using DSLCommon.semaphore;
 using AllaZa.SQLQM;
 using System;
