@@ -41,15 +41,24 @@ namespace DSLCommon.SQLStorage
     /// <summary>Connection strings to the SQL Server of the storage, from the AppSettings DBServerName, DBUserName and DBPassword.</summary>
     public static class SqlConnector
     {
+        /// <summary>With no user the server is reached with the Windows account (integrated security).</summary>
         public static string getConnectionString(string database)
         {
+            string user = Util.DecodeValue(ConfigurationManager.AppSettings["DBUserName"]);
             SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder
             {
                 DataSource = Util.DecodeValue(ConfigurationManager.AppSettings["DBServerName"]),
-                UserID = Util.DecodeValue(ConfigurationManager.AppSettings["DBUserName"]),
-                Password = Util.DecodeValue(ConfigurationManager.AppSettings["DBPassword"]),
                 InitialCatalog = database
             };
+            if (string.IsNullOrEmpty(user))
+            {
+                builder.IntegratedSecurity = true;
+            }
+            else
+            {
+                builder.UserID = user;
+                builder.Password = Util.DecodeValue(ConfigurationManager.AppSettings["DBPassword"]);
+            }
             return builder.ConnectionString;
         }
 
