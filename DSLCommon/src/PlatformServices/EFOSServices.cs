@@ -1,11 +1,11 @@
-using Newtonsoft.Json;
 using System.Configuration;
 using System.Net;
 using System.Text;
+using Newtonsoft.Json;
 
 namespace DSLCommon.PlatformServices
 {
-    /// <summary>The latest SAT EFOS/EDOS list that the platform publishes: its version, the address of its file and when it was added (yyyy-MM-ddTHH:mm:ssZ).</summary>
+    /// <summary>The latest SAT EFOS/EDOS list that the platform publishes: its version, the address of its JSON file and its date.</summary>
     public class EFOSLastResult
     {
         public string version { get; set; }
@@ -14,26 +14,26 @@ namespace DSLCommon.PlatformServices
     }
 
     /// <summary>
-    /// Client of the platform that publishes the SAT's EFOS/EDOS lists: the AppSetting
-    /// EFOSLastVersionUrl is the address of the JSON of the latest version (EFOSLastResult), whose
-    /// url gives the list itself as JSON.
+    /// Client of the platform service that publishes the SAT's EFOS/EDOS list: getLastVersion asks the address in the
+    /// appSetting "EFOSPlatformService" for the latest version (JSON {version, url, dateAdded}); getLastEfos downloads
+    /// the list's JSON file.
     /// </summary>
     public class EFOSServices
     {
         public EFOSLastResult getLastVersion()
         {
-            return JsonConvert.DeserializeObject<EFOSLastResult>(download(ConfigurationManager.AppSettings["EFOSLastVersionUrl"]));
+            string json = Download(ConfigurationManager.AppSettings["EFOSPlatformService"]);
+            return JsonConvert.DeserializeObject<EFOSLastResult>(json, new JsonSerializerSettings { DateParseHandling = DateParseHandling.None });
         }
 
-        /// <summary>The list of the version published at that address, as JSON text.</summary>
         public string getLastEfos(string url)
         {
-            return download(url);
+            return Download(url);
         }
 
-        private static string download(string url)
+        private static string Download(string url)
         {
-            using (WebClient client = new WebClient() { Encoding = Encoding.UTF8 })
+            using (WebClient client = new WebClient { Encoding = Encoding.UTF8 })
             {
                 return client.DownloadString(url);
             }
