@@ -13,16 +13,16 @@ namespace DSLCommon
         AuxiliarCtas13, AuxiliarFolios13, Balanza13, Polizas13, Pago, Factura33, Nomina33, Retencion33,
         CancelacionFactura33, CancelacionNomina33, CancelacionRetencion33,
         Ninguno, None, other, Nominas, cartificadoPublico, ContPoliza, CatalogAccounting, CatalogAccounting_1_3,
+        // The kinds of document the storage REST service (038) receives and stores.
+        Normal, Retention, Pdf, Noaplica, Binary, RawData, Document, Nomina, NominaCambioSalario, NominaPTU,
+        NominaAguinaldo, NominaPlanJubilacion, NominaFonacot, NominaIndeminizacion, NominaJubilacion, NominaReparto,
+        NominaResultanosEjerciciosAnteriores, NominaSeparacion, NominaTiempoExtraordinario, ReciboHonorario,
+        NominaOtrosPagos, XML, XML_INGRESO, XML_EGRESO, XML_TRASLADO, XML_GENERICO, XML_ADDENDA, XML_NOMINA, XML_ACUSE,
+        XML_PAGO, XML_AVISO_RETENCION, PDF_PAGO, XML_PORTE, XML_CARTAPORTE, XML_ESTADO_CUENTA_BANCARIO,
+        XML_COMPROBANTE_ESTADO_CUENTA,
 
         // Kinds of their own: the digital document, the company's own certificates and the other uploads.
-        DoctoDigital_1_0, System, OtherDocuments, OthersComprobanesRetencion, ComprobantesPagoNoEstandarizados, Imagen,
-
-        // The kinds of file that the storage REST services (038) take: XML by the kind of document, binary and raw data.
-        Document, Binary, RawData, Normal, Noaplica, Pdf, PDF_PAGO, XML, XML_INGRESO, XML_EGRESO, XML_TRASLADO, XML_GENERICO,
-        XML_ADDENDA, XML_NOMINA, XML_ACUSE, XML_PAGO, XML_AVISO_RETENCION, XML_PORTE, XML_CARTAPORTE,
-        XML_ESTADO_CUENTA_BANCARIO, XML_COMPROBANTE_ESTADO_CUENTA, ReciboHonorario, Nomina, NominaCambioSalario, NominaPTU,
-        NominaAguinaldo, NominaPlanJubilacion, NominaFonacot, NominaIndeminizacion, NominaJubilacion, NominaReparto,
-        NominaResultanosEjerciciosAnteriores, NominaSeparacion, NominaTiempoExtraordinario, NominaOtrosPagos
+        DoctoDigital_1_0, System, OtherDocuments, OthersComprobanesRetencion, ComprobantesPagoNoEstandarizados, Imagen
     }
 
     /// <summary>Status of a document in its life (created, stamped, ...).</summary>

@@ -6,7 +6,7 @@ using System.Text.RegularExpressions;
 
 namespace DSLCommon
 {
-    /// <summary>One part of a multipart/form-data body: its field name, file name, content type and bytes.</summary>
+    /// <summary>One file of a multipart/form-data body: its name, content type and bytes.</summary>
     public class MyContent
     {
         public string Name { get; set; }
@@ -14,7 +14,7 @@ namespace DSLCommon
         public string ContentType { get; set; }
         public byte[] Data { get; set; }
 
-        /// <summary>The part's bytes as UTF-8 text.</summary>
+        /// <summary>The bytes read as UTF-8 text.</summary>
         public string StringData
         {
             get { return Data == null ? null : Encoding.UTF8.GetString(Data); }
@@ -22,79 +22,66 @@ namespace DSLCommon
     }
 
     /// <summary>
-    /// Reads a multipart/form-data body (the files the REST services receive). The boundary is the
-    /// body's first line; Success tells whether it held at least one part.
+    /// Reads a multipart/form-data body (the boundary is its first line): one MyContent per part that carries a
+    /// file name. Success is false when the body holds no such part.
     /// </summary>
     public class MultipartParser
     {
+        public bool Success { get; private set; }
+        public List<MyContent> MyContents { get; private set; }
+
         public MultipartParser(Stream stream)
         {
             MyContents = new List<MyContent>();
-            using (MemoryStream buffer = new MemoryStream())
+            byte[] body;
+            using (MemoryStream ms = new MemoryStream())
             {
-                stream.CopyTo(buffer);
-                Parse(buffer.ToArray());
+                stream.CopyTo(ms);
+                body = ms.ToArray();
             }
-            Success = MyContents.Count > 0;
-        }
-
-        public bool Success { get; private set; }
-
-        public List<MyContent> MyContents { get; private set; }
-
-        private void Parse(byte[] body)
-        {
-            int lineEnd = IndexOf(body, Encoding.ASCII.GetBytes("\r\n"), 0);
-            if (lineEnd <= 2)
+            // Latin-1 keeps one char per byte, so offsets in the text are offsets in the bytes.
+            Encoding latin = Encoding.GetEncoding("ISO-8859-1");
+            string text = latin.GetString(body);
+            int lineEnd = text.IndexOf("\r\n", StringComparison.Ordinal);
+            if (lineEnd <= 0 || !text.StartsWith("--", StringComparison.Ordinal))
             {
                 return;
             }
-            byte[] delimiter = Encoding.ASCII.GetBytes("\r\n" + Encoding.ASCII.GetString(body, 0, lineEnd));
-            byte[] headersEnd = Encoding.ASCII.GetBytes("\r\n\r\n");
-            int position = lineEnd;
-            while (position + 2 <= body.Length && body[position] == '\r' && body[position + 1] == '\n')
+            string boundary = "\r\n" + text.Substring(0, lineEnd);
+            int position = lineEnd + 2;
+            while (position < text.Length)
             {
-                int dataStart = IndexOf(body, headersEnd, position);
-                int next = dataStart < 0 ? -1 : IndexOf(body, delimiter, dataStart + headersEnd.Length);
-                if (next < 0)
+                int headersEnd = text.IndexOf("\r\n\r\n", position, StringComparison.Ordinal);
+                int partEnd = text.IndexOf(boundary, position, StringComparison.Ordinal);
+                if (headersEnd < 0 || partEnd < 0 || headersEnd > partEnd)
                 {
-                    return;
+                    break;
                 }
-                string headers = Encoding.UTF8.GetString(body, position + 2, dataStart - position - 2);
-                byte[] data = new byte[next - dataStart - headersEnd.Length];
-                Array.Copy(body, dataStart + headersEnd.Length, data, 0, data.Length);
-                MyContents.Add(new MyContent
+                string headers = text.Substring(position, headersEnd - position);
+                Match fileName = Regex.Match(headers, "filename=\"(?<v>[^\"]*)\"", RegexOptions.IgnoreCase);
+                if (fileName.Success)
                 {
-                    Name = Header(headers, @"\bname=""([^""]*)"""),
-                    FileName = Header(headers, @"\bfilename=""([^""]*)"""),
-                    ContentType = Header(headers, @"Content-Type:\s*([^\r\n]+)"),
-                    Data = data
-                });
-                position = next + delimiter.Length;
+                    int start = headersEnd + 4;
+                    byte[] data = new byte[partEnd - start];
+                    Array.Copy(body, start, data, 0, data.Length);
+                    Match name = Regex.Match(headers, "[^e]name=\"(?<v>[^\"]*)\"", RegexOptions.IgnoreCase);
+                    Match type = Regex.Match(headers, "Content-Type:\\s*(?<v>[^\\r\\n]+)", RegexOptions.IgnoreCase);
+                    MyContents.Add(new MyContent
+                    {
+                        Name = name.Success ? name.Groups["v"].Value : null,
+                        FileName = Path.GetFileName(fileName.Groups["v"].Value),
+                        ContentType = type.Success ? type.Groups["v"].Value.Trim() : null,
+                        Data = data
+                    });
+                }
+                position = partEnd + boundary.Length;
+                if (text.Length >= position + 2 && text.Substring(position, 2) == "--")
+                {
+                    break;
+                }
+                position += 2;
             }
-        }
-
-        private static string Header(string headers, string pattern)
-        {
-            Match match = Regex.Match(headers, pattern, RegexOptions.IgnoreCase);
-            return match.Success ? match.Groups[1].Value.Trim() : null;
-        }
-
-        private static int IndexOf(byte[] source, byte[] value, int start)
-        {
-            for (int i = start; i <= source.Length - value.Length; i++)
-            {
-                int j = 0;
-                while (j < value.Length && source[i + j] == value[j])
-                {
-                    j++;
-                }
-                if (j == value.Length)
-                {
-                    return i;
-                }
-            }
-            return -1;
+            Success = MyContents.Count > 0;
         }
     }
 }

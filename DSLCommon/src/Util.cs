@@ -17,20 +17,6 @@ namespace DSLCommon
 {
     public static class Util
     {
-        /// <summary>Moves the folder to its new path; false when it can't be moved.</summary>
-        public static bool renameDirectory(string source, string destination)
-        {
-            try
-            {
-                Directory.Move(source, destination);
-                return true;
-            }
-            catch (Exception)
-            {
-                return false;
-            }
-        }
-
         /// <summary>
         /// A configuration value as the project writes it encrypted (CryptoProvider); a value that
         /// is not such a text is taken as it is.
@@ -186,6 +172,26 @@ namespace DSLCommon
                 case "AuxiliarCtas": return MetadataType.AuxiliarCtas;
                 case "RepAuxFol": return MetadataType.AuxiliarFolios;
                 default: return MetadataType.Other;
+            }
+        }
+
+        /// <summary>Moves the folder to the new path; false (logged) when it cannot.</summary>
+        public static bool renameDirectory(string source, string destination)
+        {
+            try
+            {
+                Directory.Move(source, destination);
+                return true;
+            }
+            catch (IOException ex)
+            {
+                SaciLog.Logger.WriteError("renameDirectory - " + ex.Message);
+                return false;
+            }
+            catch (UnauthorizedAccessException ex)
+            {
+                SaciLog.Logger.WriteError("renameDirectory - " + ex.Message);
+                return false;
             }
         }
 

@@ -212,6 +212,9 @@ namespace TorvoTo.DigitalStorageServices {
         public string GetXMLDocument(string guidSession, string guidDocument) {
             return base.Channel.GetXMLDocument(guidSession, guidDocument);
         }
+        public string GetXMLString(string guidDSL, string guidDocument) {
+            return base.Channel.GetXMLString(guidDSL, guidDocument);
+        }
         public TorvoTo.DigitalStorageServices.Comprobante GetComprobanteCFDIByUUID(string guidSession, string uuidDocument) {
             return base.Channel.GetComprobanteCFDIByUUID(guidSession, uuidDocument);
         }
@@ -375,6 +378,9 @@ namespace TorvoTo.DigitalStorageServices {
         }
         public bool DeleteFile(string indexName, string keyword, bool deleleFile) {
             return base.Channel.DeleteFile(indexName, keyword, deleleFile);
+        }
+        public bool UpdateFileToStamp(string indexName, string keyword, string newfileName, string newStreamFileBase64) {
+            return base.Channel.UpdateFileToStamp(indexName, keyword, newfileName, newStreamFileBase64);
         }
         public bool UpdateFile(string indexName, string keyword, string newfileName, string newStreamFileBase64) {
             return base.Channel.UpdateFile(indexName, keyword, newfileName, newStreamFileBase64);

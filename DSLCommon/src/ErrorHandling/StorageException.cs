@@ -23,16 +23,10 @@ namespace DSLCommon.ErrorHandling
             this.details = details;
         }
 
-        /// <summary>An error of the request: the body carries the code and the message.</summary>
-        public StorageException(string message, ADDERRORCODE code) : this(message, new StorageExceptionMsg
-        {
-            code = code,
-            message = message,
-            cause = message,
-            clientMessage = message,
-            type = StorageErrors.getDescription(AddErrorType.ERROR),
-            category = StorageErrors.getDescription(AddErrorCategory.PETITION)
-        })
+        /// <summary>A client error with only its code: the message is the cause and what the client reads.</summary>
+        public StorageException(string message, ADDERRORCODE code)
+            : this(message, new StorageExceptionMsg { code = code, message = message, cause = message, clientMessage = message,
+                type = StorageErrors.getDescription(AddErrorType.VALIDATION), category = StorageErrors.getDescription(AddErrorCategory.Client) })
         {
         }
     }

@@ -100,7 +100,14 @@ namespace DSLCommon.Parameters
         public List<InputDataReference> data { get; set; }
     }
 
-    /// <summary>One metadata value of a document: the dictionary's tag and its text.</summary>
+    /// <summary>One metadata value of a document, by its tag id.</summary>
+    public class MetadataValue
+    {
+        public string id { get; set; }
+        public object value { get; set; }
+    }
+
+    /// <summary>One metadata value of a document: the dictionary tag and its value ({"Field":..,"Value":..}, as 055 sends them).</summary>
     public class MetadataParameter
     {
         public string Field { get; set; }
@@ -129,11 +136,11 @@ namespace DSLCommon.Parameters
         public List<InputValidationRule> data { get; set; }
     }
 
-    /// <summary>A validation rule to set: its id in the rules' section and its value.</summary>
+    /// <summary>A validation rule of the "Fiscal" configuration to switch on or off.</summary>
     public class InputValidationRule
     {
         public string id { get; set; }
-        public string value { get; set; }
+        public bool value { get; set; }
     }
 
     /// <summary>An attachment of a mail, its content in Base64.</summary>

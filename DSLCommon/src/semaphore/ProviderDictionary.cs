@@ -9,15 +9,6 @@ namespace DSLCommon.semaphore
     /// publishes its status ("done|total|percent|||error") under its guid; the monitors read the
     /// entries as "guid|status" joined with ';'.
     /// </summary>
-    /// <summary>A running process: its guid, kind (number and name) and published status.</summary>
-    public class ExclusiveProcess
-    {
-        public string guidProcess { get; set; }
-        public int processId { get; set; }
-        public string process { get; set; }
-        public string description { get; set; }
-    }
-
     public static class ProviderDictionary
     {
         private class Entry
@@ -25,6 +16,7 @@ namespace DSLCommon.semaphore
             public string Company;
             public ProviderProcess Process;
             public string Value;
+            public string Description;
         }
 
         private static readonly Dictionary<string, Entry> processes = new Dictionary<string, Entry>();
@@ -51,14 +43,26 @@ namespace DSLCommon.semaphore
             }
         }
 
-        /// <summary>The process that runs for the company (the key it was taken under, in lower case), or null when none runs.</summary>
+        /// <summary>A process that runs for a company: its guid, kind (number and name) and description.</summary>
+        public class ExclusiveProcess
+        {
+            public string guidProcess { get; set; }
+            public int processId { get; set; }
+            public string process { get; set; }
+            public string description { get; set; }
+        }
+
+        /// <summary>The process that runs for the company (the last one started), or null when none runs.</summary>
         public static ExclusiveProcess getExclusiveProcess(string company)
         {
             lock (sync)
             {
-                return processes.Where(p => string.Equals(p.Value.Company, company, StringComparison.OrdinalIgnoreCase) && IsRunning(p.Value.Value))
-                    .Select(p => new ExclusiveProcess { guidProcess = p.Key, processId = (int)p.Value.Process, process = p.Value.Process.ToString(), description = p.Value.Value })
-                    .FirstOrDefault();
+                KeyValuePair<string, Entry> running = processes.LastOrDefault(p => string.Equals(p.Value.Company, company, StringComparison.OrdinalIgnoreCase) && IsRunning(p.Value.Value));
+                if (running.Value == null)
+                {
+                    return null;
+                }
+                return new ExclusiveProcess { guidProcess = running.Key, processId = (int)running.Value.Process, process = running.Value.Process.ToString(), description = running.Value.Description ?? running.Value.Value };
             }
         }
 
@@ -81,12 +85,12 @@ namespace DSLCommon.semaphore
         /// Refuses as the two-argument form does, then marks the process guidProcess as running
         /// for the company until its owner publishes its end with setValueDictionaryProcess.
         /// </summary>
-        public static void canProcessProviderException(string company, ProviderProcess process, string guidProcess, ProviderADD add = ProviderADD.NORMAL, string detail = null)
+        public static void canProcessProviderException(string company, ProviderProcess process, string guidProcess, ProviderADD add = ProviderADD.NORMAL, string description = null)
         {
             lock (sync)
             {
                 canProcessProviderException(company, process);
-                processes[guidProcess ?? string.Empty] = new Entry { Company = company, Process = process, Value = "0|0|0|||" };
+                processes[guidProcess ?? string.Empty] = new Entry { Company = company, Process = process, Value = "0|0|0|||", Description = description };
             }
         }
 
