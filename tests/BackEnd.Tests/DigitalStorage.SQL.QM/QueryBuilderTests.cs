@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using DigitalStorage.SQL.QM;
 using DigitalStorage.SQL.QM.Config.DataSources;
@@ -11,14 +12,14 @@ namespace BackEnd.Tests.DigitalStorageSQLQM
 {
     public class QueryBuilderTests
     {
-        private const string Dictionary = "Dictionary/DiccionarioADD.csv";
+        private const string Dictionary = "DigitalStorage.SQL.QM/Diccionario.csv";
 
-        /// <summary>The steps of the storage's DataContext: array form, adapter, JSON, constructor.</summary>
+        /// <summary>The steps of the storage's DataContext: array form, adapter, JSON, constructor on the data source.</summary>
         private static SqlQuery Build(string json)
         {
-            DictionaryMapContext.Instance.ConfigDictionary(new ConfigQueryDataSource() { Diccionario = Dictionary, GuidEmpresa = "E1" });
+            var dataSources = new List<ConfigQueryDataSource> { new ConfigQueryDataSource() { Diccionario = Dictionary, GuidEmpresa = "E1" } };
             SqlQueryParameters parameters = SqlQueryParameterAdapter.ConvertParameter(JsonConvert.DeserializeObject<SqlQueryStringArrayParameter>(json));
-            return SqlConstructor.Create().ConfigDataSource(DictionaryMapContext.Instance.DataSources)
+            return SqlConstructor.Create().ConfigDataSource(dataSources)
                                  .ConfigQuery(JsonConvert.SerializeObject(parameters)).Build().Single();
         }
 
@@ -31,8 +32,8 @@ namespace BackEnd.Tests.DigitalStorageSQLQM
                 'SORT':{'A':['Fecha:Total']}}");
 
             Assert.Equal("SELECT Documento.GuidDocument GuidDocument, Comprobante.UUID UUID FROM Documento"
-                + " LEFT JOIN Comprobante ON Documento.GuidDocument = Comprobante.GuidDocument"
-                + " WHERE Documento.Type_Otro IN (@p0, @p1) AND NOT (Documento.MetadataEstatusApp = @p2) AND (Comprobante.RFCEmisor LIKE @p3)"
+                + " LEFT JOIN Comprobante ON Documento.GuidDocument = Comprobante.IdDocumento"
+                + " WHERE Documento.Tipo IN (@p0, @p1) AND NOT (Documento.EstatusApp = @p2) AND (Comprobante.EmisorRfc LIKE @p3)"
                 + " AND (Comprobante.Fecha >= @p4 AND Comprobante.Fecha < @p5) AND NOT (Comprobante.UUID IS NULL)"
                 + " ORDER BY Comprobante.Fecha DESC, Comprobante.Total DESC", query.Text);
             Assert.Equal(new object[] { "CFDI", "CFD", "Recibido", "%AB[_]%", new DateTime(2020, 2, 1), new DateTime(2020, 3, 1) },
@@ -44,7 +45,7 @@ namespace BackEnd.Tests.DigitalStorageSQLQM
         {
             string text = Build("{'ATTR':['UUID'],'COND':[{'C':'RFCEmisor','V':[\"X' OR 1=1 --\"],'O':0},{'C':'Fecha','V':['31/12/2019'],'O':2}]}");
 
-            Assert.Equal("SELECT Comprobante.UUID UUID FROM Comprobante WHERE Comprobante.RFCEmisor = N'X'' OR 1=1 --'"
+            Assert.Equal("SELECT Comprobante.UUID UUID FROM Comprobante WHERE Comprobante.EmisorRfc = N'X'' OR 1=1 --'"
                 + " AND (Comprobante.Fecha >= '20191231 00:00:00' AND Comprobante.Fecha < '20200101 00:00:00')", text);
         }
 
