@@ -5,7 +5,6 @@ using DSLCommon;
 using DSLCommon.Interface;
 using DSLCommon.CFDI;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
-using DSLCommon.Nomina;
 
 namespace DigitalStorage.Documents
 {
@@ -140,7 +139,7 @@ namespace DigitalStorage.Documents
                 {
                     Body = Serializer.GetXMLElement(SerializeDocument()),
                     Compressed = false,
-                    Type = DocumentType.Xml
+                    Type = DocumentType.XML
                 };
 
                 _metaDocument.Document = Serializer.GetXMLElement(Serializer.SerializeObject<Document>(doc));

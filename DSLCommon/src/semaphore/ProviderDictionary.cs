@@ -94,6 +94,12 @@ namespace DSLCommon.semaphore
             }
         }
 
+        /// <summary>Refuses as the two-argument form does.</summary>
+        public static void canProcessProviderException(string company, ProviderProcess process, ProviderADD add)
+        {
+            canProcessProviderException(company, process);
+        }
+
         /// <summary>True when no process of the company is running.</summary>
         public static bool validateStatusProcesses(string company)
         {

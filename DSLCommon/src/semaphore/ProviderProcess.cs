@@ -11,11 +11,9 @@ namespace DSLCommon.semaphore
         indexAddDocumento, indexDeleteTransaction, mergeempresasprocess, retoreFSContent, retoreFSStorage
     }
 
-    /// <summary>How a document reaches the storage (ProviderADD.NotAdd: kept out of the ADD's document index).</summary>
+    /// <summary>Where a process acts on the storage (ProviderADD.NotAdd: kept out of the ADD's document index).</summary>
     public enum ProviderADD
     {
-        NORMAL, NotAdd, SQL,
-        // The names 038 takes its locks with.
-        MAIN, PRODUCTION, Database
+        NORMAL, NotAdd, SQL, MAIN, PRODUCTION, Database, Index, allValues, No, Sum
     }
 }

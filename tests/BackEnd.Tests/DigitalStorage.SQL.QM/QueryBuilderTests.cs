@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using DigitalStorage.SQL.QM;
 using DigitalStorage.SQL.QM.Config.DataSources;
@@ -13,12 +14,12 @@ namespace BackEnd.Tests.DigitalStorageSQLQM
     {
         private const string Dictionary = "DigitalStorage.SQL.QM/Diccionario.csv";
 
-        /// <summary>The steps of the storage's DataContext: array form, adapter, JSON, constructor.</summary>
+        /// <summary>The steps of the storage's DataContext: array form, adapter, JSON, constructor on the data source.</summary>
         private static SqlQuery Build(string json)
         {
-            DictionaryMapContext.Instance.ConfigDictionary(new ConfigQueryDataSource() { Diccionario = Dictionary, GuidEmpresa = "E1" });
+            var dataSources = new List<ConfigQueryDataSource> { new ConfigQueryDataSource() { Diccionario = Dictionary, GuidEmpresa = "E1" } };
             SqlQueryParameters parameters = SqlQueryParameterAdapter.ConvertParameter(JsonConvert.DeserializeObject<SqlQueryStringArrayParameter>(json));
-            return SqlConstructor.Create().ConfigDataSource(DictionaryMapContext.Instance.DataSources)
+            return SqlConstructor.Create().ConfigDataSource(dataSources)
                                  .ConfigQuery(JsonConvert.SerializeObject(parameters)).Build().Single();
         }
 
