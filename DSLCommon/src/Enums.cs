@@ -21,28 +21,6 @@ namespace DSLCommon
         XML_PAGO, XML_AVISO_RETENCION, PDF_PAGO, XML_PORTE, XML_CARTAPORTE, XML_ESTADO_CUENTA_BANCARIO,
         XML_COMPROBANTE_ESTADO_CUENTA,
 
-        // Other spellings of the kinds above (066): not written to XML.
-        [XmlIgnore] Comprobante = CFDI,
-        [XmlIgnore] CFDIRETENCIONES = Retenciones,
-        [XmlIgnore] CFDv2_CFDv22 = CFD,
-        [XmlIgnore] Vacio = NA,
-
-        // The names 043 gives the kinds of accounting documents (one per kind: its document factory keys on them).
-        [XmlIgnore] Accounting = Polizas,
-        [XmlIgnore] Accounting_1_3 = Polizas13,
-        [XmlIgnore] Poliza = Polizas13,
-        [XmlIgnore] AccountingCatalog = CatalogoCuentas,
-        [XmlIgnore] AccountingCatalog_1_3 = CatalogoCuentas13,
-        [XmlIgnore] BriefAccounting = Balanza,
-        [XmlIgnore] BalanceContable = Balanza,
-        [XmlIgnore] BriefAccounting_1_3 = Balanza13,
-        [XmlIgnore] BalanceContable13 = Balanza13,
-        [XmlIgnore] AuxiliarCtas_1_3 = AuxiliarCtas13,
-        [XmlIgnore] AuxiliarFolios_1_3 = AuxiliarFolios13,
-        [XmlIgnore] ReporteAuxiliarFolios = AuxiliarFolios13,
-        [XmlIgnore] MetaData = Metadata,
-        [XmlIgnore] CBB = Certificate,
-
         // Kinds of their own: the digital document, the company's own certificates and the other uploads.
         DoctoDigital_1_0, System, OtherDocuments, OthersComprobanesRetencion, ComprobantesPagoNoEstandarizados, Imagen
     }
@@ -73,8 +51,7 @@ namespace DSLCommon
     public enum MetadataDocumentRefApplicationType
     {
         NA, Comercial, Contabilidad, Bancos, ADD, Associated,
-        OrdenCompra, Recepcion, Traslado, Factura, Recibido, PurchaseOrder, PurchaseBill, SalesOrder, OperationOrder, ASBESTOS,
-        [XmlIgnore] ComercialNegocios = Comercial
+        OrdenCompra, Recepcion, Traslado, Factura, Recibido, PurchaseOrder, PurchaseBill, SalesOrder, OperationOrder, ASBESTOS
     }
 
     [Serializable]
@@ -90,8 +67,7 @@ namespace DSLCommon
     public enum DocumentType
     {
         XML, PDF, HTML, Document, Metadata, MetadataV3, certificadopublico,
-        CFDI, Comprobante, Certificado, Accounting, AuxiliarCtas, AuxiliarFolios,
-        [XmlIgnore] Xml = XML
+        CFDI, Comprobante, Certificado, Accounting, AuxiliarCtas, AuxiliarFolios
     }
 
     /// <summary>State of a long process (reindex, backup, restore, ...).</summary>
