@@ -52,6 +52,8 @@ namespace System.Data.SqlServerCe
                 FailIfMissing = true,
                 // SQL Server CE waits for a lock held by another connection; SQLite then waits up to this (ms).
                 BusyTimeout = 5000,
+                // The callers use no ambient transactions (TransactionScope): the connection does not enlist in one.
+                Enlist = false,
                 DateTimeFormat = SQLiteDateFormats.InvariantCulture
             }.ToString());
         }
