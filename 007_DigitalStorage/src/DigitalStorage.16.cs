@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using Indexer.Implement.Index;
-using Indexer.Implement.Search;
-using Indexer.Interface.Search;
 using SaciLog;
 using UtilsCryptography;
 using DSLCommon;

@@ -3,7 +3,6 @@ using DSLCommon;
 using DSLCommon.Add;
 using DSLCommon.semaphore;
 using DSLCommon.Utilities;
-using Indexer.Implement.Search;
 using SaciLog;
 using StorageBaseEntities;
 using System;

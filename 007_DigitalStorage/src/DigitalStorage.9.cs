@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using DigitalStorageServices.entities;
 using SaciLog;
 using DSLCommon;
 using DSLCommon.semaphore;

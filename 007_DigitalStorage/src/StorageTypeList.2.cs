@@ -3,7 +3,6 @@ using DSLCommon.Entities;
 using Indexer.Implement.Index;
 using SaciLog;
 using TorvoTo.DigitalStorageDocStyleService;
-using TorvoTo.Ged.ServerReferences;
 using System;
 using System.Collections.Concurrent;
 using System.ServiceModel;

@@ -22,6 +22,8 @@ using SaciEntities.Indexer;
 using SaciEntities.Security;
 using SaciLog;
 using UtilsExtensions;
+using DocumentFactory = StorageBaseEntities.DocumentFactory;
+using ViewerProvider = StorageBaseEntities.ViewerProvider;
 
 namespace DigitalStorage
 {
@@ -3597,7 +3599,7 @@ namespace DigitalStorage
                         result = deliveryClient.ExportDocuments(guidSession, lListGuids.ToArray());
                         break;
                     case DSLCommon.DocumentType.PDF:
-                        DSLCommon.Utilities.Convert tmp = new DSLCommon.Utilities.Convert();
+                        DSLCommon.Utilities.DataTableConvert tmp = new DSLCommon.Utilities.DataTableConvert();
                         System.Data.DataTable Datos = null;
                         if (viewType == ViewType.Others)
                         {
@@ -3926,7 +3928,7 @@ namespace DigitalStorage
             {
                 if (element.metadata != null)
                 {
-                    if (element.metadata.accessibility == Indexer.Implement.Index.AccessibilityType.Pública)
+                    if (element.metadata.accessibility == Indexer.Implement.Index.AccessibilityType.PUBLIC)
                     {
                         DSLCommon.Entities.StorageBasicInfo info = new DSLCommon.Entities.StorageBasicInfo();
                         info.guidIndex = element.name;

@@ -11,6 +11,7 @@ using System.Reflection;
 using StorageInterface;
 using SaciEntities.Sessions.Etc;
 using SaciEntities.Security;
+using Reindexer = DSLCommon.Reindexer;
 
 namespace MongoStorage
 {

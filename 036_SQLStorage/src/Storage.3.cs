@@ -13,7 +13,6 @@ using DigitalStorageRepository.StoredProc;
 using System;
 using SaciEntities.Security;
 using SQLStorage.Repository;
-using SaciEntities.Services;
 
 using CFDI = DSLCommon.CFDI;
 using CFD = DSLCommon.CFD;
@@ -23,6 +22,7 @@ using ContentManager.Entities;
 using System.Text;
 using System.Xml;
 using System.Xml.Serialization;
+using DocumentRef = DSLCommon.DocumentRef;
 
 namespace SQLStorage
 {

@@ -23,6 +23,14 @@ namespace StorageBaseEntities
         LONG = 6,
         [EnumMember]
         DOUBLE = 7,
+        // The names the digital storage (007) and its providers give the sort kinds; the last two are their own.
+        String = STRING,
+        StringField = STRING,
+        NUMERIC = LONG,
+        [EnumMember]
+        reference = 11,
+        [EnumMember]
+        setOrdenateByNormal = 0,
     }
 
     /// <summary>
@@ -45,6 +53,13 @@ namespace StorageBaseEntities
         LONG = 6,
         [EnumMember]
         DOUBLE = 7,
+        // The names the digital storage (007) and its providers give the sort kinds; the last two are their own.
+        Custom = CUSTOM,
+        NUMERIC = LONG,
+        [EnumMember]
+        File = 11,
+        [EnumMember]
+        Globalindex = 12,
     }
 
     /// <summary>
@@ -75,7 +90,10 @@ namespace StorageBaseEntities
         RFC = 0x00,
 
 
-        SERIE = 0x01
+        SERIE = 0x01,
+
+        // The search of a text in the documents that the providers other than the file index take (007).
+        HASHASTRING = 0x02
     }
     /// <summary>
     /// EnumMember is used here without a DataContract attribute on the enum itself.
@@ -114,7 +132,16 @@ namespace StorageBaseEntities
         [EnumMember]
         RFC,
         [EnumMember]
-        COMPANY_PATH
+        COMPANY_PATH,
+        // The tags the storage providers (030, 036) read and write.
+        [EnumMember]
+        Owner,
+        [EnumMember]
+        rfc,
+        [EnumMember]
+        @string,
+        [EnumMember]
+        guid
 
     }
 

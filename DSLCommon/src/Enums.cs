@@ -22,7 +22,25 @@ namespace DSLCommon
         XML_COMPROBANTE_ESTADO_CUENTA,
 
         // Kinds of their own: the digital document, the company's own certificates and the other uploads.
-        DoctoDigital_1_0, System, OtherDocuments, OthersComprobanesRetencion, ComprobantesPagoNoEstandarizados, Imagen
+        DoctoDigital_1_0, System, OtherDocuments, OthersComprobanesRetencion, ComprobantesPagoNoEstandarizados, Imagen,
+        // A mail kept as a document (011 delivers it under its own name).
+        Email,
+
+        // The names the storage providers (030) give some kinds.
+        [XmlIgnore] PDF = Pdf,
+        [XmlIgnore] IMAGES = Imagen,
+        [XmlIgnore] Invalid = NA,
+        // ... and 036.
+        [XmlIgnore] CFDIXmlType = CFDI,
+        [XmlIgnore] PreviewAppType = Imagen,
+        // ... and 007's documents.
+        [XmlIgnore] Cfd = CFD,
+        [XmlIgnore] FiscalDocument = CFDI,
+        [XmlIgnore] CERTIFICATE = Certificate,
+        [XmlIgnore] POL = Polizas,
+        [XmlIgnore] Contabilidad = AuxiliarCtas,
+        [XmlIgnore] BalanzaComprobacion = Balanza,
+        [XmlIgnore] AcuseCancel = Acuse
     }
 
     /// <summary>Status of a document in its life (created, stamped, ...).</summary>
@@ -30,7 +48,10 @@ namespace DSLCommon
     [XmlType(Namespace = global::DSLCommon.Metadata.XmlNamespace)]
     public enum MetadataEstatus
     {
-        NA, New, sinDefinir, Sello, Finalizado, Creado, Generado, Timbrado, NoDefinido
+        NA, New, sinDefinir, Sello, Finalizado, Creado, Generado, Timbrado, NoDefinido, Error,
+        // The placeholders 007's documents start from.
+        [XmlIgnore] TMP = NA,
+        [XmlIgnore] Undefined = NA
     }
 
     /// <summary>Kind of the applications' data kept in a document's metadata (one element each).</summary>
@@ -43,7 +64,27 @@ namespace DSLCommon
         Reference, usuarioresponsable, refapptype, procesos, MetaAppStatus, MetaAppAccount, FinancialStatus, status,
         contGuidIE, UsuarioResponsable, Proceso, Estatus, Deuda, Comentario,
         Status, AppStatus, EstatusSistema, Accounting, AppAccounting, AccountingAdditional, AccountingDetail,
-        AdditionalReference, NominaComplement, RetencionesPagoExteriorFileName, None, Unknown
+        AdditionalReference, NominaComplement, RetencionesPagoExteriorFileName, None, Unknown,
+        // The images' own data (030, 036: "PDF Comprobante" marks the PDF of a receipt).
+        CUNEUS,
+        // The other documents' own data (011 reads it back with the document).
+        Other,
+        // The kinds of data that 036 keeps in columns of its own.
+        MetadataEstatus, ExpirationAppDate, OriginFilePath, DescriptionFilePath, InformationFilePath, DispersionStatus,
+        NoTulipa, ForDeclarationData,
+
+        // The names the storage providers (030) give the applications' data read from the index terms.
+        [XmlIgnore] Observasions = Comentario,
+        [XmlIgnore] ResponsableUser = UsuarioResponsable,
+        [XmlIgnore] NoPaymentStatus = Deuda,
+        [XmlIgnore] RefetenceNominas = AdditionalNominas,
+        [XmlIgnore] PreviewApp = CUNEUS,
+        // ... and 007's documents.
+        [XmlIgnore] STATUS_S = MetadataEstatusApp,
+        [XmlIgnore] EstatusDocumento = MetadataEstatusApp,
+        [XmlIgnore] ACCOUNTING_P = AdditionalAccounting,
+        [XmlIgnore] Nominas = AdditionalNominas,
+        [XmlIgnore] CFDI_Data_Value_Comprobante = AdditionalDoctoDigital
     }
 
     [Serializable]
@@ -58,7 +99,7 @@ namespace DSLCommon
     [XmlType(Namespace = global::DSLCommon.Metadata.XmlNamespace)]
     public enum MetadataDocumentRefAggregationType
     {
-        Asc, Desc, Term
+        Asc, Desc, Term, General
     }
 
     /// <summary>Form in which a document's body is kept or handed over.</summary>
@@ -66,14 +107,18 @@ namespace DSLCommon
     [XmlType(Namespace = global::DSLCommon.Metadata.XmlNamespace)]
     public enum DocumentType
     {
-        XML, PDF, HTML, Document, Metadata, MetadataV3, certificadopublico,
-        CFDI, Comprobante, Certificado, Accounting, AuxiliarCtas, AuxiliarFolios
+        XML, PDF, HTML, Document, Metadata, MetadataV3, certificadopublico, XLSX, Collection, Manager,
+        CFDI, Comprobante, Certificado, Accounting, AuxiliarCtas, AuxiliarFolios,
+        [XmlIgnore] Xml = XML, [XmlIgnore] Pdf = PDF,
+        // The names 007's documents give their bodies.
+        [XmlIgnore] GEN = XML, [XmlIgnore] AUXILIAR_CTAS = AuxiliarCtas, [XmlIgnore] BrieAccounting = Accounting,
+        [XmlIgnore] CERTIFICATE = Certificado, [XmlIgnore] Retenciones = XML
     }
 
     /// <summary>State of a long process (reindex, backup, restore, ...).</summary>
     public enum ProcessStatus
     {
-        NotStarted, InProcess, Finished
+        NotStarted, InProcess, Finished, Error
     }
 
     public enum NoPaymentStatus

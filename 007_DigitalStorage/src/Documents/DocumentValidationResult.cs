@@ -4,7 +4,6 @@ using DSLCommon;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 
 using System.IO;
-using Utils.CSharp;
 using DSLCommon.CFDI;
 using SaciEntities.Sessions.Etc;
 

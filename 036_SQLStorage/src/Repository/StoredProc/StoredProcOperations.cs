@@ -8,7 +8,6 @@ using System.Linq;
 using System.Web.Services;
 using System.Configuration;
 using DigitalStorageRepository.Parameters.Document;
-using SQLStorage.Repository.StoredProc.Databases;
 using System.Data;
 using DigitalStorageRepository.Parameters.StoredProc;
 using DSLCommon.Entities;
