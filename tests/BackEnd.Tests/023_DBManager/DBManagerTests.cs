@@ -19,8 +19,27 @@ namespace BackEnd.Tests.DBManagerTests
             return db;
         }
 
+        // Mono's WCF can leave a completed transaction scope on a thread that ran a transactional operation
+        // (002's service in another test): Sync.sdf is worked on from a thread of its own.
+        private static void OnOwnThread(System.Action body)
+        {
+            System.Exception failure = null;
+            var thread = new System.Threading.Thread(() => { try { body(); } catch (System.Exception e) { failure = e; } });
+            thread.Start();
+            thread.Join();
+            if (failure != null)
+            {
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(failure).Throw();
+            }
+        }
+
         [Fact]
         public void Insert_select_update_and_delete_rows_of_a_fresh_Sync_sdf()
+        {
+            OnOwnThread(InsertSelectUpdateDelete);
+        }
+
+        private static void InsertSelectUpdateDelete()
         {
             var db = FreshSyncSdf();
 
@@ -49,6 +68,11 @@ namespace BackEnd.Tests.DBManagerTests
 
         [Fact]
         public void A_fresh_Sync_sdf_passes_the_schema_check_and_an_old_table_is_rebuilt_keeping_its_rows()
+        {
+            OnOwnThread(SchemaCheckAndUpdate);
+        }
+
+        private static void SchemaCheckAndUpdate()
         {
             var db = FreshSyncSdf();
             Assert.True(db.CheckSchemas());
