@@ -21,28 +21,6 @@ namespace DSLCommon
         XML_PAGO, XML_AVISO_RETENCION, PDF_PAGO, XML_PORTE, XML_CARTAPORTE, XML_ESTADO_CUENTA_BANCARIO,
         XML_COMPROBANTE_ESTADO_CUENTA,
 
-        // Other spellings of the kinds above (066): not written to XML.
-        [XmlIgnore] Comprobante = CFDI,
-        [XmlIgnore] CFDIRETENCIONES = Retenciones,
-        [XmlIgnore] CFDv2_CFDv22 = CFD,
-        [XmlIgnore] Vacio = NA,
-
-        // The names 043 gives the kinds of accounting documents (one per kind: its document factory keys on them).
-        [XmlIgnore] Accounting = Polizas,
-        [XmlIgnore] Accounting_1_3 = Polizas13,
-        [XmlIgnore] Poliza = Polizas13,
-        [XmlIgnore] AccountingCatalog = CatalogoCuentas,
-        [XmlIgnore] AccountingCatalog_1_3 = CatalogoCuentas13,
-        [XmlIgnore] BriefAccounting = Balanza,
-        [XmlIgnore] BalanceContable = Balanza,
-        [XmlIgnore] BriefAccounting_1_3 = Balanza13,
-        [XmlIgnore] BalanceContable13 = Balanza13,
-        [XmlIgnore] AuxiliarCtas_1_3 = AuxiliarCtas13,
-        [XmlIgnore] AuxiliarFolios_1_3 = AuxiliarFolios13,
-        [XmlIgnore] ReporteAuxiliarFolios = AuxiliarFolios13,
-        [XmlIgnore] MetaData = Metadata,
-        [XmlIgnore] CBB = Certificate,
-
         // Kinds of their own: the digital document, the company's own certificates and the other uploads.
         DoctoDigital_1_0, System, OtherDocuments, OthersComprobanesRetencion, ComprobantesPagoNoEstandarizados, Imagen,
         // A mail kept as a document (011 delivers it under its own name).
@@ -86,7 +64,7 @@ namespace DSLCommon
         Reference, usuarioresponsable, refapptype, procesos, MetaAppStatus, MetaAppAccount, FinancialStatus, status,
         contGuidIE, UsuarioResponsable, Proceso, Estatus, Deuda, Comentario,
         Status, AppStatus, EstatusSistema, Accounting, AppAccounting, AccountingAdditional, AccountingDetail,
-        AdditionalReference, NominaComplement, RetencionesPagoExteriorFileName,
+        AdditionalReference, NominaComplement, RetencionesPagoExteriorFileName, None, Unknown,
         // The images' own data (030, 036: "PDF Comprobante" marks the PDF of a receipt).
         CUNEUS,
         // The other documents' own data (011 reads it back with the document).
@@ -114,7 +92,7 @@ namespace DSLCommon
     public enum MetadataDocumentRefApplicationType
     {
         NA, Comercial, Contabilidad, Bancos, ADD, Associated,
-        [XmlIgnore] ComercialNegocios = Comercial
+        OrdenCompra, Recepcion, Traslado, Factura, Recibido, PurchaseOrder, PurchaseBill, SalesOrder, OperationOrder, ASBESTOS
     }
 
     [Serializable]
@@ -145,7 +123,7 @@ namespace DSLCommon
 
     public enum NoPaymentStatus
     {
-        S
+        Sí, No
     }
 
     public enum MetadataStatus

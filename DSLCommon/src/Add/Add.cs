@@ -10,6 +10,7 @@ namespace DSLCommon.Add
         RetencionesEmitidas, DoctosContaBan, PagosRecibidos, PagosEmitidos,
         Almacenados, OtrosDocumentos, IncomeInvoice, OutcomeInvoice, OtherDocs, ElectronicAccounting, BalanceSheet,
         IncomeRetention, OutcomeRetention, PaymentIncome, PaymentOutcome,
+        RetencionesRecibidos, RetencionesEmitidos, DocsRecibidos, ViewAll, EDocumentsSentToERPSuppliers,
         Descargas, OtherDocuments, DoctosContabilidad, AdministradorPagos, ConsultaPagos,
         // The names the digital storage's exports (007, 030) give the views that 043's ViewerProvider reads.
         Others = OtherDocuments, Otros = OtherDocuments, Retenciones = RetencionesRecibidas, Retenciones2 = RetencionesEmitidas,
@@ -22,12 +23,16 @@ namespace DSLCommon.Add
     /// <summary>Filters that a view applies before the user's own.</summary>
     public enum PreFilter
     {
-        OtrosDocumentos, OtherDocs
+        OtrosDocumentos, OtherDocs,
+        TablaRecibidos, TablaEmitidos, TablaConsultaXML, CfdiDelProvedor, CfdiDelReceptor, IncomeInvoice, PreviewModule,
+        AsociarDocumentos, PagoAProveedor, PagosPendientes, Papelera, Rep_Emis, VCuentasporPagar, VDocumentosAsociados,
+        VMasProximapPagar, VPendientesAll, VPendientesAsociar, VPendientesFlete
     }
 
     /// <summary>The applications whose associations the user may remove.</summary>
     public enum EnableRemoveAsoc
     {
-        ADD, Accounting, Banks
+        ADD, Accounting, Banks,
+        OrdenCompra, Recepcion, Traslado, Factura
     }
 }

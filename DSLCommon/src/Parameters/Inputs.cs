@@ -86,6 +86,7 @@ namespace DSLCommon.Parameters
     public class InputDataReference
     {
         public string guid { get; set; }
+        /// <summary>The guids of the documents to associate.</summary>
         public List<string> association { get; set; }
         public string applicationtype { get; set; }
         public string tipodoc { get; set; }
