@@ -54,7 +54,7 @@ namespace BackEnd.Tests.DigitalStorageTests
             }
             Directory.CreateDirectory(Path.Combine(Folder, "HttpDefault", "Temp"));
 
-            int port = FreePort();
+            int port = Loopback.FreePort();
             BaseUrl = "http://127.0.0.1:" + port + "/saci";
             foreach (string name in new[] { "ConfigurationClient.config", "Dalriren.exe.config" })
             {
@@ -149,14 +149,6 @@ namespace BackEnd.Tests.DigitalStorageTests
             }
         }
 
-        public static int FreePort()
-        {
-            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
 
         public void Dispose()
         {

@@ -48,7 +48,7 @@ namespace BackEnd.Tests.DalrirenTests
                 File.Copy(file, Path.Combine(Folder, Path.GetFileName(file)));
             }
 
-            int port = FreePort();
+            int port = Loopback.FreePort();
             BaseUrl = "http://127.0.0.1:" + port + "/saci";
             foreach (string name in new[] { "ConfigurationClient.config", "Dalriren.exe.config" })
             {
@@ -116,14 +116,6 @@ namespace BackEnd.Tests.DalrirenTests
             return Directory.Exists(logs) ? string.Join("\n", Directory.GetFiles(logs).Select(File.ReadAllText)) : "(none)";
         }
 
-        protected static int FreePort()
-        {
-            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
 
         public void Dispose()
         {

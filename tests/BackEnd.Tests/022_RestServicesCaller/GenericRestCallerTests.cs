@@ -11,19 +11,11 @@ namespace BackEnd.Tests.RestServicesCallerTests
 {
     public class GenericRestCallerTests
     {
-        private static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
 
         [Fact]
         public void A_POST_sends_the_headers_and_the_JSON_body_and_returns_the_reply()
         {
-            int port = FreePort();
+            int port = Loopback.FreePort();
             var server = new HttpListener();
             server.Prefixes.Add("http://127.0.0.1:" + port + "/");
             server.Start();
@@ -52,7 +44,7 @@ namespace BackEnd.Tests.RestServicesCallerTests
         [Fact]
         public void A_call_to_no_server_returns_an_unsuccessful_response_instead_of_throwing()
         {
-            var response = new GenericRestCaller("http://127.0.0.1:" + FreePort() + "/").genericHttpGet("servicios/ambiente/g1", new Dictionary<string, string>(), null);
+            var response = new GenericRestCaller("http://127.0.0.1:" + Loopback.FreePort() + "/").genericHttpGet("servicios/ambiente/g1", new Dictionary<string, string>(), null);
 
             Assert.False(response.IsSuccessful);
             Assert.Equal("0", response.HttpStatusCode);

@@ -20,7 +20,7 @@ namespace BackEnd.Tests.HttpDefault
             string webConfig = Path.Combine(site, "Web.config");
             File.WriteAllText(webConfig, File.ReadAllText(webConfig).Replace("127.0.0.1:9080", new Uri(BaseUrl).Authority));
 
-            int port = FreePort();
+            int port = Loopback.FreePort();
             SiteUrl = "http://127.0.0.1:" + port;
             string client = Path.Combine(Folder, "ConfigurationClient.config");
             File.WriteAllText(client, File.ReadAllText(client).Replace("\"SaciHttpPort\" value=\"9081\"", "\"SaciHttpPort\" value=\"" + port + "\""));

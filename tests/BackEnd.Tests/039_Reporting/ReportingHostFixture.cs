@@ -59,7 +59,7 @@ namespace BackEnd.Tests.ReportingTests
 
         public ReportingHostFixture()
         {
-            storageHost = new ServiceHost(Storage, new Uri("http://127.0.0.1:" + FreePort() + "/storage"));
+            storageHost = new ServiceHost(Storage, new Uri("http://127.0.0.1:" + Loopback.FreePort() + "/storage"));
             storageHost.AddServiceEndpoint(typeof(IDigitalStorage), new BasicHttpBinding(), "");
             storageHost.Open();
 
@@ -76,7 +76,7 @@ namespace BackEnd.Tests.ReportingTests
                 File.Copy(file, copy);
             }
 
-            int port = FreePort();
+            int port = Loopback.FreePort();
             baseUrl = "http://127.0.0.1:" + port + "/saci";
             foreach (string name in new[] { "ConfigurationClient.config", "Dalriren.exe.config" })
             {
@@ -129,14 +129,6 @@ namespace BackEnd.Tests.ReportingTests
             }
         }
 
-        private static int FreePort()
-        {
-            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
 
         public void Dispose()
         {

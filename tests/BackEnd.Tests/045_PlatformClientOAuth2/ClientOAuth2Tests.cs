@@ -26,7 +26,7 @@ namespace BackEnd.Tests.PlatformClientOAuth2Tests
 
         public OAuth2Platform()
         {
-            Url = "http://127.0.0.1:" + ClientOAuth2Tests.FreePort() + "/";
+            Url = "http://127.0.0.1:" + Loopback.FreePort() + "/";
             listener.Prefixes.Add(Url);
             listener.Start();
             new Thread(Serve) { IsBackground = true }.Start();
@@ -91,14 +91,6 @@ namespace BackEnd.Tests.PlatformClientOAuth2Tests
         private const string UserChoice = @"Software\Microsoft\Windows\Shell\Associations\UrlAssociations\http\UserChoice";
         private readonly string dir = Path.Combine(Path.GetTempPath(), "oauth" + Guid.NewGuid().ToString("N"));
 
-        internal static int FreePort()
-        {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return port;
-        }
 
         public ClientOAuth2Tests()
         {
@@ -123,7 +115,7 @@ namespace BackEnd.Tests.PlatformClientOAuth2Tests
             File.WriteAllText(Path.Combine(dir, "app.config"),
                 "<?xml version=\"1.0\" encoding=\"utf-8\"?><configuration><PlatformClientOAuth2>" +
                 "<add key=\"platformURL\" value=\"" + platformUrl + "\"/><add key=\"subscriptionKey\" value=\"sub-key\"/>" +
-                "<add key=\"listenerPort\" value=\"" + FreePort() + "\"/><add key=\"listenerTimeOut\" value=\"20000\"/>" +
+                "<add key=\"listenerPort\" value=\"" + Loopback.FreePort() + "\"/><add key=\"listenerTimeOut\" value=\"20000\"/>" +
                 "</PlatformClientOAuth2></configuration>");
             return dir;
         }
