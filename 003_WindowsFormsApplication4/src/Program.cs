@@ -38,7 +38,12 @@ namespace WindowsFormsApplication4 {
 
     static class Program {
         [STAThread]
-        static void Main() {
+        static void Main(string[] args) {
+            // cyroVel.exe "<cadena>" "<ruta>", as 039's AddendaDAO.generarCBB launches it.
+            if (args.Length >= 2) {
+                cyroVel.cbb(args[0], args[1]);
+                return;
+            }
             Application.Run(new Form1());
         }
     }

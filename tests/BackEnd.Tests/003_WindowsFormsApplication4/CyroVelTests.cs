@@ -1,3 +1,5 @@
+using System;
+using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -11,12 +13,15 @@ namespace BackEnd.Tests.WindowsFormsApplication4Tests
         const string Cfdi = "?re=AAA010101AAA&rr=BBB020202BBB&tt=0000000429.080000&id=00000000-0000-0000-0000-000000000000";
 
         [Fact]
-        public void cbb_draws_the_QR_code_into_a_BMP_and_a_longer_message_gives_a_larger_code()
+        public void cyroVel_exe_draws_the_QR_code_into_a_BMP_and_a_longer_message_gives_a_larger_code()
         {
-            string shortBmp = Path.Combine(Path.GetTempPath(), "cyroVel-short.bmp");
+            string shortBmp = Path.Combine(Path.GetTempPath(), "cyroVel short.bmp");
             string longBmp = Path.Combine(Path.GetTempPath(), "cyroVel-long.bmp");
+            File.Delete(shortBmp);
 
-            cyroVel.cbb(Cfdi, shortBmp);
+            // Launched as 039's AddendaDAO.generarCBB launches it: "<cadena>" "<ruta>".
+            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "cyroVel.exe");
+            Process.Start(exe, "\"" + Cfdi + "\" \"" + shortBmp + "\"").WaitForExit();
             cyroVel.cbb(Cfdi + "&fe=" + new string('A', 300), longBmp);
 
             using (var small = new Bitmap(shortBmp))
