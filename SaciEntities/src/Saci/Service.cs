@@ -4,7 +4,7 @@ using System.ServiceModel;
 namespace SaciEntities.Saci
 {
     /// <summary>
-    /// One entry of ServiceLoader.xml (the same as 049's SSCi.Service). Fields are read by XmlSerializer through the public
+    /// One entry of ServiceLoader.xml. Fields are read by XmlSerializer through the public
     /// properties, so property names must match the XML element names.
     /// </summary>
     [DataContract]

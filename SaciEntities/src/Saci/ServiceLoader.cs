@@ -5,7 +5,8 @@ using System.Runtime.Serialization;
 namespace SaciEntities.Saci
 {
     /// <summary>
-    /// Root of ServiceLoader.xml: the services the SACi server hosts.
+    /// Root object deserialized from ServiceLoader.xml; Services stays null if the file has no
+    /// list.
     /// </summary>
     [Serializable]
     [DataContract]

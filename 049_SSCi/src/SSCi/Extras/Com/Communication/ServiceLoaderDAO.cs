@@ -3,6 +3,7 @@ using System.IO;
 using System.Reflection;
 using System.Xml.Serialization;
 using SynchronizerLog;
+using SaciEntities.Saci;
 
 namespace SSCi.Extras.Com.Communication
 {

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Reflection;
+using SaciEntities.Saci;
 
 namespace SSCi.Extras.Com.Communication
 {

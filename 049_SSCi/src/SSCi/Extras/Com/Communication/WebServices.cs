@@ -3,6 +3,7 @@ using System;
 using System.ServiceModel;
 using System.ServiceModel.Description;
 using Dalriren.Com.Communication;
+using SaciEntities.Saci;
 
 namespace SSCi.Extras.Com.Communication
 {
