@@ -1,11 +1,6 @@
 using System;
-using System.Diagnostics;
-using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.ServiceModel;
 using System.Text;
-using System.Threading;
 using Metadata = DSLCommon.Metadata;
 using MetadataMetadataApp = DSLCommon.MetadataMetadataApp;
 using MetadataType = DSLCommon.MetadataType;
@@ -13,6 +8,7 @@ using Document = DSLCommon.Document;
 using Serializer = DSLCommon.Serializer;
 using SaciEntities.Sessions;
 using SaciEntities.Sessions.Etc;
+using BackEnd.Tests.DalrirenTests;
 using TorvoTo.DeliveryServices;
 using TorvoTo.DigitalStorageServices;
 using TorvoTo.SecurityService;
@@ -21,74 +17,15 @@ using TorvoTo.SessionsServices;
 namespace BackEnd.Tests.DigitalStorageTests
 {
     /// <summary>
-    /// The SACi server (014) as built, in a folder of its own (with its web pages' temporary folder), started with
-    /// mono-service on a free 127.0.0.1 port, hosting the digital storage (007) and the delivery (011) services.
+    /// The SACi server (014) hosting the digital storage (007) and the delivery (011) services.
     /// </summary>
     [Xunit.CollectionDefinition("Digital storage")]
     public class StorageHostCollection : Xunit.ICollectionFixture<StorageHostFixture>
     {
     }
 
-    public class StorageHostFixture : IDisposable
+    public class StorageHostFixture : SaciHostFixture
     {
-        public const string User = "tester";
-        public const string Password = "secret";
-
-        public string BaseUrl { get; }
-        public string Folder { get; }
-        private readonly Process host;
-
-        public StorageHostFixture()
-        {
-            string testDir = Path.GetDirectoryName(new Uri(typeof(StorageHostFixture).Assembly.CodeBase).LocalPath);
-            DirectoryInfo root = new DirectoryInfo(testDir);
-            while (!File.Exists(Path.Combine(root.FullName, "014_Dalriren", "Dalriren.csproj")))
-                root = root.Parent;
-            string built = Path.Combine(root.FullName, "014_Dalriren", "bin", new DirectoryInfo(testDir).Parent.Name, "net48");
-            Folder = Path.Combine(Path.GetTempPath(), "saci-" + Guid.NewGuid().ToString("N"));
-            foreach (string file in Directory.GetFiles(built, "*", SearchOption.AllDirectories))
-            {
-                string copy = Path.Combine(Folder, file.Substring(built.Length + 1));
-                Directory.CreateDirectory(Path.GetDirectoryName(copy));
-                File.Copy(file, copy);
-            }
-            Directory.CreateDirectory(Path.Combine(Folder, "HttpDefault", "Temp"));
-
-            int port = Loopback.FreePort();
-            BaseUrl = "http://127.0.0.1:" + port + "/saci";
-            foreach (string name in new[] { "ConfigurationClient.config", "Dalriren.exe.config" })
-            {
-                string path = Path.Combine(Folder, name);
-                File.WriteAllText(path, File.ReadAllText(path).Replace("127.0.0.1:9080", "127.0.0.1:" + port));
-            }
-            string users = Path.Combine(Folder, "SecurityServices.config");
-            File.WriteAllText(users, File.ReadAllText(users).Replace("</Users>", "<add key=\"" + User + "\" value=\"" + Password + "\" /></Users>"));
-
-            ProcessStartInfo start = new ProcessStartInfo("mono-service", "-l:" + Path.Combine(Folder, "saci.lock") + " -d:" + Folder + " --no-daemon Dalriren.exe")
-            {
-                WorkingDirectory = Folder,
-                UseShellExecute = false,
-                RedirectStandardInput = true,
-                RedirectStandardOutput = true,
-                RedirectStandardError = true
-            };
-            start.EnvironmentVariables["MONO_IOMAP"] = "all";
-            host = Process.Start(start);
-            host.BeginOutputReadLine();
-            host.BeginErrorReadLine();
-
-            DateTime deadline = DateTime.Now.AddSeconds(60);
-            while (!Answers())
-            {
-                if (DateTime.Now > deadline || host.HasExited)
-                {
-                    Dispose();
-                    throw new InvalidOperationException("The SACi server did not host the digital storage service.");
-                }
-                Thread.Sleep(500);
-            }
-        }
-
         private static BasicHttpBinding Binding()
         {
             return new BasicHttpBinding { MaxReceivedMessageSize = int.MaxValue };
@@ -131,39 +68,6 @@ namespace BackEnd.Tests.DigitalStorageTests
             new SessionServicesClient(Binding(), new EndpointAddress(BaseUrl + "/SessionServices")).SetValueObSession(session, "ObSession",
                 new ObSession { Guid = session.guid, User = User, ControlTagSaci = new ControlTagSaci { GuidDSL = guidDSL, Rfc = "AAA010101AAA" } });
             return session.guid;
-        }
-
-        private bool Answers()
-        {
-            try
-            {
-                return Storage().IndexExists(Guid.NewGuid().ToString()) == false;
-            }
-            catch (CommunicationException)
-            {
-                return false;
-            }
-            catch (WebException)
-            {
-                return false;
-            }
-        }
-
-
-        public void Dispose()
-        {
-            if (!host.HasExited)
-            {
-                host.Kill();
-                host.WaitForExit(10000);
-            }
-            try
-            {
-                Directory.Delete(Folder, true);
-            }
-            catch (IOException)
-            {
-            }
         }
     }
 }

@@ -14,7 +14,7 @@ namespace BackEnd.Tests.DalrirenTests
     /// <summary>
     /// The SACi server (014) as it is built, copied to a folder of its own, started with mono-service on a
     /// free 127.0.0.1 port (its SaciEndPoint setting and client endpoints pointed there) and with a test
-    /// user added to the sign-in settings.
+    /// user added to the sign-in settings. The fixtures of the services it hosts derive from it.
     /// </summary>
     public class SaciHostFixture : IDisposable
     {
@@ -42,11 +42,7 @@ namespace BackEnd.Tests.DalrirenTests
             string built = Path.Combine(root.FullName, "014_Dalriren", "bin", configuration, "net48");
 
             Folder = Path.Combine(Path.GetTempPath(), "saci-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(Folder);
-            foreach (string file in Directory.GetFiles(built))
-            {
-                File.Copy(file, Path.Combine(Folder, Path.GetFileName(file)));
-            }
+            Copy(built, Folder);
 
             int port = Loopback.FreePort();
             BaseUrl = "http://127.0.0.1:" + port + "/saci";
@@ -92,6 +88,19 @@ namespace BackEnd.Tests.DalrirenTests
         {
         }
 
+        protected static void Copy(string from, string to)
+        {
+            Directory.CreateDirectory(to);
+            foreach (string file in Directory.GetFiles(from))
+            {
+                File.Copy(file, Path.Combine(to, Path.GetFileName(file)));
+            }
+            foreach (string folder in Directory.GetDirectories(from))
+            {
+                Copy(folder, Path.Combine(to, Path.GetFileName(folder)));
+            }
+        }
+
         public string ServiceLoaderValue()
         {
             try
@@ -117,7 +126,7 @@ namespace BackEnd.Tests.DalrirenTests
         }
 
 
-        public void Dispose()
+        public virtual void Dispose()
         {
             if (!host.HasExited)
             {

@@ -27,18 +27,5 @@ namespace BackEnd.Tests.HttpDefault
             string saci = Path.Combine(Folder, "Saci.config");
             File.WriteAllText(saci, File.ReadAllText(saci).Replace("\"HttpServer\" value=\"false\"", "\"HttpServer\" value=\"true\""));
         }
-
-        private static void Copy(string from, string to)
-        {
-            Directory.CreateDirectory(to);
-            foreach (string file in Directory.GetFiles(from))
-            {
-                File.Copy(file, Path.Combine(to, Path.GetFileName(file)));
-            }
-            foreach (string folder in Directory.GetDirectories(from))
-            {
-                Copy(folder, Path.Combine(to, Path.GetFileName(folder)));
-            }
-        }
     }
 }

@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.ServiceModel;
-using System.Threading;
+using BackEnd.Tests.DalrirenTests;
 using TorvoTo.DigitalStorageServices;
 using TorvoTo.ReportingServices;
 
@@ -46,105 +43,36 @@ namespace BackEnd.Tests.ReportingTests
     }
 
     /// <summary>
-    /// The SACi server (014) as built, in a folder of its own, started with mono-service on a free 127.0.0.1 port;
-    /// its digital-storage client endpoint points at the storage peer, hosted here on 127.0.0.1.
+    /// The SACi server (014) hosting the reporting service (039); its digital-storage client endpoint points at the
+    /// storage peer, hosted here on 127.0.0.1.
     /// </summary>
-    public class ReportingHostFixture : IDisposable
+    public class ReportingHostFixture : SaciHostFixture
     {
         public readonly StoragePeer Storage = new StoragePeer();
-        public string Folder { get; }
-        private readonly string baseUrl;
-        private readonly ServiceHost storageHost;
-        private readonly Process host;
+        private ServiceHost storageHost;
 
-        public ReportingHostFixture()
+        protected override void Prepare()
         {
             storageHost = new ServiceHost(Storage, new Uri("http://127.0.0.1:" + Loopback.FreePort() + "/storage"));
             storageHost.AddServiceEndpoint(typeof(IDigitalStorage), new BasicHttpBinding(), "");
             storageHost.Open();
-
-            string testDir = Path.GetDirectoryName(new Uri(typeof(ReportingHostFixture).Assembly.CodeBase).LocalPath);
-            DirectoryInfo root = new DirectoryInfo(testDir);
-            while (!File.Exists(Path.Combine(root.FullName, "014_Dalriren", "Dalriren.csproj")))
-                root = root.Parent;
-            string built = Path.Combine(root.FullName, "014_Dalriren", "bin", new DirectoryInfo(testDir).Parent.Name, "net48");
-            Folder = Path.Combine(Path.GetTempPath(), "saci-" + Guid.NewGuid().ToString("N"));
-            foreach (string file in Directory.GetFiles(built, "*", SearchOption.AllDirectories))
-            {
-                string copy = Path.Combine(Folder, file.Substring(built.Length + 1));
-                Directory.CreateDirectory(Path.GetDirectoryName(copy));
-                File.Copy(file, copy);
-            }
-
-            int port = Loopback.FreePort();
-            baseUrl = "http://127.0.0.1:" + port + "/saci";
             foreach (string name in new[] { "ConfigurationClient.config", "Dalriren.exe.config" })
             {
                 string path = Path.Combine(Folder, name);
-                File.WriteAllText(path, File.ReadAllText(path)
-                    .Replace("http://127.0.0.1:9080/saci/DigitalStorageServices", storageHost.BaseAddresses[0].ToString())
-                    .Replace("127.0.0.1:9080", "127.0.0.1:" + port));
-            }
-
-            ProcessStartInfo start = new ProcessStartInfo("mono-service", "-l:" + Path.Combine(Folder, "saci.lock") + " -d:" + Folder + " --no-daemon Dalriren.exe")
-            {
-                WorkingDirectory = Folder,
-                UseShellExecute = false,
-                RedirectStandardInput = true,
-                RedirectStandardOutput = true,
-                RedirectStandardError = true
-            };
-            start.EnvironmentVariables["MONO_IOMAP"] = "all";
-            host = Process.Start(start);
-            host.BeginOutputReadLine();
-            host.BeginErrorReadLine();
-
-            DateTime deadline = DateTime.Now.AddSeconds(60);
-            while (!Answers())
-            {
-                if (DateTime.Now > deadline || host.HasExited)
-                {
-                    Dispose();
-                    throw new InvalidOperationException("The SACi server did not host the reporting service.");
-                }
-                Thread.Sleep(500);
+                File.WriteAllText(path, File.ReadAllText(path).Replace(BaseUrl + "/DigitalStorageServices", storageHost.BaseAddresses[0].ToString()));
             }
         }
 
         /// <summary>The reporting service's web-service proxy (046), at the server's address.</summary>
         public DalrirenReportingServices Reporting()
         {
-            return new DalrirenReportingServices { Url = baseUrl + "/ReportingServices" };
+            return new DalrirenReportingServices { Url = BaseUrl + "/ReportingServices" };
         }
 
-        private bool Answers()
+        public override void Dispose()
         {
-            try
-            {
-                return Reporting().Ping("1.0") == "1.0";
-            }
-            catch (WebException)
-            {
-                return false;
-            }
-        }
-
-
-        public void Dispose()
-        {
-            if (!host.HasExited)
-            {
-                host.Kill();
-                host.WaitForExit(10000);
-            }
-            storageHost.Abort();
-            try
-            {
-                Directory.Delete(Folder, true);
-            }
-            catch (IOException)
-            {
-            }
+            base.Dispose();
+            storageHost?.Abort();
         }
     }
 }
