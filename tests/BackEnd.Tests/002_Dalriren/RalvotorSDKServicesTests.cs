@@ -3,7 +3,6 @@ using System.IO;
 using System.IO.Compression;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.ServiceModel;
 using System.Text;
 using Ralvotor;
@@ -27,10 +26,7 @@ namespace BackEnd.Tests.Dalriren
             File.WriteAllLines(Path.Combine(datos, "Usuarios.txt"), new[] { "SUPERVISOR=clave" });
             File.WriteAllText(Path.Combine(datos, "Demo, S.A. de C.V.", "Documentos", "7.xml"), "<Comprobante Serie=\"A\" Folio=\"15\" Total=\"116.00\" />");
 
-            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            string url = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/saci/ralvotorSDKServices";
-            listener.Stop();
+            string url = "http://127.0.0.1:" + Loopback.FreePort() + "/saci/ralvotorSDKServices";
             host = new ServiceHost(typeof(RalvotorSDKServices), new Uri(url));
             host.AddServiceEndpoint(typeof(IRalvotorSDKServices), new BasicHttpBinding(), "");
             host.Open();

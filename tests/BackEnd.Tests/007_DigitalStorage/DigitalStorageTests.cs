@@ -10,7 +10,7 @@ namespace BackEnd.Tests.DigitalStorageTests
     // 007's digital storage hosted by 014 (ServiceLoader.xml) and called through its client (012's
     // TorvoTo.DigitalStorageServices). SQL Server is not on these machines, so the documents go to the file index:
     // the default store "Lucene" (StoreLucene over the Indexer's Lucene.Net index under indexLocationPath).
-    [Collection("Digital storage")]
+    [Collection("SACi server")]
     public class DigitalStorageTests
     {
         private readonly StorageHostFixture saci;

@@ -17,9 +17,10 @@ using TorvoTo.SessionsServices;
 namespace BackEnd.Tests.DigitalStorageTests
 {
     /// <summary>
-    /// The SACi server (014) hosting the digital storage (007) and the delivery (011) services.
+    /// The SACi server (014) hosting the digital storage (007) and the delivery (011) services; the tests of 007, 011
+    /// and 014 share it.
     /// </summary>
-    [Xunit.CollectionDefinition("Digital storage")]
+    [Xunit.CollectionDefinition("SACi server")]
     public class StorageHostCollection : Xunit.ICollectionFixture<StorageHostFixture>
     {
     }

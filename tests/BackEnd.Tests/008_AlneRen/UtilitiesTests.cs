@@ -1,6 +1,5 @@
 using System;
 using System.Net;
-using System.Net.Sockets;
 using System.ServiceModel;
 using System.ServiceModel.Web;
 using FactoryUtilities;
@@ -18,10 +17,7 @@ namespace BackEnd.Tests.AlneRen
         {
             Assert.IsType<global::AlneRen.Utilities>(UtilitiesFactory.Instance.CreateFactory<IWebApiConfig>("AlneRen"));
 
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            string url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/utilitiesRestServices";
-            probe.Stop();
+            string url = "http://127.0.0.1:" + Loopback.FreePort() + "/utilitiesRestServices";
             WebServiceHost host = new WebServiceHost(typeof(global::AlneRen.Utilities), new Uri(url));
             host.AddServiceEndpoint(typeof(IWebApiConfig), new WebHttpBinding(), "");
             host.Open();

@@ -86,7 +86,7 @@ namespace BackEnd.Tests.DeliveryTests
 
     // 011's delivery service hosted by 014 and called through 046's client (TorvoTo.DeliveryServices); it reads the
     // document from 007 in-process, from the file index of the session's company ("Lucene").
-    [Collection("Digital storage")]
+    [Collection("SACi server")]
     public class DeliveryTests
     {
         private readonly StorageHostFixture saci;

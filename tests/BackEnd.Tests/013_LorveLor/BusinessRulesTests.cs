@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Net;
-using System.Net.Sockets;
 using System.ServiceModel;
 using System.ServiceModel.Web;
 using System.Text;
@@ -27,10 +26,7 @@ namespace BackEnd.Tests.LorveLor
         [Fact]
         public void A_malformed_process_or_company_guid_is_refused_before_the_database()
         {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            string url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/businessRulesRestServices";
-            probe.Stop();
+            string url = "http://127.0.0.1:" + Loopback.FreePort() + "/businessRulesRestServices";
             WebServiceHost host = new WebServiceHost(typeof(BusinessRules), new Uri(url));
             host.AddServiceEndpoint(typeof(IWebApiConfig), new WebHttpBinding(), "");
             host.Open();

@@ -9,11 +9,13 @@ using Xunit;
 
 namespace BackEnd.Tests.DalrirenTests
 {
-    public class SaciHostTests : IClassFixture<SaciHostFixture>
+    // On the server that the storage and delivery tests share (the same server as built, with no settings changed).
+    [Collection("SACi server")]
+    public class SaciHostTests
     {
         private readonly SaciHostFixture saci;
 
-        public SaciHostTests(SaciHostFixture saci)
+        public SaciHostTests(DigitalStorageTests.StorageHostFixture saci)
         {
             this.saci = saci;
         }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.ServiceModel;
 using System.ServiceModel.Description;
 using System.ServiceModel.Web;
@@ -130,10 +129,7 @@ namespace BackEnd.Tests.AllaZa
         // crash Mono.
         private static readonly Lazy<Tuple<Runner, int>> domain = new Lazy<Tuple<Runner, int>>(() =>
         {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            int port = Loopback.FreePort();
             string baseDirectory = AppDomain.CurrentDomain.BaseDirectory;
             string clientConfig = Path.Combine(Path.GetTempPath(), "AllaZa" + port + ".config");
             File.WriteAllText(clientConfig, File.ReadAllText(Path.Combine(baseDirectory, "AllaZa.dll.config"))

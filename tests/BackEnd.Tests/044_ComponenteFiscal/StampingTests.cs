@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using System.Web.Services.Protocols;
 using ComponenteFiscal.Domain;
@@ -44,10 +43,7 @@ namespace BackEnd.Tests.ComponenteFiscalTests
             Key = EncryptedPrivateKeyInfoFactory.CreateEncryptedPrivateKeyInfo("PBEwithSHA-1and3-keyTripleDES-CBC",
                 Password.ToCharArray(), new byte[] { 1, 2, 3, 4, 5, 6, 7, 8 }, 2048, PrivateKeyInfoFactory.CreatePrivateKeyInfo(pair.Private)).GetEncoded();
 
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            Url = "http://127.0.0.1:" + ((IPEndPoint)l.LocalEndpoint).Port + "/Britevex/";
-            l.Stop();
+            Url = "http://127.0.0.1:" + Loopback.FreePort() + "/Britevex/";
             Service = StampingService.Start(Url);
         }
 

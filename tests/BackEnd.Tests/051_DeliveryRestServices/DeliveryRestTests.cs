@@ -5,7 +5,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.ServiceModel;
 using System.ServiceModel.Web;
 using System.Text;
@@ -26,10 +25,7 @@ namespace BackEnd.Tests.DeliveryRestServices
 
         public DeliveryRestTests()
         {
-            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-            free.Start();
-            int port = ((IPEndPoint)free.LocalEndpoint).Port;
-            free.Stop();
+            int port = Loopback.FreePort();
             baseUrl = "http://127.0.0.1:" + port + "/deliveryRestServices";
             host = new WebServiceHost(typeof(global::DeliveryRestServices.WebApiConfig), new Uri(baseUrl));
             host.AddServiceEndpoint(typeof(global::DeliveryRestServices.IWebApiConfig), new WebHttpBinding(), "");

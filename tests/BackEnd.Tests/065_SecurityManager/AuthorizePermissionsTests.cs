@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Net;
-using System.Net.Sockets;
 using System.ServiceModel;
 using IPManager;
 using SecurityManager;
@@ -26,10 +25,7 @@ namespace BackEnd.Tests.SecurityManager
         [Fact]
         public void A_caller_outside_the_white_list_is_refused_and_one_in_it_served()
         {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            string url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/guarded";
-            probe.Stop();
+            string url = "http://127.0.0.1:" + Loopback.FreePort() + "/guarded";
 
             ServiceHost host = new ServiceHost(typeof(Guarded));
             host.AddServiceEndpoint(typeof(IGuarded), new BasicHttpBinding(), url);

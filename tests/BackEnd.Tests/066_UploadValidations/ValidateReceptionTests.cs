@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.ServiceModel;
 using System.Text;
 using DSLCommon;
@@ -91,10 +90,7 @@ namespace BackEnd.Tests.UploadValidations
             certificateGenerator.SetPublicKey(keys.Public);
             string certificado = Convert.ToBase64String(certificateGenerator.Generate(new Asn1SignatureFactory("SHA256WITHRSA", keys.Private)).GetEncoded());
 
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            int port = Loopback.FreePort();
             string baseDirectory = AppDomain.CurrentDomain.BaseDirectory;
             string clientConfig = Path.GetTempFileName();
             File.WriteAllText(clientConfig, File.ReadAllText(Path.Combine(baseDirectory, "UploadValidations.dll.config")).Replace("127.0.0.1:9080", "127.0.0.1:" + port));

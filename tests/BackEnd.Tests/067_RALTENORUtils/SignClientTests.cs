@@ -20,10 +20,7 @@ namespace BackEnd.Tests.RALTENORUtils
         public void getSignature_has_the_signing_service_sign_the_prepared_xml()
         {
             const string xml = "<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n<Solicitud Id=\"1\">\r\n  <Dato />\r\n</Solicitud>";
-            var free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-            free.Start();
-            string url = "http://127.0.0.1:" + ((System.Net.IPEndPoint)free.LocalEndpoint).Port + "/SignService";
-            free.Stop();
+            string url = "http://127.0.0.1:" + Loopback.FreePort() + "/SignService";
             string config = Path.GetTempFileName();
             File.WriteAllText(config, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "RALTENORUtils.dll.config")).Replace("http://127.0.0.1:8733/SignService", url));
             AppDomainSetup setup = new AppDomainSetup
