@@ -47,7 +47,7 @@ namespace OrchestratorWorker
         internal void downloadFiles(string guidProcess, string idOperation, string guidCompany, string rfc, string instanceId, string cloudToken, string licenseToken, string downloadType)
         {
             ICloudDownload cloudDownload = new CloudDownload();
-            IFileManager fileManager = new SynchronizerFileManager.FileManager();
+            IFileManager fileManager = new FileManager();
             IJsonManager jsonManager;
 
             try

@@ -113,7 +113,7 @@ namespace OrchestratorWorker
                 // the one used in the select.
                 dbManager.Delete("CreationDate < '" + DBManager.Utils.ToSaveDateTimeFormat.ToStringFormattedToSave(DateTime.Now.AddDays(DAYS_TO_DELETE_OLD_ROWS * -1)) + "'");
                 //Delete Files Old
-                IFileManager fileManager = new SynchronizerFileManager.FileManager();
+                IFileManager fileManager = new FileManager();
                 Task.Factory.StartNew(() => {
                     for (int i = 0; i < deleteRows.Rows.Count; i++)
                     {
@@ -129,7 +129,7 @@ namespace OrchestratorWorker
 
         internal void deleteDownloadedFiles(string guidProcess,string guidCompany, string rfc)
         {
-            IFileManager fileManager = new SynchronizerFileManager.FileManager();
+            IFileManager fileManager = new FileManager();
             Task.Factory.StartNew(() => {
                 fileManager.deleteDownloadedFiles(rfc, guidCompany, guidProcess);
             });

@@ -25,7 +25,7 @@ namespace OrchestratorWorker
         }
         internal void unzipFiles(string guidProcess, string guidCompany, string rfc)
         {
-            IFileManager fileManager = new SynchronizerFileManager.FileManager();
+            IFileManager fileManager = new FileManager();
             try
             {
                 // Marked busy first so the polling loop does not dispatch this request again while

@@ -45,7 +45,7 @@ namespace OrchestratorWorker
 
         internal void updateMetadata(string guidProcess, string idOperation, string guidCompany, string rfc, string clientApplication)
         {
-            IFileManager fileManager = new SynchronizerFileManager.FileManager();
+            IFileManager fileManager = new FileManager();
             IJsonManager jsonManager;
             RequestSummary resultInfo = new RequestSummary();
 

@@ -43,7 +43,7 @@ namespace OrchestratorWorker
         /// </summary>
         internal void uploadDocuments(string guidProcess, string idOperation, string guidCompany, string rfc, string documentStatus, string clientApplication)
         {
-            IFileManager fileManager = new SynchronizerFileManager.FileManager();
+            IFileManager fileManager = new FileManager();
            
             try
             {

@@ -1,4 +1,4 @@
-using FileManager.Document;
+using SynchronizerFileManager.Document;
 using SynchronizerFileManager.FileSystem;
 using SynchronizerLog;
 using System;

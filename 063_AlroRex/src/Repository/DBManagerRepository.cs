@@ -254,7 +254,7 @@ namespace AlroRex.Repository
             string rfc;
             try
             {
-                fileManager = new SynchronizerFileManager.FileManager();
+                fileManager = new FileManager();
                 var _dtDownl = this.db.Select("RFC,CancelledFlag,DeleteReadyFlag",
                     String.Format("GuidProcess = '{0}' AND GuidDSL = '{1}'", escapeSql(guidProcess), escapeSql(guidCompany)));
                 if (_dtDownl.Rows.Count == 0)

@@ -21,7 +21,7 @@ namespace AlroRex.Repository
         public FileManagerRepository()
         {
             this.repository = new DBManagerRepository();
-            this.fm = new SynchronizerFileManager.FileManager();
+            this.fm = new FileManager();
         }
 
         /// <summary>

@@ -8,7 +8,7 @@ using System.Linq;
 using System.Reflection;
 using SyncCommon.Util;
 
-namespace FileManager.Document
+namespace SynchronizerFileManager.Document
 {
     /// <summary>
     /// Clase utilitaria para manejar acciones con un zip, y los documentos que contiene
