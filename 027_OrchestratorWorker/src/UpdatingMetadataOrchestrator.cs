@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using SyncCommon;
 using SACiInterface;
 using OrchestratorWorker.Helper;
+using SyncCommon.Helper;
 using System.Net;
 using SynchronizerLog;
 using OrchestratorWorker.ErrorHandling;

@@ -7,6 +7,7 @@ using System.Security.Permissions;
 using OrchestratorWorker.ErrorHandling;
 using ErrorHandlerCommon.Enums;
 using OrchestratorWorker.Helper;
+using SyncCommon.Helper;
 
 using SynchronizerFileManager;
 using SynchronizerLog;

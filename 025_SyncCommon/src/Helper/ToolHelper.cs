@@ -5,6 +5,10 @@ namespace SyncCommon.Helper
 {
     public class ToolHelper
     {
+        /// <summary>
+        /// volatile keeps the double-checked lock sound: a thread that sees a non-null instance
+        /// also sees it fully constructed.
+        /// </summary>
         private static volatile ToolHelper instance = null;
         private static object syncInst = new object();
 
@@ -16,6 +20,8 @@ namespace SyncCommon.Helper
                 {
                     lock (syncInst)
                     {
+                        // Checked again inside the lock because another thread may have created
+                        // the instance while this one waited.
                         if (instance == null)
                         {
                             instance = new ToolHelper();
@@ -26,20 +32,19 @@ namespace SyncCommon.Helper
                 return instance;
             }
         }
-
-        /// <summary>
-        /// Reads an error body of the services ({"code":..,"cause":..,"clientMessage":..}); a
-        /// missing field gives 0 or "".
-        /// </summary>
+        #region -------------- getErrorAndDesc --------------
         public ServiceErrorEntity getErrorAndDesc(string response)
         {
+            // Parsed as dynamic so each field is looked up at run time; a null result or absent
+            // field yields 0 or an empty text.
             dynamic jObj = JsonUtil.deserializeObject<object>(response);
             ServiceErrorEntity eo = new ServiceErrorEntity();
             eo.errorCode = (jObj != null && jObj.code != null) ? (int)jObj.code : 0;
             eo.errorDetail = (jObj != null && jObj.cause != null) ? (string)jObj.cause : "";
-            eo.message = (jObj != null && jObj.clientMessage != null) ? (string)jObj.clientMessage : "";
+            eo.message = (jObj != null && jObj.clientMessage != null) ? jObj.clientMessage : "";
             return eo;
         }
+        #endregion
 
         /// <summary>
         /// Reads the error that a successful status response of the SSCi carries
