@@ -4,7 +4,6 @@ using SaciLog;
 using StorageBaseEntities;
 using System;
 using System.Collections.Generic;
-using DocumentRef = DSLCommon.DocumentRef;
 
 namespace DigitalStorage
 {

@@ -15,7 +15,6 @@ using DSLCommon.Add;
 using DSLCommon.Utilities;
 using DSLCommon.Reindexer;
 using UtilsExtensions;
-using DocumentRef = DSLCommon.DocumentRef;
 
 
 namespace MongoStorage

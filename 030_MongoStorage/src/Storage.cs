@@ -28,7 +28,6 @@ using System.IO.Compression;
 using System.ServiceModel;
 using MongoStorage.Repository.Comprobante;
 using MongoStorage.Repository.Acuse;
-using DocumentRef = DSLCommon.DocumentRef;
 namespace MongoStorage
 {
     public partial class Storage : DigitalStorageBase

@@ -25,7 +25,6 @@ using UtilsExtensions;
 using System.IO;
 using TorvoTo.ConfigurationServices;
 using System.Reflection;
-using DocumentRef = DSLCommon.DocumentRef;
 using SearchDocumentParameter = DigitalStorageRepository.Parameters.Index.SearchDocumentParameter;
 using OpenXMLUtil = UtilsExtensions.OpenXMLUtil;
 

@@ -22,7 +22,6 @@ using ContentManager.Entities;
 using System.Text;
 using System.Xml;
 using System.Xml.Serialization;
-using DocumentRef = DSLCommon.DocumentRef;
 
 namespace SQLStorage
 {

@@ -89,7 +89,7 @@ namespace StorageBaseEntities
 
             if (certificateValidateResponse != null)
             {
-                result.Validations = new DSLCommon.ValidateCerResponseSer();
+                result.Validations = new ValidateCerResponseSer();
                 result.Validations.CodError = certificateValidateResponse.CodError;
                 result.Validations.ErrorMessage = certificateValidateResponse.ErrorMessage;
                 result.Validations.HasError = certificateValidateResponse.HasError;

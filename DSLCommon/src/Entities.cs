@@ -94,14 +94,6 @@ namespace DSLCommon
         public string XmlAcknowledgmentGuid { get; set; }
     }
 
-    /// <summary>A document named by guid and its kind of metadata (CFDI, Other, ...).</summary>
-    [Serializable]
-    public class DocumentRef
-    {
-        public string GuidDocument { get; set; }
-        public MetadataType DocumentType { get; set; }
-    }
-
     /// <summary>The current status of a fiscal document (stamped, cancelled, ...) and its last error.</summary>
     [Serializable]
     public class ActualStatus

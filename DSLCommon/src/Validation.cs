@@ -77,16 +77,4 @@ namespace DSLCommon
     public class ValidatePublicCerResponse : ValidateCerResponse
     {
     }
-
-    /// <summary>A certificate validation in the plain form that the services return.</summary>
-    [Serializable]
-    public class ValidateCerResponseSer
-    {
-        public string CodError;
-        public string WarningCodError;
-        public string ErrorMessage;
-        public string WarningMessage;
-        public bool HasError;
-        public bool HasWarning;
-    }
 }

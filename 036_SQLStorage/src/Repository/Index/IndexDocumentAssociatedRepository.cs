@@ -7,7 +7,6 @@ namespace SQLStorage.Repository.Index
     using StorageBaseEntities;
     using System;
     using System.Collections.Generic;
-    using DocumentRef = DSLCommon.DocumentRef;
 
     /// <summary>
     /// Has no handled parameter types, so both methods return empty objects.

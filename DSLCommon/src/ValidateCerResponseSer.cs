@@ -1,8 +1,11 @@
-namespace StorageBaseEntities
+using System;
+
+namespace DSLCommon
 {
     /// <summary>
     /// Flat error and warning fields with no behavior of their own.
     /// </summary>
+    [Serializable]
     public class ValidateCerResponseSer
     {
         public string CodError;

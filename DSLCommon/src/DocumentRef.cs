@@ -1,10 +1,11 @@
-using DSLCommon;
+using System;
 
-namespace StorageBaseEntities
+namespace DSLCommon
 {
     /// <summary>
     /// Plain reference to another stored document by GUID and metadata type.
     /// </summary>
+    [Serializable]
     public class DocumentRef
     {
         public string GuidDocument { get; set; }
