@@ -13,7 +13,7 @@ namespace SessionsServices
     /// piece of CHUNK_SIZE characters, counted from 1).
     /// </summary>
     [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple)]
-    public class SessionServices : ISessionServices
+    public class SessionServices : TorvoTo.SessionsServices.ISessionServices
     {
         public const int CHUNK_SIZE = 4096;
 

@@ -1,7 +1,8 @@
 // Stands in for the SACi sign-in service: a plain stand-in that lets the program run. It accepts the users
 // that its settings name, with their passwords (component SecurityServices.config, section Users:
 // <add key="user" value="password"/>), and refuses the rest; a signed-in session is kept in the session
-// service and is authorized for every feature until it is released.
+// service and is authorized for every feature until it is released. Its contract is 046's
+// TorvoTo.SecurityService.ISecurityServices.
 using System;
 using System.Collections.Concurrent;
 using System.ServiceModel;
@@ -12,7 +13,7 @@ using TorvoTo.SessionsServices;
 namespace SecurityServices
 {
     [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple)]
-    public class SecurityServices : ISecurityServices
+    public class SecurityServices : TorvoTo.SecurityService.ISecurityServices
     {
         private readonly ConcurrentDictionary<string, Session> signedIn = new ConcurrentDictionary<string, Session>();
 
