@@ -12,172 +12,73 @@ namespace TorvoTo.ReportingServices {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Web.Services.WebServiceBindingAttribute(Name="BasicHttpBinding_IReportingServices", Namespace="http://tempuri.org/")]
     public partial class DalrirenReportingServices : System.Web.Services.Protocols.SoapHttpClientProtocol {
-                public event LoginCompletedEventHandler LoginCompleted;
-                public event PingCompletedEventHandler PingCompleted;
-                public event GetDataReportCompletedEventHandler GetDataReportCompleted;
-                public event GetReporteCompletedEventHandler GetReporteCompleted;
-                public event SetReporteCompletedEventHandler SetReporteCompleted;
-                public event GetReportesCompletedEventHandler GetReportesCompleted;
-                public event GetReportCompletedEventHandler GetReportCompleted;
-                public event SetReportCompletedEventHandler SetReportCompleted;
-                public event GetReportsCompletedEventHandler GetReportsCompleted;
-                public event GetDictionaryCompletedEventHandler GetDictionaryCompleted;
-                public event GetDocumentPDFCompletedEventHandler GetDocumentPDFCompleted;
-                [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/IReportingServices/Login", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/IReportingServices/Login", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string Login(string user, string password) {
             object[] results = this.Invoke("Login", new object[] {user, password});
             return ((string)(results[0]));
         }
         
-        public void LoginAsync(string user, string password, object userState = null) {
-            this.InvokeAsync("Login", new object[] {user, password}, arg => {
-                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = (System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg);
-                if ((this.LoginCompleted != null)) {
-                    this.LoginCompleted(this, new LoginCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
-                }
-            }, userState);
-        }
-                [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/IReportingServices/Ping", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/IReportingServices/Ping", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string Ping(string version) {
             object[] results = this.Invoke("Ping", new object[] {version});
             return ((string)(results[0]));
         }
         
-        public void PingAsync(string version, object userState = null) {
-            this.InvokeAsync("Ping", new object[] {version}, arg => {
-                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = (System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg);
-                if ((this.PingCompleted != null)) {
-                    this.PingCompleted(this, new PingCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
-                }
-            }, userState);
-        }
-                [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/IReportingServices/GetDataReport", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/IReportingServices/GetDataReport", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public Addendas GetDataReport(string session, string serie, string folio, string doctoModelo) {
             object[] results = this.Invoke("GetDataReport", new object[] {session, serie, folio, doctoModelo});
             return ((Addendas)(results[0]));
         }
         
-        public void GetDataReportAsync(string session, string serie, string folio, string doctoModelo, object userState = null) {
-            this.InvokeAsync("GetDataReport", new object[] {session, serie, folio, doctoModelo}, arg => {
-                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = (System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg);
-                if ((this.GetDataReportCompleted != null)) {
-                    this.GetDataReportCompleted(this, new GetDataReportCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
-                }
-            }, userState);
-        }
-                [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/IReportingServices/GetReporte", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/IReportingServices/GetReporte", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string GetReporte(string session, string name, int aplicacion) {
             object[] results = this.Invoke("GetReporte", new object[] {session, name, aplicacion});
             return ((string)(results[0]));
         }
         
-        public void GetReporteAsync(string session, string name, int aplicacion, object userState = null) {
-            this.InvokeAsync("GetReporte", new object[] {session, name, aplicacion}, arg => {
-                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = (System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg);
-                if ((this.GetReporteCompleted != null)) {
-                    this.GetReporteCompleted(this, new GetReporteCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
-                }
-            }, userState);
-        }
-                [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/IReportingServices/SetReporte", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/IReportingServices/SetReporte", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool SetReporte(string session, string name, string report, int aplicacion) {
             object[] results = this.Invoke("SetReporte", new object[] {session, name, report, aplicacion});
             return ((bool)(results[0]));
         }
         
-        public void SetReporteAsync(string session, string name, string report, int aplicacion, object userState = null) {
-            this.InvokeAsync("SetReporte", new object[] {session, name, report, aplicacion}, arg => {
-                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = (System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg);
-                if ((this.SetReporteCompleted != null)) {
-                    this.SetReporteCompleted(this, new SetReporteCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
-                }
-            }, userState);
-        }
-                [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/IReportingServices/GetReportes", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/IReportingServices/GetReportes", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         [return: System.Xml.Serialization.XmlArrayItemAttribute(Namespace="http://schemas.datacontract.org/2004/07/Reporting.Com.Reporting.util")]
         public FileExtInfo[] GetReportes(int aplicacion) {
             object[] results = this.Invoke("GetReportes", new object[] {aplicacion});
             return ((FileExtInfo[])(results[0]));
         }
         
-        public void GetReportesAsync(int aplicacion, object userState = null) {
-            this.InvokeAsync("GetReportes", new object[] {aplicacion}, arg => {
-                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = (System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg);
-                if ((this.GetReportesCompleted != null)) {
-                    this.GetReportesCompleted(this, new GetReportesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
-                }
-            }, userState);
-        }
-                [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/IReportingServices/GetReport", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/IReportingServices/GetReport", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string GetReport(string session, string name) {
             object[] results = this.Invoke("GetReport", new object[] {session, name});
             return ((string)(results[0]));
         }
         
-        public void GetReportAsync(string session, string name, object userState = null) {
-            this.InvokeAsync("GetReport", new object[] {session, name}, arg => {
-                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = (System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg);
-                if ((this.GetReportCompleted != null)) {
-                    this.GetReportCompleted(this, new GetReportCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
-                }
-            }, userState);
-        }
-                [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/IReportingServices/SetReport", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/IReportingServices/SetReport", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool SetReport(string session, string name, string report) {
             object[] results = this.Invoke("SetReport", new object[] {session, name, report});
             return ((bool)(results[0]));
         }
         
-        public void SetReportAsync(string session, string name, string report, object userState = null) {
-            this.InvokeAsync("SetReport", new object[] {session, name, report}, arg => {
-                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = (System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg);
-                if ((this.SetReportCompleted != null)) {
-                    this.SetReportCompleted(this, new SetReportCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
-                }
-            }, userState);
-        }
-                [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/IReportingServices/GetReports", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/IReportingServices/GetReports", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         [return: System.Xml.Serialization.XmlArrayItemAttribute(Namespace="http://schemas.datacontract.org/2004/07/Reporting.Com.Reporting.util")]
         public FileExtInfo[] GetReports() {
             object[] results = this.Invoke("GetReports", new object[] {});
             return ((FileExtInfo[])(results[0]));
         }
         
-        public void GetReportsAsync(object userState = null) {
-            this.InvokeAsync("GetReports", new object[] {}, arg => {
-                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = (System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg);
-                if ((this.GetReportsCompleted != null)) {
-                    this.GetReportsCompleted(this, new GetReportsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
-                }
-            }, userState);
-        }
-                [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/IReportingServices/GetDictionary", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/IReportingServices/GetDictionary", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string GetDictionary(string session, string dictionary) {
             object[] results = this.Invoke("GetDictionary", new object[] {session, dictionary});
             return ((string)(results[0]));
         }
         
-        public void GetDictionaryAsync(string session, string dictionary, object userState = null) {
-            this.InvokeAsync("GetDictionary", new object[] {session, dictionary}, arg => {
-                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = (System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg);
-                if ((this.GetDictionaryCompleted != null)) {
-                    this.GetDictionaryCompleted(this, new GetDictionaryCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
-                }
-            }, userState);
-        }
-                [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/IReportingServices/GetDocumentPDF", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/IReportingServices/GetDocumentPDF", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string GetDocumentPDF(bool bMono, string reportingArgs, string reportingRDLName, string reportingRDLMode, string reportingRDLPrev, string reportingRDLCopia, string reportingRDLCancel, string ReportingRDLUser, string ReportingRDLPsw, string ReportingRDLEmpresa, string ReportingRDLOut, string ReportingRDLSession) {
             object[] results = this.Invoke("GetDocumentPDF", new object[] {bMono, reportingArgs, reportingRDLName, reportingRDLMode, reportingRDLPrev, reportingRDLCopia, reportingRDLCancel, ReportingRDLUser, ReportingRDLPsw, ReportingRDLEmpresa, ReportingRDLOut, ReportingRDLSession});
             return ((string)(results[0]));
-        }
-        
-        public void GetDocumentPDFAsync(bool bMono, string reportingArgs, string reportingRDLName, string reportingRDLMode, string reportingRDLPrev, string reportingRDLCopia, string reportingRDLCancel, string ReportingRDLUser, string ReportingRDLPsw, string ReportingRDLEmpresa, string ReportingRDLOut, string ReportingRDLSession, object userState = null) {
-            this.InvokeAsync("GetDocumentPDF", new object[] {bMono, reportingArgs, reportingRDLName, reportingRDLMode, reportingRDLPrev, reportingRDLCopia, reportingRDLCancel, ReportingRDLUser, ReportingRDLPsw, ReportingRDLEmpresa, ReportingRDLOut, ReportingRDLSession}, arg => {
-                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = (System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg);
-                if ((this.GetDocumentPDFCompleted != null)) {
-                    this.GetDocumentPDFCompleted(this, new GetDocumentPDFCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
-                }
-            }, userState);
         }
     }
         [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1038.0")]
