@@ -9,7 +9,7 @@ namespace EmailManager
     /// </summary>
     public class EmailProviderMailkit:IEmailProvider
     {
-        DSLCommon.EmailDomainData selectedDomain;
+        SOLRALIXCommon.EmailDomainData selectedDomain;
 
         public EmailProviderMailkit(string provider)
         {
@@ -60,7 +60,7 @@ namespace EmailManager
             return flag;
         }
 
-        public bool sendEmail(bool defaultCredentials, DSLCommon.Parameters.InputMailDocument emailData)
+        public bool sendEmail(bool defaultCredentials, SOLRALIXCommon.Parameters.InputMailDocument emailData)
         {
             MimeKit.MimeMessage message = new MimeKit.MimeMessage();
             message.From.Add(MimeKit.MailboxAddress.Parse(emailData.from));
@@ -78,14 +78,14 @@ namespace EmailManager
 
             // Content is decoded before the empty check, so an empty string is still attached with
             // zero bytes and then logged.
-            foreach (DSLCommon.Parameters.Atachment att in emailData.atachments)
+            foreach (SOLRALIXCommon.Parameters.Atachment att in emailData.atachments)
             {
                 byte[] bytes = Convert.FromBase64String(att.fileContentB64);
                 builder.Attachments.Add(att.fileName, bytes);
 
                 if (String.IsNullOrEmpty(att.fileContentB64))
                 {
-                    SaciLog.Logger.Write("El contenido del archivo adjunto " + att.fileName + " está vacío");
+                    DalrirenLog.Logger.Write("El contenido del archivo adjunto " + att.fileName + " está vacío");
                 }
             }
 

@@ -8,6 +8,6 @@ namespace EmailManager
         bool existsDomain();
         bool validDefaultCredentials();
         bool isValidEmailAdress(string emailAdress);
-        bool sendEmail(bool defaultCredentials, DSLCommon.Parameters.InputMailDocument emailData);
+        bool sendEmail(bool defaultCredentials, SOLRALIXCommon.Parameters.InputMailDocument emailData);
     }
 }
