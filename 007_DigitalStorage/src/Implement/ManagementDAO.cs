@@ -50,15 +50,10 @@ namespace DigitalStorage.Implement.Management
                 {
                     continue;
                 }
-                Index index = dao.GetInfo(name);
+                Index index = dao.GetInfo(name, getDocumentsNumber);
                 if (index.metadata == null)
                 {
                     continue;
-                }
-                if (!getDocumentsNumber)
-                {
-                    index.numDocs = 0;
-                    index.fieldNames = null;
                 }
                 info.ListIndexDirectory.Add(index);
                 info.DocumentsNumber += index.numDocs;

@@ -79,8 +79,11 @@ namespace Indexer.Implement.Index
             _root = root;
         }
 
-        /// <summary>The index with its documents' count and field names (null fieldNames: there is no index there).</summary>
-        public Index GetInfo(string index)
+        /// <summary>
+        /// The index with its documents' count and field names (null fieldNames: there is no index there, or they
+        /// were not asked for).
+        /// </summary>
+        public Index GetInfo(string index, bool countDocuments = true)
         {
             string folder = LuceneIndex.IndexFolder(_root, index);
             Index info = new Index
@@ -97,7 +100,7 @@ namespace Indexer.Implement.Index
                 info.accessibility = info.metadata.accessibility.ToString();
                 info.timeStamp = info.metadata.timeStamp.HasValue ? info.metadata.timeStamp.Value.ToString("o") : null;
             }
-            if (LuceneIndex.Exists(_root, index))
+            if (countDocuments && LuceneIndex.Exists(_root, index))
             {
                 List<Document> all = LuceneIndex.All(_root, index);
                 info.numDocs = all.Count;
