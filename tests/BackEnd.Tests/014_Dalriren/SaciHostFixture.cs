@@ -48,11 +48,9 @@ namespace BackEnd.Tests.DalrirenTests
             BaseUrl = "http://127.0.0.1:" + port + "/saci";
             foreach (string name in new[] { "ConfigurationClient.config", "Dalriren.exe.config" })
             {
-                string path = Path.Combine(Folder, name);
-                File.WriteAllText(path, File.ReadAllText(path).Replace("127.0.0.1:9080", "127.0.0.1:" + port));
+                Set(name, "127.0.0.1:9080", "127.0.0.1:" + port);
             }
-            string users = Path.Combine(Folder, "SecurityServices.config");
-            File.WriteAllText(users, File.ReadAllText(users).Replace("</Users>", "<add key=\"" + User + "\" value=\"" + Password + "\" /></Users>"));
+            Set("SecurityServices.config", "</Users>", "<add key=\"" + User + "\" value=\"" + Password + "\" /></Users>");
             Prepare();
 
             ProcessStartInfo start = new ProcessStartInfo("mono-service",
@@ -86,6 +84,13 @@ namespace BackEnd.Tests.DalrirenTests
         /// <summary>Settings a derived fixture changes in the copied server folder before the server starts.</summary>
         protected virtual void Prepare()
         {
+        }
+
+        /// <summary>Replaces a text in a file of the server's folder.</summary>
+        protected void Set(string file, string text, string replacement)
+        {
+            string path = Path.Combine(Folder, file);
+            File.WriteAllText(path, File.ReadAllText(path).Replace(text, replacement));
         }
 
         protected static void Copy(string from, string to)

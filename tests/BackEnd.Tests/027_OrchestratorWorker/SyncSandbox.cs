@@ -51,7 +51,7 @@ namespace BackEnd.Tests.OrchestratorWorkerTests
             domain = AppDomain.CreateDomain(Folder, null, new AppDomainSetup { ApplicationBase = Folder });
         }
 
-        private void Set(string file, string text, string replacement)
+        public void Set(string file, string text, string replacement)
         {
             string path = Path.Combine(Folder, file);
             File.WriteAllText(path, File.ReadAllText(path).Replace(text, replacement));

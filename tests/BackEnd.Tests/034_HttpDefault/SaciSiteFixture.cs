@@ -17,15 +17,12 @@ namespace BackEnd.Tests.HttpDefault
         {
             string site = Path.Combine(Folder, "HttpDefault");
             Copy(Path.Combine(Root, "034_HttpDefault", "bin", Configuration, "site"), site);
-            string webConfig = Path.Combine(site, "Web.config");
-            File.WriteAllText(webConfig, File.ReadAllText(webConfig).Replace("127.0.0.1:9080", new Uri(BaseUrl).Authority));
+            Set(Path.Combine("HttpDefault", "Web.config"), "127.0.0.1:9080", new Uri(BaseUrl).Authority);
 
             int port = Loopback.FreePort();
             SiteUrl = "http://127.0.0.1:" + port;
-            string client = Path.Combine(Folder, "ConfigurationClient.config");
-            File.WriteAllText(client, File.ReadAllText(client).Replace("\"SaciHttpPort\" value=\"9081\"", "\"SaciHttpPort\" value=\"" + port + "\""));
-            string saci = Path.Combine(Folder, "Saci.config");
-            File.WriteAllText(saci, File.ReadAllText(saci).Replace("\"HttpServer\" value=\"false\"", "\"HttpServer\" value=\"true\""));
+            Set("ConfigurationClient.config", "\"SaciHttpPort\" value=\"9081\"", "\"SaciHttpPort\" value=\"" + port + "\"");
+            Set("Saci.config", "\"HttpServer\" value=\"false\"", "\"HttpServer\" value=\"true\"");
         }
     }
 }

@@ -58,8 +58,7 @@ namespace BackEnd.Tests.ReportingTests
             storageHost.Open();
             foreach (string name in new[] { "ConfigurationClient.config", "Dalriren.exe.config" })
             {
-                string path = Path.Combine(Folder, name);
-                File.WriteAllText(path, File.ReadAllText(path).Replace(BaseUrl + "/DigitalStorageServices", storageHost.BaseAddresses[0].ToString()));
+                Set(name, BaseUrl + "/DigitalStorageServices", storageHost.BaseAddresses[0].ToString());
             }
         }
 

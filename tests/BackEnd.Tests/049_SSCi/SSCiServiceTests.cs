@@ -84,8 +84,7 @@ namespace BackEnd.Tests.SSCiTests
                 request == "GET /saci/storageRestServices/addapi/servicios/ambiente/" + Company ? "{\"provider\":\"sql\"}" : "{}");
             // SSCi listens on the sandbox's port; its own ServiceLoader.xml goes beside its exe (the test folder holds
             // SACi's as well).
-            string settings = System.IO.Path.Combine(sandbox.Folder, "ConfigurationClient.config");
-            System.IO.File.WriteAllText(settings, System.IO.File.ReadAllText(settings).Replace("9090", sandbox.SsciPort.ToString()));
+            sandbox.Set("ConfigurationClient.config", "9090", sandbox.SsciPort.ToString());
             System.IO.DirectoryInfo root = new System.IO.DirectoryInfo(sandbox.Folder);
             while (!System.IO.File.Exists(System.IO.Path.Combine(root.FullName, "049_SSCi", "ServiceLoader.xml")))
                 root = root.Parent;
