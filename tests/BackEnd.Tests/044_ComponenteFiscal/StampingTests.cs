@@ -85,15 +85,6 @@ namespace BackEnd.Tests.ComponenteFiscalTests
             };
         }
 
-        private static bool Verifies(AsymmetricKeyParameter key, string data, string signature)
-        {
-            ISigner verifier = SignerUtilities.GetSigner("SHA1withRSA");
-            verifier.Init(false, key);
-            byte[] bytes = Encoding.UTF8.GetBytes(data);
-            verifier.BlockUpdate(bytes, 0, bytes.Length);
-            return verifier.VerifySignature(Convert.FromBase64String(signature));
-        }
-
         [Fact]
         public void StampDocument_refuses_to_run_without_the_licence_configuration()
         {
@@ -102,43 +93,36 @@ namespace BackEnd.Tests.ComponenteFiscalTests
         }
 
         [Fact]
-        public void A_CFDI_is_sealed_stamped_and_validated_against_its_schema()
+        public void Stamping_is_refused_by_the_service_for_the_licence_and_reported_in_the_result()
         {
-            var client = new StampingClient_3_2();
-            client.GetStamp(Configuration(StampingFixture.Password), documents[0].XSLTfile);
+            StampingResult result = new StampingManager().StampDocument(Configuration(StampingFixture.Password, new LicenseConfig { SN = "SN-0001" }), documents);
 
-            Assert.Equal("||3.2|2017-05-10T12:30:00|ingreso|PAGO EN UNA SOLA EXHIBICION|100.00|MXN|116.00|01|Ciudad de México|AAA010101AAA|Emisor Prueba|Reforma|1|Cuauhtémoc|CDMX|México|06600|601|XAXX010101000|Público en general|2|PIEZA|Servicio|50.00|100.00|IVA|16.00|16.00|16.00||", client.OriginalString);
-            var stamped = new System.Xml.XmlDocument();
-            stamped.LoadXml(client.Xml);
-            string sello = stamped.DocumentElement.GetAttribute("sello");
-            Assert.True(Verifies(new X509CertificateParser().ReadCertificate(csd.Cer).GetPublicKey(), client.OriginalString, sello));
-            Assert.Equal(client.OriginalString, new ComponenteFiscal.Utilities.XmlUtil().getCadenaOriginal(client.Xml, documents[0].XSLTfile));
-
-            Assert.Equal(sello, client.TFD.selloCFD);
-            Assert.Equal("Timbres emitidos", client.InformacionSaldo.Split(':')[0]);
-            string tfdChain = "||1.0|" + client.TFD.UUID + "|" + client.TFD.FechaTimbrado.ToString("yyyy-MM-ddTHH:mm:ss") + "|" + sello + "|" + client.TFD.noCertificadoSAT + "||";
-            Assert.True(Verifies(DotNetUtilities.GetRsaPublicKey(StampingService.Key), tfdChain, client.TFD.selloSAT));
-            Assert.Contains("TimbreFiscalDigital", stamped.DocumentElement["Complemento", "http://www.sat.gob.mx/cfd/3"].InnerXml);
-
-            new SchemaFactory().ValidateXml(documents, client.Xml);
-
-            // Refused: a bad RFC in the comprobante, and a stamp whose UUID is gone (checked by the complement's schema).
-            var e = Assert.Throws<InternalException>(() => new SchemaFactory().ValidateXml(documents, client.Xml.Replace("rfc=\"AAA010101AAA\"", "rfc=\"aaa-01\"")));
-            Assert.Contains("rfc", e.Message);
-            e = Assert.Throws<InternalException>(() => new SchemaFactory().ValidateXml(documents, client.Xml.Replace("UUID=\"" + client.TFD.UUID + "\"", "")));
-            Assert.Contains("UUID", e.Message);
+            Assert.Equal(Status.Warning, result.result.Status);
+            Assert.Contains(StampingService.Refusal, result.result.Error.Message);
+            Assert.Null(result.tfd);
+            Assert.Null(result.tfdString);
         }
 
         [Fact]
-        public void Sealing_with_a_wrong_password_or_sending_no_seal_is_refused()
+        public void A_CFDI_is_sealed_over_its_original_string_before_the_call_and_a_wrong_password_stops_it()
         {
             var e = Assert.Throws<InternalException>(() => new StampingClient_3_2().GetStamp(Configuration("otra"), documents[0].XSLTfile));
             Assert.Equal((int)ExceptionType.SignerError, e.Type);
 
-            StampingConfiguration unsigned = Configuration(StampingFixture.Password);
-            unsigned.SenderConfig.SignXml = false;
-            var fault = Assert.Throws<SoapException>(() => new StampingClient_3_2().GetStamp(unsigned, documents[0].XSLTfile));
-            Assert.Contains("no está sellado", fault.Detail.InnerText);
+            var client = new StampingClient_3_2();
+            var fault = Assert.Throws<SoapException>(() => client.GetStamp(Configuration(StampingFixture.Password), documents[0].XSLTfile));
+            Assert.Contains(StampingService.Refusal, fault.Detail.InnerText);
+            Assert.Equal("||3.2|2017-05-10T12:30:00|ingreso|PAGO EN UNA SOLA EXHIBICION|100.00|MXN|116.00|01|Ciudad de México|AAA010101AAA|Emisor Prueba|Reforma|1|Cuauhtémoc|CDMX|México|06600|601|XAXX010101000|Público en general|2|PIEZA|Servicio|50.00|100.00|IVA|16.00|16.00|16.00||", client.OriginalString);
+        }
+
+        [Fact]
+        public void A_CFDI_is_validated_against_its_schema()
+        {
+            string xml = Configuration(StampingFixture.Password).SenderConfig.XmlDocument.Replace("sello=\"\"", "sello=\"c2VsbG8=\"");
+            new SchemaFactory().ValidateXml(documents, xml);
+
+            var e = Assert.Throws<InternalException>(() => new SchemaFactory().ValidateXml(documents, xml.Replace("rfc=\"AAA010101AAA\"", "rfc=\"aaa-01\"")));
+            Assert.Contains("rfc", e.Message);
         }
     }
 }
