@@ -1,6 +1,6 @@
 namespace XMLEnLinea.Remoting
 {
-    internal class Cache : IICommands
+    public class Cache : IICommands
     {
         private static Cache myInstance;
 
