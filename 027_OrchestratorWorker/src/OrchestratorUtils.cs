@@ -66,8 +66,8 @@ namespace OrchestratorWorker
         }
 
         /// <summary>
-        /// Active means not busy, not cancelled and before Finalized; rows set busy by a running
-        /// stage are therefore not dispatched twice.
+        /// Active means not busy, not cancelled and at most Finalized; rows set busy by a running
+        /// stage, or by manageFinalized, are therefore not dispatched twice.
         /// </summary>
         internal DataTable getActiveRows()
         {
@@ -75,12 +75,13 @@ namespace OrchestratorWorker
                 "*"
                 , "BusyFlag <> '" + ((int)DBManager.Constants.BusyFlag.Busy).ToString() + "' " +
                   "AND CancelledFlag <> '" + ((int)CancelledFlag.CancelledTrue).ToString() + "' " +
-                  "AND CurrentProcess < '" + ((int)DownloadProcessStatus.Finalized).ToString() + "'");
+                  "AND CurrentProcess <= '" + ((int)DownloadProcessStatus.Finalized).ToString() + "'");
         }
 
         /// <summary>
         /// Only rows with error code 0 or 401 are reactivated; rows holding any other error code
-        /// stay as they are.
+        /// stay as they are. A Finalized row not yet ready for deletion is reactivated too, so a
+        /// finalize step cut short runs again.
         /// </summary>
         internal void activateAllRows()
         {
@@ -94,7 +95,7 @@ namespace OrchestratorWorker
             , "CancelledFlag = '" + ((int)CancelledFlag.CancelledFalse).ToString() + "' " +
                 "AND DeleteReadyFlag = '" + ((int)CancelledFlag.CancelledFalse).ToString() + "' " +
                 "AND (coalesce(ErrorCode," + ((int)RequestErrors.Errorless).ToString() + ") = '0' OR coalesce(ErrorCode," + ((int)RequestErrors.Errorless).ToString() + ") = '401') " +
-                "AND CurrentProcess < '" + ((int)DownloadProcessStatus.Finalized).ToString() + "'", "Synchronizer");
+                "AND CurrentProcess <= '" + ((int)DownloadProcessStatus.Finalized).ToString() + "'", "Synchronizer");
         }
 
         /// <summary>

@@ -173,7 +173,7 @@ namespace OrchestratorWorker
                 jsonManager.updateItemValue("$.totalConEstadoCancelado", totalConEstadoCancelado, "");
                 jsonManager.updateItemValue("$.totalConEstadoVigente",
                     totalEmitidos == 0 ? 0 : totalEmitidos - totalConEstadoCancelado, "");
-                jsonManager.updateItemValue("$.totalCancelados", totalCanceladosActualizados, "");
+                jsonManager.updateItemValue("$.totalCanceladosActualizados", totalCanceladosActualizados, "");
                 jsonManager.updateJsonFile();
 
                 ou.setDoneFlag(guidProcess, 1);

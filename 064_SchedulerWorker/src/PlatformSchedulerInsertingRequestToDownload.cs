@@ -55,7 +55,7 @@ namespace SchedulerWorker
 
                 // Most fields are fixed values. Only idOperation and the company's InstanceID,
                 // LicToken and RFC vary per call.
-                var parameters = new { RequestID = "PlatformDownload", xmlType = "PlatformDownload", Rfc = "PlatformDownload", UuidStatus = "Todos", Amends = "false", idOperation = idOperation, InstanceID = companyValues.InstanceID, LicToken = companyValues.LicToken, RequestType = "Daily", RfcSCHeader = companyValues.RFC };
+                var parameters = new { RFC = companyValues.RFC, IdOperation = idOperation, CloudToken = "PlatformDownload", InstanceId = companyValues.InstanceID, LicToken = companyValues.LicToken, RequestType = "Daily", DocumentStatus = "Todos" };
 
                 Dictionary<string, string> headers = new Dictionary<string, string>();
 
@@ -98,9 +98,9 @@ namespace SchedulerWorker
                         return;
                     }
 
-                    // The returned guidProcess is stored as the download id. The download-status
-                    // step later queries the synchronizer with it.
-                    string guidProcessDownload = new JsonManager(responseInsertingRequestSSCi.Content, "").getItemToString("guidProcess");
+                    // The new process id, returned under success, is stored as the download id. The
+                    // download-status step later queries the synchronizer with it.
+                    string guidProcessDownload = new JsonManager(responseInsertingRequestSSCi.Content, "").getItemToString("success");
 
                     spu.setGuidProcessDownload(guidProcess, guidProcessDownload);
                     // The body is not checked for an embedded error code here. A successful HTTP
