@@ -217,10 +217,11 @@ namespace SynchronizerFileManager.FileSystem
         {
 
 
-            string filter = "*" + ext;
-
-            // SearchOption.AllDirectories also picks up files in subfolders created by extraction.
-            List<String> fileList = Directory.EnumerateFiles(companyFolderPath, filter, SearchOption.AllDirectories).ToList();
+            // SearchOption.AllDirectories also picks up files in subfolders created by extraction. The
+            // extension is matched without regard to case, as Windows matches "*.zip" to the ".ZIP"
+            // downloads; Mono's search patterns are case-sensitive.
+            List<String> fileList = Directory.EnumerateFiles(companyFolderPath, "*", SearchOption.AllDirectories)
+                .Where(file => file.EndsWith(ext, StringComparison.OrdinalIgnoreCase)).ToList();
 
             if (!deleteFiles(fileList))
             {
