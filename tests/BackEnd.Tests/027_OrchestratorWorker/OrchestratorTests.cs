@@ -1,9 +1,9 @@
 using System;
-using System.Data;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
 using System.Threading;
+using BackEnd.Tests.SSCiTests;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -12,22 +12,13 @@ namespace BackEnd.Tests.OrchestratorWorkerTests
     [Collection("SyncSandbox")]
     public class OrchestratorTests
     {
-        // Its loop goes on in the sandbox until the test run ends.
-        public class Worker : MarshalByRefObject
+        private const string Rfc = "AAA010101AAA", Company = SSCiFixture.Company;
+        private readonly SSCiFixture ssci;
+
+        public OrchestratorTests(SSCiFixture ssci)
         {
-            // As 049's Server.StartUp starts it.
-            public bool Start()
-            {
-                OrchestratorWorker.Orchestrator orchestrator = new OrchestratorWorker.Orchestrator();
-                if (!orchestrator.configDb())
-                    return false;
-                orchestrator.startProcessDownloads();
-                return true;
-            }
-
+            this.ssci = ssci;
         }
-
-        private const string Rfc = "AAA010101AAA", Company = "5d1f0b6e-8f5a-4c43-9a57-2b1c2e0a7d11", Instance = "inst-1";
 
         private static string Cfdi(string uuid, string emisor)
         {
@@ -45,63 +36,64 @@ namespace BackEnd.Tests.OrchestratorWorkerTests
         }
 
         [Fact]
-        public void A_pass_downloads_unzips_and_uploads_a_Datalake_request_to_SACi_and_finalizes_the_row()
+        public void SSCis_orchestrator_takes_a_Datalake_request_added_through_063_to_SACi_and_finalizes_it()
         {
-            // Pauses long enough for a stage's task to mark its row busy before the next pass.
-            SyncSandbox sandbox = new SyncSandbox("orchestrator", 500);
+            string operation = Guid.NewGuid().ToString(), unknown = Guid.NewGuid().ToString();
             string cloud = Path.Combine(Path.GetTempPath(), "datalake-" + Guid.NewGuid().ToString("N"));
-            Zip(Path.Combine(cloud, Instance, "req-1", "cfdis", "CFDIS_1.ZIP"), "A1.xml", Cfdi("A1", "BBB010101BBB"));
-            Zip(Path.Combine(cloud, Instance, "req-1", "cfdis", "CFDIS_2.ZIP"), "B2.xml", Cfdi("B2", "CCC010101CCC"));
-            Zip(Path.Combine(cloud, Instance, "req-1", "metadata", "METADATA.ZIP"), "metadata.json",
-                "[{\"Uuid\":\"A1\",\"RfcEmisor\":\"BBB010101BBB\",\"FechaCancelacion\":\"\"},{\"Uuid\":\"B2\",\"RfcEmisor\":\"CCC010101CCC\",\"FechaCancelacion\":\"\"}]");
-
-            Datalake.Datalake datalake = new Datalake.Datalake(cloud, "http://127.0.0.1:" + sandbox.DatalakePort + "/");
+            Zip(Path.Combine(cloud, SSCiFixture.Instance, operation, "cfdis", "CFDIS_1.ZIP"), "A1.xml", Cfdi("A1", "BBB010101BBB"));
+            Zip(Path.Combine(cloud, SSCiFixture.Instance, operation, "cfdis", "CFDIS_2.ZIP"), "B2.xml", Cfdi("B2", "CCC010101CCC"));
+            Zip(Path.Combine(cloud, SSCiFixture.Instance, operation, "metadata", "METADATA.ZIP"), "metadata.json",
+                "[{\"Uuid\":\"A1\",\"RfcEmisor\":\"BBB010101BBB\",\"FechaCancelacion\":\"\"},{\"Uuid\":\"B2\",\"RfcEmisor\":\"CCC010101CCC\",\"FechaCancelacion\":\"2024-03-05T10:00:00\"}]");
+            Datalake.Datalake datalake = new Datalake.Datalake(cloud, "http://127.0.0.1:" + ssci.Sandbox.DatalakePort + "/");
             datalake.Start();
-            using (HttpPeer saci = new HttpPeer("http://127.0.0.1:" + sandbox.SaciPort + "/saci/", (request, body) =>
-                request.StartsWith("POST") ? "[{\"guiddoc\":\"" + Guid.NewGuid() + "\",\"uuid\":\"\",\"msg\":\"\"}]" : "{}"))
+            try
             {
-                SyncDb db = sandbox.Create<SyncDb>();
-                string created = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
-                Assert.True(db.Insert("GuidProcess,IdOperation,RFC,GuidDSL,CurrentProcess,CreationDate,InstanceId,CloudToken,LicToken,DocumentStatus",
-                    "'p-ok','req-1','" + Rfc + "','" + Company + "',1,'" + created + "','" + Instance + "','Bearer nube','lic','Todos'", "Synchronizer"));
-                Assert.True(db.Insert("GuidProcess,IdOperation,RFC,GuidDSL,CurrentProcess,CreationDate,InstanceId,CloudToken,LicToken,DocumentStatus",
-                    "'p-unknown','req-9','" + Rfc + "','" + Company + "',1,'" + created + "','" + Instance + "','Bearer nube','lic','Todos'", "Synchronizer"));
+                string process = (string)JObject.Parse(ssci.Ssci.AddRequestDownload(Company, operation)[1])["success"];
+                string missing = (string)JObject.Parse(ssci.Ssci.AddRequestDownload(Company, unknown)[1])["success"];
 
-                Assert.True(sandbox.Create<Worker>().Start());
-
-                DataTable rows = null;
-                for (DateTime end = DateTime.Now.AddSeconds(60); DateTime.Now < end; Thread.Sleep(500))
+                JObject status = null, failed = null;
+                for (DateTime end = DateTime.Now.AddSeconds(90); DateTime.Now < end; Thread.Sleep(500))
                 {
-                    rows = db.Select("GuidProcess,CurrentProcess,DeleteReadyFlag,ErrorCode", "1 = 1 ORDER BY GuidProcess", "Synchronizer");
-                    if (Convert.ToInt32(rows.Rows[0]["CurrentProcess"]) == 6 && Convert.ToBoolean(rows.Rows[1]["DeleteReadyFlag"]))
+                    status = JObject.Parse(ssci.Ssci.GetRequestDownloadStatus(Company, process)[1]);
+                    failed = JObject.Parse(ssci.Ssci.GetRequestDownloadStatus(Company, missing)[1]);
+                    if ((bool)status["deleteReadyFlag"] && (bool)failed["deleteReadyFlag"])
                         break;
                 }
 
-                // The request the Datalake knows went through every stage; its files stay on disk.
-                Assert.Equal(6, Convert.ToInt32(rows.Rows[0]["CurrentProcess"]));
-                Assert.Equal(0, rows.Rows[0]["ErrorCode"] is DBNull ? 0 : Convert.ToInt32(rows.Rows[0]["ErrorCode"]));
-                string folder = Path.Combine(sandbox.Folder, "DownloadXML", Rfc, Company, "p-ok");
-                Assert.True(File.Exists(Path.Combine(folder, "CFDIS_1.ZIP")) && File.Exists(Path.Combine(folder, "METADATA.ZIP")));
-                JObject summary = JObject.Parse(File.ReadAllText(Path.Combine(folder, "RequestSummary.json1")));
-                Assert.Equal(2, (int)summary["totalProcesados"]);
-                Assert.Equal(2, (int)summary["totalConEstadoVigente"]);
+                // The request the Datalake knows went through every stage and was finalized: ready for deletion, its
+                // downloaded files erased, its summary kept.
+                Assert.Equal(6, (int)status["currentProcessId"]);
+                Assert.Equal(0, (int)status["errorCode"]);
+                Assert.True((bool)status["deleteReadyFlag"]);
+                string folder = Path.Combine(ssci.Sandbox.Folder, "DownloadXML", Rfc, Company, process);
+                for (DateTime end = DateTime.Now.AddSeconds(10); DateTime.Now < end && Directory.GetFiles(folder, "*.ZIP").Any(); Thread.Sleep(200)) { }
+                Assert.Equal(new[] { "RequestSummary.json1" }, Directory.GetFiles(folder).Select(Path.GetFileName));
 
-                // Each XML went to SACi's storage and was marked stamped.
-                var posts = saci.Requests.Where(r => r.Key == "POST /saci/storageRestServices/addapi/documentos/files/" + Company + "/cfdi").ToList();
-                Assert.Equal(2, posts.Count);
+                // Each XML went to SACi's storage, and the cancelled one was marked cancelled there.
+                var posts = ssci.Saci.Requests.Where(r => r.Key == "POST /saci/storageRestServices/addapi/documentos/files/" + Company + "/cfdi").ToList();
                 Assert.Contains(posts, r => r.Value.Contains("A1.xml") && r.Value.Contains("UUID=\"A1\""));
                 Assert.Contains(posts, r => r.Value.Contains("B2.xml") && r.Value.Contains("UUID=\"B2\""));
-                var puts = saci.Requests.Where(r => r.Key.StartsWith("PUT /saci/storageRestServices/addapi/metadata/" + Company + "/")).ToList();
-                Assert.Equal(2, puts.Count);
-                Assert.All(puts, r => Assert.Contains("MetadataEstatusApp", r.Value));
+                Assert.Contains(ssci.Saci.Requests, r => r.Key.StartsWith("PUT /saci/storageRestServices/addapi/metadata/" + Company + "/") && r.Value.Contains("Cancelado"));
+
+                // 063's summary counts the cancelled CFDI, and 063 deletes the finished request.
+                string[] summary = ssci.Ssci.GetRequestDownloadSummary(Company, process);
+                Assert.Equal("200", summary[0]);
+                JObject counts = JObject.Parse(summary[1]);
+                Assert.Equal(2, (int)counts["totalProcesados"]);
+                Assert.Equal(1, (int)counts["totalConEstadoCancelado"]);
+                Assert.Equal(1, (int)counts["totalCanceladosActualizados"]);
+                Assert.Equal("200", ssci.Ssci.DeleteRequestDownload(Company, process)[0]);
+                Assert.Equal("400", ssci.Ssci.GetRequestDownloadStatus(Company, process)[0]);
 
                 // The request the Datalake does not know ends with its error and is left for deletion.
-                Assert.Equal(1, Convert.ToInt32(rows.Rows[1]["CurrentProcess"]));
-                Assert.True(Convert.ToBoolean(rows.Rows[1]["DeleteReadyFlag"]));
-                Assert.Equal(404, Convert.ToInt32(rows.Rows[1]["ErrorCode"]));
+                Assert.Equal(1, (int)failed["currentProcessId"]);
+                Assert.Equal(404, (int)failed["errorCode"]);
             }
-            datalake.Stop();
-            Directory.Delete(cloud, true);
+            finally
+            {
+                datalake.Stop();
+                Directory.Delete(cloud, true);
+            }
         }
     }
 }

@@ -71,7 +71,7 @@ namespace BackEnd.Tests.OrchestratorWorkerTests
     {
         private readonly DBManager.DBManager db = new DBManager.DBManager { DataBaseName = "Sync", DataBasePath = AppDomain.CurrentDomain.BaseDirectory };
 
-        public bool Insert(string fields, string values, string table) { return db.Insert(fields, values, table); }
+        public bool Update(Dictionary<string, string> values, string condition, string table) { return db.Update(values, condition, table); }
 
         public DataTable Select(string fields, string condition, string table) { return db.Select(fields, condition, table); }
 
@@ -79,7 +79,7 @@ namespace BackEnd.Tests.OrchestratorWorkerTests
     }
 
     /// <summary>
-    /// An HTTP peer of the synchronizer on 127.0.0.1 (SACi's storage REST, SSCi's own REST): it keeps each
+    /// An HTTP peer of the synchronizer on 127.0.0.1 (SACi's storage REST): it keeps each
     /// request ("METHOD path" and body) and answers what the test's function gives.
     /// </summary>
     public sealed class HttpPeer : IDisposable

@@ -12,16 +12,18 @@ namespace BackEnd.Tests.SSCiTests
 {
     /// <summary>
     /// SSCi (049) in a sandbox of its own, started as SSCiService.OnStart starts it, behind Program.Main's protection
-    /// check: it hosts the services of its ServiceLoader.xml (063, 047) on 127.0.0.1 and runs its workers. SACi's
-    /// storage REST, which the services ask whether a company exists, is a peer on 127.0.0.1.
+    /// check: it hosts the services of its ServiceLoader.xml (063, 047) on 127.0.0.1 and runs its workers (027, 064).
+    /// SACi's storage REST, which the services ask whether a company exists and the orchestrator stores the documents
+    /// in, is a peer on 127.0.0.1 (every company exists; each document stored, not yet cancelled).
     /// </summary>
     public sealed class SSCiFixture : IDisposable
     {
-        public const string Company = "5d1f0b6e-8f5a-4c43-9a57-2b1c2e0a7d11";
+        public const string Company = "5d1f0b6e-8f5a-4c43-9a57-2b1c2e0a7d11", Instance = "0b0f6a1e-3c55-4d7e-9f43-0d5a9e1c2b77";
         public readonly string Url;
         public readonly Service Ssci;
         public readonly string Refusal;
-        private readonly HttpPeer saci;
+        public readonly SyncSandbox Sandbox;
+        public readonly HttpPeer Saci;
 
         public class Service : MarshalByRefObject
         {
@@ -61,7 +63,7 @@ namespace BackEnd.Tests.SSCiTests
             {
                 return Answer(new SynchronizerConsumer.Consumer().AddRequestDownload(company, new InputAddRequest
                 {
-                    RFC = "AAA010101AAA", IdOperation = idOperation, CloudToken = "Bearer nube", InstanceId = "0b0f6a1e-3c55-4d7e-9f43-0d5a9e1c2b77",
+                    RFC = "AAA010101AAA", IdOperation = idOperation, CloudToken = "Bearer nube", InstanceId = Instance,
                     LicToken = "lic", RequestType = "Daily", DocumentStatus = "Todos"
                 }, new Dictionary<string, string>()));
             }
@@ -69,6 +71,16 @@ namespace BackEnd.Tests.SSCiTests
             public string[] GetRequestDownloadStatus(string company, string process)
             {
                 return Answer(new SynchronizerConsumer.Consumer().GetRequestDownloadStatus(company, process, new Dictionary<string, string>()));
+            }
+
+            public string[] GetRequestDownloadSummary(string company, string process)
+            {
+                return Answer(new SynchronizerConsumer.Consumer().GetRequestDownloadSummary(company, process, new Dictionary<string, string>()));
+            }
+
+            public string[] DeleteRequestDownload(string company, string process)
+            {
+                return Answer(new SynchronizerConsumer.Consumer().DeleteRequestDownload(company, process, new Dictionary<string, string>()));
             }
 
             private static string[] Answer(ResponseRestCaller response)
@@ -79,9 +91,12 @@ namespace BackEnd.Tests.SSCiTests
 
         public SSCiFixture()
         {
-            SyncSandbox sandbox = new SyncSandbox("ssci", 2000);
-            saci = new HttpPeer("http://127.0.0.1:" + sandbox.SaciPort + "/saci/", (request, body) =>
-                request == "GET /saci/storageRestServices/addapi/servicios/ambiente/" + Company ? "{\"provider\":\"sql\"}" : "{}");
+            // Pauses long enough for a stage's task to mark its row busy before the next pass.
+            SyncSandbox sandbox = Sandbox = new SyncSandbox("ssci", 500);
+            Saci = new HttpPeer("http://127.0.0.1:" + sandbox.SaciPort + "/saci/", (request, body) =>
+                request.StartsWith("GET /saci/storageRestServices/addapi/servicios/ambiente/") ? "{\"provider\":\"sql\"}"
+                : request.StartsWith("POST /saci/storageRestServices/addapi/documentos/datas/") ? "{\"data\":[{\"guiddocument\":\"" + Guid.NewGuid() + "\",\"metadataestatusapp\":\"Vigente\"}]}"
+                : request.StartsWith("POST") ? "[{\"guiddoc\":\"" + Guid.NewGuid() + "\",\"uuid\":\"\",\"msg\":\"\"}]" : "{}");
             // SSCi listens on the sandbox's port; its own ServiceLoader.xml goes beside its exe (the test folder holds
             // SACi's as well).
             sandbox.Set("ConfigurationClient.config", "9090", sandbox.SsciPort.ToString());
@@ -99,12 +114,18 @@ namespace BackEnd.Tests.SSCiTests
         // SSCi goes on in the sandbox until the test run ends.
         public void Dispose()
         {
-            saci.Dispose();
+            Saci.Dispose();
         }
     }
 
+    /// <summary>The synchronizer's tests run one after another, beside the one SSCi of the test run.</summary>
+    [CollectionDefinition("SyncSandbox")]
+    public class SyncSandboxCollection : ICollectionFixture<SSCiFixture>
+    {
+    }
+
     [Collection("SyncSandbox")]
-    public class SSCiServiceTests : IClassFixture<SSCiFixture>
+    public class SSCiServiceTests
     {
         private readonly SSCiFixture ssci;
 

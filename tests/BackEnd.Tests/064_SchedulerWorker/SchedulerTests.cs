@@ -3,8 +3,11 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Threading;
 using BackEnd.Tests.OrchestratorWorkerTests;
+using BackEnd.Tests.SSCiTests;
+using Newtonsoft.Json.Linq;
 using Org.BouncyCastle.Asn1;
 using Org.BouncyCastle.Asn1.X509;
 using Org.BouncyCastle.Crypto;
@@ -20,17 +23,13 @@ namespace BackEnd.Tests.SchedulerWorkerTests
     [Collection("SyncSandbox")]
     public class SchedulerTests
     {
-        // Its loop goes on in the sandbox until the test run ends.
-        public class Worker : MarshalByRefObject
-        {
-            // As 049's Server.StartUp starts it.
-            public void Start()
-            {
-                new SchedulerWorker.Scheduler().startSchedulerWorker();
-            }
-        }
+        private const string Rfc = "AAA010101AAA", Company = "0c9e5d2a-7b1f-4f0e-8a3d-6e2b9c4f1a77", Instance = "7d3c1f0e-2a4b-4e6d-9c8f-1b2a3c4d5e6f", Password = "12345678a";
+        private readonly SSCiFixture ssci;
 
-        private const string Rfc = "AAA010101AAA", Company = "0c9e5d2a-7b1f-4f0e-8a3d-6e2b9c4f1a77", Password = "12345678a";
+        public SchedulerTests(SSCiFixture ssci)
+        {
+            this.ssci = ssci;
+        }
 
         // An e.firma of the RFC as the SAT gives it: the DER certificate (.cer) and its PKCS#8 key encrypted with the password (.key).
         private static void MakeEfirma(string cer, string key)
@@ -57,35 +56,35 @@ namespace BackEnd.Tests.SchedulerWorkerTests
         }
 
         [Fact]
-        public void A_pass_schedules_the_two_requests_of_a_due_company_and_takes_them_through_their_stages()
+        public void SSCis_scheduler_takes_a_company_added_through_047_through_the_platform_to_063s_download()
         {
-            SyncSandbox sandbox = new SyncSandbox("scheduler", 100);
             string sat = Path.Combine(Path.GetTempPath(), "sat-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(sat);
             File.WriteAllText(Path.Combine(sat, "emitida.xml"), Cfdi(Rfc, "XAXX010101000", DateTime.Now.AddDays(-1)));
             File.WriteAllText(Path.Combine(sat, "ajena.xml"), Cfdi("BBB010101BBB", "XAXX010101000", DateTime.Now.AddDays(-1)));
             string cer = Path.Combine(sat, "efirma.cer"), key = Path.Combine(sat, "efirma.key");
             MakeEfirma(cer, key);
-
-            SatDownloadPlatform.Platform platform = new SatDownloadPlatform.Platform(sat, "http://127.0.0.1:" + sandbox.PlatformPort + "/");
+            SatDownloadPlatform.Platform platform = new SatDownloadPlatform.Platform(sat, "http://127.0.0.1:" + ssci.Sandbox.PlatformPort + "/");
             platform.Start();
-            string download = Guid.NewGuid().ToString();
-            using (HttpPeer ssci = new HttpPeer("http://127.0.0.1:" + sandbox.SsciPort + "/ssci/", (request, body) =>
-                request.Contains("/addRequestDownload/") ? "{\"guidProcess\":\"" + download + "\"}" : "{\"currentProcessId\":6,\"errorCode\":0}"))
+            try
             {
-                SyncDb db = sandbox.Create<SyncDb>();
-                DateTime lastRequest = DateTime.Now.AddHours(-36);
-                Assert.True(db.Insert("GuidDSL,RFC,TimeStamp,Periodicity,LastRequestDate,ActiveFlag,InstanceId,LicToken,Certificate,CertificateKey,CertificatePassword",
-                    "'" + Company + "','" + Rfc + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',1,'" + lastRequest.ToString("yyyy-MM-dd HH:mm:ss") + "',1,'inst-1','lic-token','"
-                    + cer + "','" + key + "','" + db.Encrypt(Password) + "'", "AutomatedDownloadCompanies"));
-
-                sandbox.Create<Worker>().Start();
+                SyncDb db = ssci.Sandbox.Create<SyncDb>();
+                using (WebClient client = new WebClient())
+                {
+                    client.Headers[HttpRequestHeader.ContentType] = "application/json";
+                    Assert.True((bool)JObject.Parse(client.UploadString(ssci.Url + "scheduledDownloadsServices/addScheduledDownloads/" + Company, "POST", new JObject {
+                        ["rfc"] = Rfc, ["instanceId"] = Instance, ["periodicity"] = "1", ["licToken"] = "lic-token", ["cert"] = cer, ["certKey"] = key,
+                        ["password"] = db.Encrypt(Password), ["applicationId"] = "app-2", ["requestType"] = "Todos" }.ToString()))["Success"]);
+                }
+                // A day on: the company's first period is due.
+                DateTime lastRequest = ((DateTime)db.Select("LastRequestDate", "GuidDSL = '" + Company + "'", "AutomatedDownloadCompanies").Rows[0][0]).AddDays(-1);
+                Assert.True(db.Update(new Dictionary<string, string> { { "LastRequestDate", "'" + lastRequest.ToString("yyyy-MM-dd HH:mm:ss") + "'" } }, "GuidDSL = '" + Company + "'", "AutomatedDownloadCompanies"));
 
                 DataTable rows = null;
-                for (DateTime end = DateTime.Now.AddSeconds(60); DateTime.Now < end; Thread.Sleep(500))
+                for (DateTime end = DateTime.Now.AddSeconds(90); DateTime.Now < end; Thread.Sleep(500))
                 {
-                    rows = db.Select("RequestType,CurrentProcess,IdOperation,StatusId,NumberDocuments,GuidProcessDownload,ErrorCode,ErrorDescription", "1 = 1 ORDER BY RequestType", "ScheduledRequests");
-                    if (rows.Rows.Count == 2 && rows.Rows.Cast<DataRow>().All(r => Convert.ToInt32(r["CurrentProcess"]) == 5))
+                    rows = db.Select("RequestType,CurrentProcess,IdOperation,StatusId,NumberDocuments,GuidProcessDownload", "GuidDSL = '" + Company + "' ORDER BY RequestType", "ScheduledRequests");
+                    if (rows.Rows.Count == 2 && !(rows.Rows[0]["GuidProcessDownload"] is DBNull) && Convert.ToInt32(rows.Rows[1]["CurrentProcess"]) == 5)
                         break;
                 }
 
@@ -94,16 +93,19 @@ namespace BackEnd.Tests.SchedulerWorkerTests
                 Assert.Equal(lastRequest.AddDays(1).ToString("yyyy-MM-dd HH:mm:ss"),
                     ((DateTime)db.Select("LastRequestDate", "GuidDSL = '" + Company + "'", "AutomatedDownloadCompanies").Rows[0][0]).ToString("yyyy-MM-dd HH:mm:ss"));
 
-                // The emitted request: made at the platform, found its document, handed to SSCi's download and seen finished.
+                // The emitted request: made at the platform, found its document, handed to SSCi's download, where 063
+                // took it as a download of the company's RFC and instance.
                 DataRow emitted = rows.Rows[0];
-                Assert.Equal(5, Convert.ToInt32(emitted["CurrentProcess"]));
-                Assert.True(Guid.TryParse((string)emitted["IdOperation"], out Guid _));
+                string operation = ((string)emitted["IdOperation"]).Trim();
+                Assert.True(Guid.TryParse(operation, out Guid _));
                 Assert.Equal(5, Convert.ToInt32(emitted["StatusId"]));
                 Assert.Equal(1, Convert.ToInt32(emitted["NumberDocuments"]));
-                Assert.Equal(download, emitted["GuidProcessDownload"]);
-                var added = ssci.Requests.Single(r => r.Key == "POST /ssci/synchronizerServices/addRequestDownload/" + Company);
-                Assert.Contains("\"idOperation\":\"" + ((string)emitted["IdOperation"]).Trim() + "\"", added.Value);
-                Assert.Contains(ssci.Requests, r => r.Key == "GET /ssci/synchronizerServices/getRequestDownloadStatus/" + Company + "/" + download);
+                string download = (string)emitted["GuidProcessDownload"];
+                string[] status = ssci.Ssci.GetRequestDownloadStatus(Company, download);
+                Assert.Equal("200", status[0]);
+                Assert.Equal(operation, ((string)JObject.Parse(status[1])["operationId"]).Trim());
+                DataRow row = db.Select("RFC,InstanceId,LicToken", "GuidProcess = '" + download + "'", "Synchronizer").Rows[0];
+                Assert.Equal(new[] { Rfc, Instance, "lic-token" }, row.ItemArray.Select(v => ((string)v).Trim()));
 
                 // The received request found nothing: done without a download.
                 DataRow received = rows.Rows[1];
@@ -111,8 +113,11 @@ namespace BackEnd.Tests.SchedulerWorkerTests
                 Assert.Equal(0, Convert.ToInt32(received["NumberDocuments"]));
                 Assert.True(received["GuidProcessDownload"] is DBNull || (string)received["GuidProcessDownload"] == "");
             }
-            platform.Stop();
-            Directory.Delete(sat, true);
+            finally
+            {
+                platform.Stop();
+                Directory.Delete(sat, true);
+            }
         }
     }
 }
