@@ -250,6 +250,16 @@ namespace TorvoTo.DigitalStorageServices {
         ViewAll,
         
         EDocumentsSentToERPSuppliers,
+        
+        Descargas,
+        
+        OtherDocuments,
+        
+        DoctosContabilidad,
+        
+        AdministradorPagos,
+        
+        ConsultaPagos,
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1064.2")]

@@ -2,16 +2,20 @@ namespace DSLCommon.Add
 {
     /// <summary>
     /// The views of the document viewer (ADD). The pages of two generations name them in Spanish
-    /// and in English; both names stand, each its own view.
+    /// and in English.
     /// </summary>
     public enum ViewType
     {
         Emitidos, Recibidos, OtrosDoctos, Referenciados, Observaciones, MetadataApp, ReciboNomina, RetencionesRecibidas,
         RetencionesEmitidas, DoctosContaBan, PagosRecibidos, PagosEmitidos,
-        Almacenados, OtrosDocumentos, IncomeInvoice, OutcomeInvoice, OtherDocs, ElectronicAccounting, BalanceSheet,
-        IncomeRetention, OutcomeRetention, PaymentIncome, PaymentOutcome,
+        Almacenados, OtrosDocumentos,
         RetencionesRecibidos, RetencionesEmitidos, DocsRecibidos, ViewAll, EDocumentsSentToERPSuppliers,
         Descargas, OtherDocuments, DoctosContabilidad, AdministradorPagos, ConsultaPagos,
+        // The names the site (034's VisorADD tabs) gives the views that 043's ViewerProvider reads: received
+        // invoices and payments show the issuer (Descargas, AdministradorPagos), issued ones the receiver.
+        IncomeInvoice = Descargas, OutcomeInvoice = Almacenados, OtherDocs = OtherDocuments, ElectronicAccounting = DoctosContabilidad,
+        BalanceSheet = ReciboNomina, IncomeRetention = RetencionesEmitidas, OutcomeRetention = RetencionesRecibidas,
+        PaymentIncome = AdministradorPagos, PaymentOutcome = ConsultaPagos,
         // The names the digital storage's exports (007, 030) give the views that 043's ViewerProvider reads.
         Others = OtherDocuments, Otros = OtherDocuments, Retenciones = RetencionesRecibidas, Retenciones2 = RetencionesEmitidas,
         RetencionesRPC = RetencionesEmitidas, DoctosConta = DoctosContabilidad, Pagos10 = AdministradorPagos, Pagos11 = ConsultaPagos,

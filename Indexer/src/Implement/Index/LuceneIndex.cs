@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
@@ -21,12 +22,31 @@ namespace Indexer.Implement.Index
     /// (e.g. a document's metadata "&lt;guid&gt;.xml") and, in ".index", the Lucene index of their
     /// fields. A document's "path" field is the file's path relative to the index location.
     /// Queries are the indexer's keyword form: "field:value" groups (quoted or not), "field:NOT
-    /// value" excludes, "field:[a TO b]" is a range; every group must hold.
+    /// value" excludes, "field:[a TO b]" is a range; every group must hold. A group without a field
+    /// searches the text of all the fields ("contents").
     /// </summary>
     internal static class LuceneIndex
     {
         internal const string PATH = "path";
         internal const string LUCENE_FOLDER = ".index";
+        internal const string CONTENTS = "contents";
+
+        /// <summary>The dates that the site (034) queries as ranges of DateTime.Ticks; they are kept in that form.</summary>
+        private static readonly HashSet<string> TicksFields = new HashSet<string> { "fecha", "timeStamp" };
+
+        /// <summary>
+        /// The CFDI values (by "element attribute" in lower case) that the viewer's rows read under the names of
+        /// 043's IndexerConstants (ViewerProvider), and those of them that the site queries under the element's
+        /// name (043's IndexDataConstants: "emisor rfc", ...).
+        /// </summary>
+        private static readonly Dictionary<string, string> RowNames = new Dictionary<string, string>
+        {
+            { "comprobante fecha", "Fecha" }, { "comprobante serie", "Serie" }, { "comprobante folio", "Folio" },
+            { "comprobante total", "Total" }, { "comprobante tipodecomprobante", "TipoComprobante" },
+            { "emisor rfc", "RFCEmisor" }, { "emisor nombre", "NombreEmisor" }, { "receptor rfc", "RFCReceptor" },
+            { "receptor nombre", "NombreReceptor" }, { "timbrefiscaldigital uuid", "UUID" }
+        };
+        private static readonly HashSet<string> QualifiedNames = new HashSet<string> { "emisor rfc", "emisor nombre", "receptor rfc", "receptor nombre" };
         internal static readonly LuceneVersion Version = LuceneVersion.LUCENE_48;
         internal static readonly Analyzer Analyzer = new TermAnalyzer();
 
@@ -100,12 +120,8 @@ namespace Indexer.Implement.Index
             {
                 string text = group.Groups[1].Success ? group.Groups[1].Value : group.Groups[2].Value;
                 int colon = text.IndexOf(':');
-                if (colon <= 0)
-                {
-                    continue;
-                }
-                string field = text.Substring(0, colon).Trim();
-                string value = text.Substring(colon + 1).Trim();
+                string field = colon > 0 ? text.Substring(0, colon).Trim() : CONTENTS;
+                string value = colon > 0 ? text.Substring(colon + 1).Trim() : text.Trim();
                 Occur occur = Occur.MUST;
                 if (value.StartsWith("NOT ", StringComparison.Ordinal))
                 {
@@ -173,10 +189,15 @@ namespace Indexer.Implement.Index
         {
             Document document = new Document();
             document.Add(new StringField(PATH, relativePath.Replace('\\', '/'), Field.Store.YES));
-            foreach (KeyValuePair<string, string> field in Fields(content))
+            List<KeyValuePair<string, string>> fields = Fields(content);
+            foreach (KeyValuePair<string, string> field in fields)
             {
-                document.Add(new TextField(field.Key, field.Value ?? string.Empty, Field.Store.YES));
+                DateTime date;
+                string value = TicksFields.Contains(field.Key) && DateTime.TryParse(field.Value, CultureInfo.InvariantCulture, DateTimeStyles.None, out date)
+                    ? date.Ticks.ToString(CultureInfo.InvariantCulture) : field.Value;
+                document.Add(new TextField(field.Key, value ?? string.Empty, Field.Store.YES));
             }
+            document.Add(new TextField(CONTENTS, string.Join(" ", fields.Select(f => f.Value)), Field.Store.NO));
             return document;
         }
 
@@ -184,7 +205,8 @@ namespace Indexer.Implement.Index
         /// The fields of a file. A document's metadata gives guid, type, hash, timeStamp, status,
         /// DocumentReferences (its references as JSON), guidReference and appTypeReference (per
         /// reference), one field per application element (its name, its text) and the attributes of
-        /// the document's body (their names in lower case); any other XML gives its attributes.
+        /// the document's body (their names in lower case); any other XML gives its attributes. Last come
+        /// the names that the viewer's rows read: GuidDocument, TimeStamp and those of RowNames.
         /// </summary>
         internal static List<KeyValuePair<string, string>> Fields(string content)
         {
@@ -224,14 +246,18 @@ namespace Indexer.Implement.Index
                 {
                     Add(fields, app.LocalName, app.InnerText);
                 }
+                List<KeyValuePair<string, string>> rows = new List<KeyValuePair<string, string>>();
                 foreach (XmlElement document in Children(root, "Document"))
                 {
-                    Attributes(document, fields);
+                    Attributes(document, fields, rows);
                 }
+                Add(rows, "GuidDocument", root.GetAttribute("GuidDocument"));
+                Add(rows, "TimeStamp", root.GetAttribute("TimeStamp"));
+                fields.AddRange(rows);
             }
             else
             {
-                Attributes(root, fields);
+                Attributes(root, fields, new List<KeyValuePair<string, string>>());
             }
             return fields;
         }
@@ -241,18 +267,28 @@ namespace Indexer.Implement.Index
             return parent.ChildNodes.OfType<XmlElement>().Where(e => localName == null || e.LocalName == localName);
         }
 
-        private static void Attributes(XmlElement element, List<KeyValuePair<string, string>> fields)
+        private static void Attributes(XmlElement element, List<KeyValuePair<string, string>> fields, List<KeyValuePair<string, string>> rows)
         {
             foreach (XmlAttribute attribute in element.Attributes)
             {
                 if (attribute.Prefix != "xmlns" && attribute.LocalName != "xmlns" && attribute.NamespaceURI != "http://www.w3.org/2001/XMLSchema-instance")
                 {
                     Add(fields, attribute.LocalName.ToLower(), attribute.Value);
+                    string qualified = element.LocalName.ToLower() + " " + attribute.LocalName.ToLower();
+                    if (QualifiedNames.Contains(qualified))
+                    {
+                        Add(fields, qualified, attribute.Value);
+                    }
+                    string row;
+                    if (RowNames.TryGetValue(qualified, out row))
+                    {
+                        Add(rows, row, attribute.Value);
+                    }
                 }
             }
             foreach (XmlElement child in Children(element, null))
             {
-                Attributes(child, fields);
+                Attributes(child, fields, rows);
             }
         }
 
