@@ -251,6 +251,8 @@ namespace TorvoTo.DigitalStorageServices {
         
         EDocumentsSentToERPSuppliers,
         
+        // The service's other names (DSLCommon.Add.ViewType): the views of 043's ViewerProvider and their aliases, which
+        // a view's name in the site may print as.
         Descargas,
         
         OtherDocuments,
@@ -260,6 +262,36 @@ namespace TorvoTo.DigitalStorageServices {
         AdministradorPagos,
         
         ConsultaPagos,
+        
+        Others,
+        
+        Otros,
+        
+        Retenciones,
+        
+        Retenciones2,
+        
+        RetencionesRPC,
+        
+        DoctosConta,
+        
+        Pagos10,
+        
+        Pagos11,
+        
+        VisorOtros,
+        
+        VisorHaberesPagosCero,
+        
+        VisorRetenciones,
+        
+        VisorRetencionesAT,
+        
+        VisorDoctosContaBan,
+        
+        VisorHaberes,
+        
+        VisorMedioPago,
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1064.2")]

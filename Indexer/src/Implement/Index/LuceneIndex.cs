@@ -23,7 +23,7 @@ namespace Indexer.Implement.Index
     /// fields. A document's "path" field is the file's path relative to the index location.
     /// Queries are the indexer's keyword form: "field:value" groups (quoted or not), "field:NOT
     /// value" excludes, "field:[a TO b]" is a range; every group must hold. A group without a field
-    /// searches the text of all the fields ("contents").
+    /// searches the file's whole text ("contents").
     /// </summary>
     internal static class LuceneIndex
     {
@@ -197,7 +197,7 @@ namespace Indexer.Implement.Index
                     ? date.Ticks.ToString(CultureInfo.InvariantCulture) : field.Value;
                 document.Add(new TextField(field.Key, value ?? string.Empty, Field.Store.YES));
             }
-            document.Add(new TextField(CONTENTS, string.Join(" ", fields.Select(f => f.Value)), Field.Store.NO));
+            document.Add(new TextField(CONTENTS, content ?? string.Empty, Field.Store.NO));
             return document;
         }
 
