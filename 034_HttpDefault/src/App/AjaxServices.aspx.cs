@@ -1130,7 +1130,7 @@ namespace HttpDefault.App
                 throw new Exception("Su sesion ha caducado.");
             }
             var digitalStorageClient = new DigitalStorageClient();
-            var resultsPublisCert = digitalStorageClient.SearchPublicCertificateDSL("", "\"SerialNumber\"", init, end, "SerialNumber", false, SortFieldType.AUTODETECT);
+            var resultsPublisCert = digitalStorageClient.SearchPublicCertificateDSL(((ObSession)HttpContext.Current.Session["ObSession"]).Guid, "\"SerialNumber\"", init, end, "SerialNumber", false, SortFieldType.AUTODETECT);
             string returnValue = resultsPublisCert.TotalRows.ToString() + "\n";
 
             returnValue += "<table class=\"table\">";

@@ -166,7 +166,12 @@ namespace Indexer.Implement.Index
         FLOAT = 5,
         LONG = 6,
         DOUBLE = 7,
-        Long = 12
+        Long = 12,
+        // The names the storage's clients (012's proxy, the site 034) send: Lucene's relevance (SCORE) and AUTO kinds, and a number.
+        RelevanceDescending = 0,
+        AUTODETECT = 2,
+        NUMERIC = LONG,
+        Numeric = LONG
     }
 
     public enum ApplicationType { COMERCIAL, CONTABILIDAD, BANCOS, OTHER, NOMINAS }
