@@ -7,8 +7,9 @@ using System.Xml.Serialization;
 namespace Delivery.Utilities
 {
     /// <summary>
-    /// The mail providers' settings, kept in "MailConfigs.xml" beside the service's assembly and read
-    /// once per process (then served from the cache).
+    /// The mail providers' settings, kept in "MailConfigs.xml" in the program's folder (the host loads
+    /// the service's assembly from bytes, so it has no location of its own) and read once per process
+    /// (then served from the cache).
     /// </summary>
     public class MailConfigSettings
     {
@@ -17,7 +18,7 @@ namespace Delivery.Utilities
 
         private static string File
         {
-            get { return Path.Combine(Path.GetDirectoryName(typeof(MailConfigSettings).Assembly.Location), "MailConfigs.xml"); }
+            get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MailConfigs.xml"); }
         }
 
         public List<MailConfigsMailConfig> GetConfigurationFromCache()
