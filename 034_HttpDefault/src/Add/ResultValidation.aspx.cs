@@ -38,11 +38,11 @@ namespace HttpDefault.Add
 
             if (!Security.ValidLogin())
             {
-                Response.Redirect(Page.ResolveUrl("~/customError.aspx?message=Session Invalida&title=Error de Sesion :("));
+                Response.Redirect(Page.ResolveUrl("~/customError.aspx") + "?message=Session Invalida&title=Error de Sesion :(");
             }
             if (!Security.ValidCompany())
             {
-                Response.Redirect(Page.ResolveUrl("~/customError.aspx?message=Session Invalida&title=Error de Sesion :("));
+                Response.Redirect(Page.ResolveUrl("~/customError.aspx") + "?message=Session Invalida&title=Error de Sesion :(");
             }
             guidDocument = Request["guidDocument"];
         }
