@@ -1,10 +1,17 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
+using System.ServiceModel;
 using System.Text;
+using System.Text.RegularExpressions;
+using System.Xml;
 using BackEnd.Tests.DalrirenTests;
+using DSLCommon;
 using Newtonsoft.Json.Linq;
+using SaciEntities.Sessions;
+using SaciEntities.Sessions.Etc;
 using Xunit;
 
 namespace BackEnd.Tests.HttpDefault
@@ -79,6 +86,111 @@ namespace BackEnd.Tests.HttpDefault
             Assert.Contains(add["SubMenu"], item => (string)item["Url"] == "AddUpload.aspx");
             // No company is chosen yet.
             Assert.Contains(menu, item => (string)item["IconCls"] == "icon-briefcase" && (string)item["Title"] == "Sin Empresa Seleccionada");
+        }
+
+        /// <summary>A page method of AjaxServices.aspx called as site.js calls it; its answer's "d".</summary>
+        private string PageMethod(string method, JObject args)
+        {
+            HttpResponseMessage answer = browser.PostAsync(saci.SiteUrl + "/App/AjaxServices.aspx/" + method,
+                new StringContent(args.ToString(), Encoding.UTF8, "application/json")).Result;
+            Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
+            return (string)JObject.Parse(answer.Content.ReadAsStringAsync().Result)["d"];
+        }
+
+        /// <summary>A direct request of the Ext.NET client to a page: the page's form fields and the request's own.</summary>
+        private JObject Direct(string page, string form, Dictionary<string, string> fields)
+        {
+            Dictionary<string, string> post = Regex.Matches(form, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]*\" value=\"([^\"]*)\"")
+                .Cast<Match>().ToDictionary(m => m.Groups[1].Value, m => WebUtility.HtmlDecode(m.Groups[2].Value));
+            post["__EVENTTARGET"] = "";
+            foreach (KeyValuePair<string, string> field in fields)
+            {
+                post[field.Key] = field.Value;
+            }
+            return JObject.Parse(browser.PostAsync(saci.SiteUrl + page, new FormUrlEncodedContent(post)).Result.Content.ReadAsStringAsync().Result);
+        }
+
+        /// <summary>A received CFDI stored in the file index ("Lucene") as the storage keeps it, with the fiscal upload's appStatus.</summary>
+        private void StoreReceived(TorvoTo.DigitalStorageServices.DigitalStorageClient storage, string guid, string folio, string date, string issuer)
+        {
+            string cfdi = "<cfdi:Comprobante xmlns:cfdi=\"http://www.sat.gob.mx/cfd/4\" Version=\"4.0\" Serie=\"A\" Folio=\"" + folio + "\" Fecha=\"" + date +
+                "\" Total=\"116.00\" TipoDeComprobante=\"I\"><cfdi:Emisor Rfc=\"AAA010101AAA\" Nombre=\"" + issuer + "\" /><cfdi:Receptor Rfc=\"BBB010101BBB\" Nombre=\"Cliente\" />" +
+                "<cfdi:Complemento><tfd:TimbreFiscalDigital xmlns:tfd=\"http://www.sat.gob.mx/TimbreFiscalDigital\" UUID=\"" + guid.ToUpper() + "\" /></cfdi:Complemento></cfdi:Comprobante>";
+            XmlElement status = new XmlDocument().CreateElement("appStatus");
+            status.InnerText = "Recibido";
+            Metadata metadata = new Metadata
+            {
+                GuidDocument = guid,
+                Type = MetadataType.CFDI,
+                MetadataApp = new MetadataMetadataApp { Any = new[] { status } },
+                Document = Serializer.GetXMLElement(Serializer.SerializeObject(new Document { Type = DocumentType.XML, Body = Serializer.GetXMLElement(cfdi) }))
+            };
+            storage.IndexFile("Lucene", guid + ".xml", Convert.ToBase64String(Encoding.UTF8.GetBytes(Serializer.SerializeObject(metadata))));
+        }
+
+        [Fact]
+        public void The_viewer_finds_stored_received_documents_by_text_and_by_date()
+        {
+            BasicHttpBinding binding = new BasicHttpBinding { MaxReceivedMessageSize = int.MaxValue };
+            var storage = new TorvoTo.DigitalStorageServices.DigitalStorageClient(binding, new EndpointAddress(saci.BaseUrl + "/DigitalStorageServices"));
+            string january = Guid.NewGuid().ToString(), march = Guid.NewGuid().ToString();
+            StoreReceived(storage, january, "7107", "2024-01-15T10:00:00", "Proveedor Enero");
+            StoreReceived(storage, march, "7208", "2024-03-20T12:00:00", "Proveedor Marzo");
+
+            // The company is the default file index, reached through a session handed to the login page.
+            Session session = new TorvoTo.SecurityService.SecurityServicesClient(binding, new EndpointAddress(saci.BaseUrl + "/SecurityServices")).Login(new Session
+            {
+                user = new User { name = SaciHostFixture.User, password = SaciHostFixture.Password },
+                aplication = new Aplication { name = "VisorADD", version = "1.0", type = SaciEntities.Sessions.Type.ADD }
+            });
+            saci.Sessions().SetValueObSession(session, "ObSession",
+                new ObSession { Guid = session.guid, User = SaciHostFixture.User, ControlTagSaci = new ControlTagSaci { GuidDSL = "Lucene", Rfc = "BBB010101BBB" } });
+            Assert.EndsWith("Home.aspx", Get("/App/Login.aspx?guidSession=" + session.guid).Headers.Location.OriginalString);
+
+            string viewer = Get("/VisorADD.aspx").Content.ReadAsStringAsync().Result;
+            Direct("/VisorADD.aspx", viewer, new Dictionary<string, string> { { "__ExtDirect", "method" }, { "__ExtTarget", "OnTabChange" }, { "__ExtArgs", "[\"pnlAlmacenados\"]" } });
+            Func<string, string, string, JObject> read = (text, from, to) => Direct("/VisorADD.aspx", viewer, new Dictionary<string, string>
+            {
+                { "__ExtDirect", "store" }, { "__ExtTarget", "storeAlmacenados" }, { "start", "0" }, { "limit", "25" }, { "sort", "Fecha" }, { "dir", "DESC" },
+                { "txtSearchTerm", text }, { "dtFrom", from }, { "dtTo", to }
+            });
+
+            JObject byFolio = read("7107", "", "");
+            Assert.Equal(1, (int)byFolio["total"]);
+            JToken row = byFolio["data"].Single();
+            Assert.Equal(january, (string)row["GuidDocument"]);
+            Assert.Equal("A", (string)row["Serie"]);
+            Assert.Equal("AAA010101AAA", (string)row["RFC"]);
+            Assert.Equal("Proveedor Enero", (string)row["RazonSocial"]);
+            Assert.Equal(116m, (decimal)row["Total"]);
+            Assert.Equal(january.ToUpper(), (string)row["UUID"]);
+
+            JObject byDate = read("", "2024-03-01", "2024-03-31");
+            Assert.Equal(1, (int)byDate["total"]);
+            Assert.Equal("7208", (string)byDate["data"].Single()["Folio"]);
+            Assert.Equal(new DateTime(2024, 3, 20, 12, 0, 0), (DateTime)byDate["data"].Single()["Fecha"]);
+        }
+
+        [Fact]
+        public void A_setting_saved_through_the_admin_page_methods_is_read_back_under_its_key()
+        {
+            Assert.Equal(HttpStatusCode.Found, LogIn(SaciHostFixture.Password).StatusCode);
+            JArray settings = JArray.Parse(PageMethod("LoadConfig", new JObject { ["configName"] = "DigitalStorage" }));
+            Assert.Equal("90", (string)settings.Single(s => (string)s["Id"] == "ctrl_AppSettings_DiasBusquedaResponsable")["Value"]);
+
+            // What the Admin page's script sends: each setting under its key, the one changed.
+            JArray save = new JArray(settings.Select(s => new JObject
+            {
+                ["Id"] = ((string)s["Id"]).Substring(("ctrl_" + s["Section"] + "_").Length),
+                ["Section"] = s["Section"],
+                ["Value"] = (string)s["Id"] == "ctrl_AppSettings_DiasBusquedaResponsable" ? "60" : s["Value"]
+            }));
+            PageMethod("SaveConfig", new JObject { ["configName"] = "DigitalStorage", ["jsonSave"] = save.ToString() });
+
+            JArray read = JArray.Parse(PageMethod("LoadConfig", new JObject { ["configName"] = "DigitalStorage" }));
+            Assert.Equal(settings.Count, read.Count);
+            Assert.Equal("60", (string)read.Single(s => (string)s["Id"] == "ctrl_AppSettings_DiasBusquedaResponsable")["Value"]);
+            Assert.Equal("Indices", (string)read.Single(s => (string)s["Id"] == "ctrl_AppSettings_indexLocationPath")["Value"]);
         }
     }
 }
