@@ -98,6 +98,124 @@ namespace TorvoTo.FiscalServices {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
     public partial class ValidationResult {
+        
+        private bool IsValidField;
+        
+        private string RFCIssuerField;
+        
+        private string DateIssueField;
+        
+        private string SerialField;
+        
+        private string NumberField;
+        
+        private ValidationItemResult[] ValidationItemResultField;
+        
+        public bool IsValid {
+            get {
+                return this.IsValidField;
+            }
+            set {
+                this.IsValidField = value;
+            }
+        }
+        
+        public string RFCIssuer {
+            get {
+                return this.RFCIssuerField;
+            }
+            set {
+                this.RFCIssuerField = value;
+            }
+        }
+        
+        public string DateIssue {
+            get {
+                return this.DateIssueField;
+            }
+            set {
+                this.DateIssueField = value;
+            }
+        }
+        
+        public string Serial {
+            get {
+                return this.SerialField;
+            }
+            set {
+                this.SerialField = value;
+            }
+        }
+        
+        public string Number {
+            get {
+                return this.NumberField;
+            }
+            set {
+                this.NumberField = value;
+            }
+        }
+        
+        public ValidationItemResult[] ValidationItemResult {
+            get {
+                return this.ValidationItemResultField;
+            }
+            set {
+                this.ValidationItemResultField = value;
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1064.2")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    public partial class ValidationItemResult {
+        
+        private string codeValidationField;
+        
+        private string descriptionValidationField;
+        
+        private TypeValidationResult validationResultField;
+        
+        private string descriptionResultField;
+        
+        public string codeValidation {
+            get {
+                return this.codeValidationField;
+            }
+            set {
+                this.codeValidationField = value;
+            }
+        }
+        
+        public string descriptionValidation {
+            get {
+                return this.descriptionValidationField;
+            }
+            set {
+                this.descriptionValidationField = value;
+            }
+        }
+        
+        public TypeValidationResult validationResult {
+            get {
+                return this.validationResultField;
+            }
+            set {
+                this.validationResultField = value;
+            }
+        }
+        
+        public string descriptionResult {
+            get {
+                return this.descriptionResultField;
+            }
+            set {
+                this.descriptionResultField = value;
+            }
+        }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1064.2")]
@@ -107,7 +225,40 @@ namespace TorvoTo.FiscalServices {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
     public partial class ValidationDocument {
         
+        private string GuidDocumentField;
+        
+        private string FileNameField;
+        
+        private bool IsValidField;
+        
         private ValidationResult[] ResultField;
+        
+        public string GuidDocument {
+            get {
+                return this.GuidDocumentField;
+            }
+            set {
+                this.GuidDocumentField = value;
+            }
+        }
+        
+        public string FileName {
+            get {
+                return this.FileNameField;
+            }
+            set {
+                this.FileNameField = value;
+            }
+        }
+        
+        public bool IsValid {
+            get {
+                return this.IsValidField;
+            }
+            set {
+                this.IsValidField = value;
+            }
+        }
         
         public ValidationResult[] Result {
             get {
