@@ -57,18 +57,5 @@ namespace BackEnd.Tests.DigitalStorageTests
             Storage().IndexFile("Lucene", guid + ".xml", Convert.ToBase64String(Encoding.UTF8.GetBytes(Serializer.SerializeObject(metadata))));
             return cfdi;
         }
-
-        /// <summary>A signed-in session of the test user whose company is the given storage.</summary>
-        public string Login(string guidDSL)
-        {
-            Session session = new SecurityServicesClient(Binding(), new EndpointAddress(BaseUrl + "/SecurityServices")).Login(new Session
-            {
-                user = new User { name = User, password = Password },
-                aplication = new Aplication { name = "VisorADD", version = "1.0", type = SaciEntities.Sessions.Type.ADD }
-            });
-            new SessionServicesClient(Binding(), new EndpointAddress(BaseUrl + "/SessionServices")).SetValueObSession(session, "ObSession",
-                new ObSession { Guid = session.guid, User = User, ControlTagSaci = new ControlTagSaci { GuidDSL = guidDSL, Rfc = "AAA010101AAA" } });
-            return session.guid;
-        }
     }
 }

@@ -7,6 +7,8 @@ using System.Net.Sockets;
 using System.ServiceModel;
 using System.Threading;
 using SaciEntities.Sessions;
+using SaciEntities.Sessions.Etc;
+using TorvoTo.SecurityService;
 using TorvoTo.SessionsServices;
 
 namespace BackEnd.Tests.DalrirenTests
@@ -117,6 +119,19 @@ namespace BackEnd.Tests.DalrirenTests
                 // Not listening yet, or the service not yet opened.
                 return null;
             }
+        }
+
+        /// <summary>A signed-in session of the test user whose company is the given storage.</summary>
+        public string Login(string guidDSL, string rfc = "AAA010101AAA")
+        {
+            Session session = new SecurityServicesClient(new BasicHttpBinding(), new EndpointAddress(BaseUrl + "/SecurityServices")).Login(new Session
+            {
+                user = new User { name = User, password = Password },
+                aplication = new Aplication { name = "VisorADD", version = "1.0", type = SaciEntities.Sessions.Type.ADD }
+            });
+            new SessionServicesClient(new BasicHttpBinding(), new EndpointAddress(BaseUrl + "/SessionServices")).SetValueObSession(session, "ObSession",
+                new ObSession { Guid = session.guid, User = User, ControlTagSaci = new ControlTagSaci { GuidDSL = guidDSL, Rfc = rfc } });
+            return session.guid;
         }
 
         public SessionServicesClient Sessions()

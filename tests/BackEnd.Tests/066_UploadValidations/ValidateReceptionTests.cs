@@ -72,10 +72,13 @@ namespace BackEnd.Tests.UploadValidations
                 "</cfdi:Comprobante>";
         }
 
-        [Fact]
-        public void A_sealed_CFDI_is_accepted_and_a_tampered_one_refused()
+        /// <summary>
+        /// A CFDI sealed with a new CSD of its issuer (serial number NoCertificado, its digits as ASCII; RFC in the
+        /// subject's 2.5.4.45), its original string made by cadenaOriginal; then the same CFDI with its total changed
+        /// after sealing, so that its seal no longer matches.
+        /// </summary>
+        internal static string[] SealedAndTampered(Func<string, string> cadenaOriginal)
         {
-            // The issuer's CSD: serial number NoCertificado (its digits as ASCII), RFC in the subject's 2.5.4.45.
             RsaKeyPairGenerator generator = new RsaKeyPairGenerator();
             generator.Init(new KeyGenerationParameters(new SecureRandom(), 1024));
             AsymmetricCipherKeyPair keys = generator.GenerateKeyPair();
@@ -90,6 +93,17 @@ namespace BackEnd.Tests.UploadValidations
             certificateGenerator.SetPublicKey(keys.Public);
             string certificado = Convert.ToBase64String(certificateGenerator.Generate(new Asn1SignatureFactory("SHA256WITHRSA", keys.Private)).GetEncoded());
 
+            ISigner signer = SignerUtilities.GetSigner("SHA256withRSA");
+            signer.Init(true, keys.Private);
+            byte[] cadena = Encoding.UTF8.GetBytes(cadenaOriginal(Cfdi(certificado, "116.00", "")));
+            signer.BlockUpdate(cadena, 0, cadena.Length);
+            string sello = Convert.ToBase64String(signer.GenerateSignature());
+            return new[] { Cfdi(certificado, "116.00", sello), Cfdi(certificado, "1116.00", sello) };
+        }
+
+        [Fact]
+        public void A_sealed_CFDI_is_accepted_and_a_tampered_one_refused()
+        {
             int port = Loopback.FreePort();
             string baseDirectory = AppDomain.CurrentDomain.BaseDirectory;
             string clientConfig = Path.GetTempFileName();
@@ -110,16 +124,12 @@ namespace BackEnd.Tests.UploadValidations
                 });
                 Reception reception = (Reception)domain.CreateInstanceAndUnwrap(typeof(Reception).Assembly.FullName, typeof(Reception).FullName);
 
-                ISigner signer = SignerUtilities.GetSigner("SHA256withRSA");
-                signer.Init(true, keys.Private);
-                byte[] cadena = Encoding.UTF8.GetBytes(reception.CadenaOriginal(Cfdi(certificado, "116.00", "")));
-                signer.BlockUpdate(cadena, 0, cadena.Length);
-                string sello = Convert.ToBase64String(signer.GenerateSignature());
+                string[] cfdis = SealedAndTampered(reception.CadenaOriginal);
 
-                string[] valid = reception.Validate(Cfdi(certificado, "116.00", sello), "XAXX010101000");
+                string[] valid = reception.Validate(cfdis[0], "XAXX010101000");
                 Assert.Equal(new[] { "1.1=OK", "1.2=OK", "1.3=OK", "1.4=OK", "2.1=OK", "2.2=OK", "2.8=OK", "3.1=OK", "4.3=OK", "4.4=Warning", "4.10=OK", "5.1=OK" }, valid.Skip(1));
 
-                string[] tampered = reception.Validate(Cfdi(certificado, "1116.00", sello), "XAXX010101000");
+                string[] tampered = reception.Validate(cfdis[1], "XAXX010101000");
                 Assert.Equal("False", tampered[0]);
                 Assert.Contains("2.8=Error", tampered);
             }
