@@ -1,6 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Text.RegularExpressions;
 using BackEnd.Tests.DalrirenTests;
+using Newtonsoft.Json.Linq;
 
 namespace BackEnd.Tests.HttpDefault
 {
@@ -23,6 +29,34 @@ namespace BackEnd.Tests.HttpDefault
             SiteUrl = "http://127.0.0.1:" + port;
             Set("ConfigurationClient.config", "\"SaciHttpPort\" value=\"9081\"", "\"SaciHttpPort\" value=\"" + port + "\"");
             Set("Saci.config", "\"HttpServer\" value=\"false\"", "\"HttpServer\" value=\"true\"");
+        }
+
+        /// <summary>
+        /// The viewer's stored documents (VisorADD's first tab) as the Ext.NET client reads them for a signed-in
+        /// browser: the tab chosen, then its store read with the search text and the date range.
+        /// </summary>
+        public JObject Browse(HttpClient browser, string text, string from, string to)
+        {
+            string viewer = browser.GetAsync(SiteUrl + "/VisorADD.aspx").Result.Content.ReadAsStringAsync().Result;
+            Direct(browser, viewer, new Dictionary<string, string> { { "__ExtDirect", "method" }, { "__ExtTarget", "OnTabChange" }, { "__ExtArgs", "[\"pnlAlmacenados\"]" } });
+            return Direct(browser, viewer, new Dictionary<string, string>
+            {
+                { "__ExtDirect", "store" }, { "__ExtTarget", "storeAlmacenados" }, { "start", "0" }, { "limit", "25" }, { "sort", "Fecha" }, { "dir", "DESC" },
+                { "txtSearchTerm", text }, { "dtFrom", from }, { "dtTo", to }
+            });
+        }
+
+        /// <summary>A direct request of the Ext.NET client to VisorADD: the page's form fields and the request's own.</summary>
+        private JObject Direct(HttpClient browser, string form, Dictionary<string, string> fields)
+        {
+            Dictionary<string, string> post = Regex.Matches(form, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]*\" value=\"([^\"]*)\"")
+                .Cast<Match>().ToDictionary(m => m.Groups[1].Value, m => WebUtility.HtmlDecode(m.Groups[2].Value));
+            post["__EVENTTARGET"] = "";
+            foreach (KeyValuePair<string, string> field in fields)
+            {
+                post[field.Key] = field.Value;
+            }
+            return JObject.Parse(browser.PostAsync(SiteUrl + "/VisorADD.aspx", new FormUrlEncodedContent(post)).Result.Content.ReadAsStringAsync().Result);
         }
     }
 }

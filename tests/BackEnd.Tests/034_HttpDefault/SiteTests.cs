@@ -5,7 +5,6 @@ using System.Net;
 using System.Net.Http;
 using System.ServiceModel;
 using System.Text;
-using System.Text.RegularExpressions;
 using System.Xml;
 using BackEnd.Tests.DalrirenTests;
 using DSLCommon;
@@ -97,19 +96,6 @@ namespace BackEnd.Tests.HttpDefault
             return (string)JObject.Parse(answer.Content.ReadAsStringAsync().Result)["d"];
         }
 
-        /// <summary>A direct request of the Ext.NET client to a page: the page's form fields and the request's own.</summary>
-        private JObject Direct(string page, string form, Dictionary<string, string> fields)
-        {
-            Dictionary<string, string> post = Regex.Matches(form, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]*\" value=\"([^\"]*)\"")
-                .Cast<Match>().ToDictionary(m => m.Groups[1].Value, m => WebUtility.HtmlDecode(m.Groups[2].Value));
-            post["__EVENTTARGET"] = "";
-            foreach (KeyValuePair<string, string> field in fields)
-            {
-                post[field.Key] = field.Value;
-            }
-            return JObject.Parse(browser.PostAsync(saci.SiteUrl + page, new FormUrlEncodedContent(post)).Result.Content.ReadAsStringAsync().Result);
-        }
-
         /// <summary>A received CFDI stored in the file index ("Lucene") as the storage keeps it, with the fiscal upload's appStatus.</summary>
         private void StoreReceived(TorvoTo.DigitalStorageServices.DigitalStorageClient storage, string guid, string folio, string date, string issuer)
         {
@@ -147,15 +133,7 @@ namespace BackEnd.Tests.HttpDefault
                 new ObSession { Guid = session.guid, User = SaciHostFixture.User, ControlTagSaci = new ControlTagSaci { GuidDSL = "Lucene", Rfc = "BBB010101BBB" } });
             Assert.EndsWith("Home.aspx", Get("/App/Login.aspx?guidSession=" + session.guid).Headers.Location.OriginalString);
 
-            string viewer = Get("/VisorADD.aspx").Content.ReadAsStringAsync().Result;
-            Direct("/VisorADD.aspx", viewer, new Dictionary<string, string> { { "__ExtDirect", "method" }, { "__ExtTarget", "OnTabChange" }, { "__ExtArgs", "[\"pnlAlmacenados\"]" } });
-            Func<string, string, string, JObject> read = (text, from, to) => Direct("/VisorADD.aspx", viewer, new Dictionary<string, string>
-            {
-                { "__ExtDirect", "store" }, { "__ExtTarget", "storeAlmacenados" }, { "start", "0" }, { "limit", "25" }, { "sort", "Fecha" }, { "dir", "DESC" },
-                { "txtSearchTerm", text }, { "dtFrom", from }, { "dtTo", to }
-            });
-
-            JObject byFolio = read("7107", "", "");
+            JObject byFolio = saci.Browse(browser, "7107", "", "");
             Assert.Equal(1, (int)byFolio["total"]);
             JToken row = byFolio["data"].Single();
             Assert.Equal(january, (string)row["GuidDocument"]);
@@ -165,7 +143,7 @@ namespace BackEnd.Tests.HttpDefault
             Assert.Equal(116m, (decimal)row["Total"]);
             Assert.Equal(january.ToUpper(), (string)row["UUID"]);
 
-            JObject byDate = read("", "2024-03-01", "2024-03-31");
+            JObject byDate = saci.Browse(browser, "", "2024-03-01", "2024-03-31");
             Assert.Equal(1, (int)byDate["total"]);
             Assert.Equal("7208", (string)byDate["data"].Single()["Folio"]);
             Assert.Equal(new DateTime(2024, 3, 20, 12, 0, 0), (DateTime)byDate["data"].Single()["Fecha"]);

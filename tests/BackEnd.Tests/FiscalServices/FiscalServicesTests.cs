@@ -125,6 +125,9 @@ namespace BackEnd.Tests.FiscalServicesTests
             Assert.Contains("REF-7", received.rows[0]);
             Assert.Empty(saci.Storage().SearchDocumentSort("Lucene", "\"guid:" + (string)broken["GuidDocument"] + "\"", null, false).rows ?? new string[0]);
 
+            // The site's viewer lists it among the stored received documents.
+            Assert.Contains(saci.Browse(browser, "", "", "")["data"], row => (string)row["GuidDocument"] == guid);
+
             Assert.True(saci.Fiscal().HasValidationDocument(guidSession, guid));
             Assert.False(saci.Fiscal().HasValidationDocument(guidSession, (string)broken["GuidDocument"]));
             Assert.Equal("valid.xml", saci.Fiscal().GetValidationDocument(guidSession, guid).FileName);
