@@ -27,16 +27,6 @@ namespace BackEnd.Tests.DigitalStorageTests
 
     public class StorageHostFixture : SaciHostFixture
     {
-        private static BasicHttpBinding Binding()
-        {
-            return new BasicHttpBinding { MaxReceivedMessageSize = int.MaxValue };
-        }
-
-        public DigitalStorageClient Storage()
-        {
-            return new DigitalStorageClient(Binding(), new EndpointAddress(BaseUrl + "/DigitalStorageServices"));
-        }
-
         public DeliveryClient Delivery()
         {
             return new DeliveryClient(Binding(), new EndpointAddress(BaseUrl + "/DeliveryServices"));

@@ -134,6 +134,16 @@ namespace BackEnd.Tests.DalrirenTests
             return session.guid;
         }
 
+        protected static BasicHttpBinding Binding()
+        {
+            return new BasicHttpBinding { MaxReceivedMessageSize = int.MaxValue };
+        }
+
+        public TorvoTo.DigitalStorageServices.DigitalStorageClient Storage()
+        {
+            return new TorvoTo.DigitalStorageServices.DigitalStorageClient(Binding(), new EndpointAddress(BaseUrl + "/DigitalStorageServices"));
+        }
+
         public SessionServicesClient Sessions()
         {
             return new SessionServicesClient(new BasicHttpBinding(), new EndpointAddress(BaseUrl + "/SessionServices"));

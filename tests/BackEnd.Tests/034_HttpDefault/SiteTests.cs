@@ -3,14 +3,11 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
-using System.ServiceModel;
 using System.Text;
 using System.Xml;
 using BackEnd.Tests.DalrirenTests;
 using DSLCommon;
 using Newtonsoft.Json.Linq;
-using SaciEntities.Sessions;
-using SaciEntities.Sessions.Etc;
 using Xunit;
 
 namespace BackEnd.Tests.HttpDefault
@@ -117,21 +114,14 @@ namespace BackEnd.Tests.HttpDefault
         [Fact]
         public void The_viewer_finds_stored_received_documents_by_text_and_by_date()
         {
-            BasicHttpBinding binding = new BasicHttpBinding { MaxReceivedMessageSize = int.MaxValue };
-            var storage = new TorvoTo.DigitalStorageServices.DigitalStorageClient(binding, new EndpointAddress(saci.BaseUrl + "/DigitalStorageServices"));
+            var storage = saci.Storage();
             string january = Guid.NewGuid().ToString(), march = Guid.NewGuid().ToString();
             StoreReceived(storage, january, "7107", "2024-01-15T10:00:00", "Proveedor Enero");
             StoreReceived(storage, march, "7208", "2024-03-20T12:00:00", "Proveedor Marzo");
 
             // The company is the default file index, reached through a session handed to the login page.
-            Session session = new TorvoTo.SecurityService.SecurityServicesClient(binding, new EndpointAddress(saci.BaseUrl + "/SecurityServices")).Login(new Session
-            {
-                user = new User { name = SaciHostFixture.User, password = SaciHostFixture.Password },
-                aplication = new Aplication { name = "VisorADD", version = "1.0", type = SaciEntities.Sessions.Type.ADD }
-            });
-            saci.Sessions().SetValueObSession(session, "ObSession",
-                new ObSession { Guid = session.guid, User = SaciHostFixture.User, ControlTagSaci = new ControlTagSaci { GuidDSL = "Lucene", Rfc = "BBB010101BBB" } });
-            Assert.EndsWith("Home.aspx", Get("/App/Login.aspx?guidSession=" + session.guid).Headers.Location.OriginalString);
+            string guidSession = saci.Login("Lucene", "BBB010101BBB");
+            Assert.EndsWith("Home.aspx", Get("/App/Login.aspx?guidSession=" + guidSession).Headers.Location.OriginalString);
 
             JObject byFolio = saci.Browse(browser, "7107", "", "");
             Assert.Equal(1, (int)byFolio["total"]);

@@ -48,7 +48,7 @@ namespace BackEnd.Tests.ReportingTests
     /// </summary>
     public class ReportingHostFixture : SaciHostFixture
     {
-        public readonly StoragePeer Storage = new StoragePeer();
+        public new readonly StoragePeer Storage = new StoragePeer();
         private ServiceHost storageHost;
 
         protected override void Prepare()

@@ -39,12 +39,7 @@ namespace BackEnd.Tests.FiscalServicesTests
 
         public StampServiceClient Fiscal()
         {
-            return new StampServiceClient(new BasicHttpBinding { MaxReceivedMessageSize = int.MaxValue }, new EndpointAddress(BaseUrl + "/FiscalServices"));
-        }
-
-        public DigitalStorageClient Storage()
-        {
-            return new DigitalStorageClient(new BasicHttpBinding { MaxReceivedMessageSize = int.MaxValue }, new EndpointAddress(BaseUrl + "/DigitalStorageServices"));
+            return new StampServiceClient(Binding(), new EndpointAddress(BaseUrl + "/FiscalServices"));
         }
     }
 
