@@ -45,6 +45,14 @@ namespace Dalriren.Com.Communication
         /// <param name="host">Service host</param>
         public static void AddBehaviors(SaciServiceHostType type, ServiceHost host)
         {
+            // On these bindings, which have no sessions, .NET makes a new instance of a service that names no
+            // instancing (PerSession) for each call; Mono keeps one for every call, and with it the fields an
+            // earlier call set (007's storageName, the store of another company). Each call gets its own here too.
+            ServiceBehaviorAttribute service = host.Description.Behaviors.Find<ServiceBehaviorAttribute>();
+            if (service.InstanceContextMode == InstanceContextMode.PerSession)
+            {
+                service.InstanceContextMode = InstanceContextMode.PerCall;
+            }
             switch (type)
             {
                 case SaciServiceHostType.SOAPHost:
