@@ -76,7 +76,7 @@ namespace SaciConfig
             Dictionary<string, entry> values = new Dictionary<string, entry>();
             lock (components)
             {
-                XElement section = GetDocument(componentName)?.Root?.Element(sectionName);
+                XElement section = GetSection(GetDocument(componentName), sectionName);
                 if (section != null)
                 {
                     foreach (XElement add in section.Elements("add"))
@@ -108,7 +108,7 @@ namespace SaciConfig
                     document = new XDocument(new XElement("configuration"));
                     components[componentName] = document;
                 }
-                XElement section = document.Root.Element(sectionName);
+                XElement section = GetSection(document, sectionName);
                 if (section == null)
                 {
                     section = new XElement(sectionName);
@@ -153,6 +153,14 @@ namespace SaciConfig
                 return components.Values.Where(d => d != null && d.Root != null)
                     .SelectMany(d => d.Root.Elements().Select(e => e.Name.LocalName)).Distinct().ToArray();
             }
+        }
+
+        /// <summary>
+        /// The section, its name matched without case: a program's own file names AppSettings "appSettings".
+        /// </summary>
+        private static XElement GetSection(XDocument document, string sectionName)
+        {
+            return document?.Root?.Elements().FirstOrDefault(e => string.Equals(e.Name.LocalName, sectionName, StringComparison.OrdinalIgnoreCase));
         }
 
         private XDocument GetDocument(string componentName)

@@ -14,8 +14,15 @@ namespace ConfigurationManagement.AddConfigManager
         /// </summary>
         public const string CONFIGURATION_FILE_WE = "ConfigurationClient";
 
+        /// <summary>
+        /// The component "Saci.exe" is the SACi program's own settings, Dalriren.exe.config here.
+        /// </summary>
         public static string GetFilePath(string componentName)
         {
+            if (string.Equals(componentName, "Saci.exe", StringComparison.OrdinalIgnoreCase))
+            {
+                componentName = "Dalriren.exe";
+            }
             return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, componentName + ".config");
         }
     }
