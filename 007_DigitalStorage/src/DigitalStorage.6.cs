@@ -113,7 +113,7 @@ namespace DigitalStorage
             if (storageName.Equals("Lucene"))
             {
                 Logger.Write(new LogEntry(MethodBase.GetCurrentMethod().Name, LoggerCategory.TRACE, 2, 1, TraceEventType.Start, "ADD"));
-                result = StorageTypeList.getStorage(guidSession, STR_SESSION).GetMetadataIndex(guidSession, guid);
+                result = StorageTypeList.getStorage(guidSession, STR_SESSION).GetMetadataIndexSession(guidSession, guid);
                 Logger.Write(new LogEntry(MethodBase.GetCurrentMethod().Name, LoggerCategory.TRACE, 2, 1, TraceEventType.Stop, "ADD"));
             }
             else

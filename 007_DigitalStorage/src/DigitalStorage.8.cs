@@ -65,7 +65,7 @@ namespace DigitalStorage
         public string IndexDirectory_out(string guid)
         {
             Logger.Write(new LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, TraceEventType.Start, "ADD", null));
-            string strResult = StorageTypeList.getStorage(StorageTypeList.getStorage(guid, STR_COMPANY), STR_COMPANY).IndexDirectory_out(guid);
+            string strResult = StorageTypeList.getStorage("Lucene", STR_COMPANY).IndexDirectory_out(guid);
             Logger.Write(new LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, TraceEventType.Stop, "ADD", null));
             return strResult;
         }

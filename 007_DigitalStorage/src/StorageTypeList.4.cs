@@ -118,8 +118,9 @@ namespace DigitalStorage
                     break;
             }
 
-            // The default file index, which getStorage hands out for the key "Lucene" itself.
-            if (sRFC == "Lucene")
+            // The default file index, which getStorage hands out for the key "Lucene" itself (in any case,
+            // as its maps compare keys: the indexer's IndexMetadata lowers its guid).
+            if (string.Equals(sRFC, "Lucene", StringComparison.OrdinalIgnoreCase))
                 return "Lucene";
 
             if (_companiesTypeOfStorage.ContainsKey(sRFC))

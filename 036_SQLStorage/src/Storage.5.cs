@@ -334,6 +334,27 @@ namespace SQLStorage {
     }
 
     /// <summary>
+    /// The type of a backup ("sql", "lucene") read from the controlDocument.json of its zip, for the
+    /// company of the session; null when it cannot be read.
+    /// </summary>
+    [FeatureAttribute("E6364B6C-56C2-4B24-8E62-74885E9F4550")]
+    public string getBackupType(string guidSession, string sourceIndexPath) {
+      string backupType = null;
+      try {
+        ObSession session = SessionLoad(guidSession, MethodBase.GetCurrentMethod());
+        CompanyRepository compRepository = new CompanyRepository(session.ControlTagSaci.GuidDSL);
+
+        string fileToRestore = sourceIndexPath.EndsWith(".zip") ? sourceIndexPath : sourceIndexPath + ".zip";
+        backupType = compRepository.getBackupType(Path.GetDirectoryName(fileToRestore), Path.GetFileName(fileToRestore));
+      }
+      catch (Exception ex) {
+        DSLErrorHandler.HandleError(ex, MethodBase.GetCurrentMethod().Name);
+      }
+
+      return backupType;
+    }
+
+    /// <summary>
     /// Every execMergeSP overload maps any exception to 0, and callers treat 0 as failure.
     /// </summary>
     private int execMergeSP(string guidCompany, string guidProcess, string spName) {

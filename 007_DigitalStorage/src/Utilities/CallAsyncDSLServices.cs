@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Ionic.Zip;
 using TorvoTo.ConfigurationServices;
 
@@ -83,6 +84,13 @@ namespace DigitalStorage.Utilities
                 {
                     using (ZipFile zip = ZipFile.Read(sourceIndexPath))
                     {
+                        // A backup of this company replaces its folder: a Lucene commit written after the backup
+                        // would otherwise stay the one the index reads.
+                        string target = Path.Combine(root, guidDSL);
+                        if (zip.EntryFileNames.Any(name => name.StartsWith(guidDSL + "/", StringComparison.OrdinalIgnoreCase)) && Directory.Exists(target))
+                        {
+                            Directory.Delete(target, true);
+                        }
                         zip.ExtractAll(root, ExtractExistingFileAction.OverwriteSilently);
                     }
                 }

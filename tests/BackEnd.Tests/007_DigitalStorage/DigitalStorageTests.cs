@@ -1,7 +1,9 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.ServiceModel;
 using System.Text;
+using System.Threading;
 using DSLCommon;
 using Xunit;
 
@@ -47,6 +49,38 @@ namespace BackEnd.Tests.DigitalStorageTests
             Assert.Contains(DSLErrorHandler.DSLErrorConvert("12401").SaciMessage, refused.Message);
 
             Assert.Contains("Folio=\"7\"", saci.Storage().GetXMLDocument(saci.Login("Lucene"), guid));
+        }
+
+        [Fact]
+        public void A_backup_of_the_file_index_restored_brings_back_a_document_deleted_after_it()
+        {
+            string kept = Guid.NewGuid().ToString(), deleted = Guid.NewGuid().ToString();
+            saci.Store(kept, Guid.NewGuid().ToString().ToUpper());
+            saci.Store(deleted, Guid.NewGuid().ToString().ToUpper());
+            string session = saci.Login("Lucene");
+            string zip = Path.Combine(saci.Folder, "respaldos", "Lucene.zip");
+
+            saci.Storage().BackupIndex(session, Path.GetDirectoryName(zip), false, null);
+            Until(() => File.Exists(zip));
+            saci.Storage().DeleteFile("Lucene", "\"guid:" + deleted + "\"", true);
+            Assert.Equal(0, Found(deleted));
+
+            saci.Storage().RestoreIndex(session, zip);
+            Until(() => Found(deleted) == 1);
+            Assert.Equal(1, Found(kept));
+        }
+
+        private int Found(string guid)
+        {
+            return (saci.Storage().SearchDocumentSort("Lucene", "\"guid:" + guid + "\"", null, false).rows ?? new string[0]).Length;
+        }
+
+        private static void Until(Func<bool> done)
+        {
+            for (DateTime end = DateTime.Now.AddSeconds(30); !done(); Thread.Sleep(200))
+            {
+                Assert.True(DateTime.Now < end, "not done in 30 s");
+            }
         }
     }
 }
