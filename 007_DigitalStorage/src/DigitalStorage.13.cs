@@ -86,7 +86,7 @@ namespace DigitalStorage
                 // setOrdenateByNormal.
                 StorageBaseEntities.QueryViewerRows answer = StorageTypeList.getStorage(indexName, STR_COMPANY).SearchDocumentPaging(
                   indexName, keyword, sortKeyword, SortReverse, newPaging,
-                   (StorageBaseEntities.IndexSortDataType)StorageBaseEntities.SortFieldType.setOrdenateByNormal);
+                   StorageBaseEntities.IndexSortDataType.setOrdenateByNormal);
                 answerLucene = new QueryViewerRows
                        {
                            rows = answer.rows,

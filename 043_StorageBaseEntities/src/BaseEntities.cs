@@ -23,14 +23,12 @@ namespace StorageBaseEntities
         LONG = 6,
         [EnumMember]
         DOUBLE = 7,
-        // The names the digital storage (007) and its providers give the sort kinds; the last two are their own.
+        // The names the digital storage (007) and its providers give the sort kinds; the last one is their own.
         String = STRING,
         StringField = STRING,
         NUMERIC = LONG,
         [EnumMember]
         reference = 11,
-        [EnumMember]
-        setOrdenateByNormal = 0,
     }
 
     /// <summary>
@@ -53,13 +51,15 @@ namespace StorageBaseEntities
         LONG = 6,
         [EnumMember]
         DOUBLE = 7,
-        // The names the digital storage (007) and its providers give the sort kinds; the last two are their own.
+        // The names the digital storage (007) and its providers give the sort kinds; the last three are their own.
         Custom = CUSTOM,
         NUMERIC = LONG,
         [EnumMember]
         File = 11,
         [EnumMember]
         Globalindex = 12,
+        [EnumMember]
+        setOrdenateByNormal = 0,
     }
 
     /// <summary>
