@@ -67,11 +67,80 @@ namespace SQLStorage
             }
             return ListFilesError;
         }
+
+        /// <summary>
+        /// The document's metadata XML arrives in Base64, as the file index takes it; Document.InsUpd
+        /// inserts it, or overwrites the document of the same guid. The record id, -1 when none.
+        /// </summary>
+        [Feature("E6364B6C-56C2-4B24-8E62-74885E9F4550")]
+        public override double IndexFile(string indexName, string fileName, string streamFileBase64)
+        {
+            double result = -1;
+            try
+            {
+                DSLCommon.ErrorHandling.LoggerMessage<Storage>.loggerStart(MethodBase.GetCurrentMethod().Name, "Inicia el guardado de " + fileName + " en " + indexName, this);
+                _crudIndexRepository = new Repository.Index.CRUDIndexRepository(indexName);
+                result = _crudIndexRepository.Create(fileName, Encoding.UTF8.GetString(Convert.FromBase64String(streamFileBase64)));
+                DSLCommon.ErrorHandling.LoggerMessage<Storage>.loggerStop(MethodBase.GetCurrentMethod().Name, "Termina el guardado de " + fileName + " en " + indexName, this);
+            }
+            catch (Exception ex)
+            {
+                DSLErrorHandler.HandleError(ex, MethodBase.GetCurrentMethod().Name);
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// The keyword ("guid:...") names the document that the new metadata carries, which
+        /// Document.InsUpd overwrites; false when it recorded nothing.
+        /// </summary>
+        [Feature("E6364B6C-56C2-4B24-8E62-74885E9F4550")]
+        public override bool UpdateFile(string indexName, string keyword, string newfileName, string newStreamFileBase64)
+        {
+            return IndexFile(indexName, newfileName, newStreamFileBase64) != -1;
+        }
+
+        [Feature("E6364B6C-56C2-4B24-8E62-74885E9F4550")]
+        public override bool UpdateFileToStamp(string indexName, string keyword, string newfileName, string newStreamFileBase64)
+        {
+            return UpdateFile(indexName, keyword, newfileName, newStreamFileBase64);
+        }
         #endregion
 
         
 
         #region DeleteDocumentCFDI
+
+        /// <summary>
+        /// Deletes the documents that the keyword finds (DocumentoCFDI.Delete), with their content;
+        /// deleleFile false keeps the content's file. True when it found any.
+        /// </summary>
+        [Feature("E6364B6C-56C2-4B24-8E62-74885E9F4550")]
+        public override bool DeleteFile(string indexName, string keyword, bool deleleFile)
+        {
+            try
+            {
+                _storedProcOps = new Repository.StoredProc.StoredProcOperations(indexName);
+                _storedProcOps.OnStoredProcFailEvenHandler += (s, a) => { throw a.StoredProcException; };
+
+                QueryViewerRows rows = new Repository.Index.QueryViewerRowsRepository(indexName).GetResult(new DigitalStorageRepository.Parameters.Index.SearchDocumentParameter { IndexName = indexName, Keyword = keyword });
+                foreach (string row in rows.rows)
+                {
+                    List<IndexTerm> terms = JsonConvert.DeserializeObject<List<IndexTerm>>(row);
+                    string guid = terms.Where(t => t.Name == "GuidDocument").Select(t => t.Value).FirstOrDefault();
+                    _storedProcOps.Delete(new DigitalStorageRepository.Parameters.StoredProc.DeleteDocumentCFDIParameter { GuidDocumento = guid });
+                    new ContentManager.ContentManager().deleteContentDoc(indexName, guid, terms.Where(t => t.Name == "Type_Ext").Select(t => t.Value).FirstOrDefault() ?? string.Empty, !deleleFile);
+                }
+
+                SaciLog.Logger.Write(new SaciLog.LogEntry("Se eliminaron archivos del indice " + indexName + " con la siguiente búsqueda: " + keyword, "Exception", 1, 1, SaciLog.TraceEventType.Information, "DigitalStorage", null));
+                return rows.rows.Count > 0;
+            }
+            catch (Exception ex)
+            {
+                DSLErrorHandler.WriteError(ex, MethodBase.GetCurrentMethod().Name);
+                throw ex;
+            }
+        }
 
         [Feature("E6364B6C-56C2-4B24-8E62-74885E9F4550")]
         public override void DeleteDocumentCFDI(string guidSession, string guidDocument)

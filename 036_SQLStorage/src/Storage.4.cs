@@ -478,6 +478,36 @@ namespace SQLStorage
             }
         }
 
+        /// <summary>
+        /// Removes the company's index from the directory (Index.Delete, a string parameter).
+        /// </summary>
+        [Feature("E6364B6C-56C2-4B24-8E62-74885E9F4550")]
+        public override bool DeleteIndex(string indexName)
+        {
+            try
+            {
+                _storedProcOps = new StoredProcOperations("");
+                _storedProcOps.OnStoredProcFailEvenHandler += (s, a) => { throw a.StoredProcException; };
+                _storedProcOps.Delete(indexName);
+                Logger.Write(new LogEntry("Se eliminó el index " + indexName, "Exception", 1, 1, TraceEventType.Information, "DigitalStorage", null));
+                return true;
+            }
+            catch (Exception ex)
+            {
+                DSLErrorHandler.WriteError(ex, MethodBase.GetCurrentMethod().Name);
+                throw ex;
+            }
+        }
+
+        /// <summary>
+        /// A company's storage in SQL is its index, which DeleteIndex removes.
+        /// </summary>
+        [Feature("E6364B6C-56C2-4B24-8E62-74885E9F4550")]
+        public override bool DeleteStorage(string name, string session)
+        {
+            return DeleteIndex(name);
+        }
+
 
         [Feature("E6364B6C-56C2-4B24-8E62-74885E9F4550")]//interfaz sin uso
         public override void ReindexInTask(string index)

@@ -514,5 +514,92 @@ namespace SQLStorage {
     }
 
     #endregion  ServerIndex
+
+    #region Backup_Restore
+    /// <summary>
+    /// Starts the backup of the session's company (042) on a task, as the merge does, with
+    /// backUpPath as the backup's name; the process guid is returned for GetBackupRestoreStatus.
+    /// </summary>
+    [FeatureAttribute("E6364B6C-56C2-4B24-8E62-74885E9F4550")]
+    public override string BackupIndex(string guidSession, string backUpPath, bool addBakFile, string configFilePath) {
+      string guidProcess = Guid.NewGuid().ToString();
+      string guidCompany = string.Empty;
+      try {
+        ObSession session = SessionLoad(guidSession, MethodBase.GetCurrentMethod());
+        guidCompany = session.ControlTagSaci.GuidDSL;
+        DSLCommon.ErrorHandling.LoggerMessage<Storage>.loggerStart(MethodBase.GetCurrentMethod().Name, "Inicia el respaldo de " + guidCompany, this);
+
+        ProviderDictionary.canProcessProviderException(guidCompany, ProviderProcess.backuptransferencia, guidProcess, ProviderADD.SQL, null);
+        BackupStorage.BackupStorage bs = new BackupStorage.BackupStorage();
+        new Task(() => bs.backupProcess(guidCompany, guidProcess, backUpPath, true, true)).Start();
+
+        DSLCommon.ErrorHandling.LoggerMessage<Storage>.loggerStop(MethodBase.GetCurrentMethod().Name, "Inicia la tarea del respaldo " + guidProcess, this);
+      }
+      catch (Exception ex) {
+        DSLCommon.ErrorHandling.LoggerMessage<Storage>.loggerCritical(MethodBase.GetCurrentMethod().Name, ex.Message, this);
+        ProviderDictionary.setValueDictionaryProcess(guidCompany, "0|0|0|||" + ex.Message, ProviderProcess.backuptransferencia, guidProcess);
+        DSLErrorHandler.HandleError(ex, MethodBase.GetCurrentMethod().Name);
+      }
+      return guidProcess;
+    }
+
+    /// <summary>
+    /// Unzips pathSource into restorePath on a task (038's unzipBackup: the zip is restorePath
+    /// combined with pathSource, pathSource itself when rooted); the process guid is returned.
+    /// </summary>
+    [FeatureAttribute("E6364B6C-56C2-4B24-8E62-74885E9F4550")]
+    public override string ExtractZip(string guidSession, string pathSource, string restorePath) {
+      string guidProcess = Guid.NewGuid().ToString();
+      try {
+        ObSession session = SessionLoad(guidSession, MethodBase.GetCurrentMethod());
+        CompanyRepository compRepository = new CompanyRepository(session.ControlTagSaci.GuidDSL);
+        new Task(() => compRepository.unzipBackup(restorePath, pathSource, guidProcess)).Start();
+      }
+      catch (Exception ex) {
+        DSLErrorHandler.HandleError(ex, MethodBase.GetCurrentMethod().Name);
+      }
+      return guidProcess;
+    }
+
+    /// <summary>
+    /// Restores the session's company from the backup at sourceIndexPath on a task, through the
+    /// restore of the merge (SQL or Lucene by the backup's type); the process guid is returned.
+    /// </summary>
+    [FeatureAttribute("E6364B6C-56C2-4B24-8E62-74885E9F4550")]
+    public override string RestoreIndex(string guidSession, string sourceIndexPath) {
+      string guidProcess = Guid.NewGuid().ToString();
+      try {
+        ObSession session = SessionLoad(guidSession, MethodBase.GetCurrentMethod());
+        string guidCompany = session.ControlTagSaci.GuidDSL;
+        new Task(() => restoreOnMergeError(guidCompany, sourceIndexPath, guidProcess)).Start();
+        DSLCommon.ErrorHandling.LoggerMessage<Storage>.loggerInfo(MethodBase.GetCurrentMethod().Name, "Se inicio la restauración del indice de la ruta " + sourceIndexPath, this);
+      }
+      catch (Exception ex) {
+        DSLErrorHandler.HandleError(ex, MethodBase.GetCurrentMethod().Name);
+      }
+      return guidProcess;
+    }
+
+    /// <summary>
+    /// The state of a backup, restore or unzip: its error in ProviderDictionary and its percentage
+    /// in the process monitor, as 038's MigrateRepository reads them (-1 for an error).
+    /// </summary>
+    [FeatureAttribute("E6364B6C-56C2-4B24-8E62-74885E9F4550")]
+    public override DSLCommon.ProcessStatus GetBackupRestoreStatus(string guidSession, string guidProcess, double progress) {
+      DSLCommon.ProcessStatus status = DSLCommon.ProcessStatus.NotStarted;
+      try {
+        SessionLoad(guidSession, MethodBase.GetCurrentMethod());
+        int percentage = new MigrateRepository("").getProgressMigrate(guidProcess);
+        if (percentage == -1) {
+          throw new ExceptionDSL(DSLErrorHandler.DSLErrorConvert("12206").SaciMessage, "12206", new Exception("12206"));
+        }
+        status = percentage >= 100 ? DSLCommon.ProcessStatus.Finished : (percentage > 0 ? DSLCommon.ProcessStatus.InProcess : DSLCommon.ProcessStatus.NotStarted);
+      }
+      catch (Exception ex) {
+        DSLErrorHandler.HandleError(ex, MethodBase.GetCurrentMethod().Name);
+      }
+      return status;
+    }
+    #endregion Backup_Restore
   }
 }
