@@ -327,6 +327,118 @@ namespace SQLStorage
         }
         #endregion owner
 
+        #region index
+
+        [SaciEntities.Security.Feature("E6364B6C-56C2-4B24-8E62-74885E9F4550")]
+        public override StorageBaseEntities.IndexInfo GetIndexInfos()
+        {
+            return GetIndexInfosNumber(false);
+        }
+
+        [SaciEntities.Security.Feature("E6364B6C-56C2-4B24-8E62-74885E9F4550")]
+        public override StorageBaseEntities.IndexInfo GetIndexInfosNumber(bool getDocumentsNumber)
+        {
+            StorageBaseEntities.IndexInfo indexInfo = new StorageBaseEntities.IndexInfo();
+            try
+            {
+                // A bool lists every company of the directory, with its count of documents when asked.
+                indexInfo = _indexInfoRepository.GetResult(getDocumentsNumber);
+            }
+            catch (Exception ex)
+            {
+                DSLErrorHandler.HandleError(ex, System.Reflection.MethodInfo.GetCurrentMethod().Name);
+            }
+            return indexInfo;
+        }
+
+        [SaciEntities.Security.Feature("E6364B6C-56C2-4B24-8E62-74885E9F4550")]
+        public override StorageBaseEntities.Index GetIndexInfo(string index)
+        {
+            StorageBaseEntities.Index indexInfo = new StorageBaseEntities.Index();
+            try
+            {
+                _indexRepository = new IndexRepository(index);
+                // With its count of documents, as the file index gives it.
+                indexInfo = _indexRepository.GetResult(new IndexInfoParameter { Index = index, IncludeDocs = true });
+            }
+            catch (Exception ex)
+            {
+                DSLErrorHandler.HandleError(ex, System.Reflection.MethodInfo.GetCurrentMethod().Name);
+            }
+            return indexInfo;
+        }
+
+        [SaciEntities.Security.Feature("E6364B6C-56C2-4B24-8E62-74885E9F4550")]
+        public override StorageBaseEntities.IndexMetadata GetMetadataIndex(string guid)
+        {
+            StorageBaseEntities.IndexMetadata indexMetadata = new StorageBaseEntities.IndexMetadata();
+            try
+            {
+                _indexMetadataRepository = new IndexMetadataRepository();
+                indexMetadata = _indexMetadataRepository.GetResult(new MetadataIndexParameter { Index = guid });
+            }
+            catch (Exception ex)
+            {
+                DSLErrorHandler.HandleError(ex, System.Reflection.MethodInfo.GetCurrentMethod().Name);
+            }
+            return indexMetadata;
+        }
+
+        [SaciEntities.Security.Feature("E6364B6C-56C2-4B24-8E62-74885E9F4550")]
+        public override StorageBaseEntities.IndexMetadata GetMetadataIndexSession(string guidSession, string guid)
+        {
+            SaciEntities.Sessions.Etc.ObSession ssObj = SessionLoad(guidSession, System.Reflection.MethodInfo.GetCurrentMethod());
+            return GetMetadataIndex(guid);
+        }
+
+        [SaciEntities.Security.Feature("E6364B6C-56C2-4B24-8E62-74885E9F4550")]
+        public override void SetMetadataIndex(StorageBaseEntities.IndexMetadata indexMetadata)
+        {
+            try
+            {
+                _storedProcOps = new StoredProcOperations("");
+                _storedProcOps.OnStoredProcFailEvenHandler += (sender, args) => { throw new Exception(args.StoredProcException.Message); };
+
+                // The company's row of the directory (and its schema), as IndexUpdateVersion writes it.
+                _storedProcOps.Update(indexMetadata);
+
+                Logger.Write(new LogEntry("Se incluyó metadata para el index " + indexMetadata.guid, "Exception", 1, 1, TraceEventType.Information, "DigitalStorage", null));
+            }
+            catch (Exception ex)
+            {
+                DSLErrorHandler.HandleError(ex, System.Reflection.MethodInfo.GetCurrentMethod().Name);
+            }
+        }
+
+        [SaciEntities.Security.Feature("E6364B6C-56C2-4B24-8E62-74885E9F4550")]
+        public override void SetMetadataIndexSession(string guidSession, StorageBaseEntities.IndexMetadata indexMetadata)
+        {
+            try
+            {
+                SaciEntities.Sessions.Etc.ObSession ssObj = SessionLoad(guidSession, System.Reflection.MethodInfo.GetCurrentMethod());
+
+                _storedProcOps = new StoredProcOperations("");
+                _storedProcOps.OnStoredProcFailEvenHandler += (sender, args) => { throw new Exception(args.StoredProcException.Message); };
+
+                // The metadata first and the session last: the company's row of the directory with
+                // the session's company, path and owner.
+                _storedProcOps.Create(new List<object> { indexMetadata, ssObj });
+
+                Logger.Write(new LogEntry("Se incluyó metadata para el index " + indexMetadata.guid + " (SetMetadataIndexSession)", "Exception", 1, 1, TraceEventType.Information, "DigitalStorage", null));
+            }
+            catch (Exception ex)
+            {
+                DSLErrorHandler.HandleError(ex, System.Reflection.MethodInfo.GetCurrentMethod().Name);
+            }
+        }
+
+        [SaciEntities.Security.Feature("E6364B6C-56C2-4B24-8E62-74885E9F4550")]
+        public override List<IndexTag> GetTagsIndex(string index)
+        {
+            return _indexTagRepository.GetResults(new IndexParameter { Index = index }).ToList();
+        }
+        #endregion index
+
         #region metadata
         
         [SaciEntities.Security.Feature("E6364B6C-56C2-4B24-8E62-74885E9F4550")]

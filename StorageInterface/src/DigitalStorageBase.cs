@@ -334,6 +334,11 @@ namespace StorageInterface
             throw NotSupported("GetXMLString");
         }
 
+        public virtual List<string> IndexComplexQuery()
+        {
+            throw NotSupported("IndexComplexQuery");
+        }
+
         public virtual string IndexDirectory(string indexName, string directoryPath)
         {
             throw NotSupported("IndexDirectory");
@@ -382,6 +387,11 @@ namespace StorageInterface
         public virtual bool IndexMerger_worker(Dictionary<string, object> paramaters)
         {
             throw NotSupported("IndexMerger_worker");
+        }
+
+        public virtual List<string> IndexQuery()
+        {
+            throw NotSupported("IndexQuery");
         }
 
         public virtual void IndexUpdateVersion(string index)
@@ -494,6 +504,11 @@ namespace StorageInterface
             throw NotSupported("SearchDocumentPaging");
         }
 
+        public virtual StorageBaseEntities.QueryViewerRows SearchDocumentSort(string indexName, string keyword, string sortKeyword, bool SortReverse)
+        {
+            throw NotSupported("SearchDocumentSort");
+        }
+
         public virtual DSLCommon.CertificadoPublico SearchPublicCertificateBySerie(string Serial)
         {
             throw NotSupported("SearchPublicCertificateBySerie");
@@ -502,6 +517,17 @@ namespace StorageInterface
         public virtual DSLCommon.ListHeadersPublicCert SearchPublicCertificateDSL(string guidSession, string keyword, int from, int to, string sortkeyword, bool sortAsc, StorageBaseEntities.SortFieldType sortFieldType)
         {
             throw NotSupported("SearchPublicCertificateDSL");
+        }
+
+        /// <summary>Here and in SearchTermsGroupBy 007 hands the indexer's TermViewer[], which this library does not reference.</summary>
+        public virtual List<string> SearchRanking(object[] terms)
+        {
+            throw NotSupported("SearchRanking");
+        }
+
+        public virtual List<string> SearchTermsGroupBy(object[] terms)
+        {
+            throw NotSupported("SearchTermsGroupBy");
         }
 
         public virtual List<string> SearchTextDocument(string indexName, string keyword, StorageBaseEntities.SearcherParamType searcherParamType)
