@@ -94,13 +94,29 @@ namespace DigitalStorage
             // and set again after it. If DelTagIndex throws, the second call is never reached.
             ProviderLock.canProcessExclusive(indexTag.guid, ProviderProcess.INDEX_METADATA);
 
-            StorageTypeList
-                .getStorage(indexTag.guid, STR_COMPANY)
-                .DelTagIndex(indexTag);
+            dynamic storage = StorageTypeList.getStorage(indexTag.guid, STR_COMPANY);
+            storage.DelTagIndex(StorageTag(storage, indexTag));
 
             ProviderLock.setExclusiveProcess(indexTag.guid, ProviderProcess.INDEX_METADATA);
 
             Logger.Write(new LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, TraceEventType.Stop, "ADD", null));
+        }
+
+        /// <summary>
+        /// The tag as the company's store takes it: the file index takes the indexer's tag, the other
+        /// stores StorageBaseEntities' one, copied as SetMetadataIndex copies the index metadata.
+        /// </summary>
+        private static dynamic StorageTag(dynamic storage, Indexer.Implement.Index.IndexTag indexTag)
+        {
+            if (storage is StoreLucene)
+                return indexTag;
+            return new StorageBaseEntities.IndexTag
+            {
+                index = indexTag.index,
+                guid = indexTag.guid,
+                text = indexTag.text,
+                type = (StorageBaseEntities.TagType)Enum.Parse(typeof(StorageBaseEntities.TagType), indexTag.type.ToString())
+            };
         }
 
         public string ExportDocumentDSL(string guidSession,

@@ -197,7 +197,8 @@ namespace DigitalStorage
             // so other exclusive operations on the same index are coordinated with this one.
             DSLCommon.semaphore.ProviderLock.canProcessExclusive(indexTag.index, DSLCommon.semaphore.ProviderProcess.Update);
 
-                StorageTypeList.getStorage(indexTag.index, STR_COMPANY).SetTagIndex(indexTag);
+                dynamic storage = StorageTypeList.getStorage(indexTag.index, STR_COMPANY);
+                storage.SetTagIndex(StorageTag(storage, indexTag));
 
             // The exclusive Update state for the index is set only after the storage call returns,
             // and it must stay paired with the canProcessExclusive call above.

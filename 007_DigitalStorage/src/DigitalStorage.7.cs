@@ -161,9 +161,11 @@ namespace DigitalStorage
         {
             Logger.Write(new LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, TraceEventType.Start, "ADD", null));
 
-            // There is no backend switch here. The result of whatever storage the index maps to is
-            // returned unchanged.
-            List<IndexTag> result = StorageTypeList.getStorage(index, STR_COMPANY).GetTagsIndex(index);
+            // The SQL store answers StorageBaseEntities' tags, copied into the indexer's type.
+            dynamic tags = StorageTypeList.getStorage(index, STR_COMPANY).GetTagsIndex(index);
+            List<IndexTag> result = tags is List<StorageBaseEntities.IndexTag>
+                ? ((List<StorageBaseEntities.IndexTag>)tags).Select(t => new IndexTag { index = t.index, guid = t.guid, text = t.text, type = (TagType)Enum.Parse(typeof(TagType), t.type.ToString()) }).ToList()
+                : tags;
 
             Logger.Write(new LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, TraceEventType.Stop, "ADD", null));
 

@@ -119,7 +119,7 @@ namespace DigitalStorage
             }
 
             // The default file index, which getStorage hands out for the key "Lucene" itself.
-            if (sRFC == "Lucene")
+            if (string.Equals(sRFC, "Lucene", StringComparison.OrdinalIgnoreCase))
                 return "Lucene";
 
             if (_companiesTypeOfStorage.ContainsKey(sRFC))
