@@ -100,12 +100,15 @@ namespace DigitalStorage
 
         public QueryViewerRows SearchDocumentSort(string indexName, string keyword, string sortKeyword, bool SortReverse)
         {
-            // Unlike the other searches, this one never checks the engine name and returns the
-            // storage result without conversion.
+            // Unlike the other searches, this one never checks the engine name; the SQL store's
+            // rows are carried into the indexer's type.
             Logger.Write(new LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, TraceEventType.EntryPoint, "ADD", null));
-            QueryViewerRows answerLucene =
+            dynamic answer =
                 StorageTypeList.getStorage(indexName, STR_COMPANY).SearchDocumentSort(indexName,
                                                 keyword, sortKeyword, SortReverse);
+            QueryViewerRows answerLucene = answer is StorageBaseEntities.QueryViewerRows
+                ? new QueryViewerRows { rows = answer.rows, sizePage = answer.sizePage, totalHits = answer.totalHits }
+                : answer;
             Logger.Write(new LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, TraceEventType.Leave, "ADD", null));
 
             return answerLucene;

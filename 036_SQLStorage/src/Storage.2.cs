@@ -390,6 +390,15 @@ namespace SQLStorage
             return queryViewRows;
         }
 
+        /// <summary>
+        /// The search sorted by sortKeyword, which SearchDocumentMultiReturn runs.
+        /// </summary>
+        [Feature("E6364B6C-56C2-4B24-8E62-74885E9F4550")]
+        public override QueryViewerRows SearchDocumentSort(string indexName, string keyword, string sortKeyword, bool SortReverse)
+        {
+            return SearchDocumentMultiReturn(indexName, keyword, sortKeyword, SortReverse);
+        }
+
         [Feature("E6364B6C-56C2-4B24-8E62-74885E9F4550")]
         public QueryViewerRows SearchDocumentMultipleValues(String indexName, String keyword, string sortKeyword
        , bool SortReverse, Paging paging, SortFieldType sortFieldType, bool multipleValuesReturn)
