@@ -1,8 +1,10 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Mail;
 using DSLCommon.Utilities;
+using Delivery.Utilities;
 
 namespace Delivery
 {
@@ -57,6 +59,17 @@ namespace Delivery
             if (config == null)
             {
                 throw new ArgumentException("El correo no tiene la configuración de su proveedor");
+            }
+            if (string.IsNullOrEmpty(config.smtp))
+            {
+                // A mail that names only its provider and server name (the site's detail mail) goes through the account saved for them (SaveMailConfig),
+                // with the mail's own user and password where it has them.
+                MailConfigsMailConfig saved = new MailConfigSettings().GetConfigurationFromCache().FirstOrDefault(c => c.mailService == config.mailService && string.Equals(c.servername, config.servername, StringComparison.OrdinalIgnoreCase));
+                if (saved != null)
+                {
+                    bool own = !string.IsNullOrEmpty(config.username);
+                    config = new MailConfigsMailConfig { smtp = saved.smtp, port = saved.port, enableSSL = saved.enableSSL, username = own ? config.username : saved.username, password = own ? config.password : saved.password };
+                }
             }
             using (SmtpClient client = new SmtpClient(config.smtp, config.port) { EnableSsl = config.enableSSL })
             {

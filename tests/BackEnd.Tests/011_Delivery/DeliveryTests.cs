@@ -9,6 +9,7 @@ using System.ServiceModel;
 using System.Text;
 using System.Threading;
 using BackEnd.Tests.DigitalStorageTests;
+using BackEnd.Tests.EmailManager;
 using TorvoTo.DeliveryServices;
 using Xunit;
 
@@ -125,6 +126,25 @@ namespace BackEnd.Tests.DeliveryTests
                 {
                     Assert.Contains(uuid, content.ReadToEnd());
                 }
+            }
+        }
+
+        [Fact]
+        public void A_mail_naming_only_its_provider_and_server_name_goes_through_the_saved_account()
+        {
+            string session = saci.Login("Lucene");
+            using (SmtpListener smtp = new SmtpListener())
+            {
+                // The account as the site's SaveEmailConfig saves it, then the detail mail as SendDetailMail hands it on.
+                Assert.True(saci.Delivery().SaveMailConfig(session, new MailConfigsMailConfig { mailService = MailConfigsMailConfigMailService.Google, servername = "empresa", smtp = "127.0.0.1", port = smtp.Port }, SaveType.Insert));
+                saci.Delivery().DeliverMailBase(session, new MailDocument
+                {
+                    From = "ventas@empresa.mx", To = "uno@cliente.mx;dos@cliente.mx", Title = "Detalle", Body = "<p>Detalle</p>", IsBodyHtml = true, Atachments = new Atachment[0],
+                    MailConfig = new MailConfigsMailConfig { mailService = MailConfigsMailConfigMailService.Google, servername = "empresa", username = "ventas@empresa.mx", password = "clave" }
+                });
+                MimeKit.MimeMessage received = smtp.Message();
+                Assert.Equal(new[] { "uno@cliente.mx", "dos@cliente.mx" }, received.To.Mailboxes.Select(m => m.Address));
+                Assert.Equal("Detalle", received.Subject);
             }
         }
 
