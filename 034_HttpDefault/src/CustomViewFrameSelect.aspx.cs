@@ -1442,9 +1442,6 @@ namespace HttpDefault
             ViewType viewType = ViewType.Almacenados;
             switch (actualView)
             {
-                case ViewType.Emitidos:
-                    viewType = ViewType.OtrosDocumentos;
-                    break;
                 case ViewType.Almacenados:
                     viewType = ViewType.OtrosDocumentos;
                     break;
@@ -1482,9 +1479,6 @@ namespace HttpDefault
             PreFilter preFilter = PreFilter.CfdiDelProvedor;
             switch (actualView)
             {
-                case ViewType.Emitidos:
-                    preFilter = PreFilter.OtrosDocumentos;
-                    break;
                 case ViewType.Almacenados:
                     preFilter = PreFilter.OtrosDocumentos;
                     break;

@@ -46,8 +46,15 @@ namespace BackEnd.Tests.HttpDefault
             });
         }
 
-        /// <summary>A direct request of the Ext.NET client to VisorADD: the page's form fields and the request's own.</summary>
-        private JObject Direct(HttpClient browser, string form, Dictionary<string, string> fields)
+        /// <summary>A page opened (e.g. VisorADD, Add/CustomViewFrameSelect), then the Ext.NET client's direct requests to it in turn: the last one's answer.</summary>
+        public JObject DirectRequests(HttpClient browser, string page, params Dictionary<string, string>[] requests)
+        {
+            string form = browser.GetAsync(SiteUrl + page).Result.Content.ReadAsStringAsync().Result;
+            return requests.Select(fields => Direct(browser, form, fields, page)).ToList().Last();
+        }
+
+        /// <summary>A direct request of the Ext.NET client to the page (VisorADD): the page's form fields and the request's own.</summary>
+        private JObject Direct(HttpClient browser, string form, Dictionary<string, string> fields, string page = "/VisorADD.aspx")
         {
             Dictionary<string, string> post = Regex.Matches(form, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]*\" value=\"([^\"]*)\"")
                 .Cast<Match>().ToDictionary(m => m.Groups[1].Value, m => WebUtility.HtmlDecode(m.Groups[2].Value));
@@ -56,7 +63,7 @@ namespace BackEnd.Tests.HttpDefault
             {
                 post[field.Key] = field.Value;
             }
-            return JObject.Parse(browser.PostAsync(SiteUrl + "/VisorADD.aspx", new FormUrlEncodedContent(post)).Result.Content.ReadAsStringAsync().Result);
+            return JObject.Parse(browser.PostAsync(SiteUrl + page, new FormUrlEncodedContent(post)).Result.Content.ReadAsStringAsync().Result);
         }
     }
 }

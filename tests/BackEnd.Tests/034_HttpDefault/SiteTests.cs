@@ -93,14 +93,14 @@ namespace BackEnd.Tests.HttpDefault
             return (string)JObject.Parse(answer.Content.ReadAsStringAsync().Result)["d"];
         }
 
-        /// <summary>A received CFDI stored in the file index ("Lucene") as the storage keeps it, with the fiscal upload's appStatus.</summary>
-        private void StoreReceived(TorvoTo.DigitalStorageServices.DigitalStorageClient storage, string guid, string folio, string date, string issuer)
+        /// <summary>A received CFDI stored in the file index ("Lucene") as the storage keeps it, with the fiscal upload's appStatus (Timbrado: an issued one).</summary>
+        private void StoreReceived(TorvoTo.DigitalStorageServices.DigitalStorageClient storage, string guid, string folio, string date, string issuer, string appStatus = "Recibido")
         {
             string cfdi = "<cfdi:Comprobante xmlns:cfdi=\"http://www.sat.gob.mx/cfd/4\" Version=\"4.0\" Serie=\"A\" Folio=\"" + folio + "\" Fecha=\"" + date +
                 "\" Total=\"116.00\" TipoDeComprobante=\"I\"><cfdi:Emisor Rfc=\"AAA010101AAA\" Nombre=\"" + issuer + "\" /><cfdi:Receptor Rfc=\"BBB010101BBB\" Nombre=\"Cliente\" />" +
                 "<cfdi:Complemento><tfd:TimbreFiscalDigital xmlns:tfd=\"http://www.sat.gob.mx/TimbreFiscalDigital\" UUID=\"" + guid.ToUpper() + "\" /></cfdi:Complemento></cfdi:Comprobante>";
             XmlElement status = new XmlDocument().CreateElement("appStatus");
-            status.InnerText = "Recibido";
+            status.InnerText = appStatus;
             Metadata metadata = new Metadata
             {
                 GuidDocument = guid,
@@ -137,6 +137,45 @@ namespace BackEnd.Tests.HttpDefault
             Assert.Equal(1, (int)byDate["total"]);
             Assert.Equal("7208", (string)byDate["data"].Single()["Folio"]);
             Assert.Equal(new DateTime(2024, 3, 20, 12, 0, 0), (DateTime)byDate["data"].Single()["Fecha"]);
+        }
+
+        [Fact]
+        public void The_associate_window_lists_the_stored_received_documents()
+        {
+            string received = Guid.NewGuid().ToString();
+            StoreReceived(saci.Storage(), received, "7311", "2023-05-10T10:00:00", "Proveedor Mayo");
+            Assert.EndsWith("Home.aspx", Get("/App/Login.aspx?guidSession=" + saci.Login("Lucene", "BBB010101BBB")).Headers.Location.OriginalString);
+
+            // A row of the viewer's other documents chosen and associated: the window lists the received CFDI to link it to.
+            JObject window = saci.DirectRequests(browser, "/VisorADD.aspx",
+                new Dictionary<string, string> { { "__ExtDirect", "method" }, { "__ExtTarget", "OnTabChange" }, { "__ExtArgs", "[\"pnlOtrosDocumentos\"]" } },
+                new Dictionary<string, string> { { "__ExtDirect", "method" }, { "__ExtTarget", "Associate" }, { "RowSelectionModel3", "[{\"RecordID\":\"" + Guid.NewGuid() + "\"}]" } },
+                new Dictionary<string, string>
+                {
+                    { "__ExtDirect", "store" }, { "__ExtTarget", "WindowAssociate_Recived$windowAssociate_Received_Store1" }, { "start", "0" }, { "limit", "25" }, { "sort", "Fecha" }, { "dir", "DESC" },
+                    { "WindowAssociate_Recived$windowAssociate_Received_dtFrom", "2023-05-01" }, { "WindowAssociate_Recived$windowAssociate_Received_dtTo", "2023-05-31" }
+                });
+            JToken row = window["data"].Single(r => (string)r["GuidDocument"] == received);
+            Assert.Equal("Proveedor Mayo", (string)row["RazonSocial"]);
+        }
+
+        [Fact]
+        public void The_custom_view_s_issued_tab_lists_its_stored_document()
+        {
+            string issued = Guid.NewGuid().ToString();
+            StoreReceived(saci.Storage(), issued, "7412", "2023-06-10T10:00:00", "Empresa", "Timbrado");
+            Assert.EndsWith("Home.aspx", Get("/App/Login.aspx?guidSession=" + saci.Login("Lucene", "BBB010101BBB")).Headers.Location.OriginalString);
+
+            // The frame as App/AddCustomView opens it, its issued documents' tab chosen and read.
+            JObject tab = saci.DirectRequests(browser, "/Add/CustomViewFrameSelect.aspx?enableTabs=110100",
+                new Dictionary<string, string> { { "__ExtDirect", "method" }, { "__ExtTarget", "OnTabChange" }, { "__ExtArgs", "[\"pnlEmitidos\"]" } },
+                new Dictionary<string, string>
+                {
+                    { "__ExtDirect", "store" }, { "__ExtTarget", "storeEmitidos" }, { "start", "0" }, { "limit", "25" }, { "sort", "Fecha" }, { "dir", "DESC" }, { "dtFrom", "2023-06-01" }, { "dtTo", "2023-06-30" }
+                });
+            JToken row = tab["data"].Single(r => (string)r["GuidDocument"] == issued);
+            Assert.Equal("7412", (string)row["Folio"]);
+            Assert.Equal("Cliente", (string)row["RazonSocial"]);
         }
 
         [Fact]
