@@ -167,9 +167,13 @@ namespace FiscalServices
             return session;
         }
 
-        /// <summary>The validation kept in the metadata of a stored document, or null.</summary>
+        /// <summary>The validation kept in the metadata of a stored document, or null (also for no document: the index takes "guid:" for every document).</summary>
         private static string StoredValidation(ObSession session, string guidDocument)
         {
+            if (string.IsNullOrEmpty(guidDocument))
+            {
+                return null;
+            }
             QueryViewerRows found = new DigitalStorageClient().SearchDocumentMultiReturn(session.ControlTagSaci.GuidDSL, "\"guid:" + guidDocument + "\"", "", false);
             foreach (string row in found.rows ?? new string[0])
             {
