@@ -7,7 +7,7 @@
 </head>
 <body>
   <form id="form1" runat="server">
-    <div id="contentDiv" runat="server" data-document="<%: guidDocument %>"></div>
+    <div id="contentDiv" runat="server"></div>
   </form>
 </body>
 </html>

@@ -45,6 +45,7 @@ namespace HttpDefault.Add
                 Response.Redirect(Page.ResolveUrl("~/customError.aspx") + "?message=Session Invalida&title=Error de Sesion :(");
             }
             guidDocument = Request["guidDocument"];
+            contentDiv.Attributes["data-document"] = guidDocument;
         }
 
         [WebMethod]
