@@ -39,7 +39,7 @@ namespace HttpDefault.App
             {
                 if (string.IsNullOrEmpty(error_message))
                 {
-                    HttpContext.Current.Response.Redirect("Login.aspx", false);
+                    HttpContext.Current.Response.Redirect("~/App/Login.aspx", false);
                 }
             }
         }
