@@ -126,6 +126,10 @@ namespace TorvoTo.DigitalStorageServices {
         Asc,
         
         Desc,
+        
+        Term,
+        
+        General,
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1064.2")]
@@ -324,6 +328,14 @@ namespace TorvoTo.DigitalStorageServices {
         AdditionalRetenciones,
         
         AdditionalDoctoDigital,
+        
+        // The service's other names (DSLCommon.MetadataAppType), which the site's details windows parse.
+        Reference, usuarioresponsable, refapptype, procesos, MetaAppStatus, MetaAppAccount, FinancialStatus, status,
+        contGuidIE, UsuarioResponsable, Proceso, Estatus, Deuda, Comentario,
+        Status, AppStatus, EstatusSistema, Accounting, AppAccounting, AccountingAdditional, AccountingDetail,
+        AdditionalReference, NominaComplement, RetencionesPagoExteriorFileName, None, Unknown, CUNEUS, Other,
+        MetadataEstatus, ExpirationAppDate, OriginFilePath, DescriptionFilePath, InformationFilePath, DispersionStatus,
+        NoTulipa, ForDeclarationData,
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1064.2")]
@@ -385,8 +397,11 @@ namespace TorvoTo.DigitalStorageServices {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
     public enum ExportDocumentDSLDocumentType {
         
+        // The service's DSLCommon.DocumentType: a zip of the documents (Document) or the grid's xlsx (PDF).
+        [System.Xml.Serialization.XmlEnumAttribute("Document")]
         ZIP,
         
+        [System.Xml.Serialization.XmlEnumAttribute("PDF")]
         ExcelXLSXFormat,
     }
     
@@ -982,7 +997,7 @@ namespace TorvoTo.DigitalStorageServices {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.britevex.com")]
     public partial class MetadataDocumentRef {
         
         private string GuidField;
@@ -1034,7 +1049,7 @@ namespace TorvoTo.DigitalStorageServices {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.britevex.com")]
     public partial class MetadataDocumentRefs {
         
         private string GuidField;

@@ -31,23 +31,29 @@ namespace BackEnd.Tests.HttpDefault
             Set("Saci.config", "\"HttpServer\" value=\"false\"", "\"HttpServer\" value=\"true\"");
         }
 
+        /// <summary>VisorADD opened in a signed-in browser with its first tab (the stored documents) chosen: its form.</summary>
+        public string Viewer(HttpClient browser)
+        {
+            string viewer = browser.GetAsync(SiteUrl + "/VisorADD.aspx").Result.Content.ReadAsStringAsync().Result;
+            Direct(browser, viewer, new Dictionary<string, string> { { "__ExtDirect", "method" }, { "__ExtTarget", "OnTabChange" }, { "__ExtArgs", "[\"pnlAlmacenados\"]" } });
+            return viewer;
+        }
+
         /// <summary>
         /// The viewer's stored documents (VisorADD's first tab) as the Ext.NET client reads them for a signed-in
         /// browser: the tab chosen, then its store read with the search text and the date range.
         /// </summary>
         public JObject Browse(HttpClient browser, string text, string from, string to)
         {
-            string viewer = browser.GetAsync(SiteUrl + "/VisorADD.aspx").Result.Content.ReadAsStringAsync().Result;
-            Direct(browser, viewer, new Dictionary<string, string> { { "__ExtDirect", "method" }, { "__ExtTarget", "OnTabChange" }, { "__ExtArgs", "[\"pnlAlmacenados\"]" } });
-            return Direct(browser, viewer, new Dictionary<string, string>
+            return Direct(browser, Viewer(browser), new Dictionary<string, string>
             {
                 { "__ExtDirect", "store" }, { "__ExtTarget", "storeAlmacenados" }, { "start", "0" }, { "limit", "25" }, { "sort", "Fecha" }, { "dir", "DESC" },
                 { "txtSearchTerm", text }, { "dtFrom", from }, { "dtTo", to }
             });
         }
 
-        /// <summary>A direct request of the Ext.NET client to VisorADD: the page's form fields and the request's own.</summary>
-        private JObject Direct(HttpClient browser, string form, Dictionary<string, string> fields)
+        /// <summary>A direct request of the Ext.NET client to a page (VisorADD unless named): the page's form fields and the request's own.</summary>
+        public JObject Direct(HttpClient browser, string form, Dictionary<string, string> fields, string page = "/VisorADD.aspx")
         {
             Dictionary<string, string> post = Regex.Matches(form, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]*\" value=\"([^\"]*)\"")
                 .Cast<Match>().ToDictionary(m => m.Groups[1].Value, m => WebUtility.HtmlDecode(m.Groups[2].Value));
@@ -56,7 +62,7 @@ namespace BackEnd.Tests.HttpDefault
             {
                 post[field.Key] = field.Value;
             }
-            return JObject.Parse(browser.PostAsync(SiteUrl + "/VisorADD.aspx", new FormUrlEncodedContent(post)).Result.Content.ReadAsStringAsync().Result);
+            return JObject.Parse(browser.PostAsync(SiteUrl + page, new FormUrlEncodedContent(post)).Result.Content.ReadAsStringAsync().Result);
         }
     }
 }

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
@@ -137,6 +139,57 @@ namespace BackEnd.Tests.HttpDefault
             Assert.Equal(1, (int)byDate["total"]);
             Assert.Equal("7208", (string)byDate["data"].Single()["Folio"]);
             Assert.Equal(new DateTime(2024, 3, 20, 12, 0, 0), (DateTime)byDate["data"].Single()["Fecha"]);
+        }
+
+        [Fact]
+        public void The_viewer_exports_the_stored_documents_it_finds_as_a_zip_holding_them()
+        {
+            var storage = saci.Storage();
+            string issuer = "Exporta" + new Random().Next(100000, 999999), first = Guid.NewGuid().ToString(), second = Guid.NewGuid().ToString();
+            StoreReceived(storage, first, "7301", "2024-05-10T10:00:00", issuer);
+            StoreReceived(storage, second, "7302", "2024-05-11T10:00:00", issuer);
+            Assert.EndsWith("Home.aspx", Get("/App/Login.aspx?guidSession=" + saci.Login("Lucene", "BBB010101BBB")).Headers.Location.OriginalString);
+
+            // The export menu's zip of the grid (GetDocuments), searched as the grid is: the site's link to it, downloaded.
+            JObject export = saci.Direct(browser, saci.Viewer(browser), new Dictionary<string, string>
+            {
+                { "__ExtDirect", "method" }, { "__ExtTarget", "GetDocuments" }, { "__ExtArgs", "[\"\", \"\", \"\", \"zip\"]" }, { "txtSearchTerm", issuer }
+            });
+            string url = (string)export["result"];
+            Assert.StartsWith(saci.SiteUrl + "/Temp/", url);
+            using (ZipArchive zip = new ZipArchive(new MemoryStream(browser.GetByteArrayAsync(url).Result)))
+            {
+                Assert.Equal(new[] { first + ".xml", second + ".xml" }.OrderBy(n => n), zip.Entries.Select(e => e.FullName).OrderBy(n => n));
+            }
+        }
+
+        [Fact]
+        public void An_association_saved_in_the_custom_view_is_read_back_in_the_documents_detail()
+        {
+            var storage = saci.Storage();
+            string order = Guid.NewGuid().ToString(), invoice = Guid.NewGuid().ToString();
+            StoreReceived(storage, order, "7401", "2024-06-10T10:00:00", "Proveedor Pedido");
+            StoreReceived(storage, invoice, "7402", "2024-06-11T10:00:00", "Proveedor Factura");
+            Assert.EndsWith("Home.aspx", Get("/App/Login.aspx?guidSession=" + saci.Login("Lucene", "BBB010101BBB")).Headers.Location.OriginalString);
+
+            // CustomViewFrameSelect as AddCustomView frames it for a sales order: the invoice picked in its stored tab and associated.
+            string page = "/Add/CustomViewFrameSelect.aspx?refApplicationType=" + (int)MetadataDocumentRefApplicationType.SalesOrder + "&viewType=" +
+                (int)DSLCommon.Add.ViewType.Almacenados + "&preFilter=" + (int)DSLCommon.Add.PreFilter.CfdiDelProvedor + "&description=Pedido&guidReference=" + order;
+            string frame = Get(page).Content.ReadAsStringAsync().Result;
+            Func<string, string, JObject> direct = (kind, target) => saci.Direct(browser, frame, new Dictionary<string, string>
+            {
+                { "__ExtDirect", kind }, { "__ExtTarget", target }, { "RowSelectionModel1", "[{\"RecordID\":\"" + invoice + "\",\"RowIndex\":0}]" }
+            }, page);
+            Assert.Null(direct("method", "Associated")["success"]);
+
+            // The invoice's detail (its "Expediente") lists the order it was associated with.
+            direct("method", "AssociatedDetail");
+            JToken row = direct("store", "Window_AssociatedDetail$Store1")["data"].Single();
+            Assert.Equal(order, (string)row["GuidReference"]);
+            Assert.Equal("SalesOrder", (string)row["ApplicationType"]);
+            Assert.Equal("Pedido", (string)row["Comment"]);
+            // Associated again, the invoice's reference is read back and the user asked first.
+            Assert.Contains("ya se asoci", (string)direct("method", "Associated")["script"]);
         }
 
         [Fact]
