@@ -60,8 +60,9 @@ namespace BackEnd.Tests.DigitalStorageTests
             string session = saci.Login("Lucene");
             string zip = Path.Combine(saci.Folder, "respaldos", "Lucene.zip");
 
-            saci.Storage().BackupIndex(session, Path.GetDirectoryName(zip), false, null);
-            Until(() => File.Exists(zip));
+            string backup = saci.Storage().BackupIndex(session, Path.GetDirectoryName(zip), false, null);
+            // The backup is done when its zip is there and its process's temporary file (in the server's folder) is gone.
+            Until(() => File.Exists(zip) && !File.Exists(Path.Combine(saci.Folder, backup + ".tmp")));
             saci.Storage().DeleteFile("Lucene", "\"guid:" + deleted + "\"", true);
             Assert.Equal(0, Found(deleted));
 
