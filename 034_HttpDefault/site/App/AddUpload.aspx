@@ -14,13 +14,15 @@
           <asp:TableCell ID="TableCell12" runat="server"><asp:Label ID="Label9" runat="server" Text="Observaciones" /></asp:TableCell>
         </asp:TableRow>
         <asp:TableRow ID="TableRow4" runat="server">
-          <asp:TableCell ID="TableCell13" runat="server"><asp:TextBox ID="txtRespo" runat="server" /><asp:DropDownList ID="cbResponsable" runat="server" /></asp:TableCell>
+          <asp:TableCell ID="TableCell13" runat="server"><asp:TextBox ID="txtRespo" runat="server" /><asp:DropDownList ID="cbResponsable" runat="server" onchange="this.previousElementSibling.value = this.value;" /></asp:TableCell>
           <asp:TableCell ID="TableCell14" runat="server"><asp:DropDownList ID="cbProceso" runat="server" /></asp:TableCell>
           <asp:TableCell ID="TableCell15" runat="server"><asp:TextBox ID="txtReferencia" runat="server" /></asp:TableCell>
           <asp:TableCell ID="TableCell16" runat="server"><asp:TextBox ID="txtObservaciones" runat="server" /></asp:TableCell>
         </asp:TableRow>
       </asp:Table>
-      <asp:Button ID="btnCargarIE" runat="server" Text="Cargar" OnClick="btnUploadIE_Click" />
+      <asp:Button ID="btnCargarIE" runat="server" Text="Cargar" OnClick="btnUploadIE_Click"
+        OnClientClick="site.upload(this.form, { txtRespo: 'Responsable', cbProceso: 'Proceso', txtReferencia: 'Referencia', txtObservaciones: 'Observaciones' });" />
     </ContentTemplate>
   </asp:UpdatePanel>
+  <pre id="resultado"></pre>
 </asp:Content>

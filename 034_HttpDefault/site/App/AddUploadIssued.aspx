@@ -6,7 +6,8 @@
   <asp:UpdatePanel ID="pnlUpdateASP" runat="server">
     <ContentTemplate>
       <input type="file" id="archivos" runat="server" multiple="multiple" />
-      <asp:Button ID="btnCargarIE" runat="server" Text="Cargar" OnClick="btnUploadIE_Click" />
+      <asp:Button ID="btnCargarIE" runat="server" Text="Cargar" OnClick="btnUploadIE_Click" OnClientClick="site.upload(this.form);" />
     </ContentTemplate>
   </asp:UpdatePanel>
+  <pre id="resultado"></pre>
 </asp:Content>
