@@ -1477,9 +1477,16 @@ namespace DigitalStorage
                 {
                     SetMetadataApp(guidSession, obj.GuidDocument, obj.DataApp.AppType, obj.DataApp.Value);
                 }
+
+                //Desbloqueamos la escritura del archivo
+                DSLCommon.semaphore.ProviderLock.setExclusiveProcess(guidDsl, DSLCommon.semaphore.ProviderProcess.Metadata);
             }
             catch (Exception ex)
             {
+                if (!string.IsNullOrWhiteSpace(guidDsl))
+                {
+                    DSLCommon.semaphore.ProviderLock.setExclusiveProcess(guidDsl, DSLCommon.semaphore.ProviderProcess.Metadata);
+                }
                 DSLCommon.DSLErrorHandler.HandleError(ex, MethodInfo.GetCurrentMethod().Name);
             }
         }
@@ -1875,8 +1882,8 @@ namespace DigitalStorage
 
                 //Bloqueamos la escritura del archivo
 
-                guidSession = obSession.ControlTagSaci.GuidDSL;
-                DSLCommon.semaphore.ProviderLock.canProcessExclusive(guidSession, DSLCommon.semaphore.ProviderProcess.EliminarCFDI);
+                guString = obSession.ControlTagSaci.GuidDSL;
+                DSLCommon.semaphore.ProviderLock.canProcessExclusive(guString, DSLCommon.semaphore.ProviderProcess.EliminarCFDI);
                 #endregion
 
                 // Se eliminá el comprobante.
@@ -3055,9 +3062,12 @@ namespace DigitalStorage
                 SaciLog.Logger.Write(new LogEntry(rDAO.GetIsmBackFileStatusMessage(indexPath, indexMetadata.guid, "SetMetadataIndexSession"), "General", 1, 1, TraceEventType.Information, "DigitalStorage", null));
                 index.SetMetadataIndex(indexMetadata);
                 SaciLog.Logger.Write(new LogEntry(rDAO.GetIsmBackFileStatusMessage(indexPath, indexMetadata.guid, "SetMetadataIndexSession"), "General", 1, 1, TraceEventType.Information, "DigitalStorage", null));
+
+                DSLCommon.semaphore.ProviderLock.setExclusiveProcess(indexMetadata.guid, DSLCommon.semaphore.ProviderProcess.Metadata);
             }
             catch (Exception ex)
             {
+                DSLCommon.semaphore.ProviderLock.setExclusiveProcess(indexMetadata.guid, DSLCommon.semaphore.ProviderProcess.Metadata);
                 Console.WriteLine("Ocurrió un error al asignar metadata del índice");
                 DSLCommon.DSLErrorHandler.HandleError(ex, MethodInfo.GetCurrentMethod().Name);
             }
