@@ -70,6 +70,55 @@ namespace BackEnd.Tests.DigitalStorageTests
             Assert.Equal(1, Found(kept));
         }
 
+        [Fact]
+        public void Two_CFDI_deleted_in_calls_of_their_own_from_two_threads_are_both_deleted()
+        {
+            string first = Guid.NewGuid().ToString(), second = Guid.NewGuid().ToString();
+            saci.Store(first, Guid.NewGuid().ToString().ToUpper());
+            saci.Store(second, Guid.NewGuid().ToString().ToUpper());
+            string session = saci.Login("Lucene");
+
+            Assert.Equal("Los documentos han sido eliminados.", saci.Storage().DeleteDocumentsCFDI(session, new[] { first }));
+            string answer = null;
+            Thread other = new Thread(() => answer = saci.Storage().DeleteDocumentsCFDI(session, new[] { second }));
+            other.Start();
+            other.Join();
+            Assert.Equal("Los documentos han sido eliminados.", answer);
+            Assert.Equal(0, Found(first) + Found(second));
+        }
+
+        [Fact]
+        public void A_reindex_finds_a_document_of_the_folder_missing_from_the_index_and_its_status_names_the_index_while_it_runs()
+        {
+            string guid = Guid.NewGuid().ToString();
+            saci.Store(guid, Guid.NewGuid().ToString().ToUpper());
+            saci.Storage().DeleteFile("Lucene", "\"guid:" + guid + "\"", false);
+            Assert.Equal(0, Found(guid));
+            // A large file in the folder keeps the reindex running for a while (about 2 s).
+            string filler = Path.Combine(saci.Folder, "Indices", "Lucene", "relleno.xml");
+            File.WriteAllText(filler, "<Relleno>" + string.Concat(Enumerable.Repeat("relleno ", 2500000)) + "</Relleno>");
+
+            Assert.True(saci.Storage().Reindex("Lucene"));
+            string status = "";
+            Until(() => (status = saci.Storage().GetProcessStatus("Lucene")) != "" || Found(guid) == 1);
+            Assert.StartsWith("Lucene|", status);
+            Assert.Contains("|INDEXACION|", status);
+            Until(() => Found(guid) == 1);
+            File.Delete(filler);
+        }
+
+        [Fact]
+        public void A_reference_saved_on_a_received_CFDI_keeps_it_among_the_received_ones()
+        {
+            string guid = Guid.NewGuid().ToString();
+            saci.Store(guid, Guid.NewGuid().ToString().ToUpper(), "Recibido");
+            string received = "\"appStatus:Recibido\" \"guid:" + guid + "\"";
+            Assert.Single(saci.Storage().SearchDocumentSort("Lucene", received, null, false).rows ?? new string[0]);
+
+            saci.Storage().SetMetadataApp(saci.Login("Lucene"), guid, TorvoTo.DigitalStorageServices.MetadataAppType.ReferenceApp, "REF-1");
+            Assert.Single(saci.Storage().SearchDocumentSort("Lucene", received + " \"ReferenceApp:REF-1\"", null, false).rows ?? new string[0]);
+        }
+
         private int Found(string guid)
         {
             return (saci.Storage().SearchDocumentSort("Lucene", "\"guid:" + guid + "\"", null, false).rows ?? new string[0]).Length;

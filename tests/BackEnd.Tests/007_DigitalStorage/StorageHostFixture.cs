@@ -1,6 +1,7 @@
 using System;
 using System.ServiceModel;
 using System.Text;
+using System.Xml;
 using Metadata = DSLCommon.Metadata;
 using MetadataMetadataApp = DSLCommon.MetadataMetadataApp;
 using MetadataType = DSLCommon.MetadataType;
@@ -32,16 +33,19 @@ namespace BackEnd.Tests.DigitalStorageTests
             return new DeliveryClient(Binding(), new EndpointAddress(BaseUrl + "/DeliveryServices"));
         }
 
-        /// <summary>Stores a CFDI in the default file index ("Lucene") kept as the storage keeps a document: its metadata, the XML as the body of its document.</summary>
-        public string Store(string guid, string uuid)
+        /// <summary>Stores a CFDI in the default file index ("Lucene") kept as the storage keeps a document: its metadata, the XML as the body of its document
+        /// and, when given, its status as the upload writes it (appStatus).</summary>
+        public string Store(string guid, string uuid, string appStatus = null)
         {
+            XmlElement status = new XmlDocument().CreateElement("appStatus");
+            status.InnerText = appStatus;
             string cfdi = "<cfdi:Comprobante xmlns:cfdi=\"http://www.sat.gob.mx/cfd/4\" Version=\"4.0\" Serie=\"A\" Folio=\"7\" Total=\"116.00\">" +
                 "<cfdi:Emisor Rfc=\"AAA010101AAA\" /><cfdi:Complemento><Timbre UUID=\"" + uuid + "\" /></cfdi:Complemento></cfdi:Comprobante>";
             Metadata metadata = new Metadata
             {
                 GuidDocument = guid,
                 Type = MetadataType.CFDI,
-                MetadataApp = new MetadataMetadataApp(),
+                MetadataApp = new MetadataMetadataApp { Any = appStatus == null ? null : new[] { status } },
                 Document = Serializer.GetXMLElement(Serializer.SerializeObject(new Document { Type = DSLCommon.DocumentType.XML, Body = Serializer.GetXMLElement(cfdi) }))
             };
             Storage().IndexFile("Lucene", guid + ".xml", Convert.ToBase64String(Encoding.UTF8.GetBytes(Serializer.SerializeObject(metadata))));
