@@ -64,7 +64,7 @@ namespace Delivery
             {
                 // A mail that names only its provider and server name (the site's detail mail) goes through the account saved for them (SaveMailConfig),
                 // with the mail's own user and password where it has them.
-                MailConfigsMailConfig saved = new MailConfigSettings().GetConfigurationFromCache().FirstOrDefault(c => c.mailService == config.mailService && string.Equals(c.servername, config.servername, StringComparison.OrdinalIgnoreCase));
+                MailConfigsMailConfig saved = new MailConfigSettings().GetConfigurationFromCache().FirstOrDefault(c => MailConfigSettings.SameAccount(c, config));
                 if (saved != null)
                 {
                     bool own = !string.IsNullOrEmpty(config.username);

@@ -40,13 +40,19 @@ namespace Delivery.Utilities
             }
         }
 
+        /// <summary>The account kept for a mail's provider and server name (the server name in any case).</summary>
+        public static bool SameAccount(MailConfigsMailConfig kept, MailConfigsMailConfig config)
+        {
+            return kept.mailService == config.mailService && string.Equals(kept.servername, config.servername, StringComparison.OrdinalIgnoreCase);
+        }
+
         /// <summary>Adds (or replaces, by provider and server name) or removes a provider and writes the file.</summary>
         public bool SaveProvider(MailConfigsMailConfig conToSave, SaveType saveType)
         {
             List<MailConfigsMailConfig> configs = GetConfigurationFromCache();
             lock (sync)
             {
-                configs.RemoveAll(c => c.mailService == conToSave.mailService && string.Equals(c.servername, conToSave.servername, StringComparison.OrdinalIgnoreCase));
+                configs.RemoveAll(c => SameAccount(c, conToSave));
                 if (saveType == SaveType.Insert)
                 {
                     configs.Add(conToSave);

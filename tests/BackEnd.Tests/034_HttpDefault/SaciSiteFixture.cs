@@ -31,26 +31,21 @@ namespace BackEnd.Tests.HttpDefault
             Set("Saci.config", "\"HttpServer\" value=\"false\"", "\"HttpServer\" value=\"true\"");
         }
 
-        /// <summary>VisorADD opened in a signed-in browser with its first tab (the stored documents) chosen: its form.</summary>
-        public string Viewer(HttpClient browser)
-        {
-            string viewer = browser.GetAsync(SiteUrl + "/VisorADD.aspx").Result.Content.ReadAsStringAsync().Result;
-            Direct(browser, viewer, new Dictionary<string, string> { { "__ExtDirect", "method" }, { "__ExtTarget", "OnTabChange" }, { "__ExtArgs", "[\"pnlAlmacenados\"]" } });
-            return viewer;
-        }
-
         /// <summary>
         /// The viewer's stored documents (VisorADD's first tab) as the Ext.NET client reads them for a signed-in
         /// browser: the tab chosen, then its store read with the search text and the date range.
         /// </summary>
         public JObject Browse(HttpClient browser, string text, string from, string to)
         {
-            return Direct(browser, Viewer(browser), new Dictionary<string, string>
+            return DirectRequests(browser, "/VisorADD.aspx", StoredTab, new Dictionary<string, string>
             {
                 { "__ExtDirect", "store" }, { "__ExtTarget", "storeAlmacenados" }, { "start", "0" }, { "limit", "25" }, { "sort", "Fecha" }, { "dir", "DESC" },
                 { "txtSearchTerm", text }, { "dtFrom", from }, { "dtTo", to }
             });
         }
+
+        /// <summary>VisorADD's first tab (the stored documents) chosen.</summary>
+        public static readonly Dictionary<string, string> StoredTab = new Dictionary<string, string> { { "__ExtDirect", "method" }, { "__ExtTarget", "OnTabChange" }, { "__ExtArgs", "[\"pnlAlmacenados\"]" } };
 
         /// <summary>A page opened (e.g. VisorADD, Add/CustomViewFrameSelect), then the Ext.NET client's direct requests to it in turn: the last one's answer.</summary>
         public JObject DirectRequests(HttpClient browser, string page, params Dictionary<string, string>[] requests)

@@ -190,7 +190,7 @@ namespace BackEnd.Tests.HttpDefault
             Assert.EndsWith("Home.aspx", Get("/App/Login.aspx?guidSession=" + saci.Login("Lucene", "BBB010101BBB")).Headers.Location.OriginalString);
 
             // The export menu's zip of the grid (GetDocuments), searched as the grid is: the site's link to it, downloaded.
-            JObject export = saci.Direct(browser, saci.Viewer(browser), new Dictionary<string, string>
+            JObject export = saci.DirectRequests(browser, "/VisorADD.aspx", SaciSiteFixture.StoredTab, new Dictionary<string, string>
             {
                 { "__ExtDirect", "method" }, { "__ExtTarget", "GetDocuments" }, { "__ExtArgs", "[\"\", \"\", \"\", \"zip\"]" }, { "txtSearchTerm", issuer }
             });
