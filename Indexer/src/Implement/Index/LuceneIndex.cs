@@ -22,8 +22,9 @@ namespace Indexer.Implement.Index
     /// (e.g. a document's metadata "&lt;guid&gt;.xml") and, in ".index", the Lucene index of their
     /// fields. A document's "path" field is the file's path relative to the index location.
     /// Queries are the indexer's keyword form: "field:value" groups (quoted or not), "field:NOT
-    /// value" excludes, "field:[a TO b]" is a range; every group must hold. A group without a field
-    /// searches the file's whole text ("contents").
+    /// value" excludes, "field:[a TO b]" is a range; every group must hold, but the groups on both sides
+    /// of a bare OR are one group that holds when either holds. A group without a field searches the
+    /// file's whole text ("contents").
     /// </summary>
     internal static class LuceneIndex
     {
@@ -115,9 +116,14 @@ namespace Indexer.Implement.Index
         internal static Query Parse(string keyword)
         {
             BooleanQuery query = new BooleanQuery();
-            bool positive = false;
+            bool positive = false, or = false;
             foreach (Match group in Regex.Matches(keyword ?? string.Empty, "\"([^\"]*)\"|(\\S+)"))
             {
+                if (group.Groups[2].Value == "OR")
+                {
+                    or = true;
+                    continue;
+                }
                 string text = group.Groups[1].Success ? group.Groups[1].Value : group.Groups[2].Value;
                 int colon = text.IndexOf(':');
                 string field = colon > 0 ? text.Substring(0, colon).Trim() : CONTENTS;
@@ -133,6 +139,14 @@ namespace Indexer.Implement.Index
                 {
                     continue;
                 }
+                if (or && query.Clauses.Count > 0)
+                {
+                    BooleanClause last = query.Clauses[query.Clauses.Count - 1];
+                    query.Clauses.Remove(last);
+                    clause = new BooleanQuery { { Holds(last.Query, last.Occur), Occur.SHOULD }, { Holds(clause, occur), Occur.SHOULD } };
+                    occur = Occur.MUST;
+                }
+                or = false;
                 query.Add(clause, occur);
                 positive |= occur == Occur.MUST;
             }
@@ -141,6 +155,12 @@ namespace Indexer.Implement.Index
                 query.Add(new MatchAllDocsQuery(), Occur.MUST);
             }
             return query;
+        }
+
+        /// <summary>The query of the documents on which a group holds: those without what an excluding group names.</summary>
+        private static Query Holds(Query clause, Occur occur)
+        {
+            return occur == Occur.MUST_NOT ? new BooleanQuery { { new MatchAllDocsQuery(), Occur.MUST }, { clause, Occur.MUST_NOT } } : clause;
         }
 
         private static Query Clause(string field, string value)
