@@ -73,8 +73,9 @@ namespace DSLCommon
         MetadataEstatus, ExpirationAppDate, OriginFilePath, DescriptionFilePath, InformationFilePath, DispersionStatus,
         NoTulipa, ForDeclarationData,
         // The names under which the upload writes and 007 reads the applications' data (043's IndexDataConstants:
-        // APP_STATUS, METADATA_REFERENCE_APP, METADATA_NOTES_APP, METADATA_PROCESS_APP), kept when a document's data is saved.
-        appStatus, referencia, observaciones, proceso,
+        // APP_STATUS, METADATA_REFERENCE_APP, METADATA_NOTES_APP, METADATA_PROCESS_APP, and ESTADO_VALIDACION by its XML name,
+        // which the index decodes), kept when a document's data is saved.
+        appStatus, referencia, observaciones, proceso, estado_x0020_validacion,
 
         // The names the storage providers (030) give the applications' data read from the index terms.
         [XmlIgnore] Observasions = Comentario,

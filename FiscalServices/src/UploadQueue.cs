@@ -169,7 +169,7 @@ namespace FiscalServices
         /// The document goes to the company's storage as the storage keeps it: its metadata with the XML as the
         /// body of its document, and as application data its status (appStatus: Recibido, or Timbrado for an
         /// issued CFDI), the upload's data (referencia, observaciones, usuarioresponsable, proceso) and its
-        /// validation.
+        /// validation, also as the index's "estado validacion" (OK or Error) that the viewer's rows and filter read.
         /// </summary>
         private void Store(ValidationDocument validation, string xml)
         {
@@ -194,6 +194,7 @@ namespace FiscalServices
                 application("proceso", metaData.Proceso);
             }
             application(StampService.VALIDATION_APP, JsonConvert.SerializeObject(validation));
+            application(XmlConvert.EncodeLocalName("estado validacion"), validation.IsValid ? "OK" : "Error");
 
             Metadata metadata = new Metadata
             {

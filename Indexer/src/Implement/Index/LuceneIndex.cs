@@ -204,7 +204,8 @@ namespace Indexer.Implement.Index
         /// <summary>
         /// The fields of a file. A document's metadata gives guid, type, hash, timeStamp, status,
         /// DocumentReferences (its references as JSON), guidReference and appTypeReference (per
-        /// reference), one field per application element (its name, its text) and the attributes of
+        /// reference), one field per application element (its name, XML-decoded: estado_x0020_validacion is
+        /// "estado validacion"; its text) and the attributes of
         /// the document's body (their names in lower case); any other XML gives its attributes. Last come
         /// the names that the viewer's rows read: GuidDocument, TimeStamp and those of RowNames.
         /// </summary>
@@ -244,7 +245,7 @@ namespace Indexer.Implement.Index
                 }
                 foreach (XmlElement app in Children(root, "MetadataApp").SelectMany(a => Children(a, null)))
                 {
-                    Add(fields, app.LocalName, app.InnerText);
+                    Add(fields, XmlConvert.DecodeName(app.LocalName), app.InnerText);
                 }
                 List<KeyValuePair<string, string>> rows = new List<KeyValuePair<string, string>>();
                 foreach (XmlElement document in Children(root, "Document"))
