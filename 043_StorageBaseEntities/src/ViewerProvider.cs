@@ -161,8 +161,11 @@ namespace StorageBaseEntities
                             case "NombreReceptor":((PVAlmacenados)result).RazonSocial = term.Value;break;
                             case "RFCReceptor": ((PVAlmacenados)result).RFC = term.Value;break;
                             case "UUID": ((PVAlmacenados)result).UUID = term.Value;break;
+                            case "appStatus":
                             case "MetadataEstatusApp": ((PVAlmacenados)result).EstatusDoc = term.Value;break;
+                            case "referencia":
                             case "ReferenceApp": ((PVAlmacenados)result).Referencia = term.Value; break;
+                            case "observaciones":
                             case "NotesApp": ((PVAlmacenados)result).Observaciones = term.Value;break;
                             case "appNoPaymentStatus": ((PVAlmacenados)result).EstadoPagado = term.Value; break;
                             // DocumentReferences holds a JSON array of MetadataDocumentRef. Each
@@ -234,8 +237,11 @@ namespace StorageBaseEntities
                             case "NombreEmisor": ((PVAlmacenados)result).RazonSocial = term.Value; break;
                             case "RFCEmisor": ((PVAlmacenados)result).RFC = term.Value; break;
                             case "UUID": ((PVAlmacenados)result).UUID = term.Value; break;
+                            case "appStatus":
                             case "MetadataEstatusApp": ((PVAlmacenados)result).EstatusDoc = term.Value; break;
+                            case "referencia":
                             case "ReferenceApp": ((PVAlmacenados)result).Referencia = term.Value; break;
+                            case "observaciones":
                             case "NotesApp": ((PVAlmacenados)result).Observaciones = term.Value; break;
                             case "usuarioresponsable":
                             case "UserResponsibleApp": ((PVAlmacenados)result).Responsable = term.Value; break;
@@ -317,7 +323,9 @@ namespace StorageBaseEntities
                                         ((PVOthers)result).Tipo = temp;
                                 }
                                 break;
+                            case "referencia":
                             case "ReferenceApp": ((PVOthers)result).Referencia = term.Value; break;
+                            case "observaciones":
                             case "NotesApp": ((PVOthers)result).Observaciones = term.Value; break;
                             case "usuarioresponsable":
                             case "UserResponsibleApp": ((PVOthers)result).Responsable = term.Value; break;
@@ -358,6 +366,7 @@ namespace StorageBaseEntities
                                 ((PVReciboNomina)result).Descuento = descuento;
                                 break;
                             case "UUID": ((PVReciboNomina)result).UUID = term.Value;break;
+                            case "appStatus":
                             case "MetadataEstatusApp": ((PVReciboNomina)result).EstatusDoc = term.Value;break;
                             case "NombreReceptor": ((PVReciboNomina)result).NombreEmpleado = term.Value;break;
                             case "RFCReceptor": ((PVReciboNomina)result).RFC = term.Value;break;
@@ -445,6 +454,7 @@ namespace StorageBaseEntities
                             // The numeric period code is replaced by its description. Unknown
                             // codes are shown as given.
                             case "NominaReceptorPeriodicidadPago": ((PVReciboNomina)result).PeriodicidadPago = this.periodicidadPagoDesc(term.Value);break;
+                            case "observaciones":
                             case "NotesApp": ((PVReciboNomina)result).Observaciones = term.Value;break;
                             case "Nom Periodo":
                             case "Period": ((PVReciboNomina)result).Periodo = term.Value; break;
@@ -504,9 +514,11 @@ namespace StorageBaseEntities
                             case "ClaveDescripcion":
                                 ((PVRetenciones)result).TipoComplemento = term.Value;
                                 break;
+                            case "referencia":
                             case "ReferenceApp":
                                 ((PVRetenciones)result).Referencia = term.Value;
                                 break;
+                            case "observaciones":
                             case "NotesApp":
                                 ((PVRetenciones)result).Observaciones = term.Value;
                                 break;
@@ -590,9 +602,11 @@ namespace StorageBaseEntities
                             case "CveRetDesc":
                                 ((PVRetenciones)result).TipoComplemento = term.Value;
                                 break;
+                            case "referencia":
                             case "ReferenceApp":
                                 ((PVRetenciones)result).Referencia = term.Value;
                                 break;
+                            case "observaciones":
                             case "NotesApp":
                                 ((PVRetenciones)result).Observaciones = term.Value;
                                 break;
@@ -669,12 +683,15 @@ namespace StorageBaseEntities
                             case "PdfAcknowledgementGuidDeclaracion":
                                 ((PVDoctosContaBan)result).GuidAcusePDF = term.Value;
                                 break;
+                            case "referencia":
                             case "ReferenceApp":
                                 ((PVDoctosContaBan)result).Referencia = term.Value;
                                 break;
+                            case "observaciones":
                             case "NotesApp":
                                 ((PVDoctosContaBan)result).Observaciones = term.Value;
                                 break;
+                            case "appStatus":
                             case "MetadataEstatusApp":
                                 ((PVDoctosContaBan)result).EstatusDoc = term.Value;
                                 break;
@@ -757,6 +774,7 @@ namespace StorageBaseEntities
                             case "NumOperacionPago":
                                 ((PVPayments)result).NumOperacion = term.Value;
                                 break;
+                            case "appStatus":
                             case "MetadataEstatusApp":
                                 ((PVPayments)result).EstatusDoc = term.Value;
                                 break;
@@ -766,9 +784,11 @@ namespace StorageBaseEntities
                                 if (term.Value != "" && term.Value != null)
                                     ((PVPayments)result).ValidationStatus = (term.Value == "OK") ? "Válido" : "Inválido";
                                 break;
+                            case "referencia":
                             case "ReferenceApp":
                                 ((PVPayments)result).Referencia = term.Value;
                                 break;
+                            case "observaciones":
                             case "NotesApp":
                                 ((PVPayments)result).Observaciones = term.Value;
                                 break;
@@ -871,6 +891,7 @@ namespace StorageBaseEntities
                             case "NumOperacionPago":
                                 ((PVPayments)result).NumOperacion = term.Value;
                                 break;
+                            case "appStatus":
                             case "MetadataEstatusApp":
                                 ((PVPayments)result).EstatusDoc = term.Value;
                                 break;
@@ -878,9 +899,11 @@ namespace StorageBaseEntities
                                 if (term.Value != "" && term.Value != null)
                                     ((PVPayments)result).ValidationStatus = (term.Value == "OK") ? "Válido" : "Inválido";
                                 break;
+                            case "referencia":
                             case "ReferenceApp":
                                 ((PVPayments)result).Referencia = term.Value;
                                 break;
+                            case "observaciones":
                             case "NotesApp":
                                 ((PVPayments)result).Observaciones = term.Value;
                                 break;
