@@ -72,6 +72,7 @@ namespace BackEnd.Tests.FiscalServicesTests
         {
             MultipartFormDataContent form = new MultipartFormDataContent();
             form.Add(new StringContent("REF-7"), "Referencia");
+            form.Add(new StringContent("Sin faltantes"), "Observaciones");
             form.Add(new StringContent("---"), "Responsable");
             foreach (KeyValuePair<string, string> file in files)
             {
@@ -120,8 +121,15 @@ namespace BackEnd.Tests.FiscalServicesTests
             Assert.Contains("REF-7", received.rows[0]);
             Assert.Empty(saci.Storage().SearchDocumentSort("Lucene", "\"guid:" + (string)broken["GuidDocument"] + "\"", null, false).rows ?? new string[0]);
 
-            // The site's viewer lists it among the stored received documents.
-            Assert.Contains(saci.Browse(browser, "", "", "")["data"], row => (string)row["GuidDocument"] == guid);
+            // The site's viewer lists it among the stored received documents, its row with the upload's reference,
+            // observations and validity, and the validity column's filter (valid) finds it.
+            JToken row = saci.Browse(browser, "", "", "")["data"].Single(r => (string)r["GuidDocument"] == guid);
+            Assert.Equal(new[] { "REF-7", "Sin faltantes", "Válido" }, new[] { (string)row["Referencia"], (string)row["Observaciones"], (string)row["ValidationStatus"] });
+            Assert.Contains(saci.DirectRequests(browser, "/VisorADD.aspx", SaciSiteFixture.StoredTab, new Dictionary<string, string>
+            {
+                { "__ExtDirect", "store" }, { "__ExtTarget", "storeAlmacenados" }, { "start", "0" }, { "limit", "25" }, { "sort", "Fecha" }, { "dir", "DESC" },
+                { "__ExtParams", new JObject { { "columnFilter", "[{\"Filter\":\"validstatus\",\"Value\":\"V\"}]" } }.ToString() }
+            })["data"], r => (string)r["GuidDocument"] == guid);
 
             Assert.True(saci.Fiscal().HasValidationDocument(guidSession, guid));
             Assert.False(saci.Fiscal().HasValidationDocument(guidSession, (string)broken["GuidDocument"]));
