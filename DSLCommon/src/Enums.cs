@@ -59,10 +59,12 @@ namespace DSLCommon
     [XmlType(Namespace = global::DSLCommon.Metadata.XmlNamespace)]
     public enum MetadataAppType
     {
-        NA, MetadataEstatusApp, ReferenceApp, NotesApp, UserResponsibleApp, NoPaymentStatusApp, ValidationStatus,
+        NA, MetadataEstatusApp, UserResponsibleApp, NoPaymentStatusApp, ValidationStatus,
         SourceFile, AdditionalNominas, AdditionalAccounting, ProcessApp, AdditionalRetenciones, AdditionalDoctoDigital,
-        Reference, usuarioresponsable, refapptype, procesos, MetaAppStatus, MetaAppAccount, FinancialStatus, status,
-        contGuidIE, UsuarioResponsable, Proceso, Estatus, Deuda, Comentario,
+        // The details window's kinds (034's windowReferenceApp, through 012's client) reach the service as the kinds
+        // 007's GetMetadataApp answers: usuarioresponsable as UsuarioResponsable, refapptype as Deuda, procesos as Proceso.
+        Reference, [XmlIgnore] usuarioresponsable, [XmlIgnore] refapptype, [XmlIgnore] procesos, MetaAppStatus, MetaAppAccount, FinancialStatus, status,
+        contGuidIE, [XmlEnum("usuarioresponsable")] UsuarioResponsable, [XmlEnum("procesos")] Proceso, Estatus, [XmlEnum("refapptype")] Deuda, Comentario,
         Status, AppStatus, EstatusSistema, Accounting, AppAccounting, AccountingAdditional, AccountingDetail,
         AdditionalReference, NominaComplement, RetencionesPagoExteriorFileName, None, Unknown,
         // The images' own data (030, 036: "PDF Comprobante" marks the PDF of a receipt).
@@ -73,11 +75,12 @@ namespace DSLCommon
         MetadataEstatus, ExpirationAppDate, OriginFilePath, DescriptionFilePath, InformationFilePath, DispersionStatus,
         NoTulipa, ForDeclarationData,
         // The names under which the upload writes and 007 reads the applications' data (043's IndexDataConstants:
-        // APP_STATUS, METADATA_REFERENCE_APP, METADATA_NOTES_APP, METADATA_PROCESS_APP), kept when a document's data is saved.
-        appStatus, referencia, observaciones, proceso,
+        // APP_STATUS, METADATA_REFERENCE_APP, METADATA_NOTES_APP, METADATA_PROCESS_APP, NO_PAYMENT_STATUS), kept when a
+        // document's data is saved; MetadataAppParam reads each back as the kind 007 answers it for.
+        appStatus, referencia, observaciones, proceso, appNoPaymentStatus,
 
         // The names the storage providers (030) give the applications' data read from the index terms.
-        [XmlIgnore] Observasions = Comentario,
+        Observasions = Comentario,
         [XmlIgnore] ResponsableUser = UsuarioResponsable,
         [XmlIgnore] NoPaymentStatus = Deuda,
         [XmlIgnore] RefetenceNominas = AdditionalNominas,
@@ -87,7 +90,11 @@ namespace DSLCommon
         [XmlIgnore] EstatusDocumento = MetadataEstatusApp,
         [XmlIgnore] ACCOUNTING_P = AdditionalAccounting,
         [XmlIgnore] Nominas = AdditionalNominas,
-        [XmlIgnore] CFDI_Data_Value_Comprobante = AdditionalDoctoDigital
+        [XmlIgnore] CFDI_Data_Value_Comprobante = AdditionalDoctoDigital,
+        // The reference and the notes as 036 (its columns), 046's clients and the details window name them: 007's
+        // Reference and Comentario. The window sends whichever name of its kind the runtime prints (Observasions
+        // too), so each is one the service reads.
+        ReferenceApp = Reference, NotesApp = Comentario
     }
 
     [Serializable]

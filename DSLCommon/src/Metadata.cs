@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Xml;
 using System.Xml.Serialization;
 
@@ -108,11 +109,37 @@ namespace DSLCommon
     /// <summary>
     /// An application's data of a document. Value is what is kept in Metadata.MetadataApp, as
     /// TypeValue serializes it: the data's own class for the applications that have one, else an
-    /// element named after AppType holding the text (ValueProperty reads and writes the text).
+    /// element named after AppType holding the text (ValueProperty reads and writes the text); the
+    /// kinds 007's GetMetadataApp answers are named as the index names them (IndexNames).
     /// </summary>
     public class MetadataAppParam
     {
-        public MetadataAppType AppType { get; set; }
+        /// <summary>
+        /// The index's names (043's IndexDataConstants) of the data 007's GetMetadataApp reads, by the kind it reads
+        /// each for. An element of one of these names, read back (as the MetadataAppType member of its name, which has
+        /// no alias), is that kind, so saving the kind again replaces it and removing the kind removes it.
+        /// </summary>
+        private static readonly Dictionary<MetadataAppType, string> IndexNames = new Dictionary<MetadataAppType, string>
+        {
+            { MetadataAppType.Reference, "referencia" }, { MetadataAppType.Comentario, "observaciones" },
+            { MetadataAppType.UsuarioResponsable, "usuarioresponsable" }, { MetadataAppType.Deuda, "appNoPaymentStatus" },
+            { MetadataAppType.Proceso, "proceso" }, { MetadataAppType.Estatus, "appStatus" }
+        };
+
+        private MetadataAppType appType;
+
+        public MetadataAppType AppType
+        {
+            get { return appType; }
+            set
+            {
+                appType = value;
+                foreach (KeyValuePair<MetadataAppType, string> name in IndexNames)
+                {
+                    if (name.Value == value.ToString()) appType = name.Key;
+                }
+            }
+        }
 
         public object Value { get; set; }
 
@@ -128,7 +155,7 @@ namespace DSLCommon
                 if (TypeValue == typeof(XmlElement) && !(value is XmlElement))
                 {
                     XmlDocument owner = new XmlDocument();
-                    XmlElement element = owner.CreateElement(AppType.ToString());
+                    XmlElement element = owner.CreateElement(IndexNames.ContainsKey(AppType) ? IndexNames[AppType] : AppType.ToString());
                     element.InnerText = Convert.ToString(value);
                     Value = element;
                 }

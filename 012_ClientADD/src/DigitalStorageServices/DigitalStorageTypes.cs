@@ -335,7 +335,7 @@ namespace TorvoTo.DigitalStorageServices {
         Status, AppStatus, EstatusSistema, Accounting, AppAccounting, AccountingAdditional, AccountingDetail,
         AdditionalReference, NominaComplement, RetencionesPagoExteriorFileName, None, Unknown, CUNEUS, Other,
         MetadataEstatus, ExpirationAppDate, OriginFilePath, DescriptionFilePath, InformationFilePath, DispersionStatus,
-        NoTulipa, ForDeclarationData,
+        NoTulipa, ForDeclarationData, Observasions,
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1064.2")]

@@ -117,7 +117,7 @@ namespace BackEnd.Tests.DigitalStorageTests
             Assert.Single(saci.Storage().SearchDocumentSort("Lucene", received, null, false).rows ?? new string[0]);
 
             saci.Storage().SetMetadataApp(saci.Login("Lucene"), guid, TorvoTo.DigitalStorageServices.MetadataAppType.ReferenceApp, "REF-1");
-            Assert.Single(saci.Storage().SearchDocumentSort("Lucene", received + " \"ReferenceApp:REF-1\"", null, false).rows ?? new string[0]);
+            Assert.Single(saci.Storage().SearchDocumentSort("Lucene", received + " \"referencia:REF-1\"", null, false).rows ?? new string[0]);
         }
 
         private int Found(string guid)

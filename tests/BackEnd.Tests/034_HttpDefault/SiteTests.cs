@@ -232,6 +232,42 @@ namespace BackEnd.Tests.HttpDefault
         }
 
         [Fact]
+        public void A_reference_and_a_payment_status_saved_in_the_details_window_show_in_the_row_and_the_window_and_take_the_CFDI_out_of_the_pending_payments()
+        {
+            string guid = Guid.NewGuid().ToString();
+            StoreReceived(saci.Storage(), guid, "7501", "2024-07-10T10:00:00", "Proveedor Pagos");
+            string session = saci.Login("Lucene", "BBB010101BBB");
+            Assert.EndsWith("Home.aspx", Get("/App/Login.aspx?guidSession=" + session).Headers.Location.OriginalString);
+
+            // CustomViewFrameSelect's pending payments, the CFDI's row chosen there and the details window opened and saved as its page does.
+            string page = "/Add/CustomViewFrameSelect.aspx?viewType=" + (int)DSLCommon.Add.ViewType.Almacenados + "&preFilter=" + (int)DSLCommon.Add.PreFilter.PagosPendientes;
+            string frame = Get(page).Content.ReadAsStringAsync().Result;
+            Func<Dictionary<string, string>, JObject> direct = fields => saci.Direct(browser, frame, fields, page);
+            Func<bool> pending = () => direct(new Dictionary<string, string>
+            {
+                { "__ExtDirect", "store" }, { "__ExtTarget", "storeAlmacenados" }, { "start", "0" }, { "limit", "25" }, { "sort", "Fecha" }, { "dir", "DESC" }, { "dtFrom", "2024-07-01" }, { "dtTo", "2024-07-31" }
+            })["data"].Any(r => (string)r["GuidDocument"] == guid);
+            Action<MetadataAppType, string, string> save = (kind, param, value) =>
+            {
+                direct(new Dictionary<string, string> { { "__ExtDirect", "method" }, { "__ExtTarget", "ShowDetails" }, { "__ExtArgs", "[" + (int)kind + "]" }, { "RowSelectionModel1", "[{\"RecordID\":\"" + guid + "\"}]" } });
+                Assert.Null(direct(new Dictionary<string, string> { { "__ExtDirect", "event" }, { "__ExtTarget", "Window_ReferenceApp$SaveButton" }, { "__ExtParams", new JObject { [param] = value }.ToString() } })["success"]);
+            };
+            Assert.True(pending());
+            save(MetadataAppType.Reference, "ReferenceApp", "REF-35");
+            save(MetadataAppType.refapptype, "NoPaymentStatus", "Pagado");
+
+            JToken row = saci.Browse(browser, "7501", "", "")["data"].Single();
+            Assert.Equal("REF-35", (string)row["Referencia"]);
+            Assert.Equal("Pagado", (string)row["EstadoPagado"]);
+            // What the window's InitValues reads for each kind when it opens again.
+            Func<MetadataAppType, string> shown = kind => saci.Storage().GetMetadataApp(session, guid,
+                (TorvoTo.DigitalStorageServices.MetadataAppType)Enum.Parse(typeof(TorvoTo.DigitalStorageServices.MetadataAppType), kind.ToString()));
+            Assert.Equal("REF-35", shown(MetadataAppType.Reference));
+            Assert.Equal("Pagado", shown(MetadataAppType.refapptype));
+            Assert.False(pending());
+        }
+
+        [Fact]
         public void A_setting_saved_through_the_admin_page_methods_is_read_back_under_its_key()
         {
             Assert.Equal(HttpStatusCode.Found, LogIn(SaciHostFixture.Password).StatusCode);
