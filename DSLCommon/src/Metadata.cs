@@ -115,8 +115,8 @@ namespace DSLCommon
     public class MetadataAppParam
     {
         /// <summary>
-        /// The index's names (043's IndexDataConstants) of the data 007's GetMetadataApp reads, by the kind it reads
-        /// each for. An element of one of these names, read back (as the MetadataAppType member of its name, which has
+        /// The index's names (043's IndexDataConstants) of the data the details window saves, by the kind 007's
+        /// GetMetadataApp reads each for. An element of one of these names, read back (as the MetadataAppType member of its name, which has
         /// no alias), is that kind, so saving the kind again replaces it and removing the kind removes it.
         /// </summary>
         private static readonly Dictionary<MetadataAppType, string> IndexNames = new Dictionary<MetadataAppType, string>
