@@ -1979,7 +1979,7 @@ namespace Dalriren.Com.Loader.Ralvotor
 
             lock (m_instances)
             {
-                var lPartesRutaArchivo = aRutaArchivo.Split('\\');
+                var lPartesRutaArchivo = aRutaArchivo.Split('\\', '/');
 
                 if(aAliasEmpresa.Equals("BINARIOS"))
                 {
