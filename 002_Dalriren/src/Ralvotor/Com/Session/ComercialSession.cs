@@ -30,21 +30,26 @@ namespace Ralvotor.Com.Session
             this.guid = session.guid;
         }
 
+        private string Key(string name)
+        {
+            return guid + "|" + name;
+        }
+
         public void GetValue(string name, string value)
         {
-            values[name] = value;
+            values[Key(name)] = value;
         }
 
         public void SetValue(string name, object value)
         {
-            values[name] = value;
+            values[Key(name)] = value;
         }
 
         public object GetValue(string name)
         {
             try
             {
-                return values[name];
+                return values[Key(name)];
             }
             catch (Exception )
             {
