@@ -12,21 +12,24 @@ namespace Ralvotor.Com.Session
 
         public static void SetSession(Session session)
         {
-            if (exists(session))
+            lock (sessions)
             {
+                if (exists(session))
+                {
+                    session.timeStamp = DateTime.Now;
+                    return;
+                }
+                if (session.guid == null)
+                {
+                    session.guid = System.Guid.NewGuid().ToString();
+                }
+                else if (session.guid.Length == 0)
+                {
+                    session.guid = System.Guid.NewGuid().ToString();
+                }
                 session.timeStamp = DateTime.Now;
-                return;
+                sessions.Add(session.guid, session);
             }
-            if (session.guid == null)
-            {
-                session.guid = System.Guid.NewGuid().ToString();
-            }
-            else if (session.guid.Length == 0)
-            {
-                session.guid = System.Guid.NewGuid().ToString();
-            }
-            session.timeStamp = DateTime.Now;
-            sessions.Add(session.guid, session);
         }
 
         internal static bool exists(Session session)
@@ -35,9 +38,12 @@ namespace Ralvotor.Com.Session
 
             try
             {
-                if (GlobalSession.sessions[session.guid] != null)
+                lock (sessions)
                 {
-                    result = true;
+                    if (GlobalSession.sessions[session.guid] != null)
+                    {
+                        result = true;
+                    }
                 }
             }
             catch (Exception)
@@ -51,9 +57,12 @@ namespace Ralvotor.Com.Session
         {
             try
             {
-                session = GlobalSession.sessions[session.guid];
-                session.timeStamp = DateTime.Now;
-                sessions[session.guid] = session;
+                lock (sessions)
+                {
+                    session = GlobalSession.sessions[session.guid];
+                    session.timeStamp = DateTime.Now;
+                    sessions[session.guid] = session;
+                }
             }
             catch (System.Collections.Generic.KeyNotFoundException)
             {
@@ -62,18 +71,22 @@ namespace Ralvotor.Com.Session
             }
             catch (Exception)
             {
-
+                session = null;
+                throw;
             }
         }
 
         public static List<Session> getSessions()
         {
             List<Session> result = new List<Session>();
-            foreach (KeyValuePair<string, Session> entry in sessions)
+            lock (sessions)
             {
-                string key = entry.Key;
-                Session session = entry.Value;
-                result.Add(session);
+                foreach (KeyValuePair<string, Session> entry in sessions)
+                {
+                    string key = entry.Key;
+                    Session session = entry.Value;
+                    result.Add(session);
+                }
             }
             return result;
         }
@@ -83,7 +96,10 @@ namespace Ralvotor.Com.Session
             bool result = false;
             try
             {
-                GlobalSession.sessions.Remove(session.guid);
+                lock (sessions)
+                {
+                    GlobalSession.sessions.Remove(session.guid);
+                }
                 result = true;
             }
             catch (Exception e)
