@@ -34,6 +34,7 @@ namespace Ralvotor
             RalvotorDAO _view = new RalvotorDAO();
             var tdocumentotxtAux = "";
             var docuemnto = _view.getXMLDocumento(session, idDocto, strpath, ref tdocumentotxtAux);
+            tdocumentotxt = tdocumentotxtAux;
             using (var msi = new System.IO.MemoryStream(docuemnto))
             using (var mso = new System.IO.MemoryStream())
             {
