@@ -360,12 +360,13 @@ namespace ConvFormasPreimp
             // Shared value slots for the current control. mArmaXML clears each slot it uses, so
             // values do not carry over to the next control.
             string[] aValores = new string[100];
-            // Sized with kLeft, which gives 10 entries, and indexed by list number from 2. Only
-            // Lista2 to Lista9 fit.
-            int[]    aSeccion = new int[kLeft];
+            // Sized for one list per header, footer and detail band, and indexed by list number
+            // from 2.
+            int[]    aSeccion = new int[gAlturaGpoEncabezado.Length + gAlturaGpoPieDePagina.Length + 2];
             int      aContadorSeccion = 0;
             bool lEncontrado = false;
             bool lTerminaProceso = false;
+            int lProfundidad = 0;
             // Must run first. It fills the band measurements and leaves the reader rewound to the
             // start.
             mObtenerMargenes();
@@ -397,11 +398,18 @@ namespace ConvFormasPreimp
                             break;
                         }
                         
-                        // A line holding only "end" closes the current band, and the outer loop
-                        // then looks for the next band.
+                        // A line holding only "end" closes the current band once every nested
+                        // object opened in it is closed, and the outer loop then looks for the
+                        // next band.
                         if (aCadenaRTM.Trim() == "end")
                         {
-                            break;
+                            if (lProfundidad == 0)
+                                break;
+                            lProfundidad -= 1;
+                        }
+                        else if (aCadenaRTM.Trim().StartsWith("object ") && !r.Match(aCadenaRTM).Success)
+                        {
+                            lProfundidad += 1;
                         }
                         if (r.Match(aCadenaRTM).Success)
                         {
