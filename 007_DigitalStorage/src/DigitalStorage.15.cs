@@ -149,14 +149,18 @@ namespace DigitalStorage
             // writing, so concurrent company-level metadata updates for the same guidDocument are
             // serialized instead of overwriting each other.
             DSLCommon.semaphore.ProviderLock.canProcessExclusive(guidDSL, DSLCommon.semaphore.ProviderProcess.documentData, guidDocument);
-            // Unlike the other methods, this resolves the storage by company (STR_COMPANY) instead
-            // of by session, so guidDSL must be a company identifier and no open session is
-            // needed.
-            StorageTypeList.getStorage(guidDSL, STR_COMPANY).SetMetadataAppWOSession(guidDSL, guidDocument, type, value);
-            // Releases the document lock taken above. If the storage call throws, this line is
-            // skipped, because there is no try/finally here, and the lock stays held for this
-            // guidDocument.
-            DSLCommon.semaphore.ProviderLock.setAsyncProcess(guidDSL, DSLCommon.semaphore.ProviderProcess.documentData, guidDocument);
+            try
+            {
+                // Unlike the other methods, this resolves the storage by company (STR_COMPANY) instead
+                // of by session, so guidDSL must be a company identifier and no open session is
+                // needed.
+                StorageTypeList.getStorage(guidDSL, STR_COMPANY).SetMetadataAppWOSession(guidDSL, guidDocument, type, value);
+            }
+            finally
+            {
+                // Releases the document lock taken above, also when the storage call throws.
+                DSLCommon.semaphore.ProviderLock.setAsyncProcess(guidDSL, DSLCommon.semaphore.ProviderProcess.documentData, guidDocument);
+            }
             Logger.Write(new LogEntry(System.Reflection.MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, TraceEventType.Success, "ADD", null));
         }
 
