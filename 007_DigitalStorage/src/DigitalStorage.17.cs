@@ -32,10 +32,17 @@ namespace DigitalStorage
             // The company's exclusive lock is taken before the stored file is replaced, so other
             // core processes can't write the same index in the meantime.
             DSLCommon.semaphore.ProviderLock.canProcessExclusive(indexName, DSLCommon.semaphore.ProviderProcess.CORE_DSL);
-            bool response = StorageTypeList.getStorage(indexName, STR_COMPANY).UpdateFileToStamp(indexName, keyword, newfileName, newStreamFileBase64);
-            // The lock is released only after the storage call returns; it must stay paired with
-            // the canProcessExclusive call above.
-            DSLCommon.semaphore.ProviderLock.setExclusiveProcess(indexName, DSLCommon.semaphore.ProviderProcess.CORE_DSL);
+            bool response;
+            try
+            {
+                response = StorageTypeList.getStorage(indexName, STR_COMPANY).UpdateFileToStamp(indexName, keyword, newfileName, newStreamFileBase64);
+            }
+            finally
+            {
+                // The lock is released once the storage call ends, whether it returns or throws; it must stay paired with
+                // the canProcessExclusive call above.
+                DSLCommon.semaphore.ProviderLock.setExclusiveProcess(indexName, DSLCommon.semaphore.ProviderProcess.CORE_DSL);
+            }
             Logger.Write(new LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, TraceEventType.Stop, "ADD", null));
             return response;
         }
@@ -136,12 +143,18 @@ namespace DigitalStorage
                 // without a lock.
                 DSLCommon.semaphore.ProviderLock.canProcessExclusive(GuidCompany, DSLCommon.semaphore.ProviderProcess.CORE_DSL);
             }
-            StorageTypeList.getStorage(GuidCompany, STR_COMPANY).SaveUpdateDocumentStatusError(ex, GuidCompany, GuidDocument, type);
-            // This uses the same condition as the acquire above, so the release is paired with
-            // exactly the calls that took the lock.
-            if (GuidCompany != "")
+            try
             {
-                DSLCommon.semaphore.ProviderLock.setExclusiveProcess(GuidCompany, DSLCommon.semaphore.ProviderProcess.CORE_DSL);
+                StorageTypeList.getStorage(GuidCompany, STR_COMPANY).SaveUpdateDocumentStatusError(ex, GuidCompany, GuidDocument, type);
+            }
+            finally
+            {
+                // This uses the same condition as the acquire above, so the release is paired with
+                // exactly the calls that took the lock.
+                if (GuidCompany != "")
+                {
+                    DSLCommon.semaphore.ProviderLock.setExclusiveProcess(GuidCompany, DSLCommon.semaphore.ProviderProcess.CORE_DSL);
+                }
             }
             Logger.Write(new LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, TraceEventType.Stop, "ADD", null));
         }
@@ -162,8 +175,14 @@ namespace DigitalStorage
             // The storage write runs between acquire and release on the same guidCompany; both
             // calls must use the same key and process type.
             DSLCommon.semaphore.ProviderLock.canProcessExclusive(guidCompany, DSLCommon.semaphore.ProviderProcess.CORE_DSL);
-            StorageTypeList.getStorage(guidCompany, STR_COMPANY).SaveUpdateDocumentStatus(guidCompany, status, type);
-            DSLCommon.semaphore.ProviderLock.setExclusiveProcess(guidCompany, DSLCommon.semaphore.ProviderProcess.CORE_DSL);
+            try
+            {
+                StorageTypeList.getStorage(guidCompany, STR_COMPANY).SaveUpdateDocumentStatus(guidCompany, status, type);
+            }
+            finally
+            {
+                DSLCommon.semaphore.ProviderLock.setExclusiveProcess(guidCompany, DSLCommon.semaphore.ProviderProcess.CORE_DSL);
+            }
             Logger.Write(new LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, TraceEventType.Stop, "ADD", null));
         }
 
