@@ -53,15 +53,15 @@ namespace DigitalStorage
 
         public List<DocumentRef> GetAssociatedDocumentsPaging(string guidSession, string guidReference, Indexer.Implement.Index.Viewer.Paging paging, string sortKeyword, Boolean SortReverse, Indexer.Implement.Index.SortFieldType sortFieldType)
         {
-            // The storage name is resolved only while the field is still empty. After the first
-            // call fills it, later calls reuse that value whatever session they pass, so the
-            // branch below is chosen from the first session that reached here.
+            // The storage name is resolved for the session of each call, so the branch below is
+            // chosen from the backend of the session passed in.
+            string actualStorageName = StorageTypeList.getActualStorageName(guidSession, STR_SESSION, false);
             if (storageName == string.Empty)
-                storageName = StorageTypeList.getActualStorageName(guidSession, STR_SESSION, false);
+                storageName = actualStorageName;
             List<DocumentRef> retVal;
             // The match is case-sensitive, so any other spelling of the name takes the second
             // branch.
-            if (storageName.Equals("Lucene"))
+            if (actualStorageName.Equals("Lucene"))
             {
                 Logger.Write(new LogEntry(System.Reflection.MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, SaciLog.TraceEventType.Start, "ADD", null));           
                 // The Lucene backend receives the indexer's paging and sort field type as given.
