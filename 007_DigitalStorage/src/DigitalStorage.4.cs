@@ -82,10 +82,8 @@ namespace DigitalStorage {
         /// GetIndexInfo
         /// </summary>
         public Indexer.Implement.Index.Index GetIndexInfo(string index) {
-            // storageName is a field, so once resolved it is reused by every later call on this
-            // instance, even when a different index name is passed.
-            if (storageName == string.Empty)
-                storageName = StorageTypeList.getActualStorageName(index, STR_COMPANY, false);
+            // storageName is resolved on every call from the index name passed in.
+            string storageName = StorageTypeList.getActualStorageName(index, STR_COMPANY, false);
             Indexer.Implement.Index.Index result;
             // The string match is exact and case-sensitive, so any other name, including "lucene",
             // takes the branch that maps relational-store entities into the Lucene index type.
@@ -101,16 +99,7 @@ namespace DigitalStorage {
                 // When the relational index has no security members, the caller gets an empty
                 // Index with none of its name, alias or metadata filled in.
                 if (index1.securityMembers != null) {
-                    // Tags are read only from the first security member and the same list is given
-                    // to every mapped member, so members never keep tags of their own.
-                    var listMembers = index1.securityMembers[0].member.MemberTags.ToList();
-                    List<MemberTag> listMemberTags = new List<MemberTag>();
-                    foreach (var item in listMembers) {
-                        // Enum.Parse maps by name, not by number, so each value in the source enum
-                        // needs a member with the same name in the target enum, otherwise this
-                        // throws ArgumentException.
-                        listMemberTags.Add(new MemberTag { text = item.text, type = (MemberTagType)Enum.Parse(typeof(MemberTagType), item.type.ToString()) });
-                    }
+                    // Each mapped member keeps its own tags.
                     // Read and write flags are copied here, unlike in GetIndexInfos, where mapped
                     // members keep their default flags and have no tags.
                     var list = index1.securityMembers.Select(x => new IndexSecurityMember {
@@ -119,7 +108,10 @@ namespace DigitalStorage {
                         member = new Member {
                             guid = x.member.guid,
                             type = (MemberType)Enum.Parse(typeof(MemberType), x.member.type.ToString()),
-                            MemberTags = listMemberTags
+                            // Enum.Parse maps by name, not by number, so each value in the source enum
+                            // needs a member with the same name in the target enum, otherwise this
+                            // throws ArgumentException.
+                            MemberTags = x.member.MemberTags.Select(item => new MemberTag { text = item.text, type = (MemberTagType)Enum.Parse(typeof(MemberTagType), item.type.ToString()) }).ToList()
                         },
                         read = x.read,
                         write = x.write
