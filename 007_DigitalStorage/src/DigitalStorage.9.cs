@@ -70,7 +70,7 @@ namespace DigitalStorage
                 else
                 {
                     // SQL to SQL
-                    indexResult = StorageTypeList.getStorage("SQL", STR_COMPANY).IndexMerger(guidSession, indexSource, indexDestination, false);
+                    indexResult = StorageTypeList.getStorage("SQL", STR_COMPANY).IndexMerger(guidSession, indexSource, indexDestination, includeMetadata);
                 }
             }
                 
