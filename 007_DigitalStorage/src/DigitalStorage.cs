@@ -184,11 +184,18 @@ namespace DigitalStorage
         public bool DeleteFile(string indexName, string keyword, bool deleleFile)
         {
             Logger.Write(new LogEntry(System.Reflection.MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, TraceEventType.Start, "ADD", null));
-            // Blocks other delete transactions on this index while the file is removed. Any
-            // exception from the backend skips the release below.
+            // Blocks other delete transactions on this index while the file is removed. The
+            // release below runs even if the backend throws.
             ProviderLock.canProcessExclusive(indexName, ProviderProcess.indexDeleteTransaction);
-            var response = StorageTypeList.getStorage(indexName, STR_COMPANY).DeleteFile(indexName, keyword, deleleFile);
-            ProviderLock.setExclusiveProcess(indexName, ProviderProcess.indexDeleteTransaction);
+            bool response;
+            try
+            {
+                response = StorageTypeList.getStorage(indexName, STR_COMPANY).DeleteFile(indexName, keyword, deleleFile);
+            }
+            finally
+            {
+                ProviderLock.setExclusiveProcess(indexName, ProviderProcess.indexDeleteTransaction);
+            }
             Logger.Write(new LogEntry(System.Reflection.MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, TraceEventType.Stop, "ADD", null));
             return response;
         }
@@ -203,20 +210,25 @@ namespace DigitalStorage
 
             ProviderLock.canProcessExclusive(indexName, ProviderProcess.indexDeleteTransaction);
 
-            // On false nothing is unregistered, so the index stays resolvable and the call can be
-            // repeated.
-            var bResults = StorageTypeList.getStorage(indexName, STR_COMPANY).DeleteIndex(indexName);
-
-            if (bResults)
+            bool bResults;
+            try
             {
-                // The index is removed from the type list only after a successful delete;
-                // otherwise later lookups would still route to a storage that no longer holds it.
-                StorageTypeList.removeStorageFromTypesList(indexName);
-            }
+                // On false nothing is unregistered, so the index stays resolvable and the call can be
+                // repeated.
+                bResults = StorageTypeList.getStorage(indexName, STR_COMPANY).DeleteIndex(indexName);
 
-            // The lock is released whether the delete returned true or false, but not when it
-            // throws.
-            ProviderLock.setExclusiveProcess(indexName, ProviderProcess.indexDeleteTransaction);
+                if (bResults)
+                {
+                    // The index is removed from the type list only after a successful delete;
+                    // otherwise later lookups would still route to a storage that no longer holds it.
+                    StorageTypeList.removeStorageFromTypesList(indexName);
+                }
+            }
+            finally
+            {
+                // The lock is released whether the delete returned true or false, or threw.
+                ProviderLock.setExclusiveProcess(indexName, ProviderProcess.indexDeleteTransaction);
+            }
 
             Logger.Write(new LogEntry(System.Reflection.MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, TraceEventType.Stop, "ADD", null));
 
@@ -235,15 +247,21 @@ namespace DigitalStorage
 
             // name serves as both the lock key and the company key; session is passed to the
             // backend only.
-            var bResults = StorageTypeList.getStorage(name, STR_COMPANY).DeleteStorage(name, session);
-
-            if (bResults)
+            bool bResults;
+            try
             {
-                // Same rule as DeleteIndex: the mapping is dropped only on success.
-                StorageTypeList.removeStorageFromTypesList(name);
-            }
+                bResults = StorageTypeList.getStorage(name, STR_COMPANY).DeleteStorage(name, session);
 
-            ProviderLock.setExclusiveProcess(name, ProviderProcess.indexDeleteTransaction);
+                if (bResults)
+                {
+                    // Same rule as DeleteIndex: the mapping is dropped only on success.
+                    StorageTypeList.removeStorageFromTypesList(name);
+                }
+            }
+            finally
+            {
+                ProviderLock.setExclusiveProcess(name, ProviderProcess.indexDeleteTransaction);
+            }
 
             Logger.Write(new LogEntry(System.Reflection.MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, TraceEventType.Stop, "ADD", null));
 
@@ -261,8 +279,14 @@ namespace DigitalStorage
             // storage. The same key is used for the lock, the lookup and the release.
             ProviderLock.canProcessExclusive(indexSecurity.index, ProviderProcess.indexDeleteTransaction);
 
-            StorageTypeList.getStorage(indexSecurity.index, STR_COMPANY).DelSecurityIndex(indexSecurity);
-            ProviderLock.setExclusiveProcess(indexSecurity.index, ProviderProcess.indexDeleteTransaction);
+            try
+            {
+                StorageTypeList.getStorage(indexSecurity.index, STR_COMPANY).DelSecurityIndex(indexSecurity);
+            }
+            finally
+            {
+                ProviderLock.setExclusiveProcess(indexSecurity.index, ProviderProcess.indexDeleteTransaction);
+            }
             Logger.Write(new LogEntry(System.Reflection.MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, TraceEventType.Stop, "ADD", null));
         }
     }
