@@ -216,7 +216,7 @@ namespace DigitalStorage.Documents
 
 			    // Enum.IsDefined guards the cast; a status value outside MetadataEstatus is
 			    // written as 0.
-			    if (Enum.IsDefined(typeof(DSLCommon.MetadataEstatus), documentStatus.Status))
+			    if (documentStatus.Status.HasValue && Enum.IsDefined(typeof(DSLCommon.MetadataEstatus), documentStatus.Status.Value))
 			    {
 			        fiscalDocumentStatus = (DSLCommon.MetadataEstatus)documentStatus.Status.Value;
 			    }
@@ -254,7 +254,7 @@ namespace DigitalStorage.Documents
                 var documentStatus = new DocumentStatusDS(this.GuidDocument, _indexName).GetDocumentStatus();
                 DSLCommon.MetadataEstatus fiscalDocumentStatus = (MetadataEstatus)0;
 
-                if (Enum.IsDefined(typeof(DSLCommon.MetadataEstatus), documentStatus.Status))
+                if (documentStatus.Status.HasValue && Enum.IsDefined(typeof(DSLCommon.MetadataEstatus), documentStatus.Status.Value))
                 {
                     fiscalDocumentStatus = (DSLCommon.MetadataEstatus)documentStatus.Status.Value;
                 }
