@@ -175,8 +175,7 @@ namespace DigitalStorage.Documents
         {
             string xmlValid = string.Empty;
             DSLCommon.CFDI.ComprobanteAddenda addenda = new DSLCommon.CFDI.ComprobanteAddenda();
-			// With no addenda, nothing is validated and an empty response is returned, so xmlValid
-			// is null on that path.
+			// With no addenda, the document is validated as it is through ValidateDocument.
 			if (_document.Addenda != null)
 			{
 				addenda.Any = _document.Addenda.Any;
@@ -203,7 +202,7 @@ namespace DigitalStorage.Documents
 			}
            
 
-            return new ValidateXMLResponse();
+            return ValidateDocument(timeZone);
         }
         #endregion
         #region Virtuals
@@ -262,7 +261,7 @@ namespace DigitalStorage.Documents
                 var documentStatus = new DocumentStatusDS(this.GuidDocument, _indexName).GetDocumentStatus();
                 DSLCommon.MetadataEstatus fiscalDocumentStatus = (MetadataEstatus)0;
 
-                if (Enum.IsDefined(typeof(DSLCommon.MetadataEstatus), documentStatus.Status))
+                if (documentStatus.Status.HasValue && Enum.IsDefined(typeof(DSLCommon.MetadataEstatus), documentStatus.Status))
                 {
                     fiscalDocumentStatus = (DSLCommon.MetadataEstatus)documentStatus.Status.Value;
                 }
