@@ -251,7 +251,7 @@ namespace DigitalStorage.Documents
                 var statusToSave = MetadataEstatus.Undefined;
                 // Enum.IsDefined is given the boxed status value; an undefined value is saved as
                 // Undefined instead of being cast to a value outside MetadataEstatus.
-                if (Enum.IsDefined(typeof (MetadataEstatus), status.Status))
+                if (status.Status.HasValue && Enum.IsDefined(typeof (MetadataEstatus), status.Status))
                 {
                     statusToSave = (MetadataEstatus) status.Status.Value;
                 }
@@ -294,7 +294,7 @@ namespace DigitalStorage.Documents
             {
                 var status = (new DocumentStatusDS(GuidDocument, _indexName)).GetDocumentStatus();
                 var statusToSave = MetadataEstatus.Undefined;
-                if (Enum.IsDefined(typeof(MetadataEstatus), status.Status))
+                if (status.Status.HasValue && Enum.IsDefined(typeof(MetadataEstatus), status.Status))
                 {
                     statusToSave = (MetadataEstatus)status.Status.Value;
                 }
