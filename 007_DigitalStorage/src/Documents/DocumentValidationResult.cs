@@ -46,11 +46,12 @@ namespace DigitalStorage.Documents
             }
             metadataDoc = Serializer.SerializeObject(_metaDocument);
             var documentsFound = _serviceIndex.SearchDocument(this._indexName, "\"guid:" + GuidDocument.ToString() + "\"");
-            // Both branches add a new file, so an existing guid that is not flagged as a duplicate
-            // gets a second entry.
+            // An existing guid that is not flagged as a duplicate has its record updated;
+            // otherwise a new file is added.
             if (documentsFound.rows.Count() > 0)
             {
-                _serviceIndex.IndexFile(this._indexName, _metaDocument.GuidDocument + ".xml", Indexer.Implement.Index.etc.Utils.EncodeTo64(metadataDoc));
+                _serviceIndex.UpdateFile(this._indexName, "\"guid:" + GuidDocument.ToString() + "\"", _metaDocument.GuidDocument + ".xml",
+                       Indexer.Implement.Index.etc.Utils.EncodeTo64(metadataDoc));
 
             }
             else
