@@ -476,9 +476,9 @@ namespace DigitalStorage
                 }
                 else
                 {
-                    // The hash is recorded before the indexer is searched. A later item with the
-                    // same body in this batch therefore returns this document's guid, even when an
-                    // older indexed copy exists.
+                    // The hash is recorded before the indexer is searched. When an older indexed
+                    // copy is found below, the entry is pointed at that copy's guid, so a later
+                    // item with the same body in this batch returns the stored document's guid.
                     aHashGuidList.Add(hash, GuidDocument);
                 }
 
@@ -495,6 +495,7 @@ namespace DigitalStorage
                     if (hashMeta.Equals(hash))
                     {
                         result = doc.GuidDocument != String.Empty ? new Guid(doc.GuidDocument) : _guidDocument;
+                        aHashGuidList[hash] = result;
                         break;
                     }
                 }
