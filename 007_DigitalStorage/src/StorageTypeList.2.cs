@@ -23,10 +23,10 @@ namespace DigitalStorage {
                 dynamic _c = _companiesStorages[typeOfStorage];
                 dynamic GetIndexInfosNumber = _c.GetIndexInfosNumber(false);
 
-                // Declared outside the loop, so an index without its own RFC tag carries the value
-                // found for an earlier index.
+                // Reset for each index, so an index without its own RFC tag gets an empty RFC.
                 string memberText = string.Empty;
                 foreach (dynamic t in GetIndexInfosNumber.ListIndexDirectory) {
+                    memberText = string.Empty;
                     try {
                         //preenche o cach
                         Guid guidIndex;
