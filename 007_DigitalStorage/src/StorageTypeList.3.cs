@@ -23,6 +23,7 @@ namespace DigitalStorage
                 var remoteip = string.Empty;
                 foreach (var item in infosBalance.ListIndexDirectory)
                 {
+                    remoteip = string.Empty;
                     try
                     {
                         var guid = Guid.Empty;
