@@ -7,16 +7,13 @@ namespace com.daldara.aes
 {
     /// <summary>
     /// AES-256 (CBC, PKCS7) of UTF-8 text. The key is the SHA-256 of a guid; the ciphertext starts
-    /// with its random 16-byte IV. encrypt uses this library's own guid, KEY_GUID, which is the
-    /// EncryptionGuid that SyncEncryptCommon hands to decrypt.
+    /// with its random 16-byte IV.
     /// </summary>
     public static class AESEncryption
     {
-        private const string KEY_GUID = "5aaa25d7-4181-4ad1-a2a8-7831de8826c0";
-
-        public static byte[] encrypt(string text)
+        public static byte[] encrypt(string text, string guid)
         {
-            using (Aes aes = create(KEY_GUID))
+            using (Aes aes = create(guid))
             using (MemoryStream output = new MemoryStream())
             {
                 aes.GenerateIV();

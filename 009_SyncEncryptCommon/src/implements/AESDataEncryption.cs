@@ -37,7 +37,7 @@ namespace SyncEncryptCommon.implements
             try
             {
                 // Base64 keeps the ciphertext as text, which is the form decrypt expects back.
-                return Convert.ToBase64String(AESEncryption.encrypt(dataToEncrypt));
+                return Convert.ToBase64String(AESEncryption.encrypt(dataToEncrypt, this.encryptGuid));
             }
             catch (Exception exception)
             {
