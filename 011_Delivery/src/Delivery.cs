@@ -736,6 +736,8 @@ namespace Delivery
                     guid = new Guid(guidDocument);
                 }
 
+                SessionLoad(guidSession, MethodInfo.GetCurrentMethod());
+
                 if (File.Exists(pathFile))
                 {
                     FileInfo fi = new FileInfo(pathFile);
@@ -817,7 +819,7 @@ namespace Delivery
 
                 filesData.AddRange(getListToDeliver(obSession.ControlTagSaci.GuidDSL, guidDocuments, option));
 
-                string fileName = DateTime.Now.ToString("yyyyMMdd")+"_DoctosDigitales";
+                string fileName = DateTime.Now.ToString("yyyyMMdd")+"_DoctosDigitales_" + System.Guid.NewGuid().ToString("N");
 
                 if (filesData.Count() > 0)
                 {
