@@ -70,16 +70,19 @@ namespace Dalriren.Com.Communication
 
                    //Only to catch the local machine Name or ip_address
                    var IPHosttotal = Dns.GetHostEntry(Dns.GetHostName());
-                   // Binds the same port again on the endpoint host text, which must parse as an
-                   // IP address or this throws.
-                   StartServerIP(IPAddress, applicationPath, port, virtualPath, Ntlm, buenos, nodirlist);
+                   // Binds the same port again on the endpoint host text, only when it is a literal
+                   // IP address not already bound.
+                   System.Net.IPAddress endpointIP;
+                   if (System.Net.IPAddress.TryParse(IPAddress, out endpointIP) && !endpointIP.Equals(IPAddress2))
+                       StartServerIP(IPAddress, applicationPath, port, virtualPath, Ntlm, buenos, nodirlist);
                    Logger.Write("IPAddress:" + IPAddress);	
                    
                    foreach (var item in IPHosttotal.AddressList)
                    {
-                       // Skips addresses shorter than five characters, and also binds every local
+                       // Skips addresses shorter than five characters, and also binds every other local
                        // IPv4 address on the same port.
-                       if (item.AddressFamily == AddressFamily.InterNetwork && item.ToString().Trim().Length > 4)
+                       if (item.AddressFamily == AddressFamily.InterNetwork && item.ToString().Trim().Length > 4
+                           && !item.Equals(IPAddress2) && !item.Equals(endpointIP))
                        {
                            StartServerIP(item.ToString(), applicationPath, port, virtualPath, Ntlm, buenos, nodirlist);
                            Logger.Write("IPAddress:" + item);  
