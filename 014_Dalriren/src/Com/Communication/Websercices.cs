@@ -1,5 +1,6 @@
 using SaciLog;
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.ServiceModel;
@@ -61,6 +62,7 @@ namespace Dalriren.Com.Communication
     {
         public static object log;
         private ServiceHost serviceHost;
+        private List<ServiceHost> serviceHosts = new List<ServiceHost>();
         private string url;
         private string urlSsl;
         private Boolean isMQServices;
@@ -148,17 +150,23 @@ namespace Dalriren.Com.Communication
                     if (sdb == null)
                     {
                         sdb = new ServiceDebugBehavior();
-                        // Fault messages carry full exception details to the client.
-                        sdb.IncludeExceptionDetailInFaults = true;
+                        // Fault messages do not carry exception details to the client.
+                        sdb.IncludeExceptionDetailInFaults = false;
                         serviceHost.Description.Behaviors.Add(sdb);
                     }
                     else
                     {
-                        sdb.IncludeExceptionDetailInFaults = true;
+                        sdb.IncludeExceptionDetailInFaults = false;
+                    }
+                    // A SOAP client still gets the message of the exception.
+                    if (SaciServiceHostType == SaciServiceHostType.SOAPHost)
+                    {
+                        serviceHost.Description.Behaviors.Add(new SaciErrorHandler());
                     }
 
-                    // serviceHost keeps only the last host opened, so Stop closes only that one.
+                    // Every opened host is kept in serviceHosts so that Stop closes all of them.
                     serviceHost.Open();
+                    serviceHosts.Add(serviceHost);
                     Logger.Write(stringBuilder.ToString());
                 }
                 catch (Exception e)
@@ -190,11 +198,15 @@ namespace Dalriren.Com.Communication
 
         public void Stop()
         {
-            try
+            foreach (ServiceHost host in serviceHosts)
             {
-                serviceHost.Close();
+                try
+                {
+                    host.Close();
+                }
+                catch (Exception e) { }
             }
-            catch (Exception e) { }
+            serviceHosts.Clear();
         }
 
         /// <summary>
