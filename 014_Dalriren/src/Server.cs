@@ -83,10 +83,15 @@ namespace Dalriren
                         // Allows up to 180000 ms, which is three minutes, for the script step
                         // before the request fails.
                         restLocal.request.Timeout = 180000;
-                        restLocal.ConsumeServiceJason();
-                        // A missing or non-boolean "status" field throws here, and the outer catch
-                        // then logs the error without rolling back.
-                        updete = bdConfig.validateApplier(restLocal.stringResult());
+                        try {
+                            restLocal.ConsumeServiceJason();
+                            // A missing or non-boolean "status" field throws here, and the catch
+                            // below treats it as a failed script step so the config is rolled back.
+                            updete = bdConfig.validateApplier(restLocal.stringResult());
+                        }
+                        catch (Exception) {
+                            updete = false;
+                        }
                     }
                     if (updete) {
                         Logger.Write(new LogEntry("Se actualizáron las credenciales de Base de Datos", "General", 1, 1, SaciLog.TraceEventType.Information, "Saci", null));
