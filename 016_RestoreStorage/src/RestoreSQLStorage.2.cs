@@ -25,7 +25,7 @@ namespace RestoreStorage
             try
             {
                 String connectionString = SqlConnector.getConnectionString(dbDirectory);
-                LoggerMessage<RestoreSQLStorage>.loggerVerbose(MethodBase.GetCurrentMethod().Name, "La cadena de conexion a la base de datos es " + connectionString, this);
+                LoggerMessage<RestoreSQLStorage>.loggerVerbose(MethodBase.GetCurrentMethod().Name, "Se obtuvo la cadena de conexion a la base de datos", this);
                 LoggerMessage<RestoreSQLStorage>.loggerInfo(MethodBase.GetCurrentMethod().Name, "Inicia la actualización del directorio de empresas", this);
                 Dictionary<String, String> dicValues = new Dictionary<string, string>();
                 dicValues.Add("GuidCompany", guidDSL);
