@@ -59,21 +59,21 @@ namespace RestoreStorage
             string filterDB = null;
 
             // Any failure returns null, just as when nothing matches. Examples are a listing entry
-            // missing storageType, dataType, backupType or backup, or a docJson that is not
+            // missing storageType, backupType or backup, or a docJson that is not
             // enumerable.
             try
             {
                 ErrorHandling.LoggerMessage<RestoreSQLStorage>.loggerInfo(MethodBase.GetCurrentMethod().Name, "Determina los nombre de las bases de datos", this);
 
                 //Se lee la información del JSON almacenado en el archivo DataFile y se determina el nombre de la base de datos para restaurar
-                filterDB = Enumerable.FirstOrDefault(Enumerable.Select(Enumerable.Where(Enumerable.Cast<dynamic>((IEnumerable)docJson), p => ((string)p.storageType).ToLower().Equals(storageType) && ((string)p.dataType).ToLower().Equals(dataType) && ((string)p.backupType).ToLower().Equals(backupType)), p => ((string)p.backup).ToLower()));
+                filterDB = Enumerable.FirstOrDefault(Enumerable.Select(Enumerable.Where(Enumerable.Cast<dynamic>((IEnumerable)docJson), p => ((string)p.storageType).ToLower().Equals(storageType) && (string)p.dataType != null && ((string)p.dataType).ToLower().Equals(dataType) && ((string)p.backupType).ToLower().Equals(backupType)), p => ((string)p.backup).ToLower()));
 
                 //Si no existe registro del tipo especifico de base de datos, se determina el nombre de la base de datos para restaurar
                 if (filterDB == null)
                 {
                     // First fallback: drop the storage type and match data and backup type only.
                     // The first match in listing order wins.
-                    filterDB = Enumerable.FirstOrDefault(Enumerable.Select(Enumerable.Where(Enumerable.Cast<dynamic>((IEnumerable)docJson), p => ((string)p.dataType).ToLower().Equals(dataType) && ((string)p.backupType).ToLower().Equals(backupType)), p => ((string)p.backup).ToLower()));
+                    filterDB = Enumerable.FirstOrDefault(Enumerable.Select(Enumerable.Where(Enumerable.Cast<dynamic>((IEnumerable)docJson), p => (string)p.dataType != null && ((string)p.dataType).ToLower().Equals(dataType) && ((string)p.backupType).ToLower().Equals(backupType)), p => ((string)p.backup).ToLower()));
                 }
 
                 //Si no existe registro que indique el tipo de datos, se determina el nombre únicamente por el tipo de respaldo
