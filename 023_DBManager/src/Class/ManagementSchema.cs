@@ -93,8 +93,10 @@ namespace DBManager.Class
                 return true;
             }
             
-            // Leftover "<name>Bak" tables from an earlier run must go first. BackupTable issues a
-            // plain CREATE TABLE, which fails if a table of that name already exists.
+            // Leftover "<name>Bak" tables from an earlier run must go first when the original table
+            // still holds rows. BackupTable issues a plain CREATE TABLE, which fails if a table of that
+            // name already exists. A leftover whose original is missing or empty is kept and imported
+            // later.
             CheckSyncBak();
 
             foreach(var Tabla in Constants.Constants.TABLES)
@@ -943,7 +945,8 @@ namespace DBManager.Class
 
         /// <summary>
         /// Drops every "&lt;name&gt;Bak" table for the names in Constants.TABLES that is still
-        /// present. The result of each DROP is not checked.
+        /// present while its original table still holds rows; otherwise the empty original is dropped,
+        /// so the update imports the backup again. The result of each DROP is not checked.
         /// </summary>
         private void CheckSyncBak()
         {
@@ -956,7 +959,14 @@ namespace DBManager.Class
                 {
                     if(Table[0].ToString() == Tabla + "Bak")
                     {
-                        _CoreManager.ExecNonQuery("DROP TABLE [" + Tabla + "Bak]");
+                        if (TableExistanceCheck(Tabla) && _CoreManager.ExecQueryWithResults("SELECT COUNT(*) FROM [" + Tabla + "]").Rows[0][0].ToString() != "0")
+                        {
+                            _CoreManager.ExecNonQuery("DROP TABLE [" + Tabla + "Bak]");
+                        }
+                        else
+                        {
+                            DestroyTable(Tabla);
+                        }
                     }
                 }
             }
