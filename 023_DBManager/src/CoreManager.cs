@@ -157,12 +157,12 @@ namespace DBManager
         {
             try
             {
-                if (!System.IO.File.Exists(_DataBasePath + "\\" + _DataBaseName + ".sdf"))
+                if (!System.IO.File.Exists(_DataBasePath + "\\" + DataBaseName + ".sdf"))
                 {
                     throw new DBConcurrencyException("Data base sdf file does not exist");
                 }
 
-                System.IO.File.Delete(_DataBasePath + "\\" + _DataBaseName + ".sdf");
+                System.IO.File.Delete(_DataBasePath + "\\" + DataBaseName + ".sdf");
 
                 return true;
             }
