@@ -210,6 +210,7 @@ namespace DBManager
         /// <returns>Returns a datatable with results</returns>
         public DataTable Select(string Columns, string Conditon)
         {
+            OpenOrCreateDB();
             return db.ExecQueryWithResults("SELECT " + Columns + " FROM [" + Table + "] WHERE " + Conditon);
         }
 
@@ -222,6 +223,7 @@ namespace DBManager
         /// <returns>Returns a datatable with results</returns>
         public DataTable Select(string Columns, string Conditon, string TableName)
         {
+            OpenOrCreateDB();
             return db.ExecQueryWithResults("SELECT " + Columns + " FROM [" + TableName + "] WHERE " + Conditon);
         }
 
