@@ -91,20 +91,21 @@ namespace SyncCommon.Util
             
             if (isJPath(itemjpath))
             {
-                int count = this.jsonObj.SelectTokens(itemjpath).Count();
+                JToken[] matches = this.jsonObj.SelectTokens(itemjpath).ToArray();
+                int count = matches.Length;
                 if (string.IsNullOrWhiteSpace(name))
                 {
                     for (int i = 0; i < count; i++)
                     {
-                        // Tokens are reselected on every pass because Replace detaches the old
+                        // Matches are taken once up front because Replace detaches the old
                         // token from the tree being enumerated.
-                        this.jsonObj.SelectTokens(itemjpath).ToArray()[i].Replace(JToken.Parse(value));
+                        matches[i].Replace(JToken.Parse(value));
                     }
                 }
                 else {
                     for (int i = 0; i < count; i++)
                     {
-                        this.jsonObj.SelectTokens(itemjpath).ToArray()[i][name] = value;
+                        matches[i][name] = value;
                     }
                 }
                 
