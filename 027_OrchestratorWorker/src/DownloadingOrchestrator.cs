@@ -260,8 +260,7 @@ namespace OrchestratorWorker
                 Logger.LogFatal($"{MethodInfo.GetCurrentMethod().Name} - Error: {(ecx.Message ?? "")}");
 
                 // A token failure is recognised only by the text "401" appearing in the exception
-                // message; it also clears the busy flag, which the communication error branch does
-                // not do.
+                // message; like the communication error branch, it clears the busy flag.
                 if (ManagePlatformTokenException(ecx))
                 {
                     ou.setBusyFlag(guidProcess, (int)Flags.FlagEnum.DEACTIVE);
@@ -273,6 +272,7 @@ namespace OrchestratorWorker
                 {
                     // Neither branch sets the delete-ready flag, unlike the errors from
                     // downloadDataErrorManagement.
+                    ou.setBusyFlag(guidProcess, (int)Flags.FlagEnum.DEACTIVE);
                     ou.setError(guidProcess, "101", "Error de comunicación a los servicios nube. Verifica la conexión a internet y configuración del Firewall");
                     ou.setErrorDetail(guidProcess, "Error de comunicación a los servicios nube. Verifica la conexión a internet y configuración del Firewall");
                     return false;
