@@ -166,6 +166,8 @@ namespace OrchestratorWorker
         {
             while(true)
             {
+                try
+                {
                 ou.deleteOldRowsAndFiles();
                 DataTable activeRows = ou.getActiveRows();
                 foreach (DataRow row in activeRows.Rows)
@@ -218,6 +220,12 @@ namespace OrchestratorWorker
                     Thread.Sleep(EXTRA_WAIT_WHEN_IDLE);
                 }
                 Thread.Sleep(WAIT_BETWEEN_LOOPS);
+                }
+                catch (Exception e)
+                {
+                    SynchronizerLog.Logger.LogError(GetType().Name, MethodBase.GetCurrentMethod().Name + " - Error en el ciclo de procesamiento de peticiones", e);
+                    Thread.Sleep(WAIT_BETWEEN_LOOPS);
+                }
             }
         }
 
