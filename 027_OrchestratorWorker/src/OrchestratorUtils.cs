@@ -42,7 +42,11 @@ namespace OrchestratorWorker
                 DAYS_TO_DELETE_OLD_ROWS = 0;
                 SET_ERROR_IF_ZERO_ZIP_FILES = true;
                 int.TryParse(ConfigFileUtil.Instance.getAppSettingValue("OrchestratorWorker", "daysToDeleteOldRows"), out DAYS_TO_DELETE_OLD_ROWS);
-                Boolean.TryParse(ConfigFileUtil.Instance.getAppSettingValue("OrchestratorWorker", "setErrorIfZeroZipFiles"), out SET_ERROR_IF_ZERO_ZIP_FILES);
+                bool parsedSetErrorIfZeroZipFiles;
+                if (Boolean.TryParse(ConfigFileUtil.Instance.getAppSettingValue("OrchestratorWorker", "setErrorIfZeroZipFiles"), out parsedSetErrorIfZeroZipFiles))
+                {
+                    SET_ERROR_IF_ZERO_ZIP_FILES = parsedSetErrorIfZeroZipFiles;
+                }
                 if (DAYS_TO_DELETE_OLD_ROWS <= 0)
                 {
                     DAYS_TO_DELETE_OLD_ROWS = DEFAULT_DAYS_TO_DELETE_OLD_ROWS;
