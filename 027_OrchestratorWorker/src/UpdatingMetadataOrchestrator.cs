@@ -327,6 +327,12 @@ namespace OrchestratorWorker
                                 totalCanceladosActualizados++;
                             }
 
+                            if (metadataToUpdate.ContainsKey(FIELD_CANCEL_DATE))
+                            {
+                                updateSummaryFile(uuid, guidDocument,
+                                    SUMMARY_CANCELLATION_UPDATED, string.Empty, metadataJson, ref jsonManager);
+                            }
+
                         }//Fin del if(!updateResult.IsSuccessful)
 
                     }//Fin del if (documentMetadata.data != null)
