@@ -168,6 +168,7 @@ namespace OrchestratorWorker
 
                         // clientMessage is read from the add reply, not from the update reply.
                         if (!updateResponse.HttpStatusCode.Equals("200")) { Logger.LogError(GetType().Name, MethodInfo.GetCurrentMethod().Name + " - Error " + jsonResponse[0]["clientMessage"]); }
+                        insertDocumentInfo(resumeManager, xmlDocumentsPath[j], guidDoc, (DocumentHelper.Instance.getAttribute(xmlDocumentsPath[j], "TimbreFiscalDigital", "UUID") ?? string.Empty).ToUpper(), SUMMARY_UPLOADED, false, string.Empty, true);
                         // The summary file is flushed every 5000 counted documents, e.g. at the
                         // 5000th and 10000th. The check runs only when the add succeeded, so if
                         // that document was rejected or duplicated, the flush waits for the next
