@@ -142,14 +142,14 @@ namespace Migrador.Extractor {
                 /*Valida si el documento se inserta de forma correcta. 2 = Inserto, 3 = Exits, Error*/
                 int success = insertDocument(guidDoc, docType, newName, pathFile);
                 // Content is written only after a successful insert (2); a failed content write is
-                // only logged and still returns true.
+                // logged and returns false.
                 if(success == 2) {
                     bool fileWrite = contentStorage.writeContentDoc(_guidCompany, guidDoc, otherName, ms, documentType.ToString(), timeStamp);
                     if (!fileWrite)
                     {
                         LoggerMessage<DocumentExtractor>.loggerError(MethodBase.GetCurrentMethod().Name, $"Error en la empresa: {_guidCompany} con el contenido del documento: {otherName}", this);
                     }
-                    return true;
+                    return fileWrite;
                 } else if(success == 3) {
                     LoggerMessage<DocumentExtractor>.loggerError(MethodBase.GetCurrentMethod().Name, string.Format("Ocurrio un error al insertar el documento {0} del GUIDSL {1}", guidDoc, _guidCompany), this);
                 }
