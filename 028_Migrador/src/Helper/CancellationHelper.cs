@@ -14,9 +14,9 @@ namespace Migrador.Helper
 
         public static void setCancellation(String processID, CancellationEntity cancel)
         {
-            // When the key already exists the update delegate returns the old value, so the first
+            // When the key already holds an entity the update delegate returns that old value, so the first
             // entity registered for an ID is kept and later ones are ignored.
-            listCancellation.AddOrUpdate(processID.ToUpper(), cancel, (k, v) => v);
+            listCancellation.AddOrUpdate(processID.ToUpper(), cancel, (k, v) => v ?? cancel);
         }
 
         public static CancellationEntity getCancellation(String processID)
