@@ -48,7 +48,9 @@ namespace Migrador.Helper {
                             // ReadInnerXml has already moved past the element, so these steps read
                             // the node that comes right after it.
                             reader.MoveToContent();
-                            reader.Read();
+                            if (reader.NodeType != XmlNodeType.Text && reader.NodeType != XmlNodeType.CDATA) {
+                                reader.Read();
+                            }
                             String tag = reader.Value;
 
                             var oResult = new { tag = tag, value = value };
