@@ -866,7 +866,11 @@ namespace Migrador
                     // A cancellation during the parallel import returns here, before relations,
                     // certificates, metadata and statistics are touched.
                     if (cancellationEntity.parentTokenSource.Token.IsCancellationRequested)
+                    {
+                        ProviderDictionary.setValueDictionaryProcess(guidCompany, progr, ProviderProcess.MIGRADOR, guidProcess);
+                        ProviderLock.setProcessMigrate(guidCompany);
                         return;
+                    }
 
                     // Order matters here. Relations are generated after every document is
                     // inserted, and certificates, metadata and statistics are updated from the
