@@ -33,7 +33,7 @@ namespace ManagePdf
                 {
                     _control.Size = new Size(_control.Width, _control.Height);
 
-                    _control.DrawToBitmap(_bitmap, new Rectangle(_control.Location.X, _control.Location.Y, _control.Width, _control.Height));
+                    _control.DrawToBitmap(_bitmap, new Rectangle(0, 0, _control.Width, _control.Height));
 
                     // The stale image is removed before the new capture is written under the same
                     // name.
@@ -95,10 +95,8 @@ namespace ManagePdf
                 {
                     var _pdfPage = _pdfdocument.AddPage();
 
-                    using (var _xgraphics = XGraphics.FromPdfPage(_pdfdocument.Pages[0]))
+                    using (var _ximagPdf = XImage.FromFile(nameJpg))
                     {
-                        using (var _ximagPdf = XImage.FromFile(nameJpg))
-                        {
                             // Branch order matters. An image taller than 900 px and narrower than
                             // 1100 px gets A3 portrait before the size checks below are tried. For
                             // example, 1000 wide by 950 high gives A3.
@@ -125,8 +123,10 @@ namespace ManagePdf
 
                             // The image is drawn unscaled from the top-left corner, so larger
                             // images can run past the page edge.
-                            _xgraphics.DrawImage(_ximagPdf, 0, 0);
-                        }
+                            using (var _xgraphics = XGraphics.FromPdfPage(_pdfdocument.Pages[0]))
+                            {
+                                _xgraphics.DrawImage(_ximagPdf, 0, 0);
+                            }
                     }
 
                     if (File.Exists(_nameFile))
