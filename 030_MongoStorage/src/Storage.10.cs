@@ -83,9 +83,9 @@ namespace MongoStorage
         [FeatureAttribute("E6364B6C-56C2-4B24-8E62-74885E9F4550")]
         public override List<IndexTag> GetTagsIndex(String index)
         {
-            // Tags are looked up by the configured index location path.
+            // Tags are looked up by the requested index.
             String indexLocationPath = (String)_config.GetValue("DigitalStorage", "AppSettings", "indexLocationPath");
-            return _indexTagRepository.GetResults(new IndexParameter { Index = indexLocationPath }).ToList();
+            return _indexTagRepository.GetResults(new IndexParameter { Index = index }).ToList();
         }
         [FeatureAttribute("E6364B6C-56C2-4B24-8E62-74885E9F4550")]
         public override void SetTagIndex(IndexTag indexTag)
