@@ -230,6 +230,7 @@ namespace MongoStorage
                 {
                     IndexName = obs.ControlTagSaci.GuidDSL,
                     Keyword = term,
+                    SortKeyword = sortKeyword,
                     SortReverse = SortReverse,
                     PagingParam = paging,
                     IndexSortDataTypeParam = sortFieldType,
@@ -290,6 +291,8 @@ namespace MongoStorage
                     Keyword = keyword,
                     SortKeyword = sortKeyword,
                     SortReverse = SortReverse,
+                    PagingParam = paging,
+                    IndexSortDataTypeParam = (SortFieldType)sortFieldType,
                     MultipleValuesReturn = false
                 };
 
