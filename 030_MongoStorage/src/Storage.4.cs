@@ -40,6 +40,7 @@ namespace MongoStorage
 				{
 					TotalFiles += 1;
 					salida = true;
+					EsPDFdelCFDI = false; docTypeDoc = MetadataType.IMAGES; sSerie = ""; sFolio = ""; sUUID = ""; sNomOriginal = "";
 
 					// Quoted exact-match search on the guid term so only this document's index
 					// rows are read.
@@ -103,10 +104,9 @@ namespace MongoStorage
 										foreach (IndexTerm term in terms)
 										{
 											// Marks the image as the receipt's PDF when the
-											// receipt's original name sorts at or after the
-											// image's original name without extension, which
-											// covers equal names.
-											if (term.Name == "archivo origen" && string.Compare(sNomOriginal, Path.GetFileNameWithoutExtension(term.Value)) >= 0)
+											// receipt's original name and the image's, both
+											// without extension, are equal.
+											if (term.Name == "archivo origen" && string.Equals(Path.GetFileNameWithoutExtension(sNomOriginal), Path.GetFileNameWithoutExtension(term.Value)))
 											{
 												EsPDFdelCFDI = true;
 												break;
@@ -134,7 +134,7 @@ namespace MongoStorage
 					// With exactly two companions, both are deleted only when one is a PDF and the
 					// other an image identified as the receipt's PDF; a failure in either delete
 					// leaves salida false.
-					if (docTypeDoc != MetadataType.IMAGES && GuidAsoc.Count() == 2)
+					if (docTypeDoc != MetadataType.IMAGES && GuidAsoc.Count() == 2 && listRefDoc.Count() == 0)
 					{
 						salida = false;
 						int imageIndex = -1;
@@ -166,7 +166,7 @@ namespace MongoStorage
 									{
 										foreach (IndexTerm term in terms)
 										{
-											if (term.Name == "archivo origen" && string.Compare(sNomOriginal, Path.GetFileNameWithoutExtension(term.Value)) >= 0)
+											if (term.Name == "archivo origen" && string.Equals(Path.GetFileNameWithoutExtension(sNomOriginal), Path.GetFileNameWithoutExtension(term.Value)))
 											{
 												EsPDFdelCFDI = true;
 												break;
@@ -195,7 +195,7 @@ namespace MongoStorage
 
 					// A receipt stays in place when it is an image with any associated document or
 					// more than one reference, or when it has more than two associated documents
-					// or more than one reference, even if a companion was already deleted above.
+					// or more than one reference.
 					if ((docTypeDoc == MetadataType.IMAGES && (GuidAsoc.Count() > 0 || listRefDoc.Count() > 1)) || GuidAsoc.Count() > 2 || listRefDoc.Count() > 1)
 					{
 						salida = false;
