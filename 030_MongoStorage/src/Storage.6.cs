@@ -409,7 +409,7 @@ namespace MongoStorage
         public override StorageBaseEntities.Index GetIndexInfo(string index)
         {
             string indexLocationPath = (string)_config.GetValue("DigitalStorage", "AppSettings", "indexLocationPath");
-            IndexInfoParameter parameter = new IndexInfoParameter { Index = indexLocationPath };
+            IndexInfoParameter parameter = new IndexInfoParameter { Index = index };
             return _indexRepository.GetResult<IndexInfoParameter>(parameter);
         }
 
