@@ -151,6 +151,12 @@ namespace MongoStorage
                 // straight to the handler and the result stays at its default value.
                 Session = SessionLoad(guidSession, MethodBase.GetCurrentMethod());
 
+                Guid parsedProcess;
+                if (!Guid.TryParse(guidProcess, out parsedProcess))
+                {
+                    throw new ArgumentException("guidProcess");
+                }
+
                 // A present .tmp file means InProcess at 50; a missing one is reported as Error at
                 // 100, including for an unknown process Guid.
                 if (System.IO.File.Exists(fileName))
