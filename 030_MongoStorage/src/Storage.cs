@@ -327,7 +327,7 @@ namespace MongoStorage
                 SaciEntities.Sessions.Etc.ObSession session = SessionLoad(guidSession, MethodBase.GetCurrentMethod());
 
                 DocumentMetaData documentMetaData = new DocumentMetaData(guidDoc, session.ControlTagSaci.GuidDSL);
-                Metadata metadata = _metadataDocumentRepository.GetResult("");
+                Metadata metadata = _metadataDocumentRepository.GetResult(guidDoc.ToString());
                 if (metadata != null)
                 {
                     result = metadata.Type;
