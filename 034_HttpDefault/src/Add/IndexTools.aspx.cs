@@ -30,6 +30,10 @@ namespace HttpDefault.Add
         [ScriptMethod(ResponseFormat = ResponseFormat.Json)]
         public static void ReIndex(string guid)
         {
+            if (!Security.ValidLogin())
+            {
+                throw new HttpException(401, "Unauthorized");
+            }
             try
             {
                 if (guid == string.Empty)
@@ -50,6 +54,10 @@ namespace HttpDefault.Add
         [ScriptMethod(ResponseFormat = ResponseFormat.Json)]
         public static string getReIndexStatus()
         {
+            if (!Security.ValidLogin())
+            {
+                throw new HttpException(401, "Unauthorized");
+            }
             string result = "";
             DigitalStorageClient ws = new DigitalStorageClient();
             result = ws.getReindexStatus();
