@@ -450,7 +450,8 @@ namespace HttpDefault.Add
             {
                 try
                 {
-                    RowSelectionModel sm = this.active.rgv.SelectionModel.Primary as RowSelectionModel;
+                    GridPanel grd_Active = ((GridPanel)ExtNet.GetCmp(this.active.rgv.ID));
+                    RowSelectionModel sm = grd_Active.SelectionModel.Primary as RowSelectionModel;
 
                     if (sm != null && sm.SelectedRows.Count > 0)
                     {
