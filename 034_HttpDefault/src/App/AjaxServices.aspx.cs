@@ -602,7 +602,12 @@ namespace HttpDefault.App
 
                 tempResult.Sort(delegate(SaveItem x, SaveItem y)
                 {
-                    return new Version(x.Label).CompareTo(new Version(y.Label));
+                    Version vx, vy;
+                    bool px = Version.TryParse(x.Label, out vx);
+                    bool py = Version.TryParse(y.Label, out vy);
+                    if (px && py) return vx.CompareTo(vy);
+                    if (px != py) return px ? -1 : 1;
+                    return string.Compare(x.Label, y.Label, StringComparison.Ordinal);
                 });
 
                 result = JsonConvert.SerializeObject(tempResult);
@@ -619,7 +624,7 @@ namespace HttpDefault.App
         public static void SaveConfigSec(string configName, string jsonSave, string section)
         {
             if (!Security.ValidLogin()){
-
+                throw new Exception("Su sesion ha caducado.");
             }
             var dataJson = new List<SaveItem>();
             try
