@@ -53,7 +53,7 @@ namespace HttpDefault.App
                         IDigitalStorage digitalStorageServices = new DigitalStorageClient();
                         IndexInfo indexesInfo = digitalStorageServices.GetIndexInfosNumber(false);
                         var searchIndex = from p in indexesInfo.ListIndexDirectory where p.name == obSession.ControlTagSaci.GuidDSL select p;
-                        Index index = searchIndex.First();
+                        Index index = searchIndex.FirstOrDefault();
                         if (index != null && !string.IsNullOrEmpty(index.name) && index.securityMembers.Length > 0)
                         {
                             obSession.Company = index.securityMembers[0].member.MemberTags[0].text;
