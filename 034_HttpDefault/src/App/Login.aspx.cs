@@ -113,7 +113,7 @@ namespace HttpDefault.App
 
                         if (this.chkRememberMe.Checked)
                         {
-                            Cookie.SetLoginUser(txtUsername, txtUsername, txtPassword);
+                            Cookie.SetLoginUser(txtUsername, txtUsername, string.Empty);
                         }
                         else
                         {
