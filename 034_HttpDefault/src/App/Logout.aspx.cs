@@ -27,16 +27,17 @@ namespace HttpDefault.App
                     oSession.guid = ((ObSession)session).Guid;
                     ws.Release(oSession);
                 }
-                FormsAuthentication.SignOut();
-                HttpContext.Current.Session.Abandon();
             }
             catch (Exception ex)
             {
+                error_message = ex.Message;
                 Response.Write(ex.Message);
 
             }
             finally
             {
+                FormsAuthentication.SignOut();
+                HttpContext.Current.Session.Abandon();
                 if (string.IsNullOrEmpty(error_message))
                 {
                     HttpContext.Current.Response.Redirect("~/App/Login.aspx", false);
