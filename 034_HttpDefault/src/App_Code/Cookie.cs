@@ -90,6 +90,8 @@ namespace HttpDefault.App_Code
             cookieObj.Values["userPassword"] = cipherUserPassword;
             DateTime dtExpiry = DateTime.Now.AddDays(COOKIE_LOGIN_USER_DAYS_TOEXPIRE);
             cookieObj.Expires = dtExpiry;
+            cookieObj.HttpOnly = true;
+            cookieObj.Secure = HttpContext.Current.Request.IsSecureConnection;
             HttpContext.Current.Response.Cookies.Add(cookieObj);
         }
         /// <summary>
@@ -267,7 +269,7 @@ namespace HttpDefault.App_Code
             cookieObj.Values["authorID"] = authorID.ToString();
             cookieObj.Values["creationDate"] = creationDate.ToString();
             cookieObj.Values["userName"] = userName;
-            cookieObj.Values["password"] = RijndaelAlgorithm.CipherBriteVex.EncryptSimple(password, COOKIE_CRYPTOGRAPHY_KEY);
+            HttpContext.Current.Session[COOKIE_USER_ACCOUNT + "Password"] = password;
             cookieObj.Values["firstName"] = firstName;
             cookieObj.Values["lastName"] = lastName;
             cookieObj.Values["middleName"] = middleName;
@@ -287,7 +289,7 @@ namespace HttpDefault.App_Code
             if (HttpContext.Current.Request.Cookies[COOKIE_USER_ACCOUNT] != null)
             {
                 ht.Add("userName", HttpContext.Current.Request.Cookies[COOKIE_USER_ACCOUNT]["userName"].ToString());
-                ht.Add("password", RijndaelAlgorithm.CipherBriteVex.DecryptSimple(HttpContext.Current.Request.Cookies[COOKIE_USER_ACCOUNT]["password"].ToString(), COOKIE_CRYPTOGRAPHY_KEY));
+                ht.Add("password", Convert.ToString(HttpContext.Current.Session[COOKIE_USER_ACCOUNT + "Password"]));
                 ht.Add("firstName", HttpContext.Current.Request.Cookies[COOKIE_USER_ACCOUNT]["firstName"].ToString());
                 ht.Add("lastName", HttpContext.Current.Request.Cookies[COOKIE_USER_ACCOUNT]["lastName"].ToString());
                 ht.Add("authorID", HttpContext.Current.Request.Cookies[COOKIE_USER_ACCOUNT]["authorID"].ToString());
@@ -332,6 +334,7 @@ namespace HttpDefault.App_Code
         public static void DeleteCookieRegister()
         {
             HttpContext.Current.Response.Cookies[COOKIE_USER_ACCOUNT].Expires = DateTime.Now.AddDays(-1);
+            HttpContext.Current.Session.Remove(COOKIE_USER_ACCOUNT + "Password");
             HttpContext.Current.Response.Cookies[COOKIE_COMPANY_DATA].Expires = DateTime.Now.AddDays(-1);
             HttpContext.Current.Response.Cookies[COOKIE_REGISTER_COMPANY].Expires = DateTime.Now.AddDays(-1);
             HttpContext.Current.Response.Cookies[COOKIE_COMPANY_PREFERENCES].Expires = DateTime.Now.AddDays(-1);           
