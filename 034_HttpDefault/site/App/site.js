@@ -17,8 +17,8 @@ var site = {
   LoadMenu: function (name) {
     site.call('GetMainMenu', { menuName: name, extraParams: '{}' }, function (d) { document.getElementById('menu').innerHTML = site.menu(JSON.parse(d)); });
   },
-  // Cargar of the upload pages: ProcessFileRequest reads one file per form name, so each chosen file goes under a
-  // name of its own; 'names' gives the name the page's code reads each control's value under (control id: name).
+  // Cargar of the upload pages: each chosen file goes under a name of its own; 'names' gives the name the page's
+  // code reads each control's value under (control id: name).
   upload: function (form, names) {
     var chosen = form.querySelector('input[type=file]');
     Array.prototype.forEach.call(chosen.files, function (file, i) {

@@ -43,8 +43,8 @@ namespace HttpDefault.App_Code
                     StampServiceClient ServicioFiscalProxy = new StampServiceClient();
                     List<UploadDocument> listDocuments = new List<UploadDocument>();
                     if (files.Count > 0) {
-                        foreach (string key in files) {
-                            HttpPostedFile postedFile = files[key];
+                        for (int i = 0; i < files.Count; i++) {
+                            HttpPostedFile postedFile = files[i];
                             string name = postedFile.FileName;
                             FileInfo file = new FileInfo(name);
                             if (docTypes.Contains(file.Extension.ToLower())) {
