@@ -167,12 +167,12 @@ namespace HttpDefault.App_Code
                             var pattern = @"(?<ran1>\d+)(\s*)(a|A)(\s*)(?<ran2>\d+)";
                             if (Regex.IsMatch(f.Value,pattern))
                             {
-                                string range = Regex.Replace(f.Value, pattern, "${ran1} TO ${ran2}");
+                                string range = Regex.Replace(f.Value.Replace("\"", ""), pattern, "${ran1} TO ${ran2}");
                                 sb.Append(" \"" + filterName + "#:[" + range + "]\"");
                             }
                             else
                             {
-                                sb.Append(" \"" + filterName + "#:" + f.Value + "\"");
+                                sb.Append(" \"" + filterName + "#:" + f.Value.Replace("\"", "") + "\"");
                             }
                             
                             break;
@@ -218,7 +218,7 @@ namespace HttpDefault.App_Code
                             break;
 
                         default:
-                            var valueFilter = PrepareStringValueFilter(f.Value);
+                            var valueFilter = PrepareStringValueFilter(f.Value.Replace("\"", ""));
                             sb.Append(" \"" + filterName + ":" + valueFilter + "*\"");
                             break;
                     }
@@ -244,7 +244,7 @@ namespace HttpDefault.App_Code
             if (!string.IsNullOrEmpty(sortValue))
             {
                 if (sortValue.ToLower().Contains("rfc")) { colName = currentFilter.ToLower().Substring(1, currentFilter.IndexOf(":") - 1); }
-                else if (sortValue.Contains("razonsocial"))
+                else if (sortValue.ToLower().Contains("razonsocial"))
                 {
                     colName = currentFilter.ToLower().Substring(1, currentFilter.IndexOf(":") - 1);
                     colName = colName.Replace("rfc", "nombre");
