@@ -184,9 +184,9 @@ namespace HttpDefault
                 if (!string.IsNullOrEmpty(txtSearchTerm.Text))
                 {
                     if (chkAproximaciones.Checked)//Se agrega filtrado por aproximaciones
-                        query.Append(" \"" + txtSearchTerm.Text + "~\"");
+                        query.Append(" \"" + txtSearchTerm.Text.Replace("\"", "") + "~\"");
                     else
-                        query.Append(" \"" + txtSearchTerm.Text + "\"");
+                        query.Append(" \"" + txtSearchTerm.Text.Replace("\"", "") + "\"");
                 }
                 TorvoTo.DigitalStorageServices.ViewType viewType = (TorvoTo.DigitalStorageServices.ViewType)Enum.Parse(typeof(TorvoTo.DigitalStorageServices.ViewType), active.ViewType.ToString());
                 if (string.IsNullOrEmpty(SortNameRequested))
@@ -505,9 +505,9 @@ namespace HttpDefault
                 {
 
                     if (chkAproximaciones.Checked)//Se agrega filtrado por aproximaciones
-                        query.Append(" \"" + txtSearchTerm.Text + "~\"");
+                        query.Append(" \"" + txtSearchTerm.Text.Replace("\"", "") + "~\"");
                     else
-                        query.Append(" \"" + txtSearchTerm.Text + "\"");
+                        query.Append(" \"" + txtSearchTerm.Text.Replace("\"", "") + "\"");
                 }
                 TorvoTo.DigitalStorageServices.ViewType viewType = (TorvoTo.DigitalStorageServices.ViewType)Enum.Parse(typeof(TorvoTo.DigitalStorageServices.ViewType), active.ViewType.ToString());
                 if (string.IsNullOrEmpty(SortNameRequested))
