@@ -39,10 +39,9 @@ namespace HttpDefault
         public CustomViewFrameData dataOfCustomViewFrameTmp;
         private SaciEntities.Sessions.Etc.ObSession obSession;
         /// <summary>
-        /// This is static, so one value is shared by every session in the worker process. The
-        /// labels show whatever sum was computed last.
+        /// Holds the sum computed during this request, which the total labels show.
         /// </summary>
-        private static decimal TotalSum = 0;
+        private decimal TotalSum = 0;
 
         /// <summary>
         /// Carries the query-string settings of the frame between requests through session state.
