@@ -164,7 +164,16 @@ namespace HttpDefault
                 string dbServer = (string)csc.GetValue("Saci.exe", "AppSettings", "DBServerName");
                 string dbUsername = (string)csc.GetValue("Saci.exe", "AppSettings", "DBUserName");
                 string dbPwd = (string)csc.GetValue("Saci.exe", "AppSettings", "DBPassword");
-                string EngineName = DSLCommon.SQLStorage.SqlConnector.getStorageName(obSession.ControlTagSaci.GuidDSL, dbServer, dbUsername, dbPwd);
+                // Without the directory database the company's store is the file index, and the
+                // search controls stay.
+                string EngineName = string.Empty;
+                try
+                {
+                    EngineName = DSLCommon.SQLStorage.SqlConnector.getStorageName(obSession.ControlTagSaci.GuidDSL, dbServer, dbUsername, dbPwd);
+                }
+                catch (Exception)
+                {
+                }
                 // The free-text search controls are hidden when the storage engine reports "SQL".
                 if (EngineName.Equals("SQL"))
                 {
@@ -177,7 +186,7 @@ namespace HttpDefault
             }
             catch (Exception ex)
             {
-
+                throw;
             }
 
         }
