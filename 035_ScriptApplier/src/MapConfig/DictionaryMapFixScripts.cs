@@ -98,8 +98,10 @@ namespace ScriptApplier.MapConfig
             }
             catch (System.Exception ex)
             {
-                // A parse error keeps the rows read so far and only logs the exception.
+                // A parse error discards the rows read so far, logs the exception and rethrows it.
+                _dictionaryMap = new DictionaryMap();
                 ScriptApplierLog<DictionaryMapFixScripts>.loggerCritital(MethodBase.GetCurrentMethod().Name, ex.Message, this);
+                throw;
             }
         }
 
