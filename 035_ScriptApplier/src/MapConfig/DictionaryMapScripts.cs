@@ -57,13 +57,14 @@ namespace ScriptApplier.MapConfig
             try
             {
                 // There is no existence check here. A missing resource gives a null stream, which
-                // the reader rejects; the exception is caught and logged, and the map stays empty.
+                // the reader rejects; the exception is logged and rethrown, and the map stays empty.
                 var assembly = Assembly.GetExecutingAssembly();
                 var nameFile = string.Format("{0}.{1}.{2}", assembly.GetName().Name, "ScriptsSQL", "InventoryScripts.csv");
                 using (Stream stream = assembly.GetManifestResourceStream(nameFile))
                 {
                     using (StreamReader reader = new StreamReader(stream))
                     {
+                        var loaded = new List<DictionaryElement>();
                         string line = string.Empty;
                         line = reader.ReadLine();
 
@@ -71,7 +72,7 @@ namespace ScriptApplier.MapConfig
                         {
                             string[] partes = line.Split(new char[] { ',' });
 
-                            _dictionaryMap.Add(new DictionaryElement()
+                            loaded.Add(new DictionaryElement()
                             {
                                 Order = int.Parse(partes[0]),
                                 SpName = partes[1],
@@ -81,12 +82,17 @@ namespace ScriptApplier.MapConfig
                         }
                         while (!string.IsNullOrEmpty(line));
 
+                        foreach (var element in loaded)
+                        {
+                            _dictionaryMap.Add(element);
+                        }
                     }
                 }
             }
             catch (System.Exception ex)
             {
                 ScriptApplierLog<DictionaryMapScripts>.loggerCritital(MethodBase.GetCurrentMethod().Name, ex.Message, this);
+                throw;
             }
         }
 
