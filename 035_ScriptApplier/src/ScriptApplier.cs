@@ -346,11 +346,16 @@ namespace ScriptApplier
                 // whitespace, counts as an upgrade.
                 if (! schemaVersion.Equals(_saciVersion))
                 {
-                    backupDB(folderName, dbDirectory);
-                    // A failure here returns false without restoring the backup that was just
-                    // taken.
+                    if (!backupDB(folderName, dbDirectory))
+                    {
+                        mError = $"Error al respaldar la instancia {dbDirectory}";
+                        ScriptApplierLog<ScriptApplier>.loggerError(MethodBase.GetCurrentMethod().Name, mError, this);
+                        return false;
+                    }
+                    // A failure here restores the backup that was just taken and returns false.
                     if (!applySchemas())
                     {
+                        restoreDB(folderName, dbDirectory);
                         return false;
                     }
                 }                
@@ -469,11 +474,12 @@ namespace ScriptApplier
         private string getTempPathBackup(string folder, string instance, bool isRestore = false)
         {
             var pathAssembly = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-            // The batch file is launched for the assembly folder and, on first creation, for the
+            // The batch file is launched for the tempBackupDB folder and, on first creation, for the
             // backup folder, so SQL Server can write the .bak there. This blocks until the batch
             // process exits.
-            SetFullAccessPermissionsForEveryone(pathAssembly);
             var dicBackupDB = Path.Combine(pathAssembly, "tempBackupDB");
+            Directory.CreateDirectory(dicBackupDB);
+            SetFullAccessPermissionsForEveryone(dicBackupDB);
             var dicBackupDB_folder = Path.Combine(dicBackupDB, folder);
             var fileName = string.Format("{0}.bak", instance);
             if (!Directory.Exists(dicBackupDB_folder))
