@@ -53,7 +53,7 @@ namespace SQLStorage.Repository.Comprobante
                             rfc = dt.Rows[0]["RFCReceptor"].ToString(),
                             nombre = dt.Rows[0]["NombreReceptor"].ToString()
                         };
-                        comprobante.condicionesDePago = dt.Rows[0]["CondicionesPago"].ToString();
+                        comprobante.condicionesDePago = dt.Rows[0]["CondicionPago"].ToString();
                         comprobante.folio = dt.Rows[0]["Folio"].ToString();
                         comprobante.Moneda = dt.Rows[0]["Moneda"].ToString();
                         comprobante.formaDePago = dt.Rows[0]["FormaPago"].ToString();
@@ -67,7 +67,7 @@ namespace SQLStorage.Repository.Comprobante
                         else
                             comprobante.subTotal = decimal.Parse(dt.Rows[0]["SubTotal"].ToString());
                         comprobante.metodoDePago = dt.Rows[0]["MetodoPago"].ToString();
-                        comprobante.LugarExpedicion = dt.Rows[0]["LugarExp"].ToString();
+                        comprobante.LugarExpedicion = dt.Rows[0]["LugarExpedicion"].ToString();
                         comprobante.TipoCambio = dt.Rows[0]["TipoCambio"].ToString();
                         // When the date is empty, fecha keeps its default value. DateTime.Parse
                         // follows the current culture, so "03/04/2020" can read as March or April.
@@ -81,7 +81,7 @@ namespace SQLStorage.Repository.Comprobante
                             comprobante.total = decimal.Zero;
                         else
                             comprobante.total = decimal.Parse(dt.Rows[0]["Total"].ToString());
-                        comprobante.certificado = dt.Rows[0]["NumeroCertificado"].ToString();
+                        comprobante.certificado = dt.Rows[0]["NoCertificado"].ToString();
 
                     }
 
