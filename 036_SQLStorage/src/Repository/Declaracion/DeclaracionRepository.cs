@@ -33,10 +33,9 @@ namespace SQLStorage.Repository.Declaracion
 
             List<IDataParameter> lstParams = new List<IDataParameter>();
             lstParams.Add(new SqlParameter("@GuidDocument", data.guidDocument));
-            // A blank date is sent as default(DateTime), 0001-01-01, which lies outside SQL
-            // Server's datetime range if the procedure parameter uses that type. Non-blank text is
+            // A blank date is sent as NULL. Non-blank text is
             // parsed with the current culture.
-            lstParams.Add(new SqlParameter("@EmisionDateDeclaracion", string.IsNullOrWhiteSpace(data.EmisionDateDeclaracion)? new DateTime(): Convert.ToDateTime(data.EmisionDateDeclaracion)));
+            lstParams.Add(new SqlParameter("@EmisionDateDeclaracion", string.IsNullOrWhiteSpace(data.EmisionDateDeclaracion)? (object)DBNull.Value: Convert.ToDateTime(data.EmisionDateDeclaracion)));
             lstParams.Add(new SqlParameter("@OperationNum", data.operacionNum));
             lstParams.Add(new SqlParameter("@PdfAcknowledgmentGuid", data.pdfAcknowledgmentGuid));
             lstParams.Add(new SqlParameter("@XmlAcknowledgmentGuid", data.xmlAcknowledgmentGuid));
