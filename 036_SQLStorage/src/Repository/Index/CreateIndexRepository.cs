@@ -73,7 +73,7 @@ namespace SQLStorage.Repository.Index
                     }
                     catch
                     {
-
+                        throw;
                     }
 
                     if (RealValue == 0)
