@@ -164,9 +164,9 @@ namespace SQLStorage.Repository.Metadata
                     switch (parametrosApp.MetadataType)
                     {
                         case MetadataAppType.ForDeclarationData:
-                    // All five names sit inside one pair of quotes, so the query receives them as
-                    // one attribute string.
-                    campo = "FileName, EmisionDate, PdfAcknowledgmentGuid, XmlAcknowledgmentGuid, PeriodDesc";
+                    // The query text supplies the outer quotes, so the five names are joined with
+                    // quote-comma-quote to arrive as separate attributes.
+                    campo = "FileNameDeclaracion','EmisionDateDec','PdfAcknowledgementGuidDeclaracion','XmlAcknowledgementGuidDeclaracion','PeriodDescDeclaracion";
                             break;
                     };
 
