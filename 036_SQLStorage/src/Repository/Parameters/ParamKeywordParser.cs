@@ -189,7 +189,7 @@ namespace SQLStorage.Repository.Parameters
                         {
                             userResponsible = "";
 
-                            _otrConditions.Add("{'C':'UserResponsibleApp','V':[''],'O':0,'I':" + (property.Contains("NOT") ? "1}" : "0}"));
+                            _otrConditions.Add("{'C':'UserResponsibleApp','V':[''],'O':0,'I':" + (property.Contains("NOT") ? "0}" : "1}"));
                         }
                         else
                         {
@@ -409,10 +409,11 @@ namespace SQLStorage.Repository.Parameters
                 condition.Append((x == _otrConditions.Last()) ? x : x + ",");
             });
 
-            if (_regularExpretions.Count == 0)
+            if (_regularExpretions.Count == 0 && condition.Length == 0)
             {
                 string[] aux = keyword.Split(':');
-                condition.Append("{'C':'" + aux[0] + "','V':['" + aux[1] + "'],'O':0}");
+                if (aux.Length > 1)
+                    condition.Append("{'C':'" + aux[0] + "','V':['" + aux[1] + "'],'O':0}");
             }
 
             return condition.ToString();
