@@ -206,7 +206,7 @@ namespace SQLStorage.Repository.SQLQM
             string dbToQuery = (dbType == DatabaseType.DOCUMENT) ? docMetadata : othMetadata;
 
             // An empty database name skips the call and returns an empty string. Exceptions are
-            // swallowed without logging, unlike the results variant below.
+            // logged as critical, as in the results variant below.
             try
             {
                 if (!dbToQuery.Equals(string.Empty))
@@ -214,8 +214,9 @@ namespace SQLStorage.Repository.SQLQM
                     context = execProcedureInDB(dbToQuery, storedProcName, parameters);
                 }
             }
-            catch (Exception)
+            catch (Exception exc)
             {
+                LoggerMessage<DataContext>.loggerCritical(MethodBase.GetCurrentMethod().Name, exc.Message, this);
             }
 
             return context;
