@@ -296,10 +296,9 @@ namespace SQLStorage
                 // document. Every other matched token is copied through with one trailing space.
                 if (keyword.Contains("DocumentReferences"))
                 {
-                    // A match is either a double-quoted string or a word followed by whitespace. A
-                    // final unquoted word with no space after it is not matched, so it is dropped
-                    // from the rebuilt keyword.
-                    System.Text.RegularExpressions.Regex regex2 = new System.Text.RegularExpressions.Regex("\"[^\"]+\"|\\s?\\w+?\\s");
+                    // A match is a run of non-whitespace characters, where double-quoted parts
+                    // are kept whole together with any field name or punctuation around them.
+                    System.Text.RegularExpressions.Regex regex2 = new System.Text.RegularExpressions.Regex("(?:[^\\s\"]|\"[^\"]*\")+");
                     System.Text.RegularExpressions.MatchCollection matchs = regex2.Matches(keyword);
                     foreach (var item in matchs)
                     {
