@@ -58,7 +58,9 @@ namespace SQLStorage
                     {
                         item.guidDocument = System.Guid.NewGuid().ToString();
                     }
-                    _storedProcOps.Create<string>(item.fileName);
+                    XmlElement body = Serializer.GetXMLElement(item.fileDecompressed.TrimStart('\uFEFF'));
+                    DSLCommon.Metadata metadata = new DSLCommon.Metadata { GuidDocument = item.guidDocument, Type = item.type, Hash = Util.GetHashCodeFromString(Serializer.SerializeObject<XmlElement>(body)), Document = Serializer.GetXMLElement(Serializer.SerializeObject(new DSLCommon.Document { Type = DSLCommon.DocumentType.XML, Body = body })) };
+                    IndexFile(ob.ControlTagSaci.GuidDSL, item.guidDocument + ".xml", Convert.ToBase64String(Encoding.UTF8.GetBytes(Serializer.SerializeObject(metadata))));
                 }
             }
             catch (Exception ex)
