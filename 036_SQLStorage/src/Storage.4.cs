@@ -166,6 +166,7 @@ namespace SQLStorage
                     if (lstResultsSharedField.rows.Count == 0)//si no existe el documento
                     {
                         listaValoresPedidos.Add("0");
+                        terms = null;
 
                     }
                     else
@@ -184,7 +185,7 @@ namespace SQLStorage
                             {
                                 // The "Type_Otro" term is passed to the field parser, so the
                                 // stored term name for a field can depend on the document type.
-                                var type = terms.Find(t => t.Name == "Type_Otro").Value;
+                                var type = terms.Find(t => t.Name == "Type_Otro")?.Value;
 
                                 var term = terms.Find(t => t.Name == keywordParser.parserField(field,type));
                                 if (term != null && term.Value != null)
