@@ -66,22 +66,24 @@ namespace SQLStorage {
 
         try {
           // If the provider check throws, the failure is logged and written to the status
-          // dictionary, and the merge still goes on.
+          // dictionary, and the merge does not start.
           ProviderDictionary.canProcessProviderException(indexSource, ProviderProcess.MERGE, guidProcess, ProviderADD.allValues, null);
         }
         catch (Exception exDictionary) {
           DSLCommon.ErrorHandling.LoggerMessage<Storage>.loggerCritical(MethodBase.GetCurrentMethod().Name, exDictionary.Message, this);
           ProviderDictionary.setValueDictionaryProcess(indexSource, "0|0|0|||" + exDictionary.Message, ProviderProcess.MERGE, guidProcess);
+          return guidProcess;
         }
 
         // A result other than 1 means the check did not allow a new merge, or the call threw,
-        // since execMergeSP returns 0 on any exception. The failure is recorded, but execution
-        // continues to the background task.
+        // since execMergeSP returns 0 on any exception. The failure is recorded and the
+        // background task is not started.
         int mergeExe = execMergeSP("spMergeCheckToContinue");
         if (mergeExe != 1) {
           string strExcMessage  = "No se permite más de un proceso de merge a la vez. Existe uno en ejecución";
           DSLCommon.ErrorHandling.LoggerMessage<Storage>.loggerCritical(MethodBase.GetCurrentMethod().Name, strExcMessage, this);
           ProviderDictionary.setValueDictionaryProcess(indexSource, "0|0|0|||" + strExcMessage, ProviderProcess.MERGE, guidProcess);
+          return guidProcess;
         }
 
         string indexDirectory = (string)this._config.GetValue("DigitalStorage", "AppSettings", "indexLocationPath");
