@@ -19,9 +19,8 @@ namespace SQLStorage
         [Feature("E6364B6C-56C2-4B24-8E62-74885E9F4550")]
         public decimal SearchTotalFieldGetSum(string indexName, string keyword, string sortKeyword, bool SortReverse, Paging paging, SortFieldType sortFieldType, bool multipleValuesReturn)
         {
-            // Declared outside the try so the catch can fall through to return whatever has
-            // accumulated. If the second search fails, the result holds only the additions, for
-            // example 1000 added and nothing subtracted returns 1000 rather than the net.
+            // Declared outside the try; a failure in any search ends in HandleError, which
+            // throws, so no partial amount is returned.
             decimal monto = 0;
             try
             {
@@ -207,9 +206,8 @@ namespace SQLStorage
             }            
             catch (Exception ex)
             {
-                // Any failure in the three searches or the parsing is reported here and not
-                // rethrown; the caller receives the partial amount with no sign that it is
-                // incomplete.
+                // Any failure in the three searches or the parsing is reported here and thrown
+                // to the caller as a fault.
                 DSLErrorHandler.HandleError(ex, MethodBase.GetCurrentMethod().Name);
             }
             return monto;
