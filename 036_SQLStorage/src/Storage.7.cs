@@ -146,9 +146,9 @@ namespace SQLStorage
                 _storedProcOps.Update(indexSecurity);
 
                 // The owner is the text of the first tag of type guid; if no such tag exists the
-                // log records an empty owner. MemberTags is not null-checked here, unlike in
+                // log records an empty owner. A null MemberTags is treated as an empty list, as in
                 // SetSecurityIndexMetadata.
-                foreach (MemberTag tag in indexSecurity.member.MemberTags)
+                foreach (MemberTag tag in indexSecurity.member.MemberTags ?? Enumerable.Empty<MemberTag>())
                 {
                     if (tag.type == MemberTagType.guid)
                     {
