@@ -132,10 +132,9 @@ namespace AllaZa.CommonDC.ErrorHandling
         /// <returns>Si en contenido de la cadena pertenece a algun tipo de enumerador correcto retorna un valor verdadero y el tipo de enumerado</returns>
         public static bool invalidEnum<T>(String input, String method, H className, out T enumType) where T : struct
         {
-            // Enum.TryParse also accepts numeric strings, even ones that match no defined member.
-            // For example, "99" is accepted for an enum that has only 3 values. The true argument
-            // makes name matching ignore case.
-            if (!Enum.TryParse(input, true, out enumType))
+            // Enum.TryParse also accepts numeric strings, so the value must also be a defined
+            // member. The true argument makes name matching ignore case.
+            if (!Enum.TryParse(input, true, out enumType) || !Enum.IsDefined(typeof(T), enumType))
             {
                 // invalidParameter always throws, so the return below happens only on success. In
                 // practice the method never returns false.
