@@ -368,6 +368,7 @@ namespace AllaZa.Repository
             catch (Exception e)
             {
                 LoggerMessage<CompanyRepository>.loggerCritical(MethodBase.GetCurrentMethod().Name, e.Message, this);
+                updateProgress(guidProcess, 0, "Error - " + e.Message);
             }
         }
         public bool isMigrateFromBackup(string indexPath)
