@@ -49,8 +49,9 @@ namespace AllaZa.Repository
             string ruleSection = "AppSettingsDescriptionManager";            
             // A new service client is opened per call, so every read reflects the current
             // configuration.
+            ConfigurationClient svc = null;
             try {
-                ConfigurationClient svc = new ConfigurationClient();
+                svc = new ConfigurationClient();
                 Dictionary<string, entry> items = svc.GetValues(rule, ruleSection);
                 // Each rule uses its key both as id and as label.
                 ValidationRuleEntity e = null;
@@ -69,6 +70,8 @@ namespace AllaZa.Repository
             } catch (Exception e) {
                 LoggerMessage<ConfigRepository>.loggerCritical(MethodBase.GetCurrentMethod().Name, e.Message, this);
                 return null;
+            } finally {
+                closeClient(svc);
             }
             return validationRules;
         }
@@ -81,8 +84,9 @@ namespace AllaZa.Repository
         public bool setValidationRules (InputArrayValidationRule item) {
             string rule = "Fiscal";
             string ruleSection = "AppSettingsDescriptionManager";
+            ConfigurationClient svc = null;
             try {
-                ConfigurationClient svc = new ConfigurationClient();
+                svc = new ConfigurationClient();
                 // The current rules are read first so that only ids already present in the section
                 // are written.
                 Dictionary<string, entry> items = svc.GetValues(rule, ruleSection);
@@ -113,8 +117,24 @@ namespace AllaZa.Repository
             } catch (Exception e) {
                 LoggerMessage<ConfigRepository>.loggerCritical(MethodBase.GetCurrentMethod().Name, e.Message, this);
                 return false;
+            } finally {
+                closeClient(svc);
             }
             return true;
+        }
+
+        /// <summary>
+        /// Closes the service client, aborting it when it is faulted or cannot be closed.
+        /// </summary>
+        /// <param name="svc">The client to close</param>
+        private static void closeClient(ICommunicationObject svc) {
+            if (svc == null) return;
+            try {
+                if (svc.State == CommunicationState.Faulted) svc.Abort();
+                else svc.Close();
+            } catch (Exception) {
+                svc.Abort();
+            }
         }
 
         /// <summary>
