@@ -106,6 +106,7 @@ namespace AllaZa.Repository
             DbConnectionString  dbConnections      = null;
 
             dbConnections = ProviderConnectionString.getConnectionStringCompany(guidCompany);
+            procesSuccess = dbConnections != null;
 
             // spParams belongs to the base class, so it is reset here to keep parameters from an
             // earlier call from leaking in.
