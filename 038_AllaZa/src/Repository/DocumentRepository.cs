@@ -45,8 +45,10 @@ namespace AllaZa.Repository
         {
             List<OutPutParameter> lstOutPutParameter = new List<OutPutParameter>();
             DataTable dtDocuments = new DataTable();
-            // The document GUID is concatenated into the JSON query text, so a quote in it changes
-            // the query.
+            // The document GUID is concatenated into the JSON query text, so identifiers with quote
+            // characters are treated as not found.
+            if (!IsSafeQueryValue(guidDoc))
+                return lstOutPutParameter;
             string  queryDocument = @"{'ATTR':['GuidDocument','UUID','Type'],
                                 'COND':[{'C':'GuidDocument','V':['" + guidDoc + @"'],'O':0}]}";
 
@@ -65,6 +67,8 @@ namespace AllaZa.Repository
         {
             DataTable dtDocuments = new DataTable();
             // Finds references whose Guid_Exp equals the given document; the table may be empty.
+            if (!IsSafeQueryValue(guiddoc))
+                return dtDocuments;
             string queryDocument = @"{'ATTR':['Guid_Rel','Guid_Exp','Type_Exp','ApplicationType_Exp','TimeStamp_Exp','Comment_Exp'],
                                 'COND':[{'C':'Guid_Exp','V':['"+guiddoc+ @"'],'O':0}]}";
 
@@ -78,6 +82,8 @@ namespace AllaZa.Repository
         {
             OutPutParameter outputType = new OutPutParameter();
             DataTable dtDocuments = new DataTable();
+            if (!IsSafeQueryValue(guidDoc))
+                return outputType;
             string queryDocument = @"{'ATTR':['GuidDocument','Type'],
                                 'COND':[{'C':'GuidDocument','V':['" + guidDoc + @"'],'O':0}]}";
 
@@ -92,6 +98,11 @@ namespace AllaZa.Repository
 
             return outputType;
 
+        }
+
+        private static bool IsSafeQueryValue(string value)
+        {
+            return value == null || value.IndexOfAny(new[] { '\'', '"', '\\' }) < 0;
         }
        
 
