@@ -92,7 +92,8 @@ namespace AllaZa.Repository
             }
             else
             {
-                string query = rootTagName.Equals("Comprobante") ? "{'ATTR':['GuidDocument'],'COND':[{'C':'UUID','V':['" + UUID + "'],'O':0}]}" : "{'ATTR':['GuidDocument'],'COND':[{'C':'UUIDRetenciones','V':['" + UUID + "'],'O':0}]}";
+                string uuidValue = Newtonsoft.Json.JsonConvert.ToString(UUID, '\'');
+                string query = rootTagName.Equals("Comprobante") ? "{'ATTR':['GuidDocument'],'COND':[{'C':'UUID','V':[" + uuidValue + "],'O':0}]}" : "{'ATTR':['GuidDocument'],'COND':[{'C':'UUIDRetenciones','V':[" + uuidValue + "],'O':0}]}";
                 DataTable dt = rootTagName.Equals("Comprobante") ? gp.GetDataQuery(query, DatabaseType.DOCUMENT) : gp.GetDataQuery(query, DatabaseType.OTHER);
                 if (dt.Rows.Count > 0)
                 {
