@@ -89,11 +89,7 @@ namespace AllaZa
                 output = JsonConvert.SerializeObject(e.details);
                 WebOperationContext.Current.OutgoingResponse.StatusCode = HttpStatusCode.BadRequest;
                 WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
-                // ContentLength is taken from the string's character count, while the body is its
-                // UTF-8 bytes. Any non-ASCII character, such as the accented text in error
-                // messages, makes the byte count larger than the declared length. The same pattern
-                // repeats in every response below.
-                WebOperationContext.Current.OutgoingResponse.ContentLength = output.Length;
+                WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(output);
                 return new MemoryStream(Encoding.UTF8.GetBytes(output));
             }
             catch (Exception e)
@@ -104,13 +100,13 @@ namespace AllaZa
                 output = JsonConvert.SerializeObject(dserror);
                 WebOperationContext.Current.OutgoingResponse.StatusCode = HttpStatusCode.InternalServerError;
                 WebOperationContext.Current.OutgoingResponse.ContentType = this._contentTypeJson;
-                WebOperationContext.Current.OutgoingResponse.ContentLength = output.Length;
+                WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(output);
                 return new MemoryStream(Encoding.UTF8.GetBytes(output));
             }
 
             SaciLog.Logger.Write(new LogEntry(MethodBase.GetCurrentMethod().Name + "- Finaliza el servicio para obtener referencias del documento", "Trace", 2, 1, TraceEventType.Stop, "Storage", null));
             WebOperationContext.Current.OutgoingResponse.ContentType = this._contentTypeJson;
-            WebOperationContext.Current.OutgoingResponse.ContentLength = output.Length;
+            WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(output);
             return new MemoryStream(Encoding.UTF8.GetBytes(output));
         }
 
@@ -179,7 +175,7 @@ namespace AllaZa
                 output = JsonConvert.SerializeObject(e.details);
                 WebOperationContext.Current.OutgoingResponse.StatusCode = HttpStatusCode.BadRequest;
                 WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
-                WebOperationContext.Current.OutgoingResponse.ContentLength = output.Length;
+                WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(output);
                 return new MemoryStream(Encoding.UTF8.GetBytes(output));
             }
             catch (Exception e)
@@ -188,13 +184,13 @@ namespace AllaZa
                 output = JsonConvert.SerializeObject(dserror);
                 WebOperationContext.Current.OutgoingResponse.StatusCode = HttpStatusCode.InternalServerError;
                 WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
-                WebOperationContext.Current.OutgoingResponse.ContentLength = output.Length;
+                WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(output);
                 return new MemoryStream(Encoding.UTF8.GetBytes(output));
             }
 
             SaciLog.Logger.Write(new LogEntry(MethodBase.GetCurrentMethod().Name + "- Finaliza el servicio para actualizar referencias del documento", "Trace", 2, 1, TraceEventType.Stop, "Storage", null));
             WebOperationContext.Current.OutgoingResponse.ContentType = this._contentTypeJson;
-            WebOperationContext.Current.OutgoingResponse.ContentLength = output.Length;
+            WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(output);
             return new MemoryStream(Encoding.UTF8.GetBytes(output));
         }
 
@@ -244,7 +240,7 @@ namespace AllaZa
                 output = JsonConvert.SerializeObject(e.details);
                 WebOperationContext.Current.OutgoingResponse.StatusCode = HttpStatusCode.BadRequest;
                 WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
-                WebOperationContext.Current.OutgoingResponse.ContentLength = output.Length;
+                WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(output);
                 return new MemoryStream(Encoding.UTF8.GetBytes(output));
             }
             catch (Exception e)
@@ -253,13 +249,13 @@ namespace AllaZa
                 output = JsonConvert.SerializeObject(dserror);
                 WebOperationContext.Current.OutgoingResponse.StatusCode = HttpStatusCode.InternalServerError;
                 WebOperationContext.Current.OutgoingResponse.ContentType = this._contentTypeJson;
-                WebOperationContext.Current.OutgoingResponse.ContentLength = output.Length;
+                WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(output);
                 return new MemoryStream(Encoding.UTF8.GetBytes(output));
             }
 
             SaciLog.Logger.Write(new LogEntry(MethodBase.GetCurrentMethod().Name + "- Finaliza el servicio para eliminar referencias del documento", "Trace", 2, 1, TraceEventType.Stop, "Storage", null));
             WebOperationContext.Current.OutgoingResponse.ContentType = this._contentTypeJson;
-            WebOperationContext.Current.OutgoingResponse.ContentLength = output.Length;
+            WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(output);
             return new MemoryStream(Encoding.UTF8.GetBytes(output));
         }
 
@@ -417,12 +413,12 @@ namespace AllaZa
                 }
 
                 WebOperationContext.Current.OutgoingResponse.ContentType = this._contentTypeJson;
-                WebOperationContext.Current.OutgoingResponse.ContentLength = output.Length;
+                WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(output);
                 return new MemoryStream(Encoding.UTF8.GetBytes(output));
             }
             LoggerMessage<Storage>.loggerStop(MethodBase.GetCurrentMethod().Name, "Finaliza el servicio para datos del storage actual", this);
             WebOperationContext.Current.OutgoingResponse.ContentType = this._contentTypeJson;
-            WebOperationContext.Current.OutgoingResponse.ContentLength = output.Length;
+            WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(output);
             return new MemoryStream(Encoding.UTF8.GetBytes(output));
         }
 
@@ -490,7 +486,7 @@ namespace AllaZa
                 // This method writes its response inside the try and has no trailing return, so
                 // every path must return from within the try or a catch.
                 WebOperationContext.Current.OutgoingResponse.ContentType = this._contentTypeJson;
-                WebOperationContext.Current.OutgoingResponse.ContentLength = output.Length;
+                WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(output);
                 return new MemoryStream(Encoding.UTF8.GetBytes(output));
             }
             catch (StorageException e)
@@ -499,7 +495,7 @@ namespace AllaZa
                 output = JsonConvert.SerializeObject(e.details);
                 WebOperationContext.Current.OutgoingResponse.StatusCode = HttpStatusCode.BadRequest;
                 WebOperationContext.Current.OutgoingResponse.ContentType = this._contentTypeJson;
-                WebOperationContext.Current.OutgoingResponse.ContentLength = output.Length;
+                WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(output);
                 return new MemoryStream(Encoding.UTF8.GetBytes(output));
             }
             catch (Exception e)
@@ -508,7 +504,7 @@ namespace AllaZa
                 output = JsonConvert.SerializeObject(dserror);
                 WebOperationContext.Current.OutgoingResponse.StatusCode = HttpStatusCode.InternalServerError;
                 WebOperationContext.Current.OutgoingResponse.ContentType = this._contentTypeJson;
-                WebOperationContext.Current.OutgoingResponse.ContentLength = output.Length;
+                WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(output);
                 return new MemoryStream(Encoding.UTF8.GetBytes(output));
             }
         }
@@ -559,7 +555,7 @@ namespace AllaZa
                 output = JsonConvert.SerializeObject(e.details);
                 WebOperationContext.Current.OutgoingResponse.StatusCode = HttpStatusCode.BadRequest;
                 WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
-                WebOperationContext.Current.OutgoingResponse.ContentLength = output.Length;
+                WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(output);
                 return new MemoryStream(Encoding.UTF8.GetBytes(output));
             }
             catch (Exception e)
@@ -568,12 +564,12 @@ namespace AllaZa
                 output = JsonConvert.SerializeObject(dserror);
                 WebOperationContext.Current.OutgoingResponse.StatusCode = HttpStatusCode.InternalServerError;
                 WebOperationContext.Current.OutgoingResponse.ContentType = this._contentTypeJson;
-                WebOperationContext.Current.OutgoingResponse.ContentLength = output.Length;
+                WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(output);
                 return new MemoryStream(Encoding.UTF8.GetBytes(output));
             }
 
             WebOperationContext.Current.OutgoingResponse.ContentType = this._contentTypeJson;
-            WebOperationContext.Current.OutgoingResponse.ContentLength = output.Length;
+            WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(output);
             return new MemoryStream(Encoding.UTF8.GetBytes(output));
         }
     }
