@@ -185,9 +185,9 @@ namespace AllaZa
                     // response.
                     if (results.Any())
                     {
-                        rfcbusqueda = results.Where(f => f.Field == "RFCEmisor").FirstOrDefault().Value.ToString();
-                        fechasearch = results.Where(f => f.Field == "Fecha").FirstOrDefault().Value.ToString();
-                        uuidc = results.Where(f => f.Field.Equals("UUID")).FirstOrDefault().Value.ToString();
+                        rfcbusqueda = results.Where(f => f.Field == "RFCEmisor").FirstOrDefault()?.Value?.ToString() ?? string.Empty;
+                        fechasearch = results.Where(f => f.Field == "Fecha").FirstOrDefault()?.Value?.ToString() ?? string.Empty;
+                        uuidc = results.Where(f => f.Field.Equals("UUID")).FirstOrDefault()?.Value?.ToString() ?? string.Empty;
                     }
 
                     // Newtonsoft serializes the tuple as
@@ -219,7 +219,7 @@ namespace AllaZa
                 // with status 500 by the next handler.
                 WebOperationContext.Current.OutgoingResponse.StatusCode = HttpStatusCode.BadRequest;
                 WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
-                WebOperationContext.Current.OutgoingResponse.ContentLength = response.Length;
+                WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(response);
                 Stream stream1 = new MemoryStream(Encoding.UTF8.GetBytes(response));
                 return stream1;
             }
@@ -229,7 +229,7 @@ namespace AllaZa
                 response = JsonConvert.SerializeObject(details);
                 WebOperationContext.Current.OutgoingResponse.StatusCode = HttpStatusCode.InternalServerError;
                 WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
-                WebOperationContext.Current.OutgoingResponse.ContentLength = response.Length;
+                WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(response);
                 Stream stream1 = new MemoryStream(Encoding.UTF8.GetBytes(response));
                 return stream1;
             }
@@ -237,7 +237,7 @@ namespace AllaZa
             // stop entry is therefore never logged for a failed request.
             LoggerMessage<Storage>.loggerStop(System.Reflection.MethodBase.GetCurrentMethod().Name, "Finaliza el servicio para actualizar un documento", this);
             WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
-            WebOperationContext.Current.OutgoingResponse.ContentLength = response.Length;
+            WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(response);
             Stream stream = new MemoryStream(Encoding.UTF8.GetBytes(response));
             return stream;
         }
@@ -299,7 +299,7 @@ namespace AllaZa
                 response = JsonConvert.SerializeObject(DSLCommon.ErrorHandling.RestExceptionHandling.GetExceptionMsg(dslEx));
                 WebOperationContext.Current.OutgoingResponse.StatusCode = HttpStatusCode.InternalServerError;
                 WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
-                WebOperationContext.Current.OutgoingResponse.ContentLength = response.Length;
+                WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(response);
                 Stream stream1 = new MemoryStream(Encoding.UTF8.GetBytes(response));
                 return stream1;
             }
@@ -310,7 +310,7 @@ namespace AllaZa
                 DSLCommon.semaphore.ProviderDictionary.setValueDictionaryProcess(guidempresa, "0|0|0|||" + stEx.Message, DSLCommon.semaphore.ProviderProcess.backuptransferencia, guidProcess.ToString());
                 WebOperationContext.Current.OutgoingResponse.StatusCode = HttpStatusCode.BadRequest;
                 WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
-                WebOperationContext.Current.OutgoingResponse.ContentLength = response.Length;
+                WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(response);
                 Stream stream1 = new MemoryStream(Encoding.UTF8.GetBytes(response));
                 return stream1;
             }
@@ -323,12 +323,12 @@ namespace AllaZa
                 DSLCommon.semaphore.ProviderDictionary.setValueDictionaryProcess(guidempresa, "0|0|0|||" + e.Message, DSLCommon.semaphore.ProviderProcess.backuptransferencia, guidProcess.ToString());
                 WebOperationContext.Current.OutgoingResponse.StatusCode = HttpStatusCode.InternalServerError;
                 WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
-                WebOperationContext.Current.OutgoingResponse.ContentLength = response.Length;
+                WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(response);
                 Stream stream1 = new MemoryStream(Encoding.UTF8.GetBytes(response));
                 return stream1;
             }
             WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
-            WebOperationContext.Current.OutgoingResponse.ContentLength = response.Length;
+            WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(response);
             Stream stream = new MemoryStream(Encoding.UTF8.GetBytes(response));
             return stream;
         }
@@ -369,7 +369,7 @@ namespace AllaZa
                 response = JsonConvert.SerializeObject(DSLCommon.ErrorHandling.RestExceptionHandling.GetExceptionMsg(dslEx));
                 WebOperationContext.Current.OutgoingResponse.StatusCode = HttpStatusCode.InternalServerError;
                 WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
-                WebOperationContext.Current.OutgoingResponse.ContentLength = response.Length;
+                WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(response);
                 return new MemoryStream(Encoding.UTF8.GetBytes(response));
             }
             catch (DSLCommon.ErrorHandling.StorageException stEx)
@@ -379,7 +379,7 @@ namespace AllaZa
                 DSLCommon.semaphore.ProviderDictionary.setValueDictionaryProcess(guidempresa, "0|0|0|||" + stEx.Message, DSLCommon.semaphore.ProviderProcess.mergeempresasprocess, guidProcess);
                 WebOperationContext.Current.OutgoingResponse.StatusCode = HttpStatusCode.BadRequest;
                 WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
-                WebOperationContext.Current.OutgoingResponse.ContentLength = response.Length;
+                WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(response);
                 return new MemoryStream(Encoding.UTF8.GetBytes(response));
             }
             catch (Exception e)
@@ -389,12 +389,12 @@ namespace AllaZa
                 DSLCommon.semaphore.ProviderDictionary.setValueDictionaryProcess(guidempresa, "0|0|0|||" + e.Message, DSLCommon.semaphore.ProviderProcess.mergeempresasprocess, guidProcess);
                 WebOperationContext.Current.OutgoingResponse.StatusCode = HttpStatusCode.InternalServerError;
                 WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
-                WebOperationContext.Current.OutgoingResponse.ContentLength = response.Length;
+                WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(response);
                 return new MemoryStream(Encoding.UTF8.GetBytes(response));
             }
             DSLCommon.ErrorHandling.LoggerMessage<Storage>.loggerStop(System.Reflection.MethodBase.GetCurrentMethod().Name, "Termina el servicio de MergeCompanies", this);
             WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
-            WebOperationContext.Current.OutgoingResponse.ContentLength = response.Length;
+            WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(response);
             return new MemoryStream(Encoding.UTF8.GetBytes(response));
         }
 
@@ -439,7 +439,7 @@ namespace AllaZa
                 response = JsonConvert.SerializeObject(stEx.details);
                 WebOperationContext.Current.OutgoingResponse.StatusCode = HttpStatusCode.BadRequest;
                 WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
-                WebOperationContext.Current.OutgoingResponse.ContentLength = response.Length;
+                WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(response);
                 return new MemoryStream(Encoding.UTF8.GetBytes(response));
             }
             catch (Exception e)
@@ -448,12 +448,12 @@ namespace AllaZa
                 response = JsonConvert.SerializeObject(details);                
                 WebOperationContext.Current.OutgoingResponse.StatusCode = HttpStatusCode.InternalServerError;
                 WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
-                WebOperationContext.Current.OutgoingResponse.ContentLength = response.Length;
+                WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(response);
                 return new MemoryStream(Encoding.UTF8.GetBytes(response));
             }
             DSLCommon.ErrorHandling.LoggerMessage<Storage>.loggerStop(System.Reflection.MethodBase.GetCurrentMethod().Name, "Termina el servicio para recuperar el tipo de respaldo", this);
             WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
-            WebOperationContext.Current.OutgoingResponse.ContentLength = response.Length;
+            WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(response);
             return new MemoryStream(Encoding.UTF8.GetBytes(response));
         }
 
