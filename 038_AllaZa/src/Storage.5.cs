@@ -87,12 +87,13 @@ namespace AllaZa
                 Parallel.ForEach(fileEntries, (item) =>
                 {
                     Stream content = null;
+                    string temporalName = null;
                     Dictionary<string, string> properties = new Dictionary<string, string>();
                     try
                     {
                         string xmlContentStr = getContentFile(item);
                         string randomName = Path.GetRandomFileName() + ".xml";
-                        string temporalName = Path.Combine(Path.GetTempPath(), randomName);
+                        temporalName = Path.Combine(Path.GetTempPath(), randomName);
                         // Parsing and saving again with DisableFormatting writes the document to a
                         // temp file on a single line, without its original declaration. The
                         // attribute reader and the content sent to the store both read this copy.
@@ -148,6 +149,7 @@ namespace AllaZa
                     finally
                     {
                         if (content != null) content.Dispose();
+                        if (temporalName != null) File.Delete(temporalName);
                     }
                 });
                 watch.Stop();
@@ -181,8 +183,9 @@ namespace AllaZa
                 jsonContenResult = JsonConvert.SerializeObject(exM);
                 WebOperationContext.Current.OutgoingResponse.StatusCode = HttpStatusCode.InternalServerError;
                 WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
-                WebOperationContext.Current.OutgoingResponse.ContentLength = jsonContenResult.Length;
-                return new MemoryStream(Encoding.UTF8.GetBytes(jsonContenResult));
+                byte[] errorBytes = Encoding.UTF8.GetBytes(jsonContenResult);
+                WebOperationContext.Current.OutgoingResponse.ContentLength = errorBytes.Length;
+                return new MemoryStream(errorBytes);
             }
         }
 
