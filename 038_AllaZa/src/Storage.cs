@@ -236,7 +236,7 @@ namespace AllaZa
                                 case MetadataType.RawData:
                                     // RawData keeps the file bytes as base64 inside a string
                                     // element instead of parsing them as XML.
-                                    string extension = Path.GetExtension(fileName);
+                                    string extension = Path.GetExtension(myContent.FileName);
                                     var base64 = Convert.ToBase64String(myContent.Data);
                                     Document docRawData = new Document();
                                     docRawData.Body = Serializer.GetXMLElement(string.Format("<string>{0}</string>", base64));
