@@ -95,7 +95,7 @@ namespace AllaZa
 
                 WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
 
-                WebOperationContext.Current.OutgoingResponse.ContentLength = returnJson.Length;
+                WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(returnJson);
 
                 return new MemoryStream(Encoding.UTF8.GetBytes(returnJson));
             }
@@ -111,7 +111,7 @@ namespace AllaZa
 
                 WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
 
-                WebOperationContext.Current.OutgoingResponse.ContentLength = returnJson.Length;
+                WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(returnJson);
 
                 return new MemoryStream(Encoding.UTF8.GetBytes(returnJson));
             }
@@ -119,7 +119,7 @@ namespace AllaZa
 
             WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
 
-            WebOperationContext.Current.OutgoingResponse.ContentLength = returnJson.Length;
+            WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(returnJson);
 
             return new MemoryStream(Encoding.UTF8.GetBytes(returnJson));
         }
@@ -220,7 +220,7 @@ namespace AllaZa
 
                 WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
 
-                WebOperationContext.Current.OutgoingResponse.ContentLength = returnJson.Length;
+                WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(returnJson);
 
                 return new MemoryStream(Encoding.UTF8.GetBytes(returnJson));
             }
@@ -236,7 +236,7 @@ namespace AllaZa
 
                 WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
 
-                WebOperationContext.Current.OutgoingResponse.ContentLength = returnJson.Length;
+                WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(returnJson);
 
                 return new MemoryStream(Encoding.UTF8.GetBytes(returnJson));
             }
@@ -244,7 +244,7 @@ namespace AllaZa
 
             WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
 
-            WebOperationContext.Current.OutgoingResponse.ContentLength = returnJson.Length;
+            WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(returnJson);
 
             return new MemoryStream(Encoding.UTF8.GetBytes(returnJson));
         }
@@ -337,7 +337,7 @@ namespace AllaZa
 
                 WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
 
-                WebOperationContext.Current.OutgoingResponse.ContentLength = returnJson.Length;
+                WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(returnJson);
 
                 return new MemoryStream(Encoding.UTF8.GetBytes(returnJson));
             }
@@ -353,7 +353,7 @@ namespace AllaZa
 
                 WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
 
-                WebOperationContext.Current.OutgoingResponse.ContentLength = returnJson.Length;
+                WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(returnJson);
 
                 return new MemoryStream(Encoding.UTF8.GetBytes(returnJson));
             }
@@ -361,7 +361,7 @@ namespace AllaZa
 
             WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
 
-            WebOperationContext.Current.OutgoingResponse.ContentLength = returnJson.Length;
+            WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(returnJson);
 
             return new MemoryStream(Encoding.UTF8.GetBytes(returnJson));
         }
@@ -465,7 +465,7 @@ namespace AllaZa
 
                 WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
 
-                WebOperationContext.Current.OutgoingResponse.ContentLength = returnJson.Length;
+                WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(returnJson);
 
                 return new MemoryStream(Encoding.UTF8.GetBytes(returnJson));
             }
@@ -483,7 +483,7 @@ namespace AllaZa
 
                 WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
 
-                WebOperationContext.Current.OutgoingResponse.ContentLength = returnJson.Length;
+                WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(returnJson);
 
                 return new MemoryStream(Encoding.UTF8.GetBytes(returnJson));
             }
@@ -491,7 +491,7 @@ namespace AllaZa
 
             WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
 
-            WebOperationContext.Current.OutgoingResponse.ContentLength = returnJson.Length;
+            WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(returnJson);
 
             return new MemoryStream(Encoding.UTF8.GetBytes(returnJson));
         }
