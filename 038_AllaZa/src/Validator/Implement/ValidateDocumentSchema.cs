@@ -23,8 +23,7 @@ namespace AllaZa.Validator.Implement
     {
         #region miembros
         /// <summary>
-        /// Errors build up over the life of the instance. A second ValidaDocument call on the same
-        /// instance also reports the errors of earlier calls.
+        /// Errors of the latest ValidaDocument call. Each call starts with an empty list.
         /// </summary>
         public List<string> errors;
         #endregion
@@ -43,6 +42,7 @@ namespace AllaZa.Validator.Implement
 
         public ValidateXMLResponse ValidaDocument(string xml)
         {
+            errors.Clear();
             MemoryStream xmlFile = new MemoryStream();
             XmlDocument docFixed = new XmlDocument();
             // With no resolver, LoadXml fetches no external DTDs or entities. This document is
