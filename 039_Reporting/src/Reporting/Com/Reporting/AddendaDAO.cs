@@ -137,9 +137,9 @@ namespace Reporting.Com.Reporting
                 }
             }
             catch { }
-            if(documento.DoctoModelo.Length >= 32 || documento.Folio.Length >= 32)
+            if(documento.DoctoModelo.Length >= 32 || (documento.Folio != null && documento.Folio.Length >= 32))
             { 
-                if (documento.Folio.Length >= 32)
+                if (documento.Folio != null && documento.Folio.Length >= 32)
                     doc.IdSecudoc = documento.Folio;
                 else
                     doc.IdSecudoc = documento.DoctoModelo;
