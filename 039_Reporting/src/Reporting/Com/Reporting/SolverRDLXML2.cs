@@ -18,7 +18,7 @@ namespace Reporting.Com.Reporting
         /// Shared across all instances and keyed by stylesheet name. Entries are added on first use
         /// and never removed, so each stylesheet is compiled once per process.
         /// </summary>
-        public static volatile Dictionary<string, XslCompiledTransform> xsltTtransform;
+        public static volatile Dictionary<string, XslCompiledTransform> xsltTtransform = new Dictionary<string, XslCompiledTransform>();
 
         #endregion
 
@@ -213,29 +213,34 @@ namespace Reporting.Com.Reporting
         {
             try
             {
-                // The existence check and the Add are separate steps. Two threads can both miss
-                // here and both compile the same stylesheet.
-                if (!xsltTtransform.ContainsKey(XSLTToPrcess))
+                // The existence check, the Add and the lookup run under one lock on the shared
+                // cache, so each stylesheet is compiled once.
+                XslCompiledTransform transformacion;
+                lock (xsltTtransform)
                 {
-                    XmlDocument xsltDoc = new XmlDocument();
-                    xsltDoc.LoadXml(GetResourceTextFile(XSLTToPrcess));
-                    XslCompiledTransform _xSLTransform = new XslCompiledTransform();
-                    _xSLTransform.Load(xsltDoc);
-                    try
+                    if (!xsltTtransform.ContainsKey(XSLTToPrcess))
                     {
-                        // A duplicate key from a concurrent add is swallowed. The lookup below
-                        // then uses whichever instance got stored first.
-                        xsltTtransform.Add(XSLTToPrcess, _xSLTransform);
+                        XmlDocument xsltDoc = new XmlDocument();
+                        xsltDoc.LoadXml(GetResourceTextFile(XSLTToPrcess));
+                        XslCompiledTransform _xSLTransform = new XslCompiledTransform();
+                        _xSLTransform.Load(xsltDoc);
+                        try
+                        {
+                            // A duplicate key is swallowed. The lookup below then uses
+                            // whichever instance got stored first.
+                            xsltTtransform.Add(XSLTToPrcess, _xSLTransform);
+                        }
+                        catch
+                        {
+                        }
                     }
-                    catch
-                    {
-                    }
+                    transformacion = xsltTtransform[XSLTToPrcess];
                 }
 
                 // Transform output is trimmed before parsing. Any load, compile, transform or
                 // parse exception is logged and not rethrown, so callers must not assume
                 // reporteXML_AT was refreshed.
-                reporteXML_AT.LoadXml(XSLTransform(reportecfdi, xsltTtransform[XSLTToPrcess]));
+                reporteXML_AT.LoadXml(XSLTransform(reportecfdi, transformacion));
             }
             catch (Exception eX)
             {
@@ -250,22 +255,27 @@ namespace Reporting.Com.Reporting
                 // This shares the cache with processDocument, which reads stylesheets from
                 // resources. A name used by both methods gets the stylesheet of whichever method
                 // loaded it first.
-                if (!xsltTtransform.ContainsKey(XSLTToPrcess))
+                XslCompiledTransform transformacion;
+                lock (xsltTtransform)
                 {
-                    XmlDocument xsltDoc = new XmlDocument();
-                    xsltDoc.Load(System.Configuration.ConfigurationManager.AppSettings["ReportingPath"] + @"\catalogos\xslt\" + XSLTToPrcess);
-                    XslCompiledTransform _xSLTransform = new XslCompiledTransform();
-                    _xSLTransform.Load(xsltDoc);
-                    try
+                    if (!xsltTtransform.ContainsKey(XSLTToPrcess))
                     {
-                        xsltTtransform.Add(XSLTToPrcess, _xSLTransform);
+                        XmlDocument xsltDoc = new XmlDocument();
+                        xsltDoc.Load(System.Configuration.ConfigurationManager.AppSettings["ReportingPath"] + @"\catalogos\xslt\" + XSLTToPrcess);
+                        XslCompiledTransform _xSLTransform = new XslCompiledTransform();
+                        _xSLTransform.Load(xsltDoc);
+                        try
+                        {
+                            xsltTtransform.Add(XSLTToPrcess, _xSLTransform);
+                        }
+                        catch
+                        {
+                        }
                     }
-                    catch
-                    {
-                    }
+                    transformacion = xsltTtransform[XSLTToPrcess];
                 }
 
-                reporteXML_AT.LoadXml(XSLTransform(reportecfdi, xsltTtransform[XSLTToPrcess]));
+                reporteXML_AT.LoadXml(XSLTransform(reportecfdi, transformacion));
             }
             catch (Exception eX)
             {
