@@ -9,6 +9,7 @@ namespace Reporting
     [System.ServiceModel.ServiceBehaviorAttribute(UseSynchronizationContext = false)]
     public class ReportingServices : IReportingServices
     {
+        private static readonly object pdfLock = new object();
         Addendas IReportingServices.GetDataReport(string session,string serie, string folio, string doctoModelo)
         {
             Addendas any = null;
@@ -148,10 +149,13 @@ namespace Reporting
             try
             {
                 Globals.addSession(ReportingRDLSession);
-                while (Globals.EnUSO != "")
-                    System.Threading.Thread.Sleep(200);
+                lock (pdfLock)
+                {
+                    while (Globals.EnUSO != "")
+                        System.Threading.Thread.Sleep(200);
 
-                Globals.EnUSO = "x";
+                    Globals.EnUSO = "x";
+                }
                 Globals.dicSessions[ReportingRDLSession].EnUSO = "x";
 
                 using (ReportingCloud.Reader.Reader r = new ReportingCloud.Reader.Reader(bMono, reportingArgs, reportingRDLName, reportingRDLMode, reportingRDLPrev, reportingRDLCopia, reportingRDLCancel, ReportingRDLUser, ReportingRDLPsw, ReportingRDLEmpresa, ReportingRDLOut, ReportingRDLSession, "1"))
