@@ -241,7 +241,14 @@ namespace BackupStorage
 
                         // Updating the process control as starting making the FSD backup
                         LoggerMessage<BackupStorage>.loggerInfo(MethodInfo.GetCurrentMethod().Name, "Start FSD backup", this);
-                        this.backupFSDTask = new Task(() => jBackup.BackupOptions.Add(this.backupFS(guidDSL, guidInternalProcess, sourcePath, tempPath, fsdName, guidProcess, percentageTotal)));
+                        this.backupFSDTask = new Task(() =>
+                        {
+                            var fsdOptions = this.backupFS(guidDSL, guidInternalProcess, sourcePath, tempPath, fsdName, guidProcess, percentageTotal);
+                            lock (jBackup.BackupOptions)
+                            {
+                                jBackup.BackupOptions.Add(fsdOptions);
+                            }
+                        });
                         this.backupFSDTask.Start();
                     }
                     else
@@ -286,7 +293,14 @@ namespace BackupStorage
 
                         // Updating the process control as starting making the FSO backup
                         LoggerMessage<BackupStorage>.loggerInfo(MethodInfo.GetCurrentMethod().Name, "Start FSO backup", this);
-                        this.backupFSOTask = new Task(() => jBackup.BackupOptions.Add(this.backupFS(guidDSL, guidInternalProcess, sourcePath, tempPath, fsoName, guidProcess, percentageTotal)));
+                        this.backupFSOTask = new Task(() =>
+                        {
+                            var fsoOptions = this.backupFS(guidDSL, guidInternalProcess, sourcePath, tempPath, fsoName, guidProcess, percentageTotal);
+                            lock (jBackup.BackupOptions)
+                            {
+                                jBackup.BackupOptions.Add(fsoOptions);
+                            }
+                        });
                         this.backupFSOTask.Start();
                     }
                     else
@@ -352,8 +366,15 @@ namespace BackupStorage
                         {
                             while (true)
                             {
-                                if (this.backupFSDTask.Status == TaskStatus.RanToCompletion)
+                                if (this.backupFSDTask.IsCompleted)
                                 {
+                                    if (this.backupFSDTask.IsFaulted)
+                                    {
+                                        LoggerMessage<BackupStorage>.loggerError(MethodInfo.GetCurrentMethod().Name, "Error al respaldar el File system", this);
+                                        this.endBackup(guidDSL, guidInternalProcess, "Error al respaldar el File system");
+                                        return false;
+                                    }
+
                                     if (backupFS)
                                     {
                                         this.createJson(tempPath, jBackup);
@@ -377,8 +398,15 @@ namespace BackupStorage
                         {
                             while (true)
                             {
-                                if (this.backupFSOTask.Status == TaskStatus.RanToCompletion)
+                                if (this.backupFSOTask.IsCompleted)
                                 {
+                                    if (this.backupFSOTask.IsFaulted)
+                                    {
+                                        LoggerMessage<BackupStorage>.loggerError(MethodInfo.GetCurrentMethod().Name, "Error al respaldar el File system", this);
+                                        this.endBackup(guidDSL, guidInternalProcess, "Error al respaldar el File system");
+                                        return false;
+                                    }
+
                                     if (backupFS)
                                     {
                                         this.createJson(tempPath, jBackup);
@@ -402,8 +430,15 @@ namespace BackupStorage
                         {
                             while (true)
                             {
-                                if (this.backupFSDTask.Status == TaskStatus.RanToCompletion && this.backupFSOTask.Status == TaskStatus.RanToCompletion)
+                                if (this.backupFSDTask.IsCompleted && this.backupFSOTask.IsCompleted)
                                 {
+                                    if (this.backupFSDTask.IsFaulted || this.backupFSOTask.IsFaulted)
+                                    {
+                                        LoggerMessage<BackupStorage>.loggerError(MethodInfo.GetCurrentMethod().Name, "Error al respaldar el File system", this);
+                                        this.endBackup(guidDSL, guidInternalProcess, "Error al respaldar el File system");
+                                        return false;
+                                    }
+
                                     if (backupFS)
                                     {
                                         this.createJson(tempPath, jBackup);
@@ -850,6 +885,8 @@ namespace BackupStorage
 
                     // Delete the semaphore for risk state
                     this.endBackup(guidDSL, guidInternalProcess, err.Message);
+
+                    throw;
                 }
             }
 
