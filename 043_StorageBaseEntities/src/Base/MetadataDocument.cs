@@ -313,7 +313,7 @@ namespace StorageBaseEntities.Base
 
         /// <summary>
         /// Rebuilds the whole MetadataApp.Any array from parsed entries. Elements that do not parse
-        /// to a known MetadataAppType are dropped on every write, not kept. A null metadataApp just
+        /// to a known MetadataAppType are kept as they are. A null metadataApp just
         /// rewrites the existing entries.
         /// </summary>
         public virtual void SetMetadataApp(MetadataAppParam metadataApp)
@@ -329,6 +329,10 @@ namespace StorageBaseEntities.Base
                     if (appP != null)
                     {
                         curApps.Add(appP);
+                    }
+                    else if (xmlEl != null)
+                    {
+                        appParams.Add(xmlEl);
                     }
                 }
             }
@@ -365,7 +369,7 @@ namespace StorageBaseEntities.Base
         }
 
         /// <summary>
-        /// Removes only the first entry of the given type, and like SetMetadataApp drops
+        /// Removes only the first entry of the given type, and like SetMetadataApp keeps
         /// unrecognized elements and creates an empty MetadataApp when none exists.
         /// </summary>
         public virtual void RemoveMetadataApp(MetadataAppType type)
@@ -381,6 +385,10 @@ namespace StorageBaseEntities.Base
                     if (appP != null)
                     {
                         curApps.Add(appP);
+                    }
+                    else if (xmlEl != null)
+                    {
+                        appParams.Add(xmlEl);
                     }
                 }
             }
@@ -480,6 +488,7 @@ namespace StorageBaseEntities.Base
             catch (Exception ex)
             {
                 Logger.Write("NoCatched: " + ex.Message);
+                retVal = null;
             }
 
             return retVal;
