@@ -40,9 +40,9 @@ namespace StorageBaseEntities
         public DocumentAccountingCatalog_1_3(string indexName, Guid guidDocument, CatalogoSACI_1_3 document, TimeZone timeZone)
             : base(guidDocument, indexName)
         {
-            // Unlike the other two classes, this constructor never assigns the document argument
-            // or reads back the stored metadata; _document starts out empty.
-            _document = new CatalogoSACI_1_3();
+            // Unlike the other two classes, this constructor does not read back the stored
+            // metadata; _document starts out as the catalog passed in.
+            SetDocument(document);
             _pathXSD = (string)_config.GetValue("DigitalStorage", "AppSettings", "PathXSD");
             _timeZone = timeZone;
         }
