@@ -43,7 +43,7 @@ namespace StorageBaseEntities
         public DocumentAuxiliarCtas(String indexName, Guid guidDocument, AuxiliarCtas document, SaciEntities.Sessions.Etc.TimeZone timeZone) :
                 base(guidDocument, indexName)
         {
-            _document = new AuxiliarCtas();
+            _document = document;
             _pathXSD = (string)_config.GetValue("DigitalStorage", "AppSettings", "PathXSD");
             _timeZone = timeZone;
         }
