@@ -43,7 +43,7 @@ namespace StorageBaseEntities
         public DocumentAuxiliarFolios(String indexName, Guid guidDocument, RepAuxFol document, SaciEntities.Sessions.Etc.TimeZone timeZone) :
                 base(guidDocument, indexName)
         {
-            _document = new RepAuxFol();
+            _document = document;
             _pathXSD = (string)_config.GetValue("DigitalStorage", "AppSettings", "PathXSD");
             _timeZone = timeZone;
         }
