@@ -33,7 +33,7 @@ namespace StorageBaseEntities
         public DocumentBriefAccounting_1_3(string indexName, Guid guidDocument, DSLCommon.CFDI.BalanzaSACI_1_3 document, SaciEntities.Sessions.Etc.TimeZone timeZone)
                 : base(guidDocument, indexName)
         {
-            _document = new DSLCommon.CFDI.BalanzaSACI_1_3(); 
+            _document = document;
             _pathXSD = (string)_config.GetValue("DigitalStorage", "AppSettings", "PathXSD");
             _timeZone = timeZone;
 
