@@ -333,6 +333,7 @@ namespace StorageBaseEntities
             catch (Exception ex)
             {
                 Logger.Write(new LogEntry(ex.Message, "ExceptionHandling", 1, 1, TraceEventType.Error, "IsDuplicated"));
+                throw;
             }
 
             return GuidFound;
