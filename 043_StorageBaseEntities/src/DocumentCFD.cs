@@ -46,8 +46,7 @@ namespace StorageBaseEntities
             _document = new Comprobante();
             _pathXSD = (string)_config.GetValue("DigitalStorage", "AppSettings", "PathXSD");
             _timeZone = timeZone;
-            // Unlike the matching DocumentCFDI constructor, this one keeps the passed document
-            // instead of the empty one set just above.
+            // The passed document replaces the empty one set just above.
             SetDocument(document);
         }
 

@@ -35,13 +35,12 @@ namespace StorageBaseEntities
         }
 
         /// <summary>
-        /// The passed document is not stored; the instance keeps an empty Comprobante until a
-        /// record is loaded.
+        /// The passed document is stored as the instance Comprobante until a record is loaded.
         /// </summary>
         public DocumentCFDI(string indexName, Guid guidDocument, Comprobante document, TimeZone timeZone)
             : base(guidDocument, indexName)
         {
-            _document = new Comprobante();
+            _document = document;
             _pathXSD = (string)_config.GetValue("DigitalStorage", "AppSettings", "PathXSD");
             _timeZone = timeZone;
         }
@@ -150,8 +149,8 @@ namespace StorageBaseEntities
         }
 
         /// <summary>
-        /// Validates the invoice without its addenda and restores the addenda after a successful
-        /// check.
+        /// Validates the invoice without its addenda and restores the addenda after the check,
+        /// also when it fails.
         /// </summary>
         public ValidateXMLResponse ValidateDocumentRemoveAddenda(TimeZone timeZone)
         {
@@ -163,8 +162,8 @@ namespace StorageBaseEntities
             if ((_document.Addenda) != null)
             {
                 _addenda.Any = _document.Addenda.Any;
-                // The addenda is removed from the shared _document, so if validation throws below
-                // it is not restored.
+                // The addenda is removed from the shared _document and restored once validation
+                // finishes, even if it throws.
                 _document.Addenda = null;
             }
             else
@@ -173,26 +172,31 @@ namespace StorageBaseEntities
                 return new ValidateXMLResponse();
             }
           
-            XMLOutput = FiscalDocumentSerializer.SerializeComprobante(_document, timeZone);
-            XMLOutput = FiscalDocumentSerializer.GetComprobanteXML(XMLOutput, timeZone);
-
-            ValidateXMLResponse response = new ValidateCFDI().ValidaComprobante(_document, XMLOutput, _pathXSD);
-
-            if (response.HasError)
+            try
             {
-                throw new ExceptionDSL(response.GetErrorMessageFromArray(response.ErrorMessage), "12023", new Exception(response.GetErrorMessageFromArray(response.ErrorMessage)));
+                XMLOutput = FiscalDocumentSerializer.SerializeComprobante(_document, timeZone);
+                XMLOutput = FiscalDocumentSerializer.GetComprobanteXML(XMLOutput, timeZone);
+
+                ValidateXMLResponse response = new ValidateCFDI().ValidaComprobante(_document, XMLOutput, _pathXSD);
+
+                if (response.HasError)
+                {
+                    throw new ExceptionDSL(response.GetErrorMessageFromArray(response.ErrorMessage), "12023", new Exception(response.GetErrorMessageFromArray(response.ErrorMessage)));
+                }
+
+                // xmlValid is the addenda-free XML here, unlike DocumentCFD, which serializes again
+                // with the addenda.
+                response.xmlValid = XMLOutput;
+
+                return response;
             }
-
-            // xmlValid is the addenda-free XML here, unlike DocumentCFD, which serializes again
-            // with the addenda.
-            response.xmlValid = XMLOutput;
-
-            if (_addenda.Any != null)
+            finally
             {
-                _document.Addenda = _addenda;
+                if (_addenda.Any != null)
+                {
+                    _document.Addenda = _addenda;
+                }
             }
-
-            return response;
         }
 
 
