@@ -321,11 +321,18 @@ namespace StorageBaseEntities
         public void SetMetadata(bool setStatusFromDb = true)
         {
 
-            // Encrypts the private key in place before serializing; calling this twice encrypts an
-            // already encrypted key.
-            _document.LlavePrivada = CryptoProvider.Encrypt(_document.LlavePrivada);
-
-            SetDocumentBody();
+            // Encrypts the private key only while serializing the body; the in-memory key stays
+            // plain.
+            string llavePrivada = _document.LlavePrivada;
+            _document.LlavePrivada = CryptoProvider.Encrypt(llavePrivada);
+            try
+            {
+                SetDocumentBody();
+            }
+            finally
+            {
+                _document.LlavePrivada = llavePrivada;
+            }
             //Consultar e insertar el estado de la entidad en los metadatos.
             if (setStatusFromDb)
             {
@@ -367,8 +374,16 @@ namespace StorageBaseEntities
         /// </summary>
         public void SetMetadata(string tempPath, bool setStatusFromDb = true)
         {
-            _document.LlavePrivada = CryptoProvider.Encrypt(_document.LlavePrivada);
-            SetDocumentBody();
+            string llavePrivada = _document.LlavePrivada;
+            _document.LlavePrivada = CryptoProvider.Encrypt(llavePrivada);
+            try
+            {
+                SetDocumentBody();
+            }
+            finally
+            {
+                _document.LlavePrivada = llavePrivada;
+            }
             //Consultar e insertar el estado de la entidad en los metadatos.
             if (setStatusFromDb)
             {
