@@ -29,6 +29,7 @@ namespace StorageBaseEntities
             : base(guidDocument, indexName)
         {
             _document = string.Empty;
+            _guidDoc = guidDocument.ToString();
         }
 
         public DocumentComprobante(string indexName, Guid guidDocument, string document)
@@ -38,10 +39,9 @@ namespace StorageBaseEntities
             // ignored and the stored copy is loaded through GetMetadata.
             if (_serviceIndex.SearchDocument(_indexName, "\"guid:" + this.GuidDocument.ToString() + "\"").rows.Count() > 0)
             {
-                var doc = string.Empty;
-                // This clears _document before the reload. SetDocument then calls setType, which
-                // fails to parse an empty string, so the call throws ExceptionDSL 12203 before
-                // GetMetadata runs.
+                var doc = this._serviceIndex.GetXMLString(indexName, guidDocument.ToString());
+                // The raw stored XML becomes _document first, so setType can run before
+                // GetMetadata needs _type.
                 SetDocument(doc);
                 _guidDoc = guidDocument.ToString();
                 GetMetadata();
