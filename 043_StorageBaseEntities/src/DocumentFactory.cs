@@ -28,10 +28,10 @@ namespace StorageBaseEntities
             this._documents.Add(MetadataType.Balanza, typeof(DocumentBriefAccounting));
             this._documents.Add(MetadataType.Polizas, typeof(DocumentAccounting));
             this._documents.Add(MetadataType.Retenciones, typeof(DocumentRetenciones));
-            // Keys and types cross over here: AuxiliarFolios maps to DocumentAuxiliarCtas, and
-            // AuxiliarCtas maps to DocumentAuxiliarFolios.
-            this._documents.Add(MetadataType.AuxiliarFolios, typeof(DocumentAuxiliarCtas));
-            this._documents.Add(MetadataType.AuxiliarCtas, typeof(DocumentAuxiliarFolios));
+            // AuxiliarFolios maps to DocumentAuxiliarFolios, and
+            // AuxiliarCtas maps to DocumentAuxiliarCtas.
+            this._documents.Add(MetadataType.AuxiliarFolios, typeof(DocumentAuxiliarFolios));
+            this._documents.Add(MetadataType.AuxiliarCtas, typeof(DocumentAuxiliarCtas));
             this._documents.Add(MetadataType.DoctoDigital_1_0, typeof(DocumentDoctoDigital_1_0));
             this._documents.Add(MetadataType.AcuseDPIVA, typeof(DocumentAcuseDPIVA));
             this._documents.Add(MetadataType.AuxiliarCtas13, typeof(DocumentAuxiliarCtas_1_3));
