@@ -70,7 +70,7 @@ namespace StorageBaseEntities
             {
                 // With the guid and index-name constructor _indexPath is null, so the path here is
                 // the file location alone.
-                string str = File.ReadAllText(Path.Combine(_indexPath, fileLocation));
+                string str = File.ReadAllText(Path.Combine(_indexPath ?? string.Empty, fileLocation));
                 _metaDocument = DesserializeMetadata(str);
                 ValidateMetadata();
                 // Throws when GuidDocument is not a GUID string; the catch turns that into 12103
@@ -164,11 +164,13 @@ namespace StorageBaseEntities
             {
                 foreach (XmlElement xmlEl in _metaDocument.MetadataApp.Any)
                 {
-                    // Elements that do not match a known app type come back null and are dropped,
-                    // so they vanish from the rewritten list.
+                    // Elements that do not match a known app type come back null and are kept
+                    // as they are in the rewritten list.
                     MetadataAppParam newMetadataApp = GetAppFromXmlElement(xmlEl);
                     if (newMetadataApp != null)
                         apps.Add(newMetadataApp);
+                    else if (xmlEl != null)
+                        appsSerialized.Add(xmlEl);
                 }
             }
 
