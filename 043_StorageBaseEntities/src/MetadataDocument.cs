@@ -214,8 +214,8 @@ namespace StorageBaseEntities
         /// <summary>
         /// The dictionary caches hashes seen in a batch. A repeated hash returns its cached guid
         /// without querying the index, and a new hash is added with this document's guid before the
-        /// search. So later documents in the batch with the same hash get this guid even when the
-        /// index holds an earlier one.
+        /// search. If the index holds an earlier document, its guid replaces the cached one, so later
+        /// documents in the batch with the same hash get that guid.
         /// </summary>
         public virtual Guid IsDuplicated(ref Dictionary<string,Guid> aHashGuidList)
         {
@@ -251,6 +251,10 @@ namespace StorageBaseEntities
 
                         }
                     }
+                }
+                if (guidRef != Guid.Empty)
+                {
+                    aHashGuidList[hash] = guidRef;
                 }
             }
             catch (ExceptionDSL dslException)
