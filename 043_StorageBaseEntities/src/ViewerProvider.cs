@@ -128,14 +128,15 @@ namespace StorageBaseEntities
                             case "GuidDocument":((PVAlmacenados)result).GuidDocument = term.Value;break;
                             case "Fecha":
                                 DateTime date;
-                                // When TryParse fails, date keeps its default value,
+                                // When TryParse fails, a value stored as a tick count is read as
+                                // ticks. Otherwise date keeps its default value,
                                 // DateTime.MinValue, and that is what Fecha receives. No exception
                                 // is raised for an unreadable date in this branch.
-                                if (DateTime.TryParse(term.Value, out date))
+                                if (!DateTime.TryParse(term.Value, out date))
                                 {
-                                    if (date.Ticks == 0)
+                                    long lticks;
+                                    if (long.TryParse(term.Value, out lticks) && lticks >= DateTime.MinValue.Ticks && lticks <= DateTime.MaxValue.Ticks)
                                     {
-                                        long lticks = Convert.ToInt64(term.Value);
                                         date = new DateTime(lticks);
                                     }
                                 }
