@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Text;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using ComponenteFiscal.Domain;
@@ -39,7 +40,13 @@ namespace ComponenteFiscal.Sign.BouncyParty
                 ms.Seek(0, SeekOrigin.Begin);
                 vx509 = ms.ToArray();
             }
-            return Convert.ToBase64String(vx509);
+            // Without a string to sign, the PFX itself is given (ChilkatUtility.GetPFX asks for it so).
+            if (strToSign == null)
+            {
+                return Convert.ToBase64String(vx509);
+            }
+            byte[] signature = rsaKey.SignData(Encoding.UTF8.GetBytes(strToSign), "SHA1");
+            return Convert.ToBase64String(signature);
         }
     }
 }
