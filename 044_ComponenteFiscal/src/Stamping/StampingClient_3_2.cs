@@ -5,6 +5,7 @@ using ComponenteFiscal.MasFacturacion;
 using ComponenteFiscal.Utilities;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Xml;
 using BO = ComponenteFiscal.Domain.Schemas;
@@ -141,13 +142,13 @@ namespace ComponenteFiscal.Stamping
             if (comprobante.subTotal != null)
             {
                 decimal tempValue = 0;
-                this.getDecimalValue(comprobante.subTotal, out tempValue);
+                tempValue = decimal.Parse(comprobante.subTotal, CultureInfo.InvariantCulture);
                 retValue.subTotal = tempValue;
             }
             if (comprobante.total != null)
             {
                 decimal tempValue = 0;
-                this.getDecimalValue(comprobante.total, out tempValue);
+                tempValue = decimal.Parse(comprobante.total, CultureInfo.InvariantCulture);
                 retValue.total = tempValue;
             }
 
@@ -182,19 +183,19 @@ namespace ComponenteFiscal.Stamping
                     if (item.cantidad != null)
                     {
                         decimal tempValue = 0;
-                        this.getDecimalValue(item.cantidad, out tempValue);
+                        tempValue = decimal.Parse(item.cantidad, CultureInfo.InvariantCulture);
                         concept.cantidad = tempValue;
                     }
                     if (item.importe != null)
                     {
                         decimal tempValue = 0;
-                        this.getDecimalValue(item.importe, out tempValue);
+                        tempValue = decimal.Parse(item.importe, CultureInfo.InvariantCulture);
                         concept.importe = tempValue;
                     }
                     if (item.valorUnitario != null)
                     {
                         decimal tempValue = 0;
-                        this.getDecimalValue(item.valorUnitario, out tempValue);
+                        tempValue = decimal.Parse(item.valorUnitario, CultureInfo.InvariantCulture);
                         concept.valorUnitario = tempValue;
                     }
 
@@ -423,7 +424,7 @@ namespace ComponenteFiscal.Stamping
             tempValue = 0;
             try
             {
-                tempValue = decimal.Parse(value);
+                tempValue = decimal.Parse(value, CultureInfo.InvariantCulture);
                 return true;
             }
             catch (Exception)
