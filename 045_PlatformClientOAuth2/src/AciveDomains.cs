@@ -8,7 +8,7 @@ namespace PlatformClientOAuth2
     /// </summary>
     public class AciveDomains
     {
-        private Dictionary<string, DomainData> loadedDomains = null;
+        private Dictionary<string, DomainData> loadedDomains = new Dictionary<string, DomainData>();
 
         /// <summary>
         /// Checks whether the domain already has an entry in loadedDomains.
