@@ -293,6 +293,7 @@ namespace PlatformClientOAuth2
             try
             {
                 // Configurar el listener en el puerto seleccionado
+                requestReceived = false;
                 listener = new HttpListener();
                 // The prefix must end with '/' and use the same host as the redirect address.
                 // Otherwise the browser's callback never reaches this listener.
@@ -311,6 +312,7 @@ namespace PlatformClientOAuth2
 
                 //espera la respuesta del navegador====================================
                 code = ProcessRequests(exeName);
+                timer.Dispose();
             }
             catch (Exception e)
             {
