@@ -137,9 +137,16 @@ namespace PlatformClientOAuth2.RestCaller
             var statusCode = response.HttpStatusCode;
             int code = 0;
             ConsumerExceptionMsg details = null;
-            // With an empty or non-JSON body, errorResponse may be null or fail to parse. This is
-            // read only in the non-204 branch.
-            ResponseError errorResponse = Util.DeserializeJson<ResponseError>(response.Content);
+            // With an empty or non-JSON body, errorResponse stays null. This is read only in the
+            // non-204 branch.
+            ResponseError errorResponse = null;
+            try
+            {
+                errorResponse = Util.DeserializeJson<ResponseError>(response.Content);
+            }
+            catch (Exception)
+            {
+            }
             int.TryParse(statusCode, out code);
 
             if (code == 204)
@@ -156,9 +163,9 @@ namespace PlatformClientOAuth2.RestCaller
                 details = new ConsumerExceptionMsg
                 {
                     code = code,
-                    title = errorResponse.title,
-                    detail = errorResponse.errors != null && errorResponse.errors.Count> 0 ? errorResponse.detail + " " + string.Join(", ", errorResponse.errors) : errorResponse.detail,
-                    traceId = errorResponse.traceId
+                    title = errorResponse?.title,
+                    detail = errorResponse?.errors != null && errorResponse.errors.Count> 0 ? errorResponse.detail + " " + string.Join(", ", errorResponse.errors) : errorResponse?.detail,
+                    traceId = errorResponse?.traceId
                 };
             }
 
