@@ -238,9 +238,9 @@ namespace PelbeTor.Repositories
       List<string> response = new List<string>();
       dynamic json = getJsonError(value);
       
-      // Non-JSON text is kept as a single message; an empty string yields an empty list rather
-      // than one blank entry.
-      if (json == null)
+      // Non-JSON text or a JSON array is kept as a single message; an empty string yields an
+      // empty list rather than one blank entry.
+      if (json == null || value.Trim().StartsWith("["))
       {
         if (!value.Equals(""))
         {
@@ -320,7 +320,7 @@ namespace PelbeTor.Repositories
       string response = "";
       dynamic json = getJsonError(value);
 
-      if (json == null)
+      if (json == null || value.Trim().StartsWith("["))
       {
         return response;
       }
