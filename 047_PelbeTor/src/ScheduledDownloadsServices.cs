@@ -105,7 +105,7 @@ namespace PelbeTor {
                 return new MemoryStream(Encoding.UTF8.GetBytes(serializedObject));
             }
             WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
-            WebOperationContext.Current.OutgoingResponse.ContentLength = serializedObject.Length;
+            WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(serializedObject);
             return new MemoryStream(Encoding.UTF8.GetBytes(serializedObject));
         }
 
@@ -145,7 +145,7 @@ namespace PelbeTor {
                 return new MemoryStream(Encoding.UTF8.GetBytes(serializedObject));
             }
             WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
-            WebOperationContext.Current.OutgoingResponse.ContentLength = serializedObject.Length;
+            WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(serializedObject);
             return new MemoryStream(Encoding.UTF8.GetBytes(serializedObject));
         }
 
@@ -262,7 +262,7 @@ namespace PelbeTor {
                 return new MemoryStream(Encoding.UTF8.GetBytes(serializedObject));
             }
             WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
-            WebOperationContext.Current.OutgoingResponse.ContentLength = serializedObject.Length;
+            WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(serializedObject);
             return new MemoryStream(Encoding.UTF8.GetBytes(serializedObject));
         }
 
@@ -301,7 +301,7 @@ namespace PelbeTor {
                 return new MemoryStream(Encoding.UTF8.GetBytes(serializedObject));
             }
             WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
-            WebOperationContext.Current.OutgoingResponse.ContentLength = serializedObject.Length;
+            WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(serializedObject);
             return new MemoryStream(Encoding.UTF8.GetBytes(serializedObject));
         }
 
@@ -340,7 +340,7 @@ namespace PelbeTor {
                 return new MemoryStream(Encoding.UTF8.GetBytes(serializedObject));
             }
             WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
-            WebOperationContext.Current.OutgoingResponse.ContentLength = serializedObject.Length;
+            WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(serializedObject);
             return new MemoryStream(Encoding.UTF8.GetBytes(serializedObject));
         }
     }
