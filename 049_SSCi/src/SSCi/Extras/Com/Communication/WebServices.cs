@@ -1,5 +1,6 @@
 using SynchronizerLog;
 using System;
+using System.Collections.Generic;
 using System.ServiceModel;
 using System.ServiceModel.Description;
 using Dalriren.Com.Communication;
@@ -10,6 +11,7 @@ namespace SSCi.Extras.Com.Communication
     class WebServices
     {
         private ServiceHost serviceHost;
+        private List<ServiceHost> serviceHosts = new List<ServiceHost>();
         private string url;
         private bool HTTP_GET_ENABLED = true;
 
@@ -47,9 +49,10 @@ namespace SSCi.Extras.Com.Communication
 
                     //Prepare Host with base address
                     var bindingType = DalrirenServiceHost.GetHostType(item.Binding);
-                    // Each iteration overwrites this field, so only the last host opened is
-                    // reachable from Stop.
+                    // Each iteration overwrites this field; every host is also kept in the list
+                    // closed by Stop.
                     serviceHost = DalrirenServiceHost.GetServiceHost(singlentonInstance, baseAdresses, bindingType);
+                    serviceHosts.Add(serviceHost);
                     if (useSsl)
                     {
                         serviceHost.AddServiceEndpoint(implementedContract, sslBinding, "");
@@ -74,7 +77,8 @@ namespace SSCi.Extras.Com.Communication
                     {
                         //Grab MetaData
                         ServiceMetadataBehavior metadataBehavior = new ServiceMetadataBehavior();
-                        metadataBehavior.HttpGetEnabled = HTTP_GET_ENABLED;
+                        metadataBehavior.HttpGetEnabled = HTTP_GET_ENABLED && !useSsl;
+                        metadataBehavior.HttpsGetEnabled = HTTP_GET_ENABLED && useSsl;
                         serviceHost.Description.Behaviors.Add(metadataBehavior);
 
                         // Relative address, so metadata is served at the service URL plus "/mex".
@@ -108,14 +112,18 @@ namespace SSCi.Extras.Com.Communication
 
         public void Stop()
         {
-            try
+            foreach (ServiceHost host in serviceHosts)
             {
-                serviceHost.Close();
+                try
+                {
+                    host.Close();
+                }
+                catch (Exception ex)
+                {
+                    Logger.LogWarn(GetType().Name, "Error al detener los servicios", ex);
+                }
             }
-            catch (Exception ex)
-            {
-                Logger.LogWarn(GetType().Name, "Error al detener los servicios", ex);
-            }
+            serviceHosts.Clear();
         }
 
         public static string margeURL(string urlBase, string serviceName)
