@@ -66,17 +66,15 @@ namespace SSCi
                 try
                 {
                     Server.StartUp();
+                    contador = 0; // Representa el final del ciclo
                 }
                 catch (Exception)
                 {
                     contador++;
                     Thread.Sleep(3000);
                 }
-                // Reset to zero on every pass, so the loop condition is always false and StartUp
-                // runs only once.
-                contador = 0; // Representa el final del ciclo
             }
-            while (!0.Equals(contador) && (Convert.ToInt32(5)) > contador);
+            while (!0.Equals(contador) && (Convert.ToInt32(5)) >= contador);
         }
     }
 }
