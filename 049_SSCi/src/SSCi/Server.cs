@@ -11,8 +11,8 @@ namespace SSCi
     {
         /// <summary>
         /// Publishes the web services first, then prepares the database; downloads and the
-        /// scheduler start only when configDb returns true. Any exception is logged and swallowed,
-        /// so callers never see it.
+        /// scheduler start only when configDb returns true. Any exception is logged and rethrown
+        /// to the caller.
         /// </summary>
         public static void StartUp() {
             try
@@ -33,6 +33,7 @@ namespace SSCi
             }catch(Exception ex)
             {
                 Logger.LogFatal("Server", "StartUp - Error en la publicación de los servicios", ex);
+                throw;
             }
             
         }
