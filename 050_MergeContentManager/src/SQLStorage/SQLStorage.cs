@@ -68,8 +68,9 @@ namespace MergeContentManager.SQLStorage
                 // Same mapping as the source lookup, so source and destination are always searched
                 // in the same kind of store.
                 infoDocDest.dbDocumentType = mergeDoc.storage.ToLower().Equals("documentmetadata") ? DBDocumentType.DocumentoMetadata : DBDocumentType.OtroMetadata;
-                // The list still holds the source entry, so this destination search sends two
-                // entries; FirstOrDefault keeps only the first result returned.
+                // The list is emptied first, so this destination search sends only the destination
+                // entry; FirstOrDefault keeps only the first result returned.
+                listInfoSearch.Clear();
                 listInfoSearch.Add(infoDocDest);
 
                 //Busqueda del documento
