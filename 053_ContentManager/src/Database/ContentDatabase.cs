@@ -170,6 +170,9 @@ namespace ContentManager.Database{
                             }
 
                             bool isOK = this.moveDocumentToFS(oldDocument);
+                            if (!isOK) {
+                                break;
+                            }
 
                             // The estimate is inflated by 1.5. A 1,048,576-byte stream counts as
                             // 1.5 MB, so the loop frees more than the raw length. content.Length
@@ -270,7 +273,7 @@ namespace ContentManager.Database{
             DBDocumentType dbDocType = this.getDBDocumentType(typeDoc);
             string connString = this.getConnStringByDocumentType(typeDoc);
             LoggerMessage<ContentDatabase>.loggerVerbose(MethodInfo.GetCurrentMethod().Name, "La cadena de conexion a la base de datos es " + connString, this);
-            if (connString.Equals("")) {
+            if (string.IsNullOrEmpty(connString)) {
                 LoggerMessage<ContentDatabase>.loggerError(MethodInfo.GetCurrentMethod().Name, "No se encontro una cadena de conexion a la base de datos", this);
                 return false;
             }
@@ -292,9 +295,11 @@ namespace ContentManager.Database{
             // With keepFile, the content is first written to the file system before the row is
             // deleted. This relies on docCont still holding its inline content.
             if (keepFile) {
-                this.moveDocumentToFS(docCont);
+                if (!this.moveDocumentToFS(docCont)) {
+                    return false;
+                }
             }
-            // The row is deleted even if the file deletion or the move did not succeed.
+            // The row is deleted even if the file deletion did not succeed; a failed move keeps the row.
             bResult = sqlProvider.deleteDocument(guidDoc, connString);
 
             return bResult;
@@ -324,14 +329,14 @@ namespace ContentManager.Database{
                 // file stays on disk while the row still holds its inline content.
                 string subDirectory = contentFS.writeContent(this.guidCompany, nameDocument, stream, dbDocType, out filename);
 
-                if (!connString.Equals("")) {
+                if (subDirectory != null && !connString.Equals("")) {
                     LoggerMessage<ContentDatabase>.loggerInfo(MethodInfo.GetCurrentMethod().Name, "Se actualiza los datos del contenido en DB", this);
                     isOK = sqlProvider.updateDocument(document.guidDocument, subDirectory, connString);
                 }
             }
             catch (Exception e) {
                 // Errors are only logged, and the method returns false. Callers that loop over the
-                // oldest documents keep going regardless.
+                // oldest documents stop on a false result.
                 LoggerMessage<ContentDatabase>.loggerInfo(MethodInfo.GetCurrentMethod().Name, e.Message, this);
             }
             finally {
@@ -401,6 +406,9 @@ namespace ContentManager.Database{
                     }
 
                     bool isOK = this.moveDocumentToFS(oldDocument);
+                    if (!isOK) {
+                        break;
+                    }
                     freeSpaceDetails = this.getFreeSpaceInDB(docType);
 
                     finSpaceDBs = freeSpaceDetails.dataSize;
