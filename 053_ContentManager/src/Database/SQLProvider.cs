@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 
@@ -150,8 +151,8 @@ namespace ContentManager.Database
                         string[] auxUnall = unallocated.Split(' ');
                         string[] auxDbSize = dbSize.Split(' ');
 
-                        databaseUnalocated = auxUnall.Length == 2 ? Convert.ToDouble(auxUnall[0]) : 0;
-                        databaseSize = auxDbSize.Length == 2 ? Convert.ToDouble(auxDbSize[0]) : 0;
+                        databaseUnalocated = auxUnall.Length == 2 ? Convert.ToDouble(auxUnall[0], CultureInfo.InvariantCulture) : 0;
+                        databaseSize = auxDbSize.Length == 2 ? Convert.ToDouble(auxDbSize[0], CultureInfo.InvariantCulture) : 0;
                     }
 
                     if (tbData.Rows.Count > 0)
@@ -166,9 +167,9 @@ namespace ContentManager.Database
                         databaseReserved = auxReserved.Length == 2 ? Convert.ToDouble(auxReserved[0]) : 0;
                         databaseIndex = auxIndex.Length == 2 ? Convert.ToDouble(auxIndex[0]) : 0;
                         usedMBData = auxData.Length == 2 ? Convert.ToDouble(auxData[0]) : 0;
-                        // Index size is added to reserved, so with reserved 2048 KB and index 1024
-                        // KB usedSpaceMb is 3 MB.
-                        usedSpace = (databaseReserved + databaseIndex) / 1024;
+                        // Reserved already includes index size, so with reserved 2048 KB usedSpaceMb
+                        // is 2 MB.
+                        usedSpace = databaseReserved / 1024;
                         usedMBReserved = usedMBData / 1024;
                     }
                 }
