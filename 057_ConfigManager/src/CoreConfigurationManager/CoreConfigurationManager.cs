@@ -244,7 +244,7 @@ namespace  CoreConfigurationManager
                                     {
                                         string localAddress = Regex.Replace(tokens[2], @"\[(.*?)\]", "1.1.1.1");
 
-                                        if (localAddress == ip + ":" + Port.ToString())
+                                        if (localAddress == ip + ":" + Port.ToString() || localAddress == "0.0.0.0:" + Port.ToString() || localAddress == "127.0.0.1:" + Port.ToString())
                                         {
                                             // UDP rows have no state column, so the PID sits at
                                             // index 4 instead of 5.
