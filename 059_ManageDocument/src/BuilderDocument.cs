@@ -92,16 +92,19 @@ namespace ManageDocument
                                         attribute = GetValueAttribute(_datas.atributo);
                                     }
                                     _datas.label = _datas.label.Replace("á", "&aacute;").Replace("é", "&eacute;").Replace("í", "&iacute;").Replace("ó", "&oacute").Replace("ú", "&uacute;").Replace("ñ", "&ntilde;").Replace("ü", "&uuml;");
-                                    sb.Append("<tr>");
-                                    sb.Append("<td>");
                                 }
+                                else
+                                {
+                                    attribute = string.Empty;
+                                }
+                                sb.Append("<tr>");
+                                sb.Append("<td>");
 
                                 // A colon is added between label and value unless the label
                                 // already ends with one.
                                 string complemeto = _datas.label.EndsWith(":") ? "" : ":";
-                                // attribute keeps its value from the previous field when atributo
-                                // is empty, so such a field prints the prior value again, and its
-                                // "<tr><td>" is not opened.
+                                // attribute is cleared when atributo is empty, so such a field
+                                // prints its label with an empty value.
                                 if (attribute.Length < 200)
                                 {
                                     sb.Append(_datas.label + complemeto + attribute);
@@ -166,10 +169,10 @@ namespace ManageDocument
                     {
                         if (i == 0)
                         {
-                            // Every namespace found in the file is tried in turn and the first one
-                            // with matching elements wins, so a prefix-free path works whatever
-                            // namespace the element uses.
-                            foreach (KeyValuePair<string, string> _name in _namespacesAll)
+                            // Every namespace found in the file, then no namespace, is tried in
+                            // turn and the first one with matching elements wins, so a prefix-free
+                            // path works whatever namespace the element uses.
+                            foreach (KeyValuePair<string, string> _name in _namespacesAll.Concat(new[] { new KeyValuePair<string, string>(string.Empty, string.Empty) }))
                             {
                                 // This overwrites the shared _namespace field, so after a lookup
                                 // it holds the namespace last tried rather than the root one.
@@ -209,7 +212,7 @@ namespace ManageDocument
                             }
                             else
                             {
-                                foreach (KeyValuePair<string, string> _name in _namespacesAll)
+                                foreach (KeyValuePair<string, string> _name in _namespacesAll.Concat(new[] { new KeyValuePair<string, string>(string.Empty, string.Empty) }))
                                 {
                                     _namespace = _name.Value;
                                     var eleLocalX = eleLocal.Descendants(_namespace + rulesAtributo[i]);
