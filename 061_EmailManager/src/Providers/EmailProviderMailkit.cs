@@ -119,9 +119,8 @@ namespace EmailManager.Providers
 
                     if (emailData.emailConfiguration.isOauth)
                     {
-                        // The OAuth2 login uses the caller's from field, not the resolved sender,
-                        // so a blank from with a token login passes an empty user.
-                        var oauth2 = new SaslMechanismOAuth2(emailData.from, emailData.emailConfiguration.token);
+                        // The OAuth2 login uses the resolved sender as the user.
+                        var oauth2 = new SaslMechanismOAuth2(from, emailData.emailConfiguration.token);
                         client.Authenticate(oauth2);
                     }
                     else {
