@@ -61,10 +61,7 @@ namespace AlroRex
                 result = JsonUtil.serializeObject(se.details);
                 WebOperationContext.Current.OutgoingResponse.StatusCode = HttpStatusCode.BadRequest;
                 WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
-                // ContentLength is the character count of the string, while the body is its UTF-8
-                // bytes; they match only when the JSON is all ASCII. The accented text "é" in the
-                // success message, for example, takes two bytes but counts as one character.
-                WebOperationContext.Current.OutgoingResponse.ContentLength = result.Length;
+                WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(result);
                 return new MemoryStream(Encoding.UTF8.GetBytes(result));
             }
             catch (Exception ex)
@@ -74,13 +71,13 @@ namespace AlroRex
                 result = JsonUtil.serializeObject(SynchronizerErrorHandling.getSyncExceptionMsg(ErrorCode.SSCi_603, ex.Message));
                 WebOperationContext.Current.OutgoingResponse.StatusCode = HttpStatusCode.InternalServerError;
                 WebOperationContext.Current.OutgoingResponse.ContentType= _contentTypeJson;
-                WebOperationContext.Current.OutgoingResponse.ContentLength = result.Length;
+                WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(result);
                 return new MemoryStream(Encoding.UTF8.GetBytes(result));
             }
 
             // Reached only on success, so the status code stays at its default.
             WebOperationContext.Current.OutgoingResponse.ContentType= _contentTypeJson;
-            WebOperationContext.Current.OutgoingResponse.ContentLength = result.Length;
+            WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(result);
             return new MemoryStream(Encoding.UTF8.GetBytes(result));
         }
         /// <summary>
@@ -119,7 +116,7 @@ namespace AlroRex
                 result = JsonUtil.serializeObject(se.details);
                 WebOperationContext.Current.OutgoingResponse.StatusCode = HttpStatusCode.BadRequest;
                 WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
-                WebOperationContext.Current.OutgoingResponse.ContentLength = result.Length;
+                WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(result);
                 return new MemoryStream(Encoding.UTF8.GetBytes(result));
             }
             catch (Exception ex)
@@ -127,12 +124,12 @@ namespace AlroRex
                 result = JsonUtil.serializeObject(SynchronizerErrorHandling.getSyncExceptionMsg(ErrorCode.SSCi_603, ex.Message));
                 WebOperationContext.Current.OutgoingResponse.StatusCode = HttpStatusCode.InternalServerError;
                 WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
-                WebOperationContext.Current.OutgoingResponse.ContentLength = result.Length;
+                WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(result);
                 return new MemoryStream(Encoding.UTF8.GetBytes(result));
             }
 
             WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
-            WebOperationContext.Current.OutgoingResponse.ContentLength = result.Length;
+            WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(result);
             return new MemoryStream(Encoding.UTF8.GetBytes(result));
         }
 
@@ -163,7 +160,7 @@ namespace AlroRex
                 result = JsonUtil.serializeObject(se.details);
                 WebOperationContext.Current.OutgoingResponse.StatusCode = HttpStatusCode.BadRequest;
                 WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
-                WebOperationContext.Current.OutgoingResponse.ContentLength = result.Length;
+                WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(result);
                 return new MemoryStream(Encoding.UTF8.GetBytes(result));
             }
             catch (Exception ex)
@@ -171,12 +168,12 @@ namespace AlroRex
                 result = JsonUtil.serializeObject(SynchronizerErrorHandling.getSyncExceptionMsg(ErrorCode.SSCi_603, ex.Message));
                 WebOperationContext.Current.OutgoingResponse.StatusCode = HttpStatusCode.InternalServerError;
                 WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
-                WebOperationContext.Current.OutgoingResponse.ContentLength = result.Length;
+                WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(result);
                 return new MemoryStream(Encoding.UTF8.GetBytes(result));
             }
 
             WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
-            WebOperationContext.Current.OutgoingResponse.ContentLength = result.Length;
+            WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(result);
             return new MemoryStream(Encoding.UTF8.GetBytes(result));
         }
 
@@ -209,7 +206,7 @@ namespace AlroRex
                 result = JsonUtil.serializeObject(se.details);
                 WebOperationContext.Current.OutgoingResponse.StatusCode = HttpStatusCode.BadRequest;
                 WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
-                WebOperationContext.Current.OutgoingResponse.ContentLength = result.Length;
+                WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(result);
                 return new MemoryStream(Encoding.UTF8.GetBytes(result));
             }
             catch (Exception ex)
@@ -217,14 +214,14 @@ namespace AlroRex
                 result = JsonUtil.serializeObject(SynchronizerErrorHandling.getSyncExceptionMsg(ErrorCode.SSCi_603, ex.Message));
                 WebOperationContext.Current.OutgoingResponse.StatusCode = HttpStatusCode.InternalServerError;
                 WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
-                WebOperationContext.Current.OutgoingResponse.ContentLength = result.Length;
+                WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(result);
                 return new MemoryStream(Encoding.UTF8.GetBytes(result));
             }
 
             // Uses the literal instead of _contentTypeJson; the two must be kept equal for the
             // responses to agree.
             WebOperationContext.Current.OutgoingResponse.ContentType = "application/json";
-            WebOperationContext.Current.OutgoingResponse.ContentLength = result.Length;
+            WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(result);
             return new MemoryStream(Encoding.UTF8.GetBytes(result));
         }
         #endregion
@@ -252,7 +249,7 @@ namespace AlroRex
                 result = JsonUtil.serializeObject(se.details);
                 WebOperationContext.Current.OutgoingResponse.StatusCode = HttpStatusCode.BadRequest;
                 WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
-                WebOperationContext.Current.OutgoingResponse.ContentLength = result.Length;
+                WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(result);
                 return new MemoryStream(Encoding.UTF8.GetBytes(result));
             }
             catch (Exception ex)
@@ -260,12 +257,12 @@ namespace AlroRex
                 result = JsonUtil.serializeObject(SynchronizerErrorHandling.getSyncExceptionMsg(ErrorCode.SSCi_603, ex.Message));
                 WebOperationContext.Current.OutgoingResponse.StatusCode = HttpStatusCode.InternalServerError;
                 WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
-                WebOperationContext.Current.OutgoingResponse.ContentLength = result.Length;
+                WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(result);
                 return new MemoryStream(Encoding.UTF8.GetBytes(result));
             }
 
             WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
-            WebOperationContext.Current.OutgoingResponse.ContentLength = result.Length;
+            WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(result);
             return new MemoryStream(Encoding.UTF8.GetBytes(result));
         }
         #endregion
@@ -311,7 +308,7 @@ namespace AlroRex
                 result = JsonUtil.serializeObject(se.details);
                 WebOperationContext.Current.OutgoingResponse.StatusCode = HttpStatusCode.BadRequest;
                 WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
-                WebOperationContext.Current.OutgoingResponse.ContentLength = result.Length;
+                WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(result);
                 return new MemoryStream(Encoding.UTF8.GetBytes(result));
             }
             catch (Exception ex)
@@ -319,7 +316,7 @@ namespace AlroRex
                 result = JsonUtil.serializeObject(SynchronizerErrorHandling.getSyncExceptionMsg(ErrorCode.SSCi_603, ex.Message));
                 WebOperationContext.Current.OutgoingResponse.StatusCode = HttpStatusCode.InternalServerError;
                 WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
-                WebOperationContext.Current.OutgoingResponse.ContentLength = result.Length;
+                WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(result);
                 return new MemoryStream(Encoding.UTF8.GetBytes(result));
             }
 
