@@ -72,18 +72,25 @@ namespace SchedulerWorker
         {
             while (true)
             {
-                // Cleanup runs first on each pass, before new work is taken.
-                spu.deleteOldRows();
-
-                scheduler.processAutomatedDownloadCompanies();
-
-                //process 1er Nivel
-                //If returns 0, it is idle, so wait extra time
-                if(scheduler.processScheduledRequests() == 0)
+                try
                 {
-                    // The idle wait is added to the normal wait, so with defaults an idle pass
-                    // sleeps 3000 + 2000 = 5000 ms.
-                    Thread.Sleep(EXTRA_WAIT_WHEN_IDLE);
+                    // Cleanup runs first on each pass, before new work is taken.
+                    spu.deleteOldRows();
+
+                    scheduler.processAutomatedDownloadCompanies();
+
+                    //process 1er Nivel
+                    //If returns 0, it is idle, so wait extra time
+                    if(scheduler.processScheduledRequests() == 0)
+                    {
+                        // The idle wait is added to the normal wait, so with defaults an idle pass
+                        // sleeps 3000 + 2000 = 5000 ms.
+                        Thread.Sleep(EXTRA_WAIT_WHEN_IDLE);
+                    }
+                }
+                catch (Exception ex1)
+                {
+                    Logger.LogWarn(GetType().Name, "Error en el ciclo de SchedulerWorker", ex1);
                 }
 
                 Thread.Sleep(WAIT_BETWEEN_LOOPS);
