@@ -100,7 +100,14 @@ namespace SecurityManager
 
             for (int i = 0; i < requestMessage.Headers.Count; i++)
             {
-                parameters[requestMessage.Headers[i].Name] = requestMessage.Headers.GetHeader<string>(i);
+                try
+                {
+                    parameters[requestMessage.Headers[i].Name] = requestMessage.Headers.GetHeader<string>(i);
+                }
+                catch (Exception)
+                {
+                    // Cabecera estructurada (no texto): se omite
+                }
             }
             parameters["ipConsumer"] = clientIP;
 
