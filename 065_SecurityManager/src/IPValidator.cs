@@ -33,7 +33,7 @@ namespace SecurityManager
             }
             catch (Exception)
             {
-                result = true;
+                result = false;
             }
 
             return result;
