@@ -41,6 +41,8 @@ namespace UploadValidations.Certificate
             if (!string.IsNullOrEmpty(Serial))
             {
                 var DS_Client = new TorvoTo.DigitalStorageServices.DigitalStorageClient();
+                try
+                {
                 //Buscar en repositorio de DSL el certificado publico
                 var CP_DS = DS_Client.SearchPublicCertificateBySerie(Serial);
 
@@ -73,6 +75,11 @@ namespace UploadValidations.Certificate
                         }
                     }
                 }
+                }
+                finally
+                {
+                    CloseClient(DS_Client);
+                }
             }
 
             //Retornar el certificado public
@@ -92,6 +99,8 @@ namespace UploadValidations.Certificate
 
             ValidatePublicCerResponse response = null;
             var DS_Client = new TorvoTo.DigitalStorageServices.DigitalStorageClient();
+            try
+            {
 
             response = DS_Client.ValidatePublicCertificate(cerBase64);
 
@@ -106,6 +115,11 @@ namespace UploadValidations.Certificate
                 catch (Exception)
                 {
                 }
+            }
+            }
+            finally
+            {
+                CloseClient(DS_Client);
             }
 
             return response;
@@ -139,6 +153,18 @@ namespace UploadValidations.Certificate
             };
 
             return res_CP;
+        }
+
+        private static void CloseClient(TorvoTo.DigitalStorageServices.DigitalStorageClient client)
+        {
+            try
+            {
+                client.Close();
+            }
+            catch
+            {
+                client.Abort();
+            }
         }
 
     }
