@@ -550,6 +550,8 @@ namespace UploadValidations.Utilities
                 hashAlgorithm = CryptoSysPKI.HashAlgorithm.Md5;
             else if (digestAlgorithm.ToLower() == "sha1")
                 hashAlgorithm = CryptoSysPKI.HashAlgorithm.Sha1;
+            else if (digestAlgorithm.ToLower() == "sha2" || digestAlgorithm.ToLower() == "sha256")
+                hashAlgorithm = CryptoSysPKI.HashAlgorithm.Sha256;
 
             byte[] arrayMsg = CryptoSysPKI.Rsa.EncodeMsgForSignature(num_bytes, arrayOfBytes, hashAlgorithm);
 
