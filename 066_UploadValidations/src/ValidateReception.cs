@@ -379,6 +379,7 @@ namespace UploadValidations
             catch (Exception e)
             {
                 // The exception message is appended so the cause shows up in the item description.
+                informacionComprobante = null;
                 string descripcionResultadoValidacion = string.Format("{0} Excepción ({1})", ValidationRecepConfig.getDescriptionKey("1.2"), e.Message);
                 LoggerMessage<ValidateReception>.loggerCritical(MethodBase.GetCurrentMethod().Name, descripcionResultadoValidacion, this);
                 resultadoTemp.Add(new ValidationItemResult
