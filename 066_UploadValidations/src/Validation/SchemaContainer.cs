@@ -21,7 +21,6 @@ namespace UploadValidations.Validation
         private static XmlSchemaSet xmlSchemaSet { get; set; } = new XmlSchemaSet();
         
         static object syncRootXSD = new Object();
-        static object syncXSD = new Object();
 
         /// <summary>
         /// The first registration of a namespace adds UrlLocalXSD + xsd. Later calls for the same
@@ -52,7 +51,7 @@ namespace UploadValidations.Validation
         private static void checkXsd(String targetNameSpace, String xsd)
         {
             // Only monothread threading
-            lock (syncXSD)
+            lock (syncRootXSD)
             {
                 bool isValidSchema = true;
 
