@@ -175,7 +175,7 @@ namespace UploadValidations.Validation
             {
                 ch = inString[i];
                 if (
-                    ch >= 253
+                    ch == '\uFFFD'
                     || (ch <= 31 && ch != '\t' && ch != '\n' && ch != '\r') // control characters other than tab, line feed and carriage return
                    )
                 {
