@@ -41,7 +41,7 @@ namespace UploadValidations.Validation
                     hashAlgorithmName = "MD5";
                 }
                 else if (comprobante.Version == "2.0")
-                    hashAlgorithmName = "SHA256";
+                    hashAlgorithmName = "SHA1";
             }
             else if (comprobante.Version == "3.3" || comprobante.Version == "4.0")
                 hashAlgorithmName = "SHA256";
