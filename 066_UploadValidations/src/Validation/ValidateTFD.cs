@@ -73,11 +73,11 @@ namespace UploadValidations.Validation
             {
                 string pathXslt = (string)config.GetValue("Fiscal", "AppSettings", "PathXSLT");
                 string tfdXml = Serializer.SerializeObject<TimbreFiscalDigital>(tfd);
-                // This path always uses the 1.0 XSLT and SHA1, whatever the stamp's version.
-                string cadenaOriginal = ComprobanteXML.generaCadenaOriginal(pathXslt + "cadenaoriginal_TFD_1_0.xslt", tfdXml);
+                // The stamp's version picks the XSLT and hash: 1.1 uses SHA256, anything else 1.0 and SHA1.
+                string cadenaOriginal = ComprobanteXML.generaCadenaOriginal(pathXslt + (tfd.version == "1.1" ? "cadenaoriginal_TFD_1_1.xslt" : "cadenaoriginal_TFD_1_0.xslt"), tfdXml);
                 X509Certificate2 certificadoX509 = new X509Certificate2(Convert.FromBase64String(certificado.LlavePublica));
 
-                addResult(resultadoTemp, "4.7", BLCryptographicService.validaSello(tfd.selloSAT, cadenaOriginal, certificadoX509, "SHA1"));
+                addResult(resultadoTemp, "4.7", BLCryptographicService.validaSello(tfd.selloSAT, cadenaOriginal, certificadoX509, tfd.version == "1.1" ? "SHA256" : "SHA1"));
                 validateCertificateIssuer(resultadoTemp, certificado);
             }
 
