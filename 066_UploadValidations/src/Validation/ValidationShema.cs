@@ -75,6 +75,13 @@ namespace UploadValidations.Validation
             catch (Exception exGeneral)
             {
                 LoggerMessage<ValidationShema>.loggerCritical(MethodBase.GetCurrentMethod().Name, exGeneral.Message, this);
+                if (messageResult == null)
+                {
+                    messageResult = new List<ValidationMessageResult>();
+                }
+
+                isErrorWarning = true;
+                messageResult.Add(new ValidationMessageResult(TypeValidationResult.Error, exGeneral.Message));
             }
 
             if (messageResult == null)
