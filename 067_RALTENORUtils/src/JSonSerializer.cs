@@ -64,7 +64,7 @@ namespace RALTENOR.Utils
         public static T DeserializeObjectNewtonsoft<T>(String objectSerialized)
         {
             var ser = new Newtonsoft.Json.JsonSerializer();
-            ser.TypeNameHandling = TypeNameHandling.Objects;
+            ser.TypeNameHandling = TypeNameHandling.None;
             using (var sr = new StringReader(objectSerialized))
             using (var reader = new JsonTextReader(sr))
                 return (T) ser.Deserialize(reader, typeof(T));
