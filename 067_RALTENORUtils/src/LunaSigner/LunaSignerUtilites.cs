@@ -29,8 +29,23 @@ namespace RALTENOR.Utils.LunaSigner
             signObject.signatureModeType = algorithm; 
             signObject.strToSign = strToSign;
 
-            // The client is not closed after the call.
-            string response = client.SignData(signObject);
+            // The client is closed after the call, or aborted if it cannot be closed.
+            string response;
+            try
+            {
+                response = client.SignData(signObject);
+            }
+            finally
+            {
+                try
+                {
+                    client.Close();
+                }
+                catch
+                {
+                    client.Abort();
+                }
+            }
             return response;
         }
     }
