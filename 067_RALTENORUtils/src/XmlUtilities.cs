@@ -53,17 +53,15 @@ namespace RALTENOR.Utils
             Byte[] buffer = Encoding.UTF8.GetBytes(xml);
             XmlDocument doc = new XmlDocument();
             doc.XmlResolver = null;
-            using (MemoryStream stream = new MemoryStream())
+            MemoryStream stream = new MemoryStream();
+            using (MemoryStream streamAux = new MemoryStream(buffer))
             {
-                using (MemoryStream streamAux = new MemoryStream(buffer))
-                {
-                    doc.Load(streamAux);
-                }
-                // The returned stream is positioned at its end; the using block disposes it before
-                // the caller gets it.
-                doc.Save(stream);
-                return stream;
+                doc.Load(streamAux);
             }
+            // The returned stream is positioned at its start; the caller owns and disposes it.
+            doc.Save(stream);
+            stream.Position = 0;
+            return stream;
         }
 
         /// <summary>
