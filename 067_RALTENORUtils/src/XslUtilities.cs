@@ -22,8 +22,11 @@ namespace RALTENOR.Utils
             string result = null;
 
             dynamic xslFo = new System.Xml.Xsl.XslCompiledTransform();
-            // Load treats xslAux as a URI or path, not as stylesheet text.
-            xslFo.Load(xslAux);
+            // Load reads xslAux as stylesheet text.
+            using (XmlReader xr = XmlReader.Create(new StringReader(xslAux)))
+            {
+                xslFo.Load(xr);
+            }
 
             using (StringWriter sw = new StringWriter())
             {
