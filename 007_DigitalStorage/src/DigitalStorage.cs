@@ -130,10 +130,16 @@ namespace DigitalStorage
             // Takes the exclusive lock for adding this specific document, keyed by both guidDSL
             // and GUIDDocuent, before the metadata is written.
             ProviderLock.canProcessExclusive(guidDSL, ProviderProcess.indexAddDocumento, GUIDDocuent);
-            StorageTypeList.getStorage(guidDSL, STR_COMPANY).setDoctoDigitalAditional(guidDSL, GUIDDocuent, additionalMetadata);
-            // Released as an async process rather than an exclusive one, unlike the delete paths.
-            // If the write above throws, this line is never reached.
-            ProviderLock.setAsyncProcess(guidDSL, ProviderProcess.indexAddDocumento, GUIDDocuent);
+            try
+            {
+                StorageTypeList.getStorage(guidDSL, STR_COMPANY).setDoctoDigitalAditional(guidDSL, GUIDDocuent, additionalMetadata);
+            }
+            finally
+            {
+                // Released as an async process rather than an exclusive one, unlike the delete paths,
+                // also when the write above throws.
+                ProviderLock.setAsyncProcess(guidDSL, ProviderProcess.indexAddDocumento, GUIDDocuent);
+            }
             Logger.Write(new LogEntry(System.Reflection.MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, TraceEventType.Stop, "ADD", null));
         }
 
