@@ -39,13 +39,19 @@ namespace DigitalStorage
         {
             SaciLog.Logger.Write(new SaciLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, SaciLog.TraceEventType.Start, "ADD", null));
 
-            // Reindex runs between these two lock calls on the same index and process; if Reindex
-            // throws, the second call is never made.
+            // Reindex runs between these two lock calls on the same index and process; the second
+            // call is made also when Reindex throws.
             semaphore.ProviderLock.canProcessExclusive(index, semaphore.ProviderProcess.IDSHIM);
 
-            bool res = StorageTypeList.getStorage(index, STR_COMPANY).Reindex(index);
-
-            semaphore.ProviderLock.setExclusiveProcess(index, semaphore.ProviderProcess.IDSHIM);
+            bool res;
+            try
+            {
+                res = StorageTypeList.getStorage(index, STR_COMPANY).Reindex(index);
+            }
+            finally
+            {
+                semaphore.ProviderLock.setExclusiveProcess(index, semaphore.ProviderProcess.IDSHIM);
+            }
 
             SaciLog.Logger.Write(new SaciLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, SaciLog.TraceEventType.Stop, "ADD", null));
 
