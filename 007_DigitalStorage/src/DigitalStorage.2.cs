@@ -91,13 +91,18 @@ namespace DigitalStorage
             Logger.Write(new LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, TraceEventType.Start, "ADD", null));
 
             // The exclusive INDEX_METADATA lock for this company guid is checked before the delete
-            // and set again after it. If DelTagIndex throws, the second call is never reached.
+            // and set again after it, also when DelTagIndex throws.
             ProviderLock.canProcessExclusive(indexTag.guid, ProviderProcess.INDEX_METADATA);
 
-            dynamic storage = StorageTypeList.getStorage(indexTag.guid, STR_COMPANY);
-            storage.DelTagIndex(StorageTag(storage, indexTag));
-
-            ProviderLock.setExclusiveProcess(indexTag.guid, ProviderProcess.INDEX_METADATA);
+            try
+            {
+                dynamic storage = StorageTypeList.getStorage(indexTag.guid, STR_COMPANY);
+                storage.DelTagIndex(StorageTag(storage, indexTag));
+            }
+            finally
+            {
+                ProviderLock.setExclusiveProcess(indexTag.guid, ProviderProcess.INDEX_METADATA);
+            }
 
             Logger.Write(new LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, TraceEventType.Stop, "ADD", null));
         }
