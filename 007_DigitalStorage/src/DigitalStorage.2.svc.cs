@@ -197,12 +197,17 @@ namespace DigitalStorage
             // so other exclusive operations on the same index are coordinated with this one.
             DSLCommon.semaphore.ProviderLock.canProcessExclusive(indexTag.index, DSLCommon.semaphore.ProviderProcess.Update);
 
+            try
+            {
                 dynamic storage = StorageTypeList.getStorage(indexTag.index, STR_COMPANY);
                 storage.SetTagIndex(StorageTag(storage, indexTag));
-
-            // The exclusive Update state for the index is set only after the storage call returns,
-            // and it must stay paired with the canProcessExclusive call above.
-            DSLCommon.semaphore.ProviderLock.setExclusiveProcess(indexTag.index, DSLCommon.semaphore.ProviderProcess.Update);
+            }
+            finally
+            {
+                // The exclusive Update state for the index is set once the storage call ends, whether
+                // it returns or throws, and it must stay paired with the canProcessExclusive call above.
+                DSLCommon.semaphore.ProviderLock.setExclusiveProcess(indexTag.index, DSLCommon.semaphore.ProviderProcess.Update);
+            }
             SaciLog.Logger.Write(new SaciLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, SaciLog.TraceEventType.Stop, "ADD", null));
         }
         /// <summary>
@@ -251,11 +256,17 @@ namespace DigitalStorage
             // the same way as SetTagIndex.
             DSLCommon.semaphore.ProviderLock.canProcessExclusive(indexName, DSLCommon.semaphore.ProviderProcess.Update);
 
-                bool result = StorageTypeList.getStorage(indexName, STR_COMPANY).UpdateFile(indexName, keyword, newfileName, newStreamFileBase64);
-
-                // This is paired with canProcessExclusive above. It runs before the result is
-                // returned, so it happens whether the storage reported true or false.
-                DSLCommon.semaphore.ProviderLock.setExclusiveProcess(indexName, DSLCommon.semaphore.ProviderProcess.Update);
+                bool result;
+                try
+                {
+                    result = StorageTypeList.getStorage(indexName, STR_COMPANY).UpdateFile(indexName, keyword, newfileName, newStreamFileBase64);
+                }
+                finally
+                {
+                    // This is paired with canProcessExclusive above. It runs before the result is
+                    // returned, so it happens whether the storage reported true or false, or threw.
+                    DSLCommon.semaphore.ProviderLock.setExclusiveProcess(indexName, DSLCommon.semaphore.ProviderProcess.Update);
+                }
 
                 SaciLog.Logger.Write(new SaciLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, SaciLog.TraceEventType.Stop, "ADD", null));
 
