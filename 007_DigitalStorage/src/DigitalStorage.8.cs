@@ -53,10 +53,16 @@ namespace DigitalStorage
 
             // The index name doubles as the company key, so the lock and the back end lookup use
             // the same value.
-            string strResult = StorageTypeList.getStorage(indexName, STR_COMPANY).IndexDirectory(indexName, directoryPath);
-
-            /// liberación de bloqueo
-            ProviderLock.setExclusiveProcess(indexName, ProviderProcess.IndexController);
+            string strResult;
+            try
+            {
+                strResult = StorageTypeList.getStorage(indexName, STR_COMPANY).IndexDirectory(indexName, directoryPath);
+            }
+            finally
+            {
+                /// liberación de bloqueo
+                ProviderLock.setExclusiveProcess(indexName, ProviderProcess.IndexController);
+            }
 
             Logger.Write(new LogEntry(System.Reflection.MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, TraceEventType.Stop, "ADD", null));
             return strResult;
@@ -90,10 +96,16 @@ namespace DigitalStorage
 
             // The lock is taken before the back end is resolved and released only after indexing
             // returns, so the whole write runs under the DocumentController lock for this index.
-            double dblResult = StorageTypeList.getStorage(indexName, STR_COMPANY).IndexDocument(indexName, fileToIndex);
-
-            /// liberación de bloqueo
-            ProviderLock.setExclusiveProcess(indexName, ProviderProcess.DocumentController);
+            double dblResult;
+            try
+            {
+                dblResult = StorageTypeList.getStorage(indexName, STR_COMPANY).IndexDocument(indexName, fileToIndex);
+            }
+            finally
+            {
+                /// liberación de bloqueo
+                ProviderLock.setExclusiveProcess(indexName, ProviderProcess.DocumentController);
+            }
 
             Logger.Write(new LogEntry(System.Reflection.MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, TraceEventType.Stop, "ADD", null));
             return dblResult;
@@ -119,10 +131,16 @@ namespace DigitalStorage
             // Shares the DocumentController lock with IndexDocument, so single-file and base64
             // uploads to the same index are serialized against each other, while IndexDirectory
             // uses the separate IndexController lock.
-            double dblResult = StorageTypeList.getStorage(indexName, STR_COMPANY).IndexFile(indexName, fileName, streamFileBase64);
-
-            /// liberación de bloqueo
-            ProviderLock.setExclusiveProcess(indexName, ProviderProcess.DocumentController);
+            double dblResult;
+            try
+            {
+                dblResult = StorageTypeList.getStorage(indexName, STR_COMPANY).IndexFile(indexName, fileName, streamFileBase64);
+            }
+            finally
+            {
+                /// liberación de bloqueo
+                ProviderLock.setExclusiveProcess(indexName, ProviderProcess.DocumentController);
+            }
 
             Logger.Write(new LogEntry(System.Reflection.MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, TraceEventType.Stop, "ADD", null));
             return dblResult;
