@@ -176,14 +176,19 @@ namespace DigitalStorage
             ProviderLock.canProcessExclusive(index, ProviderProcess.IndexMergerProcess);
 
 
-            // The version update runs between the exclusive check and setExclusiveProcess. If it
-            // throws, setExclusiveProcess is never reached.
-            StorageTypeList.getStorage(index, STR_COMPANY).IndexUpdateVersion(index);
-
-            // The exclusive process mark for this index is set only after the update finished.
-            // Moving it before the update changes which process other callers see while the update
-            // runs.
-            ProviderLock.setExclusiveProcess(index, ProviderProcess.IndexMergerProcess);
+            // The version update runs between the exclusive check and setExclusiveProcess, which is
+            // reached also when it throws.
+            try
+            {
+                StorageTypeList.getStorage(index, STR_COMPANY).IndexUpdateVersion(index);
+            }
+            finally
+            {
+                // The exclusive process mark for this index is set only after the update finished.
+                // Moving it before the update changes which process other callers see while the update
+                // runs.
+                ProviderLock.setExclusiveProcess(index, ProviderProcess.IndexMergerProcess);
+            }
 
             SaciLog.Logger.Write(new LogEntry(System.Reflection.MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, TraceEventType.Stop, "ADD"));
         }
