@@ -157,19 +157,12 @@ namespace StorageBaseEntities
             string XMLOutput = string.Empty;
             ComprobanteAddenda _addenda = new ComprobanteAddenda();
 
-            // With no addenda nothing is validated and an empty response is returned, with no
-            // error flag and no xmlValid set.
             if ((_document.Addenda) != null)
             {
                 _addenda.Any = _document.Addenda.Any;
                 // The addenda is removed from the shared _document and restored once validation
                 // finishes, even if it throws.
                 _document.Addenda = null;
-            }
-            else
-            {
-                // CFDI NO TIENE ADDENDA
-                return new ValidateXMLResponse();
             }
           
             try
