@@ -5,6 +5,7 @@ using System.Text;
 using System.Web.Services.Protocols;
 using ComponenteFiscal.Domain;
 using ComponenteFiscal.SchemaValidator;
+using ComponenteFiscal.Sign;
 using ComponenteFiscal.Stamping;
 using MasFacturacionStandIn;
 using Org.BouncyCastle.Asn1.X509;
@@ -113,6 +114,15 @@ namespace BackEnd.Tests.ComponenteFiscalTests
             var fault = Assert.Throws<SoapException>(() => client.GetStamp(Configuration(StampingFixture.Password), documents[0].XSLTfile));
             Assert.Contains(StampingService.Refusal, fault.Detail.InnerText);
             Assert.Equal("||3.2|2017-05-10T12:30:00|ingreso|PAGO EN UNA SOLA EXHIBICION|100.00|MXN|116.00|01|Ciudad de México|AAA010101AAA|Emisor Prueba|Reforma|1|Cuauhtémoc|CDMX|México|06600|601|XAXX010101000|Público en general|2|PIEZA|Servicio|50.00|100.00|IVA|16.00|16.00|16.00||", client.OriginalString);
+        }
+
+        [Fact]
+        public void The_BouncyParty_signer_seals_the_original_string_as_the_default_signer_does()
+        {
+            string original = "||3.2|2017-05-10T12:30:00|ingreso|PAGO EN UNA SOLA EXHIBICION|100.00|MXN|116.00|01|AAA010101AAA||";
+            string sello = new SignFactory("BouncyParty").Sign(csd.Cer, csd.Key, StampingFixture.Password, original);
+
+            Assert.Equal(new SignFactory("ChilkatParty").Sign(csd.Cer, csd.Key, StampingFixture.Password, original), sello);
         }
 
         [Fact]
