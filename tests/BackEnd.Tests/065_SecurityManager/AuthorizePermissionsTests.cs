@@ -48,5 +48,27 @@ namespace BackEnd.Tests.SecurityManager
                 host.Close();
             }
         }
+
+        [Fact]
+        public void A_caller_in_the_white_list_is_served_over_ws_addressing()
+        {
+            string url = "http://127.0.0.1:" + Loopback.FreePort() + "/guarded";
+
+            ServiceHost host = new ServiceHost(typeof(Guarded));
+            host.AddServiceEndpoint(typeof(IGuarded), new WSHttpBinding(SecurityMode.None), url);
+            host.Open();
+            try
+            {
+                IPManagement.boolSecurity = true;
+                IPManagement.whiteList = new List<string> { "127.0.0.1" };
+                IGuarded client = new ChannelFactory<IGuarded>(new WSHttpBinding(SecurityMode.None), url).CreateChannel();
+                Assert.Equal("hola", client.Echo("hola"));
+            }
+            finally
+            {
+                IPManagement.boolSecurity = false;
+                host.Close();
+            }
+        }
     }
 }
