@@ -37,5 +37,29 @@ namespace BackEnd.Tests.ManageDocumentTests
             Assert.Contains("Concepto:Servicio 100.00", html);
             Assert.DoesNotContain("Hidden", html);
         }
+
+        [Fact]
+        public void BuildHtml_renders_a_document_without_namespaces_and_a_field_with_no_path_in_its_own_row()
+        {
+            string xml = Path.GetTempFileName();
+            File.WriteAllText(xml, "<Pedido Folio=\"P-7\"><Cliente Rfc=\"AAA010101AAA\"/></Pedido>");
+            var layout = new Document
+            {
+                vcontenedores = new List<VContainer> { new VContainer { id = "1", orden = "1", tamano = "100%", titulo = "Pedido" } },
+                hcontenedores = new List<HContainer> { new HContainer { id = "10", padreid = "1", tamano = "50" } },
+                Data = new List<Data>
+                {
+                    new Data { padreid = "10", label = "Folio", atributo = "Pedido.Folio" },
+                    new Data { padreid = "10", label = "RFC", atributo = "Cliente.Rfc" },
+                    new Data { padreid = "10", label = "Notas", atributo = "" },
+                }
+            };
+
+            string html = new BuilderDocument().BuildHtml(layout, xml);
+
+            Assert.Contains("<tr><td>Folio:P-7</td></tr>", html);
+            Assert.Contains("<tr><td>RFC:AAA010101AAA</td></tr>", html);
+            Assert.Contains("<tr><td>Notas:</td></tr>", html);
+        }
     }
 }
