@@ -21,6 +21,10 @@ namespace HttpDefault.App
         [ScriptMethod(ResponseFormat = ResponseFormat.Json)]
         public static void ReIndex(string guid)
         {
+            if (!Security.ValidLogin())
+            {
+                throw new HttpException(401, "Unauthorized");
+            }
             try
             {
                 if (guid == string.Empty)
@@ -40,6 +44,10 @@ namespace HttpDefault.App
         [ScriptMethod(ResponseFormat = ResponseFormat.Json)]
         public static string getReIndexStatus()
         {
+            if (!Security.ValidLogin())
+            {
+                throw new HttpException(401, "Unauthorized");
+            }
             string result = "";
             DigitalStorageClient ws = new DigitalStorageClient();
             result = ws.getReindexStatus();
