@@ -295,6 +295,10 @@ namespace HttpDefault.App
         [ScriptMethod(ResponseFormat = ResponseFormat.Json)]
         public static string SaveConfig(string configName, string jsonSave)
         {
+            if (!Security.ValidLogin())
+            {
+                throw new Exception("Su sesion ha caducado.");
+            }
             string result = string.Empty;
             var AjaxResult = new AjaxResult();
             AjaxResult.ObError = "";
