@@ -42,7 +42,7 @@ namespace HttpDefault
         /// Holds the amount from the most recent GetSumTotalField call; GetTotal formats it with
         /// the current culture's currency format.
         /// </summary>
-        private static decimal TotalSum = 0;
+        private decimal TotalSum = 0;
         App_Code.ActiveControls active;
         private ObSession obSession;
         //Const ENABLE_REMOVE_ASOC To session ENABLE_REMOVE_ASOC= VisorADD.enableRemoveAsoc;
@@ -507,8 +507,8 @@ namespace HttpDefault
                     if (!string.IsNullOrEmpty(active.columnFilters) || !string.IsNullOrEmpty(txtSearchTerm.Text))
                     {
                         // The sum is recomputed only while a column filter or search text is
-                        // present, over rows 0..1000000. Otherwise TotalSum keeps its previous
-                        // value, and SetTotales receives an empty string and shows no amount.
+                        // present, over rows 0..1000000. Otherwise TotalSum stays 0, and
+                        // SetTotales receives an empty string and shows no amount.
                         TotalSum = dsc.GetSumTotalField(obSession.Guid, searchTerm.ToString(), 0, 1000000, null, ascending, sfType, vt);
                     }
                     SetTotales(active.columnFilters + txtSearchTerm.Text);
