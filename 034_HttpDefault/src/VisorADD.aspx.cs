@@ -1013,9 +1013,9 @@ namespace HttpDefault
                 if (!string.IsNullOrEmpty(txtSearchTerm.Text))
                 {
                     if (chkAproximaciones.Checked)
-                        searchTerm.Append(" \"" + txtSearchTerm.Text + "~\"");
+                        searchTerm.Append(" \"" + txtSearchTerm.Text.Replace("\"", "") + "~\"");
                     else
-                        searchTerm.Append(" \"" + txtSearchTerm.Text + "\"");
+                        searchTerm.Append(" \"" + txtSearchTerm.Text.Replace("\"", "") + "\"");
                 }
 
                 TorvoTo.DigitalStorageServices.ViewType vt = (TorvoTo.DigitalStorageServices.ViewType)Enum.Parse(typeof(TorvoTo.DigitalStorageServices.ViewType), active.ViewType.ToString());
