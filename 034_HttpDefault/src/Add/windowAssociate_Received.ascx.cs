@@ -238,9 +238,9 @@ namespace HttpDefault.Add
                         // The trailing "~" asks the search for approximate matches of the term;
                         // without it the term is matched as a quoted phrase.
                         if (windowAssociate_Received_chkAproximaciones.Checked)
-                            query.Append(" \"" + windowAssociate_Received_txtSearchTerm.Text + "~\"");
+                            query.Append(" \"" + windowAssociate_Received_txtSearchTerm.Text.Replace("\"", "") + "~\"");
                         else
-                            query.Append(" \"" + windowAssociate_Received_txtSearchTerm.Text + "\"");
+                            query.Append(" \"" + windowAssociate_Received_txtSearchTerm.Text.Replace("\"", "") + "\"");
                     }
 
                     // The local ViewType is converted by name, so both enums must share member
