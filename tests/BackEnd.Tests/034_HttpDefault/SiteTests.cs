@@ -6,6 +6,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Text;
+using System.Threading;
 using System.Xml;
 using BackEnd.Tests.DalrirenTests;
 using DSLCommon;
@@ -93,6 +94,32 @@ namespace BackEnd.Tests.HttpDefault
                 new StringContent(args.ToString(), Encoding.UTF8, "application/json")).Result;
             Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
             return (string)JObject.Parse(answer.Content.ReadAsStringAsync().Result)["d"];
+        }
+
+        [Fact]
+        public void Files_chosen_together_in_one_file_input_are_each_uploaded()
+        {
+            Assert.EndsWith("Home.aspx", Get("/App/Login.aspx?guidSession=" + saci.Login("Lucene", "BBB010101BBB")).Headers.Location.OriginalString);
+
+            // A file input with several files chosen sends them all under its one name.
+            MultipartFormDataContent form = new MultipartFormDataContent();
+            foreach (string name in new[] { "enero.xml", "febrero.xml" })
+            {
+                form.Add(new StringContent("<cfdi:Comprobante xmlns:cfdi=\"http://www.sat.gob.mx/cfd/4\" Version=\"4.0\" />"), "archivos", name);
+            }
+            JObject upload = JObject.Parse(browser.PostAsync(saci.SiteUrl + "/App/FileHandler.axd", form).Result.Content.ReadAsStringAsync().Result);
+            string guidQueue = (string)upload["Result"];
+            Assert.False(string.IsNullOrEmpty(guidQueue), (string)upload["ObError"]);
+
+            DateTime deadline = DateTime.Now.AddSeconds(60);
+            while ((int)JObject.Parse(PageMethod("FileUploadProgress", new JObject { ["guidQueue"] = guidQueue }))["Result"]["Percentage"] < 100)
+            {
+                Assert.True(DateTime.Now < deadline);
+                Thread.Sleep(500);
+            }
+            // Each file has its own result in the list the page shows.
+            JArray results = (JArray)JObject.Parse(PageMethod("GetResponseMessageQueue", new JObject { ["guidQueue"] = guidQueue }))["Result"];
+            Assert.Equal(new[] { "enero.xml", "febrero.xml" }, results.Select(r => (string)r["FileName"]).OrderBy(n => n));
         }
 
         /// <summary>A received CFDI stored in the file index ("Lucene") as the storage keeps it, with the fiscal upload's appStatus (Timbrado: an issued one).</summary>
