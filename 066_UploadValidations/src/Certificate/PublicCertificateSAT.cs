@@ -155,7 +155,7 @@ namespace UploadValidations.Certificate
             return res_CP;
         }
 
-        private static void CloseClient(TorvoTo.DigitalStorageServices.DigitalStorageClient client)
+        internal static void CloseClient(TorvoTo.DigitalStorageServices.DigitalStorageClient client)
         {
             try
             {

@@ -98,7 +98,15 @@ namespace UploadValidations.Certificate
                 // Validation both parses and checks the bytes. The service's certificate object
                 // feeds the parser, so its conversion rules apply here.
                 var ds_lient = new DigitalStorageClient();
-                var res_dsl = ds_lient.ValidatePublicCertificate(Convert.ToBase64String(byteCER));
+                TorvoTo.DigitalStorageServices.ValidatePublicCerResponse res_dsl;
+                try
+                {
+                    res_dsl = ds_lient.ValidatePublicCertificate(Convert.ToBase64String(byteCER));
+                }
+                finally
+                {
+                    PublicCertificateSAT.CloseClient(ds_lient);
+                }
 
                 //Obtengo el certificado
                 CS = PublicCertificateSAT.ParserPublicCertificate(res_dsl.CertificadoPublico);
