@@ -132,6 +132,10 @@ namespace BackEnd.Tests.UploadValidations
                 string[] tampered = reception.Validate(cfdis[1], "XAXX010101000");
                 Assert.Equal("False", tampered[0]);
                 Assert.Contains("2.8=Error", tampered);
+
+                // Recognized, but without its date: refused at 1.2, not validated further.
+                string[] undated = reception.Validate(cfdis[0].Replace(" Fecha=\"2024-05-10T10:00:00\"", ""), "XAXX010101000");
+                Assert.Equal(new[] { "False", "1.1=OK", "1.2=Error" }, undated);
             }
             finally
             {
