@@ -101,7 +101,11 @@ namespace OrchestratorWorker
                 int.TryParse(ConfigFileUtil.Instance.getAppSettingValue("OrchestratorWorker", "maxNumberOfTasks"), out AVAILABLE_TASKS);
                 int.TryParse(ConfigFileUtil.Instance.getAppSettingValue("OrchestratorWorker", "waitBetweenLoops"), out WAIT_BETWEEN_LOOPS);
                 int.TryParse(ConfigFileUtil.Instance.getAppSettingValue("OrchestratorWorker", "extraWaitWhenIdle"), out EXTRA_WAIT_WHEN_IDLE);
-                Boolean.TryParse(ConfigFileUtil.Instance.getAppSettingValue("OrchestratorWorker", "eraseDocumentsWhenFinalized"), out ERASE_DOCUMENTS_WHEN_FINALIZED);
+                bool parsedEraseDocumentsWhenFinalized;
+                if (Boolean.TryParse(ConfigFileUtil.Instance.getAppSettingValue("OrchestratorWorker", "eraseDocumentsWhenFinalized"), out parsedEraseDocumentsWhenFinalized))
+                {
+                    ERASE_DOCUMENTS_WHEN_FINALIZED = parsedEraseDocumentsWhenFinalized;
+                }
                 // A zero in any of the three numbers, from a missing or unparsable setting, resets
                 // all four settings to defaults, including the erase flag even when it parsed
                 // correctly.
