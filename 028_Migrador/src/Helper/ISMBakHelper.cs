@@ -82,7 +82,10 @@ namespace Migrador.Helper {
                             String value = reader.ReadInnerXml();
 
                             reader.MoveToContent();
-                            reader.Read();
+                            if (reader.NodeType != XmlNodeType.Text && reader.NodeType != XmlNodeType.CDATA)
+                            {
+                                reader.Read();
+                            }
                             String tag = reader.Value;
 
                             if (!results.ContainsKey(tag))
