@@ -54,7 +54,7 @@ namespace PelbeTor {
                 serializedObject = JsonUtil.serializeObject(ex.details);
                 WebOperationContext.Current.OutgoingResponse.StatusCode = HttpStatusCode.BadRequest;
                 WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
-                WebOperationContext.Current.OutgoingResponse.ContentLength = serializedObject.Length;
+                WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(serializedObject);
                 // Returns directly so the shared success tail does not run after an error has been
                 // written.
                 return new MemoryStream(Encoding.UTF8.GetBytes(serializedObject));
@@ -62,11 +62,11 @@ namespace PelbeTor {
                 serializedObject = JsonUtil.serializeObject(ErrorResponseHandler.Instance.getResponseExceptionMsg(ErrorCode.Exception, ex.Message));
                 WebOperationContext.Current.OutgoingResponse.StatusCode = HttpStatusCode.InternalServerError;
                 WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
-                WebOperationContext.Current.OutgoingResponse.ContentLength = serializedObject.Length;
+                WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(serializedObject);
                 return new MemoryStream(Encoding.UTF8.GetBytes(serializedObject));
             }
             WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
-            WebOperationContext.Current.OutgoingResponse.ContentLength = serializedObject.Length;
+            WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(serializedObject);
             return new MemoryStream(Encoding.UTF8.GetBytes(serializedObject));
         }
 
@@ -95,13 +95,13 @@ namespace PelbeTor {
                 serializedObject = JsonUtil.serializeObject(ex.details);
                 WebOperationContext.Current.OutgoingResponse.StatusCode = HttpStatusCode.BadRequest;
                 WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
-                WebOperationContext.Current.OutgoingResponse.ContentLength = serializedObject.Length;
+                WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(serializedObject);
                 return new MemoryStream(Encoding.UTF8.GetBytes(serializedObject));
             } catch (Exception ex) {
                 serializedObject = JsonUtil.serializeObject(ErrorResponseHandler.Instance.getResponseExceptionMsg(ErrorCode.Exception, ex.Message));
                 WebOperationContext.Current.OutgoingResponse.StatusCode = HttpStatusCode.InternalServerError;
                 WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
-                WebOperationContext.Current.OutgoingResponse.ContentLength = serializedObject.Length;
+                WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(serializedObject);
                 return new MemoryStream(Encoding.UTF8.GetBytes(serializedObject));
             }
             WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
@@ -135,13 +135,13 @@ namespace PelbeTor {
                 serializedObject = JsonUtil.serializeObject(ex.details);
                 WebOperationContext.Current.OutgoingResponse.StatusCode = HttpStatusCode.BadRequest;
                 WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
-                WebOperationContext.Current.OutgoingResponse.ContentLength = serializedObject.Length;
+                WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(serializedObject);
                 return new MemoryStream(Encoding.UTF8.GetBytes(serializedObject));
             } catch (Exception ex) {
                 serializedObject = JsonUtil.serializeObject(ErrorResponseHandler.Instance.getResponseExceptionMsg(ErrorCode.Exception, ex.Message));
                 WebOperationContext.Current.OutgoingResponse.StatusCode = HttpStatusCode.InternalServerError;
                 WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
-                WebOperationContext.Current.OutgoingResponse.ContentLength = serializedObject.Length;
+                WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(serializedObject);
                 return new MemoryStream(Encoding.UTF8.GetBytes(serializedObject));
             }
             WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
@@ -173,17 +173,17 @@ namespace PelbeTor {
                 serializedObject = JsonUtil.serializeObject(ex.details);
                 WebOperationContext.Current.OutgoingResponse.StatusCode = HttpStatusCode.BadRequest;
                 WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
-                WebOperationContext.Current.OutgoingResponse.ContentLength = serializedObject.Length;
+                WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(serializedObject);
                 return new MemoryStream(Encoding.UTF8.GetBytes(serializedObject));
             } catch (Exception ex) {
                 serializedObject = JsonUtil.serializeObject(ErrorResponseHandler.Instance.getResponseExceptionMsg(ErrorCode.Exception, ex.Message));
                 WebOperationContext.Current.OutgoingResponse.StatusCode = HttpStatusCode.InternalServerError;
                 WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
-                WebOperationContext.Current.OutgoingResponse.ContentLength = serializedObject.Length;
+                WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(serializedObject);
                 return new MemoryStream(Encoding.UTF8.GetBytes(serializedObject));
             }
             WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
-            WebOperationContext.Current.OutgoingResponse.ContentLength = serializedObject.Length;
+            WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(serializedObject);
             return new MemoryStream(Encoding.UTF8.GetBytes(serializedObject));
         }
 
@@ -214,17 +214,17 @@ namespace PelbeTor {
                 serializedObject = JsonUtil.serializeObject(ex.details);
                 WebOperationContext.Current.OutgoingResponse.StatusCode = HttpStatusCode.BadRequest;
                 WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
-                WebOperationContext.Current.OutgoingResponse.ContentLength = serializedObject.Length;
+                WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(serializedObject);
                 return new MemoryStream(Encoding.UTF8.GetBytes(serializedObject));
             } catch (Exception ex) {
                 serializedObject = JsonUtil.serializeObject(ErrorResponseHandler.Instance.getResponseExceptionMsg(ErrorCode.Exception, ex.Message));
                 WebOperationContext.Current.OutgoingResponse.StatusCode = HttpStatusCode.InternalServerError;
                 WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
-                WebOperationContext.Current.OutgoingResponse.ContentLength = serializedObject.Length;
+                WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(serializedObject);
                 return new MemoryStream(Encoding.UTF8.GetBytes(serializedObject));
             }
             WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
-            WebOperationContext.Current.OutgoingResponse.ContentLength = serializedObject.Length;
+            WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(serializedObject);
             return new MemoryStream(Encoding.UTF8.GetBytes(serializedObject));
         }
        
@@ -252,13 +252,13 @@ namespace PelbeTor {
                 serializedObject = JsonUtil.serializeObject(ex.details);
                 WebOperationContext.Current.OutgoingResponse.StatusCode = HttpStatusCode.BadRequest;
                 WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
-                WebOperationContext.Current.OutgoingResponse.ContentLength = serializedObject.Length;
+                WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(serializedObject);
                 return new MemoryStream(Encoding.UTF8.GetBytes(serializedObject));
             } catch (Exception ex) {
                 serializedObject = JsonUtil.serializeObject(ErrorResponseHandler.Instance.getResponseExceptionMsg(ErrorCode.Exception, ex.Message));
                 WebOperationContext.Current.OutgoingResponse.StatusCode = HttpStatusCode.InternalServerError;
                 WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
-                WebOperationContext.Current.OutgoingResponse.ContentLength = serializedObject.Length;
+                WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(serializedObject);
                 return new MemoryStream(Encoding.UTF8.GetBytes(serializedObject));
             }
             WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
@@ -291,13 +291,13 @@ namespace PelbeTor {
                 serializedObject = JsonUtil.serializeObject(ex.details);
                 WebOperationContext.Current.OutgoingResponse.StatusCode = HttpStatusCode.BadRequest;
                 WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
-                WebOperationContext.Current.OutgoingResponse.ContentLength = serializedObject.Length;
+                WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(serializedObject);
                 return new MemoryStream(Encoding.UTF8.GetBytes(serializedObject));
             } catch (Exception ex) {
                 serializedObject = JsonUtil.serializeObject(ErrorResponseHandler.Instance.getResponseExceptionMsg(ErrorCode.Exception, ex.Message));
                 WebOperationContext.Current.OutgoingResponse.StatusCode = HttpStatusCode.InternalServerError;
                 WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
-                WebOperationContext.Current.OutgoingResponse.ContentLength = serializedObject.Length;
+                WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(serializedObject);
                 return new MemoryStream(Encoding.UTF8.GetBytes(serializedObject));
             }
             WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
@@ -330,13 +330,13 @@ namespace PelbeTor {
                 serializedObject = JsonUtil.serializeObject(ex.details);
                 WebOperationContext.Current.OutgoingResponse.StatusCode = HttpStatusCode.BadRequest;
                 WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
-                WebOperationContext.Current.OutgoingResponse.ContentLength = serializedObject.Length;
+                WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(serializedObject);
                 return new MemoryStream(Encoding.UTF8.GetBytes(serializedObject));
             } catch (Exception ex) {
                 serializedObject = JsonUtil.serializeObject(ErrorResponseHandler.Instance.getResponseExceptionMsg(ErrorCode.Exception, ex.Message));
                 WebOperationContext.Current.OutgoingResponse.StatusCode = HttpStatusCode.InternalServerError;
                 WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
-                WebOperationContext.Current.OutgoingResponse.ContentLength = serializedObject.Length;
+                WebOperationContext.Current.OutgoingResponse.ContentLength = Encoding.UTF8.GetByteCount(serializedObject);
                 return new MemoryStream(Encoding.UTF8.GetBytes(serializedObject));
             }
             WebOperationContext.Current.OutgoingResponse.ContentType = _contentTypeJson;
