@@ -82,6 +82,12 @@ namespace BackEnd.Tests.OrchestratorWorkerTests
                 Assert.Equal(2, (int)counts["totalProcesados"]);
                 Assert.Equal(1, (int)counts["totalConEstadoCancelado"]);
                 Assert.Equal(1, (int)counts["totalCanceladosActualizados"]);
+
+                // Each uploaded CFDI has its entry in the summary, the cancelled one marked updated there.
+                Assert.Equal("Cargado", (string)counts["documentsInfo"].Single(d => (string)d["Uuid"] == "A1")["ResultadoCarga"]);
+                JToken cancelled = counts["documentsInfo"].Single(d => (string)d["Uuid"] == "B2");
+                Assert.Equal("Cargado", (string)cancelled["ResultadoCarga"]);
+                Assert.Equal("Actualizado", (string)cancelled["ResultadoCancelado"]);
                 Assert.Equal("200", ssci.Ssci.DeleteRequestDownload(Company, process)[0]);
                 Assert.Equal("400", ssci.Ssci.GetRequestDownloadStatus(Company, process)[0]);
 
