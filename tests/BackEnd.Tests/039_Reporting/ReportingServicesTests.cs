@@ -69,6 +69,20 @@ namespace BackEnd.Tests.ReportingTests
         }
 
         [Fact]
+        public void A_document_asked_for_without_a_folio_gets_its_report_data_by_its_storage_guid()
+        {
+            string uuid = Guid.NewGuid().ToString().ToUpper();
+            string document = Stored(Cfdi(uuid, ""));
+
+            var reporting = new System.ServiceModel.ChannelFactory<global::Reporting.IReportingServices>(new System.ServiceModel.BasicHttpBinding(), saci.BaseUrl + "/ReportingServices").CreateChannel();
+            global::Addendas data = reporting.GetDataReport("Comercial■" + Dsl + "■Demo■", "A", null, document);
+            Assert.NotNull(data);
+            StringWriter xml = new StringWriter();
+            new System.Xml.Serialization.XmlSerializer(typeof(global::Addendas)).Serialize(xml, data);
+            Assert.Contains("UUID=\"" + uuid + "\"", xml.ToString());
+        }
+
+        [Fact]
         public void A_payroll_receipt_takes_its_period_from_the_storage_metadata()
         {
             string document = Stored(Cfdi(Guid.NewGuid().ToString(), "<nomina12:Nomina Version=\"1.2\" FechaPago=\"2024-01-15\" FechaInicialPago=\"2024-01-01\" FechaFinalPago=\"2024-01-15\" NumDiasPagados=\"15\"><nomina12:Receptor NumEmpleado=\"7\" /></nomina12:Nomina>"));
