@@ -1939,6 +1939,7 @@ namespace DigitalStorage
 
                     flag = true;
                     bArchivosOrigen = false;
+                    mtipoDocumento = DSLCommon.MetadataType.Ninguno; Folio = String.Empty; Serie = String.Empty; UUID = String.Empty; OriginalFile = String.Empty;
                     foreach (string element in dgStorage.SearchDocumentMultiReturn(obSession.ControlTagSaci.GuidDSL, query, "", false).rows)
                     {
                         #region Foreach principal
@@ -2001,7 +2002,7 @@ namespace DigitalStorage
                                         {
                                             if (itemChildren.Name == "archivo origen")
                                             {
-                                                if (string.Compare(OriginalFile, System.IO.Path.GetFileNameWithoutExtension(itemChildren.Value)) >= 0)
+                                                if (string.Equals(System.IO.Path.GetFileNameWithoutExtension(OriginalFile), System.IO.Path.GetFileNameWithoutExtension(itemChildren.Value)))
                                                 {
                                                     bArchivosOrigen = true;
                                                     break;
@@ -2027,7 +2028,7 @@ namespace DigitalStorage
                     #endregion
 
                     #region 1 - Caso sencillo eliminar comprobante con los archivos originales.
-                    if (mtipoDocumento != DSLCommon.MetadataType.Ninguno && lRef.Count() == 2)
+                    if (mtipoDocumento != DSLCommon.MetadataType.Ninguno && lRef.Count() == 2 && mRef.Count() == 0)
                     {
                         flag = false;
 
@@ -2059,7 +2060,7 @@ namespace DigitalStorage
                                         {
                                             if (itemChildren.Name == "archivo origen")
                                             {
-                                                if (string.Compare(OriginalFile, System.IO.Path.GetFileNameWithoutExtension(itemChildren.Value)) >= 0)
+                                                if (string.Equals(System.IO.Path.GetFileNameWithoutExtension(OriginalFile), System.IO.Path.GetFileNameWithoutExtension(itemChildren.Value)))
                                                 {
                                                     bArchivosOrigen = true;
                                                     break;
