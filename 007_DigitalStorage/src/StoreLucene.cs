@@ -3780,6 +3780,12 @@ namespace DigitalStorage
             {
                 SessionLoad(guidSession, MethodInfo.GetCurrentMethod());
 
+                Guid parsedProcess;
+                if (!Guid.TryParse(guidProcess, out parsedProcess))
+                {
+                    throw new ArgumentException("guidProcess");
+                }
+
                 if (System.IO.File.Exists(temporalFile))
                 {
                     result = DSLCommon.ProcessStatus.InProcess;
