@@ -3109,7 +3109,7 @@ namespace DigitalStorage
                 index.SetSecurityIndex(indexSecurity);
                 SaciLog.Logger.Write(new LogEntry(rDAO.GetIsmBackFileStatusMessage(indexPath, indexSecurity.index, "SetSecurityIndex"), "General", 1, 1, TraceEventType.Information, "DigitalStorage", null));
 
-                foreach (var item in indexSecurity.member.MemberTags)
+                foreach (var item in indexSecurity.member.MemberTags ?? Enumerable.Empty<Indexer.Implement.Index.MemberTag>())
                 {
                     if (item.type == Indexer.Implement.Index.MemberTagType.RFC)
                     {
@@ -3150,7 +3150,7 @@ namespace DigitalStorage
                 index.SetSecurityIndex(indexSecurity);
                 SaciLog.Logger.Write(new LogEntry(rDAO.GetIsmBackFileStatusMessage(indexPath, indexSecurity.index, "SetSecurityIndexMetadata"), "General", 1, 1, TraceEventType.Information, "DigitalStorage", null));
 
-                foreach (var item in indexSecurity.member.MemberTags)
+                foreach (var item in indexSecurity.member.MemberTags ?? Enumerable.Empty<Indexer.Implement.Index.MemberTag>())
                 {
                     if (item.type == Indexer.Implement.Index.MemberTagType.RFC)
                     {
