@@ -322,6 +322,8 @@ namespace MongoStorage
                     Keyword = keyword,
                     SortKeyword = sortkeyword,
                     SortReverse = sortAsc,
+                    PagingParam = new Paging(from, to),
+                    IndexSortDataTypeParam = (SortFieldType)sortFieldType,
                     MultipleValuesReturn = false
                 };
 
@@ -352,6 +354,7 @@ namespace MongoStorage
             {
                 IndexName = "PublicCertificate",
                 Keyword = keyword,
+                SortKeyword = sortkeyword,
                 SortReverse = sortAsc,
                 PagingParam = paging,
                 IndexSortDataTypeParam = sortFieldType,
