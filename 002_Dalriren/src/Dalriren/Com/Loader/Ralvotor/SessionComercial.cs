@@ -2004,7 +2004,7 @@ namespace Dalriren.Com.Loader.Ralvotor
             string lRutaArchivo;
             lock (m_instances)
             {
-                var lPartesRutaArchivo = aRutaArchivo.Split('\\');
+                var lPartesRutaArchivo = aRutaArchivo.Split('\\', '/');
 
                 if (aAliasEmpresa.Equals("BINARIOS"))
                 {
