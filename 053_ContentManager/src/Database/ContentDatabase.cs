@@ -272,7 +272,7 @@ namespace ContentManager.Database{
             string typeDoc = docType.ToLower();
             DBDocumentType dbDocType = this.getDBDocumentType(typeDoc);
             string connString = this.getConnStringByDocumentType(typeDoc);
-            LoggerMessage<ContentDatabase>.loggerVerbose(MethodInfo.GetCurrentMethod().Name, "La cadena de conexion a la base de datos es " + connString, this);
+            LoggerMessage<ContentDatabase>.loggerVerbose(MethodInfo.GetCurrentMethod().Name, "Se obtuvo la cadena de conexion a la base de datos", this);
             if (string.IsNullOrEmpty(connString)) {
                 LoggerMessage<ContentDatabase>.loggerError(MethodInfo.GetCurrentMethod().Name, "No se encontro una cadena de conexion a la base de datos", this);
                 return false;
@@ -318,7 +318,7 @@ namespace ContentManager.Database{
 
                 DBDocumentType dbDocType = this.getDBDocumentType(typeDoc);
                 string connString = this.getConnStringByDocumentType(typeDoc);
-                LoggerMessage<ContentDatabase>.loggerVerbose(MethodInfo.GetCurrentMethod().Name, "La cadena de conexion a la base de datos es " + connString, this);
+                LoggerMessage<ContentDatabase>.loggerVerbose(MethodInfo.GetCurrentMethod().Name, "Se obtuvo la cadena de conexion a la base de datos", this);
 
                 string nameDocument = (!typeDoc.Equals(DocumentType.OTHER.ToString().ToLower()) && !typeDoc.Equals(DocumentType.CERTIFICATE.ToString().ToLower()) ? document.guidDocument + ".xml" : document.filename);
                 LoggerMessage<ContentDatabase>.loggerVerbose(MethodInfo.GetCurrentMethod().Name, "El documento a mover al File System es " + nameDocument, this);
@@ -364,7 +364,7 @@ namespace ContentManager.Database{
             string connString = this.getConnStringByDocumentType(docType);
             TaskManager taskManager = TaskDictionary.getTaskManager(this.guidCompany);
 
-            LoggerMessage<ContentDatabase>.loggerVerbose(MethodInfo.GetCurrentMethod().Name, "La cadena de conexion a la base de datos es " + connString, this);
+            LoggerMessage<ContentDatabase>.loggerVerbose(MethodInfo.GetCurrentMethod().Name, "Se obtuvo la cadena de conexion a la base de datos", this);
             if (connString.Equals("")) {
                 LoggerMessage<ContentDatabase>.loggerError(MethodInfo.GetCurrentMethod().Name, "No se encontro una cadena de conexion a la base de datos", this);
                 return;
@@ -602,7 +602,7 @@ namespace ContentManager.Database{
 
             ContentDocument content = null;
 
-            LoggerMessage<ContentDatabase>.loggerVerbose(MethodInfo.GetCurrentMethod().Name, "La cadena de conexion a la base de datos es " + connString, this);
+            LoggerMessage<ContentDatabase>.loggerVerbose(MethodInfo.GetCurrentMethod().Name, "Se obtuvo la cadena de conexion a la base de datos", this);
 
             if (!connString.Equals("")) {
                 // The WHERE clause is built as "GuidDocument = 'x' OR GuidDocument = 'y'". Single
