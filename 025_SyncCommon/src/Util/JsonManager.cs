@@ -134,19 +134,20 @@ namespace SyncCommon.Util
             {
                 if (isJPath(itemjpath))
                 {
-                    int count = this.jsonObj.SelectTokens(itemjpath).Count();
+                    JToken[] matches = this.jsonObj.SelectTokens(itemjpath).ToArray();
+                    int count = matches.Length;
                     if(string.IsNullOrWhiteSpace(name))
                     {
                         for (int i = 0; i < count; i++)
                         {
-                            this.jsonObj.SelectTokens(itemjpath).ToArray()[i].Replace(itemvalue);
+                            matches[i].Replace(itemvalue);
                         }
                     }
                     else
                     {
                         for (int i = 0; i < count; i++)
                         {
-                            this.jsonObj.SelectTokens(itemjpath).ToArray()[i][name] = itemvalue;
+                            matches[i][name] = itemvalue;
                         }
                     }
                     
