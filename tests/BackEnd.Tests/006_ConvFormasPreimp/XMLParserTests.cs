@@ -99,6 +99,22 @@ namespace BackEnd.Tests.ConvFormasPreimpTests
         }
 
         [Fact]
+        public void Layout_with_three_groups_and_a_line_before_a_label_keeps_every_band_and_control()
+        {
+            string line = "    object ppLine1: TppLine\n      Weight = 0.75\n      mmHeight = 3969\n      mmLeft = 0\n      mmTop = 0\n      mmWidth = 200000\n    end\n";
+            string group = Band("TppGroupHeaderBand", 10000, 0, "");
+            string groupFooter = Band("TppGroupFooterBand", 10000, 0, "");
+            string layout = Layout(Band("TppHeaderBand", 20000, 0, line + Control("TppLabel", "Caption", "Folio:")) + group + group + group
+                + Band("TppDetailBand", 5000, 100000, Control("TppDBText", "DataField", "Concepto"), "    PrintCount = 10\n")
+                + groupFooter + groupFooter + groupFooter + Band("TppFooterBand", 20000, 0, Control("TppDBCalc", "DataField", "Cargo")));
+
+            XmlDocument rdl = Convert(layout, 0);
+
+            Assert.Equal("Folio:", Value(rdl, List1 + "List[@Name='Lista2']/ReportItems/Textbox"));
+            Assert.Equal("=Sum(Fields!Movimientos_Cargo.Value)", Value(rdl, List1 + "List[@Name='Lista10']/ReportItems/Textbox"));
+        }
+
+        [Fact]
         public void Layout_with_a_subreport_section_is_skipped()
         {
             string layout = Layout(Band("TppHeaderBand", 80000, 0, Control("TppLabel", "Caption", "Folio:"))
