@@ -149,6 +149,21 @@ namespace BackEnd.Tests.DeliveryTests
         }
 
         [Fact]
+        public void A_file_is_handed_to_the_temporary_folder_for_a_signed_in_session_only()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xlsx");
+            File.WriteAllText(file, "hoja");
+            string guid = Guid.NewGuid().ToString();
+            string copy = Path.Combine(saci.Folder, "HttpDefault", "Temp", guid + ".xlsx");
+
+            Assert.ThrowsAny<FaultException>(() => saci.Delivery().SetFileExplorer(Guid.NewGuid().ToString(), guid, file));
+            Assert.False(File.Exists(copy));
+
+            Assert.EndsWith("/" + guid + ".xlsx", saci.Delivery().SetFileExplorer(saci.Login("Lucene"), guid, file));
+            Assert.Equal("hoja", File.ReadAllText(copy));
+        }
+
+        [Fact]
         public void A_delivery_for_a_session_that_is_not_signed_in_is_refused_before_the_peer_is_reached()
         {
             string guid = Guid.NewGuid().ToString();
