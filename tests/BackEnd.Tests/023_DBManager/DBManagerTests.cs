@@ -91,5 +91,26 @@ namespace BackEnd.Tests.DBManagerTests
             Assert.Equal("", row.Rows[0]["LicToken"]);
             Assert.True(db.CheckSchemas());
         }
+
+        [Fact]
+        public void Rows_left_only_in_the_backup_by_a_failed_update_are_imported_by_the_next_one()
+        {
+            OnOwnThread(LeftoverBackupUpdate);
+        }
+
+        private static void LeftoverBackupUpdate()
+        {
+            var db = FreshSyncSdf();
+            // An earlier update rebuilt Synchronizer but could not copy its rows back from the backup.
+            CoreManager.Instance.ExecNonQuery("CREATE TABLE SynchronizerBak (GuidProcess nvarchar(36) PRIMARY KEY, RFC nvarchar(12), BusyFlag bit not null default 0, CurrentProcess int not null default 0)");
+            CoreManager.Instance.ExecNonQuery("INSERT INTO SynchronizerBak (GuidProcess, RFC, CurrentProcess) VALUES ('g3', 'AAA010101AA', 5)");
+
+            Assert.True(db.UpdateSchemas());
+
+            DataTable row = db.Select("RFC,CurrentProcess", "GuidProcess = 'g3'");
+            Assert.Equal("AAA010101AA", row.Rows[0]["RFC"]);
+            Assert.Equal(5, System.Convert.ToInt32(row.Rows[0]["CurrentProcess"]));
+            Assert.True(db.CheckSchemas());
+        }
     }
 }
