@@ -208,11 +208,11 @@ namespace StorageBaseEntities
                             case "GuidDocument": ((PVAlmacenados)result).GuidDocument = term.Value; break;
                             case "Fecha":
                                 DateTime date;
-                                if (DateTime.TryParse(term.Value, out date))
+                                if (!DateTime.TryParse(term.Value, out date))
                                 {
-                                    if (date.Ticks == 0)
+                                    long lticks;
+                                    if (long.TryParse(term.Value, out lticks) && lticks >= DateTime.MinValue.Ticks && lticks <= DateTime.MaxValue.Ticks)
                                     {
-                                        long lticks = Convert.ToInt64(term.Value);
                                         date = new DateTime(lticks);
                                     }
                                 }
@@ -295,11 +295,11 @@ namespace StorageBaseEntities
                             case "timeStamp":
                             case "TimeStamp":
                                 DateTime date;
-                                if (DateTime.TryParse(term.Value, out date))
+                                if (!DateTime.TryParse(term.Value, out date))
                                 {
-                                    if (date.Ticks == 0)
+                                    long lticks;
+                                    if (long.TryParse(term.Value, out lticks) && lticks >= DateTime.MinValue.Ticks && lticks <= DateTime.MaxValue.Ticks)
                                     {
-                                        long lticks = Convert.ToInt64(term.Value);
                                         date = new DateTime(lticks);
                                     }
                                 }
@@ -341,11 +341,11 @@ namespace StorageBaseEntities
                             case "GuidDocument":((PVReciboNomina)result).GuidDocument = term.Value;break;
                             case "Fecha":
                                 DateTime date;
-                                if (DateTime.TryParse(term.Value, out date))
+                                if (!DateTime.TryParse(term.Value, out date))
                                 {
-                                    if (date.Ticks == 0)
+                                    long lticks;
+                                    if (long.TryParse(term.Value, out lticks) && lticks >= DateTime.MinValue.Ticks && lticks <= DateTime.MaxValue.Ticks)
                                     {
-                                        long lticks = Convert.ToInt64(term.Value);
                                         date = new DateTime(lticks);
                                     }
                                 }
@@ -482,11 +482,11 @@ namespace StorageBaseEntities
                             // cannot be read leaves DateTime.MinValue.
                             case "FechaExpRet":
                                 DateTime fechaExpRet;
-                                if (DateTime.TryParse(term.Value, out fechaExpRet))
+                                if (!DateTime.TryParse(term.Value, out fechaExpRet))
                                 {
-                                    if (fechaExpRet.Ticks == 0)
+                                    long lticks;
+                                    if (long.TryParse(term.Value, out lticks) && lticks >= DateTime.MinValue.Ticks && lticks <= DateTime.MaxValue.Ticks)
                                     {
-                                        long lticks = Convert.ToInt64(term.Value);
                                         fechaExpRet = new DateTime(lticks);
                                     }
                                 }
@@ -569,11 +569,11 @@ namespace StorageBaseEntities
                                 break;
                             case "FechaExpRet":
                                 DateTime fechaExpRet;
-                                if (DateTime.TryParse(term.Value, out fechaExpRet))
+                                if (!DateTime.TryParse(term.Value, out fechaExpRet))
                                 {
-                                    if (fechaExpRet.Ticks == 0)
+                                    long lticks;
+                                    if (long.TryParse(term.Value, out lticks) && lticks >= DateTime.MinValue.Ticks && lticks <= DateTime.MaxValue.Ticks)
                                     {
-                                        long lticks = Convert.ToInt64(term.Value);
                                         fechaExpRet = new DateTime(lticks);
                                     }
                                 }
@@ -653,11 +653,11 @@ namespace StorageBaseEntities
                                 break;
                             case "EmisionDateDec":
                                 DateTime emisionDateDec;
-                                if (DateTime.TryParse(term.Value, out emisionDateDec))
+                                if (!DateTime.TryParse(term.Value, out emisionDateDec))
                                 {
-                                    if (emisionDateDec.Ticks == 0)
+                                    long lticks;
+                                    if (long.TryParse(term.Value, out lticks) && lticks >= DateTime.MinValue.Ticks && lticks <= DateTime.MaxValue.Ticks)
                                     {
-                                        long lticks = Convert.ToInt64(term.Value);
                                         emisionDateDec = new DateTime(lticks);
                                     }
                                 }
@@ -721,11 +721,11 @@ namespace StorageBaseEntities
                                 break;
                             case "Fecha":
                                 DateTime fechafac;
-                                if (DateTime.TryParse(term.Value, out fechafac))
+                                if (!DateTime.TryParse(term.Value, out fechafac))
                                 {
-                                    if (fechafac.Ticks == 0)
+                                    long lticks;
+                                    if (long.TryParse(term.Value, out lticks) && lticks >= DateTime.MinValue.Ticks && lticks <= DateTime.MaxValue.Ticks)
                                     {
-                                        long lticks = Convert.ToInt64(term.Value);
                                         fechafac = new DateTime(lticks);
                                     }
                                 }
@@ -838,11 +838,11 @@ namespace StorageBaseEntities
                                 break;
                             case "Fecha":
                                 DateTime fechafac;
-                                if (DateTime.TryParse(term.Value, out fechafac))
+                                if (!DateTime.TryParse(term.Value, out fechafac))
                                 {
-                                    if (fechafac.Ticks == 0)
+                                    long lticks;
+                                    if (long.TryParse(term.Value, out lticks) && lticks >= DateTime.MinValue.Ticks && lticks <= DateTime.MaxValue.Ticks)
                                     {
-                                        long lticks = Convert.ToInt64(term.Value);
                                         fechafac = new DateTime(lticks);
                                     }
                                 }
