@@ -413,7 +413,7 @@ namespace StorageBaseEntities
         /// <summary>
         /// Rebuilds the whole application block: existing elements are decoded, one entry per
         /// AppType is added or replaced, and all are reserialized. Elements GetAppFromXmlElement
-        /// cannot map are dropped on rewrite.
+        /// cannot map are kept as they are.
         /// </summary>
         public virtual void SetMetadataApp(MetadataAppParam metadataApp)
         {
@@ -429,6 +429,10 @@ namespace StorageBaseEntities
                     if (actualApp != null)
                     {
                         sourceMetadataApp.Add(actualApp);
+                    }
+                    else if (appElement != null)
+                    {
+                        xmlElementCollection.Add(appElement);
                     }
                 }
             }
@@ -464,8 +468,8 @@ namespace StorageBaseEntities
         }
 
         /// <summary>
-        /// Removes only the first entry of the given type. Unrecognized elements are dropped on
-        /// rewrite, as in SetMetadataApp.
+        /// Removes only the first entry of the given type. Unrecognized elements are kept, as in
+        /// SetMetadataApp.
         /// </summary>
         public virtual void RemoveMetadataApp(MetadataAppType type)
         {
@@ -481,6 +485,10 @@ namespace StorageBaseEntities
                     if (actualApp != null)
                     {
                         sourceMetadataApp.Add(actualApp);
+                    }
+                    else if (appElement != null)
+                    {
+                        xmlElementCollection.Add(appElement);
                     }
                 }
             }
@@ -544,8 +552,8 @@ namespace StorageBaseEntities
 
         /// <summary>
         /// Matches the element's local name to a MetadataAppType name. Returns null when no name
-        /// matches, and Value is left null when TypeValue is null. Errors are logged and do not
-        /// propagate.
+        /// matches, and Value is left null when TypeValue is null. Errors are logged, do not
+        /// propagate and give null.
         /// </summary>
         private MetadataAppParam GetAppFromXmlElement(XmlElement xmlEl)
         {
@@ -574,6 +582,7 @@ namespace StorageBaseEntities
             catch (Exception ex)
             {
                 Logger.Write("NoCatched: " + ex.Message);
+                appParam = null;
             }
             return appParam;
         }
