@@ -194,7 +194,7 @@ namespace StorageBaseEntities
 
         /// <summary>
         /// Matches the element's local name against the enum names. Any exception is swallowed,
-        /// which yields null or a param without a value.
+        /// which yields null.
         /// </summary>
         private MetadataAppParam GetAppFromXmlElement(XmlElement xmlEl)
         {
@@ -221,6 +221,7 @@ namespace StorageBaseEntities
             }
             catch
             {
+                metadataApp = null;
             }
 
             return metadataApp;
