@@ -642,10 +642,14 @@ namespace DigitalStorage
                 {
                     MetadataAppParam metadata = GetAppFromXmlElement(xmlElOuterXml);
                     // Elements whose name matches no MetadataAppType, or that fail to deserialize,
-                    // give null and are dropped. Rewriting Any therefore discards them for good.
+                    // give null and are kept as they are.
                     if (metadata != null)
                     {
                         listNewMetadataApp.Add(metadata);
+                    }
+                    else if (xmlElOuterXml != null)
+                    {
+                        lMetadataService.Add(xmlElOuterXml);
                     }
                 }
             }
@@ -757,6 +761,10 @@ namespace DigitalStorage
                     {
                         listNewMetadataApp.Add(metadata);
                     }
+                    else if (xmlElOuterXml != null)
+                    {
+                        lMetadataService.Add(xmlElOuterXml);
+                    }
                 }
             }
 
@@ -765,7 +773,7 @@ namespace DigitalStorage
             if (refer.Count() > 0)
             {
                 // Only the first entry of that type is removed. Elements that do not parse are
-                // dropped as well, because Any is rebuilt from the parsed list.
+                // kept as they are.
                 listNewMetadataApp.Remove(refer.First());
             }
 
@@ -865,9 +873,9 @@ namespace DigitalStorage
             }
             catch (Exception ex)
             {
-                // Deserialization errors are only logged, and the partly filled entry is returned
-                // with a null Value rather than null.
+                // Deserialization errors are only logged, and null is returned.
                 Logger.Write("NoCatched: " + ex.Message);
+                metadataService = null;
             }
 
             return metadataService;
