@@ -43,7 +43,7 @@ namespace StorageBaseEntities
         public DocumentAuxiliarCtas_1_3(String indexName, Guid guidDocument, AuxiliarCtasSACI_1_3 document, SaciEntities.Sessions.Etc.TimeZone timeZone) :
                 base(guidDocument, indexName)
         {
-            _document = new AuxiliarCtasSACI_1_3();
+            _document = document;
             _pathXSD = (string)_config.GetValue("DigitalStorage", "AppSettings", "PathXSD");
             _timeZone = timeZone;
         }
