@@ -170,8 +170,8 @@ namespace StorageBaseEntities
 
         /// <summary>
         /// Returns the guid of the first indexed document whose body hash equals this one's, or
-        /// Guid.Empty when there is none. ExceptionDSL propagates; other errors are only logged and
-        /// give Guid.Empty.
+        /// Guid.Empty when there is none. ExceptionDSL propagates; other errors are logged and
+        /// rethrown.
         /// </summary>
         public virtual Guid IsDuplicated() 
         {
@@ -208,6 +208,7 @@ namespace StorageBaseEntities
             catch (Exception serializeException)
             {
                 Logger.Write(new LogEntry((object)serializeException.Message, "ExceptionHandling", 1, 1, TraceEventType.Error, "IsDuplicated", (IDictionary<string, object>)null));
+                throw;
             }
             return guidRef;
         }
