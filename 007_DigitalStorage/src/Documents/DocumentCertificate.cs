@@ -240,11 +240,18 @@ namespace DigitalStorage.Documents
 
         public void SetMetadata(bool setStatusFromDb = true)
         {
-            // The private key is encrypted in place before the body is serialized, so after this
-            // call _document holds the encrypted key; SetDocument(Metadata) decrypts it again when
-            // the document is reloaded.
-            _document.LlavePrivada = CryptoProvider.Encrypt(_document.LlavePrivada);
-            SetDocumentBody();
+            // The private key is encrypted only while the body is serialized, so _document keeps
+            // the plain key; SetDocument(Metadata) decrypts it again when the document is reloaded.
+            string llavePrivada = _document.LlavePrivada;
+            _document.LlavePrivada = CryptoProvider.Encrypt(llavePrivada);
+            try
+            {
+                SetDocumentBody();
+            }
+            finally
+            {
+                _document.LlavePrivada = llavePrivada;
+            }
             if (setStatusFromDb)
             {
                 var status = (new DocumentStatusDS(GuidDocument, _indexName)).GetDocumentStatus();
@@ -288,8 +295,16 @@ namespace DigitalStorage.Documents
         /// </summary>
         public void SetMetadata(string tempPath, bool setStatusFromDb = true)
         {
-            _document.LlavePrivada = CryptoProvider.Encrypt(_document.LlavePrivada);
-            SetDocumentBody();
+            string llavePrivada = _document.LlavePrivada;
+            _document.LlavePrivada = CryptoProvider.Encrypt(llavePrivada);
+            try
+            {
+                SetDocumentBody();
+            }
+            finally
+            {
+                _document.LlavePrivada = llavePrivada;
+            }
             if (setStatusFromDb)
             {
                 var status = (new DocumentStatusDS(GuidDocument, _indexName)).GetDocumentStatus();
