@@ -153,7 +153,7 @@ namespace StorageBaseEntities
 
         /// <summary>
         /// Validates the invoice without its addenda, then puts the addenda back, so callers see
-        /// the same document before and after a successful call.
+        /// the same document before and after the call.
         /// </summary>
         public ValidateXMLResponse ValidateDocumentRemoveAddenda(TimeZone timeZone)
         {
@@ -164,27 +164,33 @@ namespace StorageBaseEntities
             {
                 _addenda.Any = _document.Addenda.Any;
 
-                // The addenda is cleared on the shared _document itself, so if validation throws
-                // below, the instance keeps no addenda.
+                // The addenda is cleared on the shared _document itself and restored once
+                // validation finishes, even if it throws.
                 _document.Addenda = null;
             }
 
-            XMLOutput = FiscalDocumentSerializer.SerializeComprobante(_document, timeZone);
-            // The serialized text is passed through GetComprobanteXML before validation, unlike
-            // ValidateDocument, which validates the raw serialization.
-            XMLOutput = FiscalDocumentSerializer.GetComprobanteXML(XMLOutput, timeZone);
-
-            ValidateXMLResponse response = new ValidateCFD().ValidaComprobante(_document, XMLOutput, _pathXSD);
-            if (response.HasError)
+            ValidateXMLResponse response;
+            try
             {
-                throw new ExceptionDSL(response.GetErrorMessageFromArray(response.ErrorMessage), "12023", new Exception(response.GetErrorMessageFromArray(response.ErrorMessage)));
+                XMLOutput = FiscalDocumentSerializer.SerializeComprobante(_document, timeZone);
+                // The serialized text is passed through GetComprobanteXML before validation, unlike
+                // ValidateDocument, which validates the raw serialization.
+                XMLOutput = FiscalDocumentSerializer.GetComprobanteXML(XMLOutput, timeZone);
+
+                response = new ValidateCFD().ValidaComprobante(_document, XMLOutput, _pathXSD);
+                if (response.HasError)
+                {
+                    throw new ExceptionDSL(response.GetErrorMessageFromArray(response.ErrorMessage), "12023", new Exception(response.GetErrorMessageFromArray(response.ErrorMessage)));
+                }
             }
-
-            // Only an addenda that actually had content is restored; an empty or missing one
-            // leaves Addenda null.
-            if (_addenda.Any != null)
+            finally
             {
-                _document.Addenda = _addenda;
+                // Only an addenda that actually had content is restored; an empty or missing one
+                // leaves Addenda null.
+                if (_addenda.Any != null)
+                {
+                    _document.Addenda = _addenda;
+                }
             }
 
             // Serializing again after the restore means xmlValid includes the addenda, although
