@@ -161,8 +161,8 @@ namespace StorageBaseEntities
         /// </summary>
         public ValidateXMLResponse ValidateDocumentRemoveAddenda(TimeZone timeZone)
         {
-            // The addenda is detached so the XML is validated without it. When validation throws,
-            // the addenda is not restored and stays null on _document.
+            // The addenda is detached so the XML is validated without it, and restored once
+            // validation finishes, even if it throws.
             var xmlContent = string.Empty;
             var tempAddenda = new RetencionesAddenda();
             if (_document.Addenda != null)
@@ -170,21 +170,26 @@ namespace StorageBaseEntities
                 tempAddenda.Any = _document.Addenda.Any;
                 _document.Addenda = null;
             }
-            xmlContent = FiscalDocumentSerializer.SerializeRetenciones(_document, timeZone);
-            xmlContent = FiscalDocumentSerializer.GetComprobanteXML(xmlContent, timeZone);
-            var validaXml = new Validator.ValidateRetenciones().ValidaComprobante(_document, xmlContent, _pathXSD);
-            if (validaXml.HasError)
+            try
             {
-                throw new ExceptionDSL(validaXml.GetErrorMessageFromArray(validaXml.ErrorMessage), "12023", new Exception(validaXml.GetErrorMessageFromArray(validaXml.ErrorMessage)));
+                xmlContent = FiscalDocumentSerializer.SerializeRetenciones(_document, timeZone);
+                xmlContent = FiscalDocumentSerializer.GetComprobanteXML(xmlContent, timeZone);
+                var validaXml = new Validator.ValidateRetenciones().ValidaComprobante(_document, xmlContent, _pathXSD);
+                if (validaXml.HasError)
+                {
+                    throw new ExceptionDSL(validaXml.GetErrorMessageFromArray(validaXml.ErrorMessage), "12023", new Exception(validaXml.GetErrorMessageFromArray(validaXml.ErrorMessage)));
+                }
+                validaXml.xmlValid = xmlContent;
+                return validaXml;
             }
-            validaXml.xmlValid = xmlContent;
-
-            // An addenda that existed but had a null Any is not restored.
-            if (tempAddenda.Any != null)
+            finally
             {
-                _document.Addenda = tempAddenda;
+                // An addenda that existed but had a null Any is not restored.
+                if (tempAddenda.Any != null)
+                {
+                    _document.Addenda = tempAddenda;
+                }
             }
-            return validaXml;
         }
 
         /// <summary>
