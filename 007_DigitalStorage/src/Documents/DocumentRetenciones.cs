@@ -146,22 +146,24 @@ namespace DigitalStorage.Documents {
                 // when restored.
                 _document.Addenda = null;
             }
-            xml = FiscalDocumentSerializer.SerializeRetenciones(_document, timeZone);
-            xml = FiscalDocumentSerializer.GetComprobanteXML(xml, timeZone);
-            // On error this throws before the restore below, so a failed validation leaves
-            // _document without its addenda.
-            ValidateXMLResponse response = new ValidateRetenciones().ValidaComprobante(_document, xml, _pathXSD);
-            if (response.HasError) {
-                throw new ExceptionDSL(response.GetErrorMessageFromArray(response.ErrorMessage), "12023",
-                    new Exception(response.GetErrorMessageFromArray(response.ErrorMessage)));
+            try {
+                xml = FiscalDocumentSerializer.SerializeRetenciones(_document, timeZone);
+                xml = FiscalDocumentSerializer.GetComprobanteXML(xml, timeZone);
+                // On error this throws, and the addenda is still restored below.
+                ValidateXMLResponse response = new ValidateRetenciones().ValidaComprobante(_document, xml, _pathXSD);
+                if (response.HasError) {
+                    throw new ExceptionDSL(response.GetErrorMessageFromArray(response.ErrorMessage), "12023",
+                        new Exception(response.GetErrorMessageFromArray(response.ErrorMessage)));
+                }
+                response.xmlValid = xml;
+                return response;
+            } finally {
+                // Restored only when the original addenda carried content; an addenda with null Any
+                // stays removed.
+                if (addenda.Any != null) {
+                    _document.Addenda = addenda;
+                }
             }
-            response.xmlValid = xml;
-            // Restored only when the original addenda carried content; an addenda with null Any
-            // stays removed.
-            if (addenda.Any != null) {
-                _document.Addenda = addenda;
-            }
-            return response;
         }
 
         public void SetMetadata(MetadataEstatus status, bool setStatusFromDb = true) {
