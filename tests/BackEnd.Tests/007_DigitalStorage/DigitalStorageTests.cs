@@ -4,6 +4,7 @@ using System.Linq;
 using System.ServiceModel;
 using System.Text;
 using System.Threading;
+using System.Xml;
 using DSLCommon;
 using Xunit;
 
@@ -118,6 +119,29 @@ namespace BackEnd.Tests.DigitalStorageTests
 
             saci.Storage().SetMetadataApp(saci.Login("Lucene"), guid, TorvoTo.DigitalStorageServices.MetadataAppType.ReferenceApp, "REF-1");
             Assert.Single(saci.Storage().SearchDocumentSort("Lucene", received + " \"referencia:REF-1\"", null, false).rows ?? new string[0]);
+        }
+
+        [Fact]
+        public void A_reference_saved_on_a_CFDI_keeps_the_data_of_an_application_the_storage_does_not_know()
+        {
+            string guid = Guid.NewGuid().ToString();
+            XmlElement origin = new XmlDocument().CreateElement("origen");
+            origin.InnerText = "Portal";
+            Metadata metadata = new Metadata
+            {
+                GuidDocument = guid,
+                Type = MetadataType.CFDI,
+                MetadataApp = new MetadataMetadataApp { Any = new[] { origin } },
+                Document = Serializer.GetXMLElement(Serializer.SerializeObject(new Document { Type = DocumentType.XML, Body = Serializer.GetXMLElement(
+                    "<cfdi:Comprobante xmlns:cfdi=\"http://www.sat.gob.mx/cfd/4\" Version=\"4.0\" Serie=\"A\" Folio=\"8\" Total=\"58.00\"><cfdi:Emisor Rfc=\"AAA010101AAA\" /></cfdi:Comprobante>") }))
+            };
+            saci.Storage().IndexFile("Lucene", guid + ".xml", Convert.ToBase64String(Encoding.UTF8.GetBytes(Serializer.SerializeObject(metadata))));
+            string kept = "\"origen:Portal\" \"guid:" + guid + "\"";
+            Assert.Single(saci.Storage().SearchDocumentSort("Lucene", kept, null, false).rows ?? new string[0]);
+
+            saci.Storage().SetMetadataApp(saci.Login("Lucene"), guid, TorvoTo.DigitalStorageServices.MetadataAppType.ReferenceApp, "REF-2");
+            Assert.Single(saci.Storage().SearchDocumentSort("Lucene", "\"referencia:REF-2\" \"guid:" + guid + "\"", null, false).rows ?? new string[0]);
+            Assert.Single(saci.Storage().SearchDocumentSort("Lucene", kept, null, false).rows ?? new string[0]);
         }
 
         private int Found(string guid)
