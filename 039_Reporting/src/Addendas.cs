@@ -1209,7 +1209,7 @@ public partial class AddendasMGW10010 {
 		}
 	}
 
-// from 046 Reference.3.cs
+// from 046 Reference.CFDNominaAndEmisor.cs
 [Serializable()]
 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1064.2")]
 [System.Diagnostics.DebuggerStepThroughAttribute()]
@@ -1698,7 +1698,7 @@ public class AddendasMGW10010MGW10008CFDNOMINA {
     }
 }
 
-// from 046 ReportingServices.2.cs
+// from 046 ReportingServices.CFDTotalesToNotaria.cs
 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1064.2")]
 [System.SerializableAttribute()]
 [System.Diagnostics.DebuggerStepThroughAttribute()]
@@ -1798,7 +1798,7 @@ public partial class AddendasMGW10010MGW10008CFDNOTARIA
     }
 }
 
-// from 046 ReportingServices.2.cs
+// from 046 ReportingServices.CFDTotalesToNotaria.cs
 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1064.2")]
 [System.SerializableAttribute()]
 [System.Diagnostics.DebuggerStepThroughAttribute()]
@@ -1823,7 +1823,7 @@ public partial class AddendasMGW10010MGW10008CFDPOLIZAS
     }
 }
 
-// from 046 ReportingServices.2.cs
+// from 046 ReportingServices.CFDTotalesToNotaria.cs
 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1064.2")]
 [System.SerializableAttribute()]
 [System.Diagnostics.DebuggerStepThroughAttribute()]
@@ -1848,7 +1848,7 @@ public partial class AddendasMGW10010MGW10008CFDREPAUXFOL
     }
 }
 
-// from 046 ReportingServices.2.cs
+// from 046 ReportingServices.CFDTotalesToNotaria.cs
 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1064.2")]
 [System.SerializableAttribute()]
 [System.Diagnostics.DebuggerStepThroughAttribute()]
@@ -3864,7 +3864,7 @@ public partial class AddendasMGW10010MGW10008NOM10000 {
     }
 }
 
-// from 046 Reference.2.cs
+// from 046 Reference.NOMTables.cs
 [System.SerializableAttribute()]
 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1064.2")]
 [System.Diagnostics.DebuggerStepThroughAttribute()]
@@ -4041,7 +4041,7 @@ public class AddendasMGW10010MGW10008NOM10002 {
     }
 }
 
-// from 046 Reference.2.cs
+// from 046 Reference.NOMTables.cs
 [System.SerializableAttribute()]
 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1064.2")]
 [System.Diagnostics.DebuggerStepThroughAttribute()]
@@ -4098,7 +4098,7 @@ public class AddendasMGW10010MGW10008NOM10003 {
     }
 }
 
-// from 046 Reference.2.cs
+// from 046 Reference.NOMTables.cs
 [System.SerializableAttribute()]
 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1064.2")]
 [System.Diagnostics.DebuggerStepThroughAttribute()]
@@ -4155,7 +4155,7 @@ public class AddendasMGW10010MGW10008NOM10023 {
     }
 }
 
-// from 046 Reference.2.cs
+// from 046 Reference.NOMTables.cs
 [System.SerializableAttribute()]
 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1064.2")]
 [System.Diagnostics.DebuggerStepThroughAttribute()]
