@@ -1033,7 +1033,7 @@ public partial class AddendasMGW10010 {
     }
 }
 
-// from 046 cs_-AddendasMGW10010MGW10008CFD.cs
+// from 046 AddendasMGW10010MGW10008CFD.cs
 	[Serializable]
 	[GeneratedCode("System.Xml", "4.6.1064.2")]
 	[DebuggerStepThrough]
@@ -1051,7 +1051,7 @@ public partial class AddendasMGW10010 {
 		}
 	}
 
-// from 046 cs_-AddendasMGW10010MGW10008CFD.cs
+// from 046 AddendasMGW10010MGW10008CFD.cs
 	[Serializable]
 	[GeneratedCode("System.Xml", "4.6.1064.2")]
 	[DebuggerStepThrough]
@@ -1069,7 +1069,7 @@ public partial class AddendasMGW10010 {
 		}
 	}
 
-// from 046 cs_-AddendasMGW10010MGW10008CFD.cs
+// from 046 AddendasMGW10010MGW10008CFD.cs
 	[Serializable]
 	[GeneratedCode("System.Xml", "4.6.1064.2")]
 	[DebuggerStepThrough]
@@ -1087,7 +1087,7 @@ public partial class AddendasMGW10010 {
 		}
 	}
 
-// from 046 cs_-AddendasMGW10010MGW10008CFD.cs
+// from 046 AddendasMGW10010MGW10008CFD.cs
 	[Serializable]
 	[GeneratedCode("System.Xml", "4.6.1064.2")]
 	[DebuggerStepThrough]
