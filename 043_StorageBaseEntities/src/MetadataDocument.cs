@@ -83,7 +83,7 @@ namespace StorageBaseEntities
             }
             catch (Exception ex)
             {
-                Logger.Write(new LogEntry((object)ex.Message, "ExceptionHandling", 1, 1, TraceEventType.Error, "MetadataDocument", (IDictionary<string, object>)null));
+                Logger.Write(new LogEntry(ex.Message, "ExceptionHandling", 1, 1, TraceEventType.Error, "MetadataDocument", null));
                 throw new DSLCommon.ExceptionDSL(DSLErrorHandler.DSLErrorConvert("12103").SaciMessage, "12103", ex);
             }
             return _metaDocument;
@@ -118,7 +118,7 @@ namespace StorageBaseEntities
 
             if (blBase.HasError)
             {
-                Logger.Write(new LogEntry((object)blBase.GetErrorMessageFromArray(blBase.ErrorMessage), "ExceptionHandling", 1, 1, TraceEventType.Error, "MetadataDocument", (IDictionary<string, object>)null));
+                Logger.Write(new LogEntry(blBase.GetErrorMessageFromArray(blBase.ErrorMessage), "ExceptionHandling", 1, 1, TraceEventType.Error, "MetadataDocument", null));
                 throw new DSLCommon.ExceptionDSL(DSLErrorHandler.DSLErrorConvert(blBase.CodError).SaciMessage, blBase.CodError, new Exception(DSLErrorHandler.DSLErrorConvert(blBase.CodError).SaciMessage));
             }
             else
@@ -137,7 +137,7 @@ namespace StorageBaseEntities
             }
             catch (Exception serializeException)
             {
-                Logger.Write(new LogEntry((object)serializeException.Message, "ExceptionHandling", 1, 1, TraceEventType.Error, "MetadataDocument", (IDictionary<string, object>)null));
+                Logger.Write(new LogEntry(serializeException.Message, "ExceptionHandling", 1, 1, TraceEventType.Error, "MetadataDocument", null));
                 throw new DSLCommon.ExceptionDSL(DSLErrorHandler.DSLErrorConvert("12101").SaciMessage, "12101", serializeException);
             }
             
@@ -161,7 +161,7 @@ namespace StorageBaseEntities
                 }
                 catch (Exception deserializeException)
                 {
-                    Logger.Write(new LogEntry((object)deserializeException.Message, "ExceptionHandling", 1, 1, TraceEventType.Error, "MetadataDocument", (IDictionary<string, object>)null));
+                    Logger.Write(new LogEntry(deserializeException.Message, "ExceptionHandling", 1, 1, TraceEventType.Error, "MetadataDocument", null));
                     throw new DSLCommon.ExceptionDSL(DSLErrorHandler.DSLErrorConvert("12102").SaciMessage, "12102", new Exception(DSLErrorHandler.DSLErrorConvert("12102").SaciMessage));
                 }
             }
@@ -207,7 +207,7 @@ namespace StorageBaseEntities
             }
             catch (Exception serializeException)
             {
-                Logger.Write(new LogEntry((object)serializeException.Message, "ExceptionHandling", 1, 1, TraceEventType.Error, "IsDuplicated", (IDictionary<string, object>)null));
+                Logger.Write(new LogEntry(serializeException.Message, "ExceptionHandling", 1, 1, TraceEventType.Error, "IsDuplicated", null));
                 throw;
             }
             return guidRef;
@@ -264,7 +264,7 @@ namespace StorageBaseEntities
             }
             catch (Exception serializeException)
             {
-                Logger.Write(new LogEntry((object)serializeException.Message, "ExceptionHandling", 1, 1, TraceEventType.Error, "IsDuplicated", (IDictionary<string, object>)null));
+                Logger.Write(new LogEntry(serializeException.Message, "ExceptionHandling", 1, 1, TraceEventType.Error, "IsDuplicated", null));
             }
             return guidRef;
         }
@@ -304,7 +304,7 @@ namespace StorageBaseEntities
             }
             catch (Exception exception)
             {
-                Logger.Write(new LogEntry((object)exception.Message, "ExceptionHandling", 1, 1, TraceEventType.Error, "IsDuplicated", (IDictionary<string, object>)null));
+                Logger.Write(new LogEntry(exception.Message, "ExceptionHandling", 1, 1, TraceEventType.Error, "IsDuplicated", null));
             }
             return guidRef;
         }
@@ -546,7 +546,7 @@ namespace StorageBaseEntities
             }
             catch (Exception serializeException)
             {
-                Logger.Write(new LogEntry((object)serializeException.Message, "ExceptionHandling", 1, 1, TraceEventType.Error, "GetMetadataApp", (IDictionary<string, object>)null));
+                Logger.Write(new LogEntry(serializeException.Message, "ExceptionHandling", 1, 1, TraceEventType.Error, "GetMetadataApp", null));
             }
             return (T)appObject;
         }
