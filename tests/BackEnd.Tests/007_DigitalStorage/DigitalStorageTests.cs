@@ -68,7 +68,8 @@ namespace BackEnd.Tests.DigitalStorageTests
             Assert.Equal(0, Found(deleted));
 
             saci.Storage().RestoreIndex(session, zip);
-            Until(() => Found(deleted) == 1);
+            // The restore runs in the background and replaces the index folder: a search while it does may fail.
+            Until(() => { try { return Found(deleted) == 1; } catch (FaultException) { return false; } });
             Assert.Equal(1, Found(kept));
         }
 
