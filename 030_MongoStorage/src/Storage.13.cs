@@ -1,8 +1,0 @@
-using StorageInterface;
-
-namespace MongoStorage
-{
-    public partial class Storage : StorageInterface.DigitalStorageBase
-    {
-    }
-}
