@@ -32,21 +32,21 @@ namespace RestoreStorage
                 // A missing or empty field is left out of the dictionary rather than sent as an
                 // empty value. The cast to string handles JSON values of any type, so a numeric
                 // Version still passes.
-                if (docControljson.Version != null && !((string)docControljson.Version).ToString().Equals(""))
+                if (docControljson.Version != null && !((string)docControljson.Version).Equals(""))
                     dicValues.Add("Version", (string)(docControljson.Version));
-                if (docControljson.NombreEmpresa != null && !((string)docControljson.NombreEmpresa).ToString().Equals(""))
+                if (docControljson.NombreEmpresa != null && !((string)docControljson.NombreEmpresa).Equals(""))
                     dicValues.Add("NombreEmpresa", (string)(docControljson.NombreEmpresa));
-                if (docControljson.Syncronized != null && !((string)docControljson.Syncronized).ToString().Equals(""))
+                if (docControljson.Syncronized != null && !((string)docControljson.Syncronized).Equals(""))
                     dicValues.Add("Syncronized", (string)(docControljson.Syncronized));
-                if (docControljson.Accesibility != null && !((string)docControljson.Accesibility).ToString().Equals(""))
+                if (docControljson.Accesibility != null && !((string)docControljson.Accesibility).Equals(""))
                     dicValues.Add("Accesibility", (string)(docControljson.Accesibility));
-                if (docControljson.TimeStamp != null && !((string)docControljson.TimeStamp).ToString().Equals(""))
+                if (docControljson.TimeStamp != null && !((string)docControljson.TimeStamp).Equals(""))
                     dicValues.Add("TimeStamp", (string)(docControljson.TimeStamp));
-                if (docControljson.Alias != null && !((string)docControljson.Alias).ToString().Equals(""))
+                if (docControljson.Alias != null && !((string)docControljson.Alias).Equals(""))
                     dicValues.Add("Alias", (string)(docControljson.Alias));
-                if (docControljson.RFC != null && !((string)docControljson.RFC).ToString().Equals(""))
+                if (docControljson.RFC != null && !((string)docControljson.RFC).Equals(""))
                     dicValues.Add("RFC", (string)(docControljson.RFC));
-                if (docControljson.CompanyPath != null && !((string)docControljson.CompanyPath).ToString().Equals(""))
+                if (docControljson.CompanyPath != null && !((string)docControljson.CompanyPath).Equals(""))
                     dicValues.Add("CompanyPath", (string)(docControljson.CompanyPath));
                 // Only GuidCompany is always present, so with an otherwise empty document the call
                 // gets a one-entry dictionary.
