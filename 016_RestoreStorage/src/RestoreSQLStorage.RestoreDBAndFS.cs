@@ -51,10 +51,9 @@ namespace RestoreStorage
         
         private bool restoreFS(string guidDSL, string filename, string pathTmp, string pathADD, string storageType, string guidInternal)
         {
-            string dirDestination = pathADD;
             string namefolder = filename.Replace(".zip", "");
             string fsName = getFileSystemName(guidDSL, namefolder);
-            string pathKofax = Path.Combine(dirDestination, fsName);
+            string pathKofax = Path.Combine(pathADD, fsName);
             string pathFile = Path.Combine(pathTmp, filename);
 
             LoggerMessage<RestoreSQLStorage>.loggerVerbose(MethodBase.GetCurrentMethod().Name, "Inicia la restauración del file system tipo " + storageType, this);
