@@ -51,9 +51,7 @@ namespace SQLStorage
                             throw new ExceptionDSL(DSLErrorHandler.DSLErrorConvert("12009").DalrirenMessage,
                                 "12009", new Exception(DSLErrorHandler.DSLErrorConvert("12009").DalrirenMessage));
                         };
-                        // The document is cast through object because GetDocument is not
-                        // statically typed as Certificado.
-                        _storedProcOps.Create<Certificado>((Certificado)(object)newDocument.GetDocument());
+                        _storedProcOps.Create<Certificado>((Certificado)newDocument.GetDocument());
                     }
                     else
                     {
