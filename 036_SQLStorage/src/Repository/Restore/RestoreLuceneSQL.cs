@@ -209,8 +209,7 @@ namespace SQLStorage.Repository.Restore
             parameters.Add(new SqlParameter("@GuidCompany", guidDSL));
             parameters.Add(new SqlParameter("@GuidControl", guidProcess));
             parameters.Add(new SqlParameter("@Percentage", progress));
-            // 2 is the process ID passed to spProcessMonitor for this restore process.
-            parameters.Add(new SqlParameter("@ID_Process", (object)2));
+            parameters.Add(new SqlParameter("@ID_Process", (int)AllaZa.Repository.Entities.ProcessType.Restore));
             parameters.Add(new SqlParameter("@ProcessDescription", description));
             parameters.Add(new SqlParameter("@StatusProcess", "Restore"));
 
