@@ -548,7 +548,7 @@ namespace SQLStorage
                 int version = 0;
                 version = GetIndexVersion(index);
                 // Version 0 is unknown, not old, so it never triggers an update.
-                if (version != 0 && version < INDEXVERSION_UPDATED_1030)
+                if (version != 0 && version < INDEXVERSION_UPDATED_1041)
                 {
                     //version inferior a 10.30
                     return true;
@@ -577,18 +577,18 @@ namespace SQLStorage
                     // reach it and are not passed to the caller.
                     var task = new Task(() =>
                     {
-                        if (lVersionInt != 0 && (lVersionInt < INDEXVERSION_UPDATED_1030))
+                        if (lVersionInt != 0 && (lVersionInt < INDEXVERSION_UPDATED_1041))
                         {
                             //version inferior a 10.40
                             if(DSLCommon.semaphore.ProviderDictionary.validateStatusProcesses(index) == 1){
                                 //validar la versio, ya que si esta con la version10.30, es suficiente
-                                lVersionInt = INDEXVERSION_UPDATED_1030;
+                                lVersionInt = INDEXVERSION_UPDATED_1041;
                                 var lIndex = new MetadataIndexParameter
                                 {
                                     Index = index
                                 };
 
-                                // The stored version becomes the plain number 1030, not the dotted
+                                // The stored version becomes the plain number 1041, not the dotted
                                 // form, and alias, synchronized and timeStamp are cleared.
                                 indexMetadata.version = lVersionInt.ToString();
                                 indexMetadata.guid = index;

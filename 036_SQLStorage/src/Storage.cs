@@ -42,8 +42,8 @@ namespace SQLStorage
 
         #region Query Products Indexes Versión
 
-        private const int INDEXVERSION_UPDATED_1030 = 1041;
-        private const string INDEXVERSION_UPDATED_STR_1030 = "1.0.4.1";
+        private const int INDEXVERSION_UPDATED_1041 = 1041;
+        private const string INDEXVERSION_UPDATED_STR_1041 = "1.0.4.1";
 
         #endregion Query Products Indexes Versión
 
