@@ -27,7 +27,7 @@ namespace UploadValidations.Validation
             CertificadoPublico cerCFDDescargado = null;
             // Stays true only when the embedded certificate decoded and its serial matched
             // NoCertificado. When false, ValidateSignet skips the stored-certificate fallback.
-            bool flag3 = true;
+            bool embeddedCertificateValid = true;
             // SHA1 is the default for any version not matched below. For example, version 2.2
             // dated after 2010 keeps SHA1, while 3.3 and 4.0 use SHA256.
             string hashAlgorithmName = "SHA1";
@@ -71,7 +71,7 @@ namespace UploadValidations.Validation
                             descriptionResult = TypeValidationResult.Error.ToString()
                         });
 
-                        flag3 = false;
+                        embeddedCertificateValid = false;
                     }
                     else
                     {
@@ -96,7 +96,7 @@ namespace UploadValidations.Validation
                 {
                     // A Base64 or certificate parsing failure lands here. Only 2.2 is recorded,
                     // and no 2.1 result is added.
-                    flag3 = false;
+                    embeddedCertificateValid = false;
 
                     resultadoTemp.Add(new ValidationItemResult
                     {
@@ -109,7 +109,7 @@ namespace UploadValidations.Validation
             }
             else
             {
-                flag3 = false;
+                embeddedCertificateValid = false;
                 // A missing certificate is reported only for 3.x versions. Other versions get no
                 // 2.1 or 2.2 entry, though the fallback remains disabled.
                 if (comprobante.Version.StartsWith("3"))
@@ -136,7 +136,7 @@ namespace UploadValidations.Validation
             // ValidateSignet may replace certificado with one built from the stored public
             // certificate and may set cerCFDDescargado. The tax ID check further down then uses
             // whichever certificate it left.
-            bool flag4 = ValidateSignet(resultadoTemp, xmlStringCFDI, comprobante, ref certificado, ref cerCFDDescargado, flag3, hashAlgorithmName);
+            ValidateSignet(resultadoTemp, xmlStringCFDI, comprobante, ref certificado, ref cerCFDDescargado, embeddedCertificateValid, hashAlgorithmName);
             // A 2.2 result of OK or Warning means the embedded certificate parsed. In that case
             // the public certificate validation below is skipped.
             var resTipoCertificado = resultadoTemp.Where(x => x.codeValidation == "2.2" && (x.validationResult == TypeValidationResult.OK || x.validationResult == TypeValidationResult.Warning)).FirstOrDefault();
@@ -147,7 +147,7 @@ namespace UploadValidations.Validation
             {
                 try
                 {
-                    ValidatePublicCerResponse response3 = PublicCertificateSAT.validateCertificate(comprobante.Certificado);
+                    ValidatePublicCerResponse response = PublicCertificateSAT.validateCertificate(comprobante.Certificado);
 
                     resultadoTemp.Add(new ValidationItemResult
                     {
@@ -157,9 +157,9 @@ namespace UploadValidations.Validation
                         descriptionResult = TypeValidationResult.OK.ToString()
                     });
 
-                    if ((response3 != null) && (response3.CertificadoPublico != null))
+                    if ((response != null) && (response.CertificadoPublico != null))
                     {
-                        cerCFDDescargado = PublicCertificateSAT.ParserPublicCertificate(response3.CertificadoPublico);
+                        cerCFDDescargado = PublicCertificateSAT.ParserPublicCertificate(response.CertificadoPublico);
                     }
                 }
                 catch (Exception exception)
@@ -254,8 +254,6 @@ namespace UploadValidations.Validation
             {
                 ','
             });
-            string[] obj = new string[2];
-
             for (int num = 0; num < stringSeparators.Length; num++)
             {
                 string[] ArrCampoValor = stringSeparators[num].Split(new char[]
@@ -279,23 +277,23 @@ namespace UploadValidations.Validation
         }
 
         /// <summary>
-        /// Checks the seal against the original string built by the configured XSLT. The
-        /// digestValue argument is the hash algorithm name, not a digest. Returns true when either
-        /// the embedded certificate or the stored fallback verifies the seal.
+        /// Checks the seal against the original string built by the configured XSLT, hashed with
+        /// hashAlgorithmName. Returns true when either the embedded certificate or the stored
+        /// fallback verifies the seal.
         /// </summary>
-        private static bool ValidateSignet(List<ValidationItemResult> resultadoTemp, string xmlStringCFDI, ComprobanteBasicInfo comprobante, ref System.Security.Cryptography.X509Certificates.X509Certificate2 certificado, ref CertificadoPublico cerCFDDescargado, bool isNoCer_NocerCer, string digestValue)
+        private static bool ValidateSignet(List<ValidationItemResult> resultadoTemp, string xmlStringCFDI, ComprobanteBasicInfo comprobante, ref System.Security.Cryptography.X509Certificates.X509Certificate2 certificado, ref CertificadoPublico cerCFDDescargado, bool embeddedCertificateValid, string hashAlgorithmName)
         {
             ConfigurationClient service = new ConfigurationClient();
 
-            bool flag = false;
+            bool sealValid = false;
 
-            string caminhoXSLT = (string)(object)service.GetValue("Fiscal", "AppSettings", "PathXSLT");
+            string caminhoXSLT = (string)service.GetValue("Fiscal", "AppSettings", "PathXSLT");
 
             string cadenaOriginal = ComprobanteXML.GetCadenaOriginal(caminhoXSLT, xmlStringCFDI, comprobante.Version, comprobante.documentType);
 
             // A null certificate is treated like a failed seal, but 2.8 is recorded only when a
             // certificate was actually tried.
-            if (((certificado == null) || (!BLCryptographicService.validaSello(comprobante.Sello, cadenaOriginal, certificado, digestValue))))
+            if (((certificado == null) || (!BLCryptographicService.validaSello(comprobante.Sello, cadenaOriginal, certificado, hashAlgorithmName))))
             {
                 if (certificado != null)
                 {
@@ -310,7 +308,7 @@ namespace UploadValidations.Validation
 
                 // The stored certificate is looked up by serial only when the embedded one was
                 // absent, unparseable or mismatched.
-                if (!isNoCer_NocerCer)
+                if (!embeddedCertificateValid)
                 {
                     try { 
                         // Lookup failures are swallowed and treated the same as "not found", which
@@ -329,7 +327,7 @@ namespace UploadValidations.Validation
                         // the stored certificate from this point on.
                         certificado = new System.Security.Cryptography.X509Certificates.X509Certificate2(buffer);
 
-                        if (!BLCryptographicService.validaSello(comprobante.Sello, cadenaOriginal, certificado, digestValue))
+                        if (!BLCryptographicService.validaSello(comprobante.Sello, cadenaOriginal, certificado, hashAlgorithmName))
                         {
                             resultadoTemp.Add(new ValidationItemResult
                             {
@@ -349,7 +347,7 @@ namespace UploadValidations.Validation
                                 descriptionResult = TypeValidationResult.OK.ToString()
                             });
 
-                            flag = true;
+                            sealValid = true;
                         }
                     }
                     else
@@ -374,9 +372,9 @@ namespace UploadValidations.Validation
                     descriptionResult = TypeValidationResult.OK.ToString()
                 });
 
-                flag = true;
+                sealValid = true;
             }
-            return flag;
+            return sealValid;
         }
     }
 
