@@ -32,8 +32,7 @@ namespace EmailConfiguration
 
             // A lookup of a missing key stores a null entry under it and returns null, so the key
             // stays in the map until it is removed.
-            EmailDomainData result = listEmailDomainData.GetOrAdd(_key, data);
-            return result;
+            return listEmailDomainData.GetOrAdd(_key, data);
         }
 
         public static bool removeEmailDomainData(string key)
