@@ -128,8 +128,7 @@ namespace SSCi.Extras.Com.Communication
 
         public static string margeURL(string urlBase, string serviceName)
         {
-            String url = urlBase + serviceName;
-            return url;
+            return urlBase + serviceName;
         }
     }    
 }
