@@ -238,8 +238,7 @@ namespace ContentManager.ContentFileSystem
 
             try
             {
-                Stream fs = new FileStream(fileToDelete, FileMode.Open, FileAccess.Read, FileShare.Read);
-                return fs;
+                return new FileStream(fileToDelete, FileMode.Open, FileAccess.Read, FileShare.Read);
             }
             catch (Exception ex)
             {
@@ -275,8 +274,7 @@ namespace ContentManager.ContentFileSystem
                 {
                     String filename = matches.ToString();
                     LoggerMessage<ContentFSUtil>.loggerVerbose(MethodBase.GetCurrentMethod().Name, "La ruta del documento en el File System es " + fileSystemPath, this);
-                    Stream fs = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.Read);
-                    return fs;
+                    return new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.Read);
                 }
                 else
                     return null;
