@@ -526,8 +526,7 @@ namespace UploadValidations.Utilities
                 hashAlgorithm = CryptoSysPKI.HashAlgorithm.Sha256;
             byte[] arrayMsg = CryptoSysPKI.Rsa.EncodeMsgForSignature(num_bytes, arrayOfBytes, hashAlgorithm);
             byte[] signature = CryptoSysPKI.Rsa.RawPrivate(arrayMsg, privateKey.ToString());
-            string signature_b64 = Convert.ToBase64String(signature);
-            return signature_b64;
+            return Convert.ToBase64String(signature);
         }
 
         /// <summary>
