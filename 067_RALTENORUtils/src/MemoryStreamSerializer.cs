@@ -32,8 +32,7 @@ namespace RALTENOR.Utils
             {
                 IFormatter formatter = new BinaryFormatter();
                 stream.Seek(0, SeekOrigin.Begin);
-                object o = formatter.Deserialize(stream);
-                return o;
+                return formatter.Deserialize(stream);
             }
             catch (Exception)
             {
