@@ -134,11 +134,11 @@ namespace HttpDefault.Add
                 // back to December of the year before.
                 int prevMonth = DateTime.Now.AddMonths(-1).Month;
                 int prevYear = DateTime.Now.AddMonths(-1).Year;
-                int days2 = DateTime.DaysInMonth(year, month);
+                int daysInMonth = DateTime.DaysInMonth(year, month);
 
                 // Default range runs from the first day of the previous month to the last day of
                 // the current one, e.g. in March it is 1 February to 31 March.
-                DateTime currentDate = new DateTime(year, month, days2);
+                DateTime currentDate = new DateTime(year, month, daysInMonth);
                 DateTime prevDate = new DateTime(prevYear, prevMonth, 1);
                 
                 windowAssociate_Received_dtFrom.Value = prevDate;
