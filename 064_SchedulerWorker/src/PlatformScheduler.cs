@@ -203,7 +203,7 @@ namespace SchedulerWorker
         /// <param name="typeRequest">Especifica si las facturas son emitidas o recibidas</param>
         internal void manageMakingRequest(string guidProcess, string guidCompany, string startDate, string endDate, string typeRequest)
         {
-            var mningR = new PlatformSchedulerMakingRequest();
+            var makingRequest = new PlatformSchedulerMakingRequest();
             var requestParameters = new RequestServiceParameters();
 
             // Dates come from DateTime.ToString() and are parsed back with the current culture, so
@@ -229,7 +229,7 @@ namespace SchedulerWorker
                 // faults, so an exception doesn't leak the slot.
                 Task.Factory.StartNew(() =>
                 {
-                    mningR.ManageRequest(guidProcess, requestParameters);
+                    makingRequest.ManageRequest(guidProcess, requestParameters);
                 }).ContinueWith(
                     t =>
                  {
@@ -238,7 +238,7 @@ namespace SchedulerWorker
             }
             else
             {
-                mningR.ManageRequest(guidProcess, requestParameters);
+                makingRequest.ManageRequest(guidProcess, requestParameters);
             }
         }
 
