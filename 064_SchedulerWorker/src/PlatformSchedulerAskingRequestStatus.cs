@@ -126,9 +126,9 @@ namespace SchedulerWorker
         /// <summary>
         /// Any message containing "401" is treated as an expired or invalid token.
         /// </summary>
-        private bool ManagePlatformTokenException(Exception ex1)
+        private bool ManagePlatformTokenException(Exception ex)
         {
-            if (ex1.Message != null && ex1.Message.Contains("401"))
+            if (ex.Message != null && ex.Message.Contains("401"))
             {
                 return true;
             }

@@ -87,11 +87,11 @@ namespace SchedulerWorker
             }
         }
 
-        private bool ManagePlatformTokenException(Exception ex1)
+        private bool ManagePlatformTokenException(Exception ex)
         {
             // Any message containing "401", such as "(401) Unauthorized", counts as a token
             // failure.
-            if (ex1.Message != null && ex1.Message.Contains("401"))
+            if (ex.Message != null && ex.Message.Contains("401"))
             {
                 return true;
             }

@@ -54,9 +54,9 @@ namespace SchedulerWorker
                     EXTRA_WAIT_WHEN_IDLE = DEFAULT_EXTRA_WHEN_IDLE;
                 }
             }
-            catch (Exception ex1)
+            catch (Exception ex)
             {
-                Logger.LogWarn(GetType().Name, "Error al leer el archivo de Configuración de SchedulerWorker", ex1);
+                Logger.LogWarn(GetType().Name, "Error al leer el archivo de Configuración de SchedulerWorker", ex);
                 WAIT_BETWEEN_LOOPS = DEFAULT_WAIT_BETWEEN_LOOPS;
                 EXTRA_WAIT_WHEN_IDLE = DEFAULT_EXTRA_WHEN_IDLE;
             }
@@ -88,9 +88,9 @@ namespace SchedulerWorker
                         Thread.Sleep(EXTRA_WAIT_WHEN_IDLE);
                     }
                 }
-                catch (Exception ex1)
+                catch (Exception ex)
                 {
-                    Logger.LogWarn(GetType().Name, "Error en el ciclo de SchedulerWorker", ex1);
+                    Logger.LogWarn(GetType().Name, "Error en el ciclo de SchedulerWorker", ex);
                 }
 
                 Thread.Sleep(WAIT_BETWEEN_LOOPS);
