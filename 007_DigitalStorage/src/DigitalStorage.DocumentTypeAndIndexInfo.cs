@@ -25,7 +25,7 @@ namespace DigitalStorage {
             // The back end is chosen per session, and the dynamic result is converted to the
             // declared return type when it is returned. If the back end returns an incompatible
             // type, a RuntimeBinderException is thrown at that point.
-            dynamic result = (dynamic)StorageTypeList.getStorage(guidSession, STR_SESSION).GetDocumentRefsView(guidSession, guidDocument);
+            dynamic result = StorageTypeList.getStorage(guidSession, STR_SESSION).GetDocumentRefsView(guidSession, guidDocument);
             Logger.Write(new LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, TraceEventType.Stop, "ADD", null));
             return result;
         }
@@ -37,7 +37,7 @@ namespace DigitalStorage {
         /// </summary>
         public MetadataEstatus GetDocumentStatus(string guidSession, string guidDocument) {
             Logger.Write(new LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, TraceEventType.Start, "ADD", null));
-            dynamic result = (dynamic)StorageTypeList.getStorage(guidSession, STR_SESSION).GetDocumentStatus(guidSession, guidDocument);
+            dynamic result = StorageTypeList.getStorage(guidSession, STR_SESSION).GetDocumentStatus(guidSession, guidDocument);
             Logger.Write(new LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, TraceEventType.Stop, "ADD", null));
             return result;
         }
@@ -49,7 +49,7 @@ namespace DigitalStorage {
         /// </summary>
         public MetadataType GetDocumentType(string guidSession, string guidDocument) {
             Logger.Write(new LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, TraceEventType.Start, "ADD", null));
-            dynamic result = (dynamic)StorageTypeList.getStorage(guidSession, STR_SESSION).GetDocumentType(guidSession, guidDocument);
+            dynamic result = StorageTypeList.getStorage(guidSession, STR_SESSION).GetDocumentType(guidSession, guidDocument);
             Logger.Write(new LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, TraceEventType.Stop, "ADD", null));
             return result;
         }
@@ -61,7 +61,7 @@ namespace DigitalStorage {
             Logger.Write(new LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, TraceEventType.Start, "ADD", null));
             // Storage is resolved by the DSL guid under STR_COMPANY rather than by a session,
             // which is why no session is needed for this lookup.
-            dynamic result = (dynamic)StorageTypeList.getStorage(guidDSL, STR_COMPANY).GetDocumentTypeWOSession(guidDSL, guidDocument);
+            dynamic result = StorageTypeList.getStorage(guidDSL, STR_COMPANY).GetDocumentTypeWOSession(guidDSL, guidDocument);
             Logger.Write(new LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, TraceEventType.Stop, "ADD", null));
             return result;
         }
@@ -73,7 +73,7 @@ namespace DigitalStorage {
             Logger.Write(new LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, TraceEventType.Start, "ADD", null));
             // An empty key is passed, so the lookup depends only on the company-level storage
             // configuration and not on the caller.
-            dynamic result = (dynamic)StorageTypeList.getStorage(String.Empty, STR_COMPANY).GetFullCSDStatus(SerialNumber);
+            dynamic result = StorageTypeList.getStorage(String.Empty, STR_COMPANY).GetFullCSDStatus(SerialNumber);
             Logger.Write(new LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, TraceEventType.Stop, "ADD", null));
             return result;
         }
@@ -89,13 +89,13 @@ namespace DigitalStorage {
             // takes the branch that maps relational-store entities into the Lucene index type.
             if (storageName.Equals("Lucene")) {
                 Logger.Write(new LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, TraceEventType.Start, "ADD", null));
-                dynamic indexTemp = (dynamic)StorageTypeList.getStorage(index, STR_COMPANY).GetIndexInfo(index);
+                dynamic indexTemp = StorageTypeList.getStorage(index, STR_COMPANY).GetIndexInfo(index);
                 Logger.Write(new LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, TraceEventType.Stop, "ADD", null));
                 result = indexTemp;
             }
             else {
                 Logger.Write(new LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, TraceEventType.Start, "ADD", null));
-                StorageBaseEntities.Index index1 = (dynamic)StorageTypeList.getStorage(index, STR_COMPANY).GetIndexInfo(index);
+                StorageBaseEntities.Index index1 = StorageTypeList.getStorage(index, STR_COMPANY).GetIndexInfo(index);
                 // When the relational index has no security members, the caller gets an empty
                 // Index with none of its name, alias or metadata filled in.
                 if (index1.securityMembers != null) {
@@ -147,10 +147,10 @@ namespace DigitalStorage {
         /// </summary>
         public Indexer.Implement.Index.IndexInfo GetIndexInfos() {
             Logger.Write(new LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, TraceEventType.Start, "ADD", null));
-            Indexer.Implement.Index.IndexInfo Lucene = (dynamic)StorageTypeList.getStorage("Lucene", STR_COMPANY).GetIndexInfos();
+            Indexer.Implement.Index.IndexInfo Lucene = StorageTypeList.getStorage("Lucene", STR_COMPANY).GetIndexInfos();
             // Both back ends are looked up by fixed names, so both must be configured, and a
             // failure in either one ends the whole call.
-            StorageBaseEntities.IndexInfo sql = (dynamic)StorageTypeList.getStorage("SQL", STR_COMPANY).GetIndexInfos();
+            StorageBaseEntities.IndexInfo sql = StorageTypeList.getStorage("SQL", STR_COMPANY).GetIndexInfos();
             var list = sql.ListIndexDirectory.Select(x => new Indexer.Implement.Index.Index {
                 accessibility = x.accessibility,
                 alias = x.alias,

@@ -36,7 +36,7 @@ namespace DigitalStorage
                 // The call is dispatched through dynamic, so a missing method or a wrong argument
                 // type on the engine only fails at run time, with a binder exception, not at
                 // compile time.
-                result = ((dynamic)StorageTypeList.getStorage(guidSession, DigitalStorage.STR_SESSION)).SearchPublicCertificateDSL(guidSession, keyword, from, to, sortkeyword, sortAsc, sortFieldType);
+                result = StorageTypeList.getStorage(guidSession, DigitalStorage.STR_SESSION).SearchPublicCertificateDSL(guidSession, keyword, from, to, sortkeyword, sortAsc, sortFieldType);
                 Logger.Write(new SaciLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, SaciLog.TraceEventType.Stop, "ADD", null));
             }
             else
@@ -46,7 +46,7 @@ namespace DigitalStorage
                 // Non-Lucene engines always get StringField sorting whatever sortFieldType the
                 // caller asked for, because the argument must be the engine's own enum type and
                 // the caller's value is not mapped across.
-                result = ((dynamic)StorageTypeList.getStorage(guidSession, DigitalStorage.STR_SESSION)).SearchPublicCertificateDSL(guidSession, keyword, from, to, sortkeyword, sortAsc, StorageBaseEntities.SortFieldType.StringField);
+                result = StorageTypeList.getStorage(guidSession, DigitalStorage.STR_SESSION).SearchPublicCertificateDSL(guidSession, keyword, from, to, sortkeyword, sortAsc, StorageBaseEntities.SortFieldType.StringField);
                 Logger.Write(new SaciLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, SaciLog.TraceEventType.Stop, "ADD", null));
 
             }
@@ -61,7 +61,7 @@ public List<string> SearchRanking(TermViewer[] terms)
     Logger.Write(new SaciLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, SaciLog.TraceEventType.Start, "ADD", null));
     // Ranking always goes to the company-scope engine with an empty key and does not consult or
     // fill the cached storageName.
-    List<string> lista = ((dynamic)StorageTypeList.getStorage("", DigitalStorage.STR_COMPANY)).SearchRanking(terms);
+    List<string> lista = StorageTypeList.getStorage("", DigitalStorage.STR_COMPANY).SearchRanking(terms);
     Logger.Write(new SaciLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, SaciLog.TraceEventType.Stop, "ADD", null));
     return lista;
 }
@@ -72,7 +72,7 @@ public List<string> SearchTermsGroupBy(TermViewer[] terms){
     Logger.Write(new SaciLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, SaciLog.TraceEventType.Start, "ADD", null));
     // Grouping uses the same company-scope engine with an empty key as SearchRanking, with no
     // engine check.
-    List<string> lista = ((dynamic)StorageTypeList.getStorage("", DigitalStorage.STR_COMPANY)).SearchTermsGroupBy(terms);
+    List<string> lista = StorageTypeList.getStorage("", DigitalStorage.STR_COMPANY).SearchTermsGroupBy(terms);
     Logger.Write(new SaciLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, SaciLog.TraceEventType.Stop, "ADD", null));
     return lista;
 }
@@ -97,7 +97,7 @@ public List<string> SearchTermsGroupBy(TermViewer[] terms){
             if (this.storageName.Equals("Lucene"))
             {
                 Logger.Write(new SaciLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, SaciLog.TraceEventType.Start, "ADD", null));
-                lista = ((dynamic)StorageTypeList.getStorage(indexName, DigitalStorage.STR_COMPANY)).SearchTextDocument(indexName, keyword, searcherParamType);
+                lista = StorageTypeList.getStorage(indexName, DigitalStorage.STR_COMPANY).SearchTextDocument(indexName, keyword, searcherParamType);
                 Logger.Write(new SaciLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, SaciLog.TraceEventType.Stop, "ADD", null));
             }
             else
@@ -108,7 +108,7 @@ public List<string> SearchTermsGroupBy(TermViewer[] terms){
                 // searcherParamType is ignored because it belongs to the Lucene DAO enum and is
                 // not translated.
                 baseParamType = StorageBaseEntities.SearcherParamType.HASHASTRING;
-                lista = ((dynamic)StorageTypeList.getStorage(indexName, DigitalStorage.STR_COMPANY)).SearchTextDocument(indexName, keyword, baseParamType);
+                lista = StorageTypeList.getStorage(indexName, DigitalStorage.STR_COMPANY).SearchTextDocument(indexName, keyword, baseParamType);
                 Logger.Write(new SaciLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, SaciLog.TraceEventType.Stop, "ADD", null));
             }
             return lista;
@@ -133,7 +133,7 @@ public List<string> SearchTermsGroupBy(TermViewer[] terms){
             if (this.storageName.Equals("Lucene"))
             {
                 Logger.Write(new SaciLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, SaciLog.TraceEventType.Start, "ADD", null));
-                result = ((dynamic)StorageTypeList.getStorage(indexName, DigitalStorage.STR_COMPANY)).SearchTotalFieldGetSum(indexName, keyword, sortKeyword, SortReverse, paging, sortFieldType, multipleValuesReturn);
+                result = StorageTypeList.getStorage(indexName, DigitalStorage.STR_COMPANY).SearchTotalFieldGetSum(indexName, keyword, sortKeyword, SortReverse, paging, sortFieldType, multipleValuesReturn);
                 Logger.Write(new SaciLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, SaciLog.TraceEventType.Stop, "ADD", null));
             }
             else
@@ -145,7 +145,7 @@ public List<string> SearchTermsGroupBy(TermViewer[] terms){
                 baseParamType = new StorageBaseEntities.Paging { beginRange = paging.beginRange, endRange = paging.endRange };
                 // The sum comes back from the engine as a decimal; if the dynamic result cannot be
                 // converted to decimal, the assignment throws at run time.
-                result = ((dynamic)StorageTypeList.getStorage(indexName, DigitalStorage.STR_COMPANY)).SearchTotalFieldGetSum(indexName, keyword, sortKeyword, SortReverse, baseParamType, StorageBaseEntities.SortFieldType.StringField, multipleValuesReturn);
+                result = StorageTypeList.getStorage(indexName, DigitalStorage.STR_COMPANY).SearchTotalFieldGetSum(indexName, keyword, sortKeyword, SortReverse, baseParamType, StorageBaseEntities.SortFieldType.StringField, multipleValuesReturn);
                 Logger.Write(new SaciLog.LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, SaciLog.TraceEventType.Stop, "ADD", null));
             }
             return result;

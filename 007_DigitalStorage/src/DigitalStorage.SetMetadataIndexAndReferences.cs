@@ -21,7 +21,7 @@ namespace DigitalStorage {
                // run time with RuntimeBinderException. In that case the Stop trace entry is never
                // written.
                SaciLog.Logger.Write(new LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, TraceEventType.Start, "ADD"));
-               ((dynamic)StorageTypeList.getStorage(indexMetadata.guid, STR_COMPANY)).SetMetadataIndex(indexMetadata);
+               StorageTypeList.getStorage(indexMetadata.guid, STR_COMPANY).SetMetadataIndex(indexMetadata);
                SaciLog.Logger.Write(new LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, TraceEventType.Stop, "ADD"));
            }
            else {
@@ -41,7 +41,7 @@ namespace DigitalStorage {
                        version = indexMetadata.version
                };
 
-               ((dynamic)StorageTypeList.getStorage(indexMetadata.guid, STR_COMPANY)).SetMetadataIndex(i);
+               StorageTypeList.getStorage(indexMetadata.guid, STR_COMPANY).SetMetadataIndex(i);
                SaciLog.Logger.Write(new LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, TraceEventType.Stop, "ADD"));
            }
        }
@@ -58,7 +58,7 @@ namespace DigitalStorage {
                // The Lucene backend accepts the service IndexMetadata unchanged; only other
                // backends need the copy below.
                SaciLog.Logger.Write(new LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, TraceEventType.Start, "ADD"));
-               ((dynamic)StorageTypeList.getStorage(indexMetadata.guid, STR_COMPANY)).SetMetadataIndexSession(guidSession, indexMetadata);
+               StorageTypeList.getStorage(indexMetadata.guid, STR_COMPANY).SetMetadataIndexSession(guidSession, indexMetadata);
                SaciLog.Logger.Write(new LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, TraceEventType.Stop, "ADD"));
            }
            else
@@ -76,12 +76,12 @@ namespace DigitalStorage {
                    version = indexMetadata.version
                };
 
-               ((dynamic)StorageTypeList.getStorage(indexMetadata.guid, STR_COMPANY)).SetMetadataIndexSession(guidSession, i);
+               StorageTypeList.getStorage(indexMetadata.guid, STR_COMPANY).SetMetadataIndexSession(guidSession, i);
 
                // The SQL backend is asked whether this index exists in SQL. If it does, the guid
                // is registered as SQL in the type list, with its alias and the session's RFC, so
                // later lookups for it route to SQL.
-               if (((dynamic)StorageTypeList.getStorage("SQL", STR_COMPANY)).IndexExistsSQL(indexMetadata.guid))
+               if (StorageTypeList.getStorage("SQL", STR_COMPANY).IndexExistsSQL(indexMetadata.guid))
                {
                    //Guarda o RFC do documento
                    string rfc = StorageTypeList.getRFC(guidSession);
@@ -98,7 +98,7 @@ namespace DigitalStorage {
            SaciLog.Logger.Write(new LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, TraceEventType.Start, "ADD"));
            // Certificates always go to the SQL backend, whatever storageName holds. The backend's
            // result string is returned unchanged.
-           string result = ((dynamic)StorageTypeList.getStorage("SQL", STR_COMPANY)).SetPublicCertificate(cer);
+           string result = StorageTypeList.getStorage("SQL", STR_COMPANY).SetPublicCertificate(cer);
            SaciLog.Logger.Write(new LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, TraceEventType.Stop, "ADD"));
            return result;
        }
@@ -107,7 +107,7 @@ namespace DigitalStorage {
            // This backend is chosen by session, while SetReferenceWOSession below chooses it by
            // company guid.
            SaciLog.Logger.Write(new LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, TraceEventType.Start, "ADD"));
-           ((dynamic)StorageTypeList.getStorage(guidSession, STR_SESSION)).SetReference(guidSession, guidDocument, reference);
+           StorageTypeList.getStorage(guidSession, STR_SESSION).SetReference(guidSession, guidDocument, reference);
            SaciLog.Logger.Write(new LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, TraceEventType.Stop, "ADD"));
        }
 
@@ -115,21 +115,21 @@ namespace DigitalStorage {
        {
            // forceSetReference defaults to 0 and is passed to the backend as is.
            SaciLog.Logger.Write(new LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, TraceEventType.Start, "ADD"));
-           ((dynamic)StorageTypeList.getStorage(guidDSL, STR_COMPANY)).SetReferenceWOSession(guidDSL, guidDocument, reference, forceSetReference);
+           StorageTypeList.getStorage(guidDSL, STR_COMPANY).SetReferenceWOSession(guidDSL, guidDocument, reference, forceSetReference);
            SaciLog.Logger.Write(new LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, TraceEventType.Stop, "ADD"));
 
        }
 
        public void SetReferences(string guidSession, List<MetadataDocumentRefs> references) {
            SaciLog.Logger.Write(new LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, TraceEventType.Start, "ADD"));
-           ((dynamic)StorageTypeList.getStorage(guidSession, STR_SESSION)).SetReferences(guidSession, references);
+           StorageTypeList.getStorage(guidSession, STR_SESSION).SetReferences(guidSession, references);
            SaciLog.Logger.Write(new LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, TraceEventType.Stop, "ADD"));
        }
 
        public string SetReferencesByTerm(string guidSession, List<MetadataDocumentRefs> references, string term) {
            SaciLog.Logger.Write(new LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, TraceEventType.Start, "ADD"));
            // The backend's result is returned as is, with no checking here.
-           string result = ((dynamic) StorageTypeList.getStorage(guidSession, STR_SESSION)).SetReferencesByTerm(guidSession, references, term);
+           string result = StorageTypeList.getStorage(guidSession, STR_SESSION).SetReferencesByTerm(guidSession, references, term);
            SaciLog.Logger.Write(new LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, TraceEventType.Stop, "ADD"));
            return result;
        }
@@ -138,7 +138,7 @@ namespace DigitalStorage {
            SaciLog.Logger.Write(new LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, TraceEventType.Start, "ADD"));
            // Unlike SetReferencesByTerm, this returns one BooleanStatusResult list straight from
            // the backend.
-           List<BooleanStatusResult> result = ((dynamic)StorageTypeList.getStorage(guidSession, STR_SESSION)).SetReferencesByTermSync(guidSession, references, term);
+           List<BooleanStatusResult> result = StorageTypeList.getStorage(guidSession, STR_SESSION).SetReferencesByTermSync(guidSession, references, term);
            SaciLog.Logger.Write(new LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, TraceEventType.Stop, "ADD"));
            return result;
        }
