@@ -95,14 +95,14 @@ namespace DigitalStorage {
             }
             else {
                 Logger.Write(new LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, TraceEventType.Start, "ADD", null));
-                StorageBaseEntities.Index index1 = StorageTypeList.getStorage(index, STR_COMPANY).GetIndexInfo(index);
+                StorageBaseEntities.Index relationalIndex = StorageTypeList.getStorage(index, STR_COMPANY).GetIndexInfo(index);
                 // When the relational index has no security members, the caller gets an empty
                 // Index with none of its name, alias or metadata filled in.
-                if (index1.securityMembers != null) {
+                if (relationalIndex.securityMembers != null) {
                     // Each mapped member keeps its own tags.
                     // Read and write flags are copied here, unlike in GetIndexInfos, where mapped
                     // members keep their default flags and have no tags.
-                    var list = index1.securityMembers.Select(x => new IndexSecurityMember {
+                    var list = relationalIndex.securityMembers.Select(x => new IndexSecurityMember {
                         application = (ApplicationType)Enum.Parse(typeof(ApplicationType), x.application.ToString()),
                         index = x.index,
                         member = new Member {
@@ -117,23 +117,23 @@ namespace DigitalStorage {
                         write = x.write
                     }).ToList();
                     result = new Indexer.Implement.Index.Index {
-                        accessibility = index1.accessibility,
-                        alias = index1.alias,
-                        fieldNames = index1.fieldNames,
-                        locationPath = index1.locationPath,
+                        accessibility = relationalIndex.accessibility,
+                        alias = relationalIndex.alias,
+                        fieldNames = relationalIndex.fieldNames,
+                        locationPath = relationalIndex.locationPath,
                         metadata = new IndexMetadata {
-                            accessibility = (AccessibilityType)Enum.Parse(typeof(AccessibilityType), index1.metadata.accessibility.ToString()),
-                            alias = index1.metadata.alias,
-                            guid = index1.metadata.guid,
-                            synchronized = index1.metadata.synchronized,
-                            timeStamp = index1.metadata.timeStamp,
-                            version = index1.metadata.version
+                            accessibility = (AccessibilityType)Enum.Parse(typeof(AccessibilityType), relationalIndex.metadata.accessibility.ToString()),
+                            alias = relationalIndex.metadata.alias,
+                            guid = relationalIndex.metadata.guid,
+                            synchronized = relationalIndex.metadata.synchronized,
+                            timeStamp = relationalIndex.metadata.timeStamp,
+                            version = relationalIndex.metadata.version
                         },
-                        name = index1.name,
-                        numDocs = index1.numDocs,
+                        name = relationalIndex.name,
+                        numDocs = relationalIndex.numDocs,
                         securityMembers = list,
-                        timeStamp = index1.timeStamp,
-                        uri = index1.uri
+                        timeStamp = relationalIndex.timeStamp,
+                        uri = relationalIndex.uri
                     };
                 } else
                     result = new Indexer.Implement.Index.Index();

@@ -74,18 +74,18 @@ namespace DigitalStorage
             Logger.Write(new LogEntry(System.Reflection.MethodBase.GetCurrentMethod().Name, "Trace", (short)SaciLog.SaciComponents.Add, (short)SaciLog.SaciDomains.Integrator, SaciLog.TraceEventType.Start, "ADD", null));
             // The database backend returns its own QueryViewerRows type, which is copied field by
             // field into the indexer type so callers see one result type for both backends.
-            StorageBaseEntities.QueryViewerRows queryViewerRows1 = StorageTypeList.getStorage(indexName, STR_COMPANY).SearchDocument(indexName, keyword);
+            StorageBaseEntities.QueryViewerRows rowsInDataBase = StorageTypeList.getStorage(indexName, STR_COMPANY).SearchDocument(indexName, keyword);
 
-            SaciEntities.Indexer.QueryViewerRows queryViewerRows2 = new SaciEntities.Indexer.QueryViewerRows();
+            SaciEntities.Indexer.QueryViewerRows convertedRows = new SaciEntities.Indexer.QueryViewerRows();
 
             // The rows reference is assigned, not copied, so both result objects share the same
             // rows.
-            queryViewerRows2.rows = queryViewerRows1.rows;
-            queryViewerRows2.sizePage = queryViewerRows1.sizePage;
-            queryViewerRows2.totalHits = queryViewerRows1.totalHits;
+            convertedRows.rows = rowsInDataBase.rows;
+            convertedRows.sizePage = rowsInDataBase.sizePage;
+            convertedRows.totalHits = rowsInDataBase.totalHits;
 
             Logger.Write(new LogEntry(System.Reflection.MethodBase.GetCurrentMethod().Name, "Trace", (short)SaciLog.SaciComponents.Add, (short)SaciLog.SaciDomains.Integrator, SaciLog.TraceEventType.Stop, "ADD", null));
-            return queryViewerRows2;
+            return convertedRows;
         }
 
 		/// <summary>
@@ -134,16 +134,16 @@ namespace DigitalStorage
             // ignored in this branch and File is always passed instead.
             dynamic resultInDataBase = StorageTypeList.getStorage(guidSession, STR_SESSION).SearchDocumentDSL(guidSession, keyword, from, to, sortkeyword, sortAsc, StorageBaseEntities.IndexSortDataType.File, viewType);
 
-            PVResultHeader pVResultHeader1 = new PVResultHeader();
+            PVResultHeader convertedHeader = new PVResultHeader();
             // Only these four members are carried over; any other member of the database result is
             // dropped.
-            pVResultHeader1.PVResultsJSON = resultInDataBase.PVResultsJSON;
-            pVResultHeader1.RangeFrom = resultInDataBase.RangeFrom;
-            pVResultHeader1.RangeTo = resultInDataBase.RangeTo;
-            pVResultHeader1.TotalRows = resultInDataBase.TotalRows;
+            convertedHeader.PVResultsJSON = resultInDataBase.PVResultsJSON;
+            convertedHeader.RangeFrom = resultInDataBase.RangeFrom;
+            convertedHeader.RangeTo = resultInDataBase.RangeTo;
+            convertedHeader.TotalRows = resultInDataBase.TotalRows;
 
             Logger.Write(new LogEntry(System.Reflection.MethodBase.GetCurrentMethod().Name, "Trace", (short)SaciLog.SaciComponents.Add, (short)SaciLog.SaciDomains.Integrator, SaciLog.TraceEventType.Stop, "ADD", null));
-            return pVResultHeader1;
+            return convertedHeader;
         }
     }
 }
