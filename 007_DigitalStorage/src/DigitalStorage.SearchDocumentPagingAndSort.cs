@@ -22,7 +22,7 @@ namespace DigitalStorage
                 storageName = StorageTypeList.getActualStorageName(indexName, STR_COMPANY, false);
             }
 
-            QueryViewerRows answerLucene;
+            QueryViewerRows result;
             // Only the exact name "Lucene" takes this path; any other engine name, including one
             // that differs only in case, falls through to the conversion branch.
             if (storageName.Equals("Lucene"))
@@ -30,7 +30,7 @@ namespace DigitalStorage
                 Logger.Write(new LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, TraceEventType.EntryPoint, "ADD", null));
                 // For Lucene the engine result is already the indexer's QueryViewerRows and is
                 // returned as is.
-                answerLucene = StorageTypeList.getStorage(indexName, STR_COMPANY).SearchDocumentMultiReturn(
+                result = StorageTypeList.getStorage(indexName, STR_COMPANY).SearchDocumentMultiReturn(
                             indexName, keyword, sortKeyword, SortReverse);
                 Logger.Write(new LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, TraceEventType.Leave, "ADD", null));
             }
@@ -41,7 +41,7 @@ namespace DigitalStorage
                 // are copied into the indexer's type; no other field carries over.
                 StorageBaseEntities.QueryViewerRows answer = StorageTypeList.getStorage(indexName, STR_COMPANY).SearchDocumentMultiReturn(
                            indexName, keyword, sortKeyword, SortReverse);
-                answerLucene = new QueryViewerRows
+                result = new QueryViewerRows
                     {
                         rows = answer.rows,
                         sizePage = answer.sizePage,
@@ -49,7 +49,7 @@ namespace DigitalStorage
                     };
                 Logger.Write(new LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, TraceEventType.Leave, "ADD", null));
             }
-            return answerLucene;
+            return result;
         }
 
         /// <summary>
@@ -64,11 +64,11 @@ namespace DigitalStorage
                 storageName = StorageTypeList.getActualStorageName(indexName, STR_COMPANY, false);
             }
 
-            QueryViewerRows answerLucene;
+            QueryViewerRows result;
             if (storageName.Equals("Lucene"))
             {
                 Logger.Write(new LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, TraceEventType.EntryPoint, "ADD", null));
-                answerLucene = StorageTypeList.getStorage(indexName, STR_COMPANY).SearchDocumentPaging(
+                result = StorageTypeList.getStorage(indexName, STR_COMPANY).SearchDocumentPaging(
                  indexName, keyword, sortKeyword, SortReverse, paging, sortFieldType);
                 Logger.Write(new LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, TraceEventType.Leave, "ADD", null));
             }
@@ -87,7 +87,7 @@ namespace DigitalStorage
                 StorageBaseEntities.QueryViewerRows answer = StorageTypeList.getStorage(indexName, STR_COMPANY).SearchDocumentPaging(
                   indexName, keyword, sortKeyword, SortReverse, newPaging,
                    StorageBaseEntities.IndexSortDataType.setOrdenateByNormal);
-                answerLucene = new QueryViewerRows
+                result = new QueryViewerRows
                        {
                            rows = answer.rows,
                            sizePage = answer.sizePage,
@@ -95,7 +95,7 @@ namespace DigitalStorage
                        };
                 Logger.Write(new LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, TraceEventType.Leave, "ADD", null));
             }
-            return answerLucene;
+            return result;
         }
 
         public QueryViewerRows SearchDocumentSort(string indexName, string keyword, string sortKeyword, bool SortReverse)
@@ -106,12 +106,12 @@ namespace DigitalStorage
             dynamic answer =
                 StorageTypeList.getStorage(indexName, STR_COMPANY).SearchDocumentSort(indexName,
                                                 keyword, sortKeyword, SortReverse);
-            QueryViewerRows answerLucene = answer is StorageBaseEntities.QueryViewerRows
+            QueryViewerRows result = answer is StorageBaseEntities.QueryViewerRows
                 ? new QueryViewerRows { rows = answer.rows, sizePage = answer.sizePage, totalHits = answer.totalHits }
                 : answer;
             Logger.Write(new LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, TraceEventType.Leave, "ADD", null));
 
-            return answerLucene;
+            return result;
         }
 
         public DSLCommon.CertificadoPublico SearchPublicCertificateBySerie( string Serial)
@@ -119,10 +119,10 @@ namespace DigitalStorage
             Logger.Write(new LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, TraceEventType.EntryPoint, "ADD", null));
             // Certificates are always looked up under the fixed index name "SQL", not a
             // caller-supplied index.
-            DSLCommon.CertificadoPublico certificateTeste = StorageTypeList.getStorage("SQL", STR_COMPANY).
+            DSLCommon.CertificadoPublico certificate = StorageTypeList.getStorage("SQL", STR_COMPANY).
                 SearchPublicCertificateBySerie(Serial);
             Logger.Write(new LogEntry(MethodBase.GetCurrentMethod().Name, "Trace", 2, 1, TraceEventType.Leave, "ADD", null));
-            return certificateTeste;
+            return certificate;
         }
 
     }
