@@ -18,12 +18,12 @@ namespace DigitalStorage
             {
                 // The lookup is bound at run time. An unknown storage type throws here, and the
                 // outer catch logs it.
-                dynamic balance = _companiesStorages[typeOfStorage];
-                var infosBalance = balance.GetIndexInfosNumber(infosNumber);
-                var remoteip = string.Empty;
-                foreach (var item in infosBalance.ListIndexDirectory)
+                dynamic storage = _companiesStorages[typeOfStorage];
+                var indexInfos = storage.GetIndexInfosNumber(infosNumber);
+                var owner = string.Empty;
+                foreach (var item in indexInfos.ListIndexDirectory)
                 {
-                    remoteip = string.Empty;
+                    owner = string.Empty;
                     try
                     {
                         var guid = Guid.Empty;
@@ -37,7 +37,7 @@ namespace DigitalStorage
                                 {
                                     guidIndex = item.name,
                                     aliasIndex = item.metadata.alias,
-                                    RFC = remoteip,
+                                    RFC = owner,
                                     storageType = typeOfStorage
                                 };
                                 _companiesTypeOfStorage[item.name] = storageview;
@@ -54,7 +54,7 @@ namespace DigitalStorage
                                 {
                                     guidIndex = item.name,
                                     aliasIndex = item.metadata.alias,
-                                    RFC = remoteip,
+                                    RFC = owner,
                                     storageType = typeOfStorage
                                 },
                                 (k, v) => v);
@@ -74,23 +74,23 @@ namespace DigitalStorage
                                         // only sees its own enum.
                                         if (tag.type.GetType() == typeof(Indexer.Implement.Index.MemberTagType) && tag.type == Indexer.Implement.Index.MemberTagType.OWNER)
                                         {
-                                            remoteip = tag.text;
+                                            owner = tag.text;
                                         }
 
                                         if (tag.type.GetType() == typeof(TorvoTo.DigitalStorageDocStyleService.MemberTagType) && tag.type == TorvoTo.DigitalStorageDocStyleService.MemberTagType.OWNER)
                                         {
-                                            remoteip = tag.text;
+                                            owner = tag.text;
                                         }
                                     }
                                 }
                             }
                         }
 
-                        if (remoteip != string.Empty)
+                        if (owner != string.Empty)
                         {
                             // For an item that was never cached, this indexer throws
                             // KeyNotFoundException. The per-item catch logs it.
-                            _companiesTypeOfStorage[item.name].RFC = remoteip;
+                            _companiesTypeOfStorage[item.name].RFC = owner;
                         }
                     }
                     catch (Exception ex)

@@ -20,63 +20,63 @@ namespace DigitalStorage {
         /// </summary>
         private static void FetchCompanies(string typeOfStorage) {
             try {
-                dynamic _c = _companiesStorages[typeOfStorage];
-                dynamic GetIndexInfosNumber = _c.GetIndexInfosNumber(false);
+                dynamic storage = _companiesStorages[typeOfStorage];
+                dynamic indexInfos = storage.GetIndexInfosNumber(false);
 
                 // Reset for each index, so an index without its own RFC tag gets an empty RFC.
-                string memberText = string.Empty;
-                foreach (dynamic t in GetIndexInfosNumber.ListIndexDirectory) {
-                    memberText = string.Empty;
+                string rfc = string.Empty;
+                foreach (dynamic index in indexInfos.ListIndexDirectory) {
+                    rfc = string.Empty;
                     try {
                         //preenche o cach
                         Guid guidIndex;
                         // Only indexes whose name parses as a Guid and that have an alias get a
                         // cache entry.
-                        if (t.name != null && t.name != "" && Guid.TryParse(t.name, out guidIndex) && t.metadata.alias != null) {
-                            if (_companiesTypeOfStorage.ContainsKey(t.name)) {
-                                _companiesTypeOfStorage[t.name] = new StorageBasicInfoWStorage() {
-                                    guidIndex = t.name,
-                                    aliasIndex = t.metadata.alias,
-                                    RFC = memberText,
+                        if (index.name != null && index.name != "" && Guid.TryParse(index.name, out guidIndex) && index.metadata.alias != null) {
+                            if (_companiesTypeOfStorage.ContainsKey(index.name)) {
+                                _companiesTypeOfStorage[index.name] = new StorageBasicInfoWStorage() {
+                                    guidIndex = index.name,
+                                    aliasIndex = index.metadata.alias,
+                                    RFC = rfc,
                                     storageType = typeOfStorage
                                 };
                             }
                             else {
                                 var guidStr = string.Empty;
-                                guidStr = t.name;
+                                guidStr = index.name;
                                 // If another caller adds the key after the ContainsKey check, the
                                 // existing entry is kept.
                                 _companiesTypeOfStorage.AddOrUpdate(guidStr, new StorageBasicInfoWStorage() {
-                                    guidIndex = t.name,
-                                    aliasIndex = t.metadata.alias,
-                                    RFC = memberText,
+                                    guidIndex = index.name,
+                                    aliasIndex = index.metadata.alias,
+                                    RFC = rfc,
                                     storageType = typeOfStorage
                                 }, (k, v) => v);
                             }
                         }
                         //busca a security tags
-                        if (t.securityMembers != null && t.securityMembers.Count > 0) {
-                            foreach (var member_sec in t.securityMembers) {
-                                if (member_sec.member != null && member_sec.member.MemberTags != null) {
-                                    foreach (var member_item in member_sec.member.MemberTags) {
+                        if (index.securityMembers != null && index.securityMembers.Count > 0) {
+                            foreach (var securityMember in index.securityMembers) {
+                                if (securityMember.member != null && securityMember.member.MemberTags != null) {
+                                    foreach (var tag in securityMember.member.MemberTags) {
                                         // The runtime type is checked first because tags can come
                                         // from either of two MemberTagType enums. When several RFC
                                         // tags exist, the last one wins.
-                                        if (member_item.type.GetType() == typeof(Indexer.Implement.Index.MemberTagType) && member_item.type == Indexer.Implement.Index.MemberTagType.RFC) {
-                                            memberText = member_item.text;
+                                        if (tag.type.GetType() == typeof(Indexer.Implement.Index.MemberTagType) && tag.type == Indexer.Implement.Index.MemberTagType.RFC) {
+                                            rfc = tag.text;
                                         }
-                                        if (member_item.type.GetType() == typeof(TorvoTo.DigitalStorageDocStyleService.MemberTagType) && member_item.type == TorvoTo.DigitalStorageDocStyleService.MemberTagType.RFC) {
-                                            memberText = member_item.text;
+                                        if (tag.type.GetType() == typeof(TorvoTo.DigitalStorageDocStyleService.MemberTagType) && tag.type == TorvoTo.DigitalStorageDocStyleService.MemberTagType.RFC) {
+                                            rfc = tag.text;
                                         }
                                     }
                                 }
                             }
                         }
                         //preenche o cach
-                        if (memberText != string.Empty) {
+                        if (rfc != string.Empty) {
                             // Throws when no entry was added for this name. The inner catch logs
                             // it and continues with the next index.
-                            _companiesTypeOfStorage[t.name].RFC = memberText;
+                            _companiesTypeOfStorage[index.name].RFC = rfc;
                         }
                     } catch (Exception ex) {
                         Logger.Write("NoCatched: " + ex.Message);
