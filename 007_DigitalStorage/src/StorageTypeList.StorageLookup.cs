@@ -30,58 +30,58 @@ namespace DigitalStorage
         [SaciEntities.Security.Feature("E6364B6C-56C2-4B24-8E62-74885E9F4550")]
         public static dynamic getStorage(string guid, string type)
         {
-            string sRFC = string.Empty;
+            string companyKey = string.Empty;
             // Any type other than "session" or "company" leaves the key empty, and storage is then
             // resolved for the empty key.
             switch (type)
             {
                 case "session":
-                    sRFC = SessionLoad(guid, System.Reflection.MethodBase.GetCurrentMethod()).ControlTagSaci.GuidDSL;
+                    companyKey = SessionLoad(guid, System.Reflection.MethodBase.GetCurrentMethod()).ControlTagSaci.GuidDSL;
                     break;
                 case "company":
-                    sRFC = guid;
+                    companyKey = guid;
                     break;
             }
 
             // A storage entry is created only on first request; the type falls back to SQL unless
             // the key is literally "Lucene" or the company is recorded as Lucene.
-            if (!_companiesStorages.ContainsKey(sRFC))
+            if (!_companiesStorages.ContainsKey(companyKey))
             {
-                if (sRFC == "Lucene" || (_companiesTypeOfStorage.ContainsKey(sRFC) && _companiesTypeOfStorage[sRFC].storageType == "Lucene"))
+                if (companyKey == "Lucene" || (_companiesTypeOfStorage.ContainsKey(companyKey) && _companiesTypeOfStorage[companyKey].storageType == "Lucene"))
                 {
-                    if (!_companiesStorages.ContainsKey(sRFC))
+                    if (!_companiesStorages.ContainsKey(companyKey))
                     {
                         // AddOrUpdate keeps any value added meanwhile by another thread, so two
                         // racing callers end up with the same storage.
-                        _companiesStorages.AddOrUpdate(sRFC, FactoryStorage.StorageFactory.Instance.CreateFactory<StoreLucene>("Lucene"), (k, v) => v);
+                        _companiesStorages.AddOrUpdate(companyKey, FactoryStorage.StorageFactory.Instance.CreateFactory<StoreLucene>("Lucene"), (k, v) => v);
                     }
                 }
                 else
                 {
-                    if (!_companiesStorages.ContainsKey(sRFC))
+                    if (!_companiesStorages.ContainsKey(companyKey))
                     {
-                        _companiesStorages.AddOrUpdate(sRFC, FactoryStorage.StorageFactory.Instance.CreateFactory<SegregationInterface.IDigitalStorageBase>("SQL"), (k, v) => v);
+                        _companiesStorages.AddOrUpdate(companyKey, FactoryStorage.StorageFactory.Instance.CreateFactory<SegregationInterface.IDigitalStorageBase>("SQL"), (k, v) => v);
                     }
                 }
             }
             else
             {
-                if (_companiesTypeOfStorage.ContainsKey(sRFC) && _companiesTypeOfStorage[sRFC].storageType == "Lucene")
+                if (_companiesTypeOfStorage.ContainsKey(companyKey) && _companiesTypeOfStorage[companyKey].storageType == "Lucene")
                 {
                     // Only an entry already keyed "SQL" can answer IndexExistsSQL; if no such
                     // entry exists, this indexer throws KeyNotFoundException.
-                    if (_companiesStorages["SQL"].IndexExistsSQL(sRFC))
+                    if (_companiesStorages["SQL"].IndexExistsSQL(companyKey))
                     {
                         // Once the index exists in SQL, the company is moved to SQL for good: the
                         // recorded type and its storage entry are both replaced, so later calls
                         // skip this check.
-                        _companiesTypeOfStorage[sRFC].storageType = "SQL";
-                        _companiesStorages[sRFC] = FactoryStorage.StorageFactory.Instance.CreateFactory<SegregationInterface.IDigitalStorageBase>("SQL");
+                        _companiesTypeOfStorage[companyKey].storageType = "SQL";
+                        _companiesStorages[companyKey] = FactoryStorage.StorageFactory.Instance.CreateFactory<SegregationInterface.IDigitalStorageBase>("SQL");
                     }
                 }
             }
 
-            return _companiesStorages[sRFC];
+            return _companiesStorages[companyKey];
         }
 
         public static Dictionary<string, StorageBasicInfoWStorage> getCompaniesInfo()
@@ -107,36 +107,36 @@ namespace DigitalStorage
 
         public static string getActualStorageName(string guid, string type, bool ciclo = false)
         {
-            string sRFC = string.Empty;
+            string companyKey = string.Empty;
             switch (type)
             {
                 case "session":
-                    sRFC = SessionLoad(guid, System.Reflection.MethodBase.GetCurrentMethod()).ControlTagSaci.GuidDSL;
+                    companyKey = SessionLoad(guid, System.Reflection.MethodBase.GetCurrentMethod()).ControlTagSaci.GuidDSL;
                     break;
                 case "company":
-                    sRFC = guid;
+                    companyKey = guid;
                     break;
             }
 
             // The default file index, which getStorage hands out for the key "Lucene" itself (in any case,
             // as its maps compare keys: the indexer's IndexMetadata lowers its guid).
-            if (string.Equals(sRFC, "Lucene", StringComparison.OrdinalIgnoreCase))
+            if (string.Equals(companyKey, "Lucene", StringComparison.OrdinalIgnoreCase))
                 return "Lucene";
 
-            if (_companiesTypeOfStorage.ContainsKey(sRFC))
+            if (_companiesTypeOfStorage.ContainsKey(companyKey))
             {
-                if (_companiesTypeOfStorage[sRFC].storageType == "Lucene")
+                if (_companiesTypeOfStorage[companyKey].storageType == "Lucene")
                 {
                     // This is the same move to SQL as in getStorage, so the name returned reflects
                     // the storage actually handed out.
-                    if (_companiesStorages["SQL"].IndexExistsSQL(sRFC))
+                    if (_companiesStorages["SQL"].IndexExistsSQL(companyKey))
                     {
-                        _companiesTypeOfStorage[sRFC].storageType = "SQL";
-                        _companiesStorages[sRFC] = FactoryStorage.StorageFactory.Instance.CreateFactory<SegregationInterface.IDigitalStorageBase>("SQL");
+                        _companiesTypeOfStorage[companyKey].storageType = "SQL";
+                        _companiesStorages[companyKey] = FactoryStorage.StorageFactory.Instance.CreateFactory<SegregationInterface.IDigitalStorageBase>("SQL");
                     }
                 }
 
-                return _companiesTypeOfStorage[sRFC].storageType;
+                return _companiesTypeOfStorage[companyKey].storageType;
             }
             else
             {
