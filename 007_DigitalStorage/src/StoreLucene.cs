@@ -4130,8 +4130,8 @@ namespace DigitalStorage
         public List<string> GetUsuariosResponsables(string guidSession, int limite)
         {
             List<string> usuariosResponsables = new List<string>();
-            List<string> usuariosResponsablesTemp = new List<string>();
-            List<string> usuariosResponsablesTemp2 = new List<string>();
+            List<string> usuariosResponsablesPagina = new List<string>();
+            List<string> usuariosResponsablesTodos = new List<string>();
  
             int rangoDesde = 0;
             int rangoHasta = 999;
@@ -4158,14 +4158,14 @@ namespace DigitalStorage
                 IDigitalStorage store = new DigitalStorage();
                 do
                 {
-                    usuariosResponsablesTemp = store.GetDocFieldsInPeriod(guidSession, "usuarioresponsable", query, rangoDesde, rangoHasta);
+                    usuariosResponsablesPagina = store.GetDocFieldsInPeriod(guidSession, "usuarioresponsable", query, rangoDesde, rangoHasta);
                     rangoDesde = rangoDesde + 1000;
                     rangoHasta = rangoHasta + 1000;
-                    usuariosResponsablesTemp2.AddRange(usuariosResponsablesTemp);
+                    usuariosResponsablesTodos.AddRange(usuariosResponsablesPagina);
 
-                } while (usuariosResponsablesTemp.Count() > 0);
+                } while (usuariosResponsablesPagina.Count() > 0);
 
-                usuariosResponsables = usuariosResponsablesTemp2.Select(x => x.Trim()).Distinct(StringComparer.CurrentCultureIgnoreCase).ToList();
+                usuariosResponsables = usuariosResponsablesTodos.Select(x => x.Trim()).Distinct(StringComparer.CurrentCultureIgnoreCase).ToList();
                 usuariosResponsables.Sort();
 
                 if (limite > 0 && limite <= usuariosResponsables.Count() - 1)
