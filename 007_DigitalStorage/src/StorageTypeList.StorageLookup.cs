@@ -171,18 +171,18 @@ namespace DigitalStorage
 
         public static void removeStorageFromTypesList(string indexGuid)
         {
-            DSLCommon.Entities.StorageBasicInfoWStorage aux = new StorageBasicInfoWStorage();
+            DSLCommon.Entities.StorageBasicInfoWStorage removedInfo = new StorageBasicInfoWStorage();
 
             // The company is removed from both maps independently, so a company present in only
             // one of them is still cleared.
             if (_companiesTypeOfStorage.ContainsKey(indexGuid))
             {
-                _companiesTypeOfStorage.TryRemove(indexGuid, out aux);
+                _companiesTypeOfStorage.TryRemove(indexGuid, out removedInfo);
             }
             if (_companiesStorages.ContainsKey(indexGuid))
             {
-                dynamic aux2;
-                _companiesStorages.TryRemove(indexGuid, out aux2);
+                dynamic removedStorage;
+                _companiesStorages.TryRemove(indexGuid, out removedStorage);
             }
         }
 
