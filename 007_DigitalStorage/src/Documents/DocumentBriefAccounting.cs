@@ -274,7 +274,7 @@ namespace DigitalStorage.Documents
                         DigitalStorage documentD = new DigitalStorage();
                         // app.Value is passed as its ToString form. The recipient gets that
                         // string, not the object.
-                        documentD.SetMetadataAppWOSession(_indexName, GuidDocument.ToString(), app.AppType, ((object)app.Value).ToString());
+                        documentD.SetMetadataAppWOSession(_indexName, GuidDocument.ToString(), app.AppType, app.Value.ToString());
                     }
                 }
             }
