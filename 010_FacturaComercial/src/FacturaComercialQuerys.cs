@@ -34,25 +34,25 @@ namespace FacturaComercial
 
         public string resuelveTabla(string sql)
         {
-            var str = sql;
-            var index1 = 0;
+            var resolved = sql;
+            var headerIndex = 0;
             foreach (var llavesencabezado in Definitions.Definitions.LLAVESENCABEZADO)
             {
                 // Matching includes the trailing ".", so only table-qualified references are
                 // replaced. Each key array and its SUST array must have the same length and order,
                 // since they are paired by index.
-                str = str.Replace(llavesencabezado + ".", Definitions.Definitions.LLAVESENCABEZADOSUST[index1] + ".");
-                ++index1;
+                resolved = resolved.Replace(llavesencabezado + ".", Definitions.Definitions.LLAVESENCABEZADOSUST[headerIndex] + ".");
+                ++headerIndex;
             }
 
-            var index2 = 0;
+            var detailIndex = 0;
             foreach (var llavesdetalle in Definitions.Definitions.LLAVESDETALLE)
             {
-                str = str.Replace(llavesdetalle + ".", Definitions.Definitions.LLAVESDETALLESUST[index2] + ".");
-                ++index2;
+                resolved = resolved.Replace(llavesdetalle + ".", Definitions.Definitions.LLAVESDETALLESUST[detailIndex] + ".");
+                ++detailIndex;
             }
 
-            return str;
+            return resolved;
         }
 
         private static string escaparTexto(string valor)
@@ -132,10 +132,10 @@ namespace FacturaComercial
 
         private static void manageRDLField(string[] tem, XmlDocument xDoc, List<string> fieldsXML, List<string> fieldsJoin, List<string> fieldsSelect, ref string select, ref string from)
         {
-            var comment1 = "--***************************************************************{CAMPO}**************************************************************\n";
+            var comment = "--***************************************************************{CAMPO}**************************************************************\n";
             if (tem.Length > 1)
             {
-                string str;
+                string xpath;
                 try
                 {
                     // A path ending in FUNCIONES resolves against the function tables. The header
@@ -144,52 +144,52 @@ namespace FacturaComercial
                     // FUNCIONES path needs at least three parts. With fewer, the index error is
                     // caught and "/XXXXXX" is used, which matches no node, so the field is
                     // skipped.
-                    str = tem[tem.Length - 2].ToUpper() == "FUNCIONES" ? (tem[tem.Length - 3].ToUpper() == "MGW10008" ? "/Query/tabla[@name3='ADMFUNCIONES']/campo[@name='" + tem[tem.Length - 1].ToUpper() + "']" : "/Query/tabla[@name3='ADMFUNCIONESDETALLE']/campo[@name='" + tem[tem.Length - 1].ToUpper() + "']") : "/Query/tabla[@name='" + tem[tem.Length - 2].ToUpper() + "']/campo[@name='" + tem[tem.Length - 1].ToUpper() + "']";
+                    xpath = tem[tem.Length - 2].ToUpper() == "FUNCIONES" ? (tem[tem.Length - 3].ToUpper() == "MGW10008" ? "/Query/tabla[@name3='ADMFUNCIONES']/campo[@name='" + tem[tem.Length - 1].ToUpper() + "']" : "/Query/tabla[@name3='ADMFUNCIONESDETALLE']/campo[@name='" + tem[tem.Length - 1].ToUpper() + "']") : "/Query/tabla[@name='" + tem[tem.Length - 2].ToUpper() + "']/campo[@name='" + tem[tem.Length - 1].ToUpper() + "']";
                 }
                 catch
                 {
-                    str = "/XXXXXX";
+                    xpath = "/XXXXXX";
                 }
 
-                var xmlNode = xDoc.SelectSingleNode(str);
+                var xmlNode = xDoc.SelectSingleNode(xpath);
                 if (xmlNode != null && xmlNode.Attributes.Count > 0)
                 {
-                    var xmlAttribute1 = (XmlAttribute)xmlNode.SelectSingleNode("./@select");
-                    if (xmlAttribute1.Value != "")
+                    var selectAttribute = (XmlAttribute)xmlNode.SelectSingleNode("./@select");
+                    if (selectAttribute.Value != "")
                     {
-                        foreach (var str1 in xmlAttribute1.Value.Trim().Split(','))
+                        foreach (var selectPiece in selectAttribute.Value.Trim().Split(','))
                         {
                             // The key is TABLE.FIELD. Once completeSQLSentence records it, the
                             // remaining pieces of the same select attribute are skipped, so a
                             // field is emitted only once per query.
-                            if (!fieldsSelect.Contains(tem[tem.Length - 2].ToUpper() + "." + tem[tem.Length - 1].ToUpper()) && str1 != "")
+                            if (!fieldsSelect.Contains(tem[tem.Length - 2].ToUpper() + "." + tem[tem.Length - 1].ToUpper()) && selectPiece != "")
                             {
                                 // Pieces containing "XML_" are resolved from the camposAsXML
                                 // section and deduplicated by their own upper-cased name in
                                 // fieldsXML.
-                                if (str1.Contains("XML_"))
+                                if (selectPiece.Contains("XML_"))
                                 {
-                                    if (!fieldsXML.Contains(str1.ToUpper()))
-                                        select += manageXMLSelect(str1, xDoc, fieldsXML, select, comment1);
+                                    if (!fieldsXML.Contains(selectPiece.ToUpper()))
+                                        select += manageXMLSelect(selectPiece, xDoc, fieldsXML, select, comment);
                                 }
                                 else
                                 {
                                     // This appends the whole select attribute, not just the
                                     // current piece; the key recorded above stops it from being
                                     // appended again.
-                                    select = select + completeSQLSentence(comment1, tem[tem.Length - 1].ToUpper(), xmlAttribute1.Value.ToString(), fieldsSelect, tem[tem.Length - 2].ToUpper());
+                                    select = select + completeSQLSentence(comment, tem[tem.Length - 1].ToUpper(), selectAttribute.Value.ToString(), fieldsSelect, tem[tem.Length - 2].ToUpper());
                                 }
                             }
                         }
                     }
 
-                    var xmlAttribute2 = (XmlAttribute)xmlNode.SelectSingleNode("./@join");
-                    if (xmlAttribute2.Value == "")
+                    var joinAttribute = (XmlAttribute)xmlNode.SelectSingleNode("./@join");
+                    if (joinAttribute.Value == "")
                         return;
                     // Each join named by the field is added to the FROM part. manageJoin skips
                     // joins already present in fieldsJoin.
-                    foreach (var joinName in xmlAttribute2.Value.Split(','))
-                        from += manageJoin(xDoc, joinName, comment1, fieldsJoin);
+                    foreach (var joinName in joinAttribute.Value.Split(','))
+                        from += manageJoin(xDoc, joinName, comment, fieldsJoin);
                 }
             }
         }
@@ -198,9 +198,9 @@ namespace FacturaComercial
         {
             try
             {
-                var str1 = Definitions.Definitions.queryBaseSelect + "\n";
-                var str2 = Definitions.Definitions.queryBaseFrom + "\n";
-                var str3 = Definitions.Definitions.queryBaseWhere + "\n";
+                var select = Definitions.Definitions.queryBaseSelect + "\n";
+                var from = Definitions.Definitions.queryBaseFrom + "\n";
+                var where = Definitions.Definitions.queryBaseWhere + "\n";
                 var fieldsSelect = new List<string>();
                 var fieldsXML = new List<string>();
                 var fieldsJoin = new List<string>();
@@ -210,16 +210,16 @@ namespace FacturaComercial
                 {
                     var tem = camposRdl.Split('.');
                     if (tem.Length > 1)
-                        manageRDLField(tem, xmlDocument, fieldsXML, fieldsJoin, fieldsSelect, ref str1, ref str2);
+                        manageRDLField(tem, xmlDocument, fieldsXML, fieldsJoin, fieldsSelect, ref select, ref from);
                 }
 
                 // Each select fragment may end in a comma, so the last one is removed before the
                 // FROM part is joined.
-                var str4 = deleteLastComa(str1.Trim()) + "\n";
+                var selectClause = deleteLastComa(select.Trim()) + "\n";
                 // The query is kept in the static Definitions.smartQuery, and EjecutaQueryMaestro
                 // reads it from there. If building fails, the exception is only logged and the
                 // static value stays as it was.
-                Definitions.Definitions.smartQuery = str4 + str2 + str3;
+                Definitions.Definitions.smartQuery = selectClause + from + where;
             }
             catch (Exception ex)
             {
@@ -227,27 +227,27 @@ namespace FacturaComercial
             }
         }
 
-        private static string manageXMLSelect(string XMLName, XmlDocument xDoc, List<string> fieldsXML, string select, string coment1)
+        private static string manageXMLSelect(string XMLName, XmlDocument xDoc, List<string> fieldsXML, string select, string comment)
         {
-            var strArray = XMLName.Split('_');
-            var xmlNode = xDoc.SelectSingleNode("/Query/camposAsXML/campo[@name='" + strArray[strArray.Length - 1].ToUpper() + "']");
-            return xmlNode != null ? completeSQLSentence(coment1, XMLName.ToUpper(), xmlNode.InnerText, fieldsXML) : "";
+            var nameParts = XMLName.Split('_');
+            var xmlNode = xDoc.SelectSingleNode("/Query/camposAsXML/campo[@name='" + nameParts[nameParts.Length - 1].ToUpper() + "']");
+            return xmlNode != null ? completeSQLSentence(comment, XMLName.ToUpper(), xmlNode.InnerText, fieldsXML) : "";
         }
 
-        private static string manageJoin(XmlDocument xDoc, string joinName, string coment1, List<string> fieldsJoin)
+        private static string manageJoin(XmlDocument xDoc, string joinName, string comment, List<string> fieldsJoin)
         {
-            var empty = string.Empty;
+            var joins = string.Empty;
             // Dependencies are emitted first and recursively, so a join always follows the joins
             // it relies on. Each join is added once, because fieldsJoin records every emitted
             // name.
             var xmlNode = xDoc.SelectSingleNode("/Query/Joins/Join[@name='" + joinName + "']");
-            var xmlAttribute1 = (XmlAttribute)xmlNode.SelectSingleNode("./@dependece");
-            if (xmlAttribute1.Value != "")
-                empty += manageJoin(xDoc, xmlAttribute1.Value, coment1, fieldsJoin);
-            var xmlAttribute2 = (XmlAttribute)xmlNode.SelectSingleNode("./@code");
+            var dependenceAttribute = (XmlAttribute)xmlNode.SelectSingleNode("./@dependece");
+            if (dependenceAttribute.Value != "")
+                joins += manageJoin(xDoc, dependenceAttribute.Value, comment, fieldsJoin);
+            var codeAttribute = (XmlAttribute)xmlNode.SelectSingleNode("./@code");
             if (!fieldsJoin.Contains(joinName.ToUpper()))
-                empty += completeSQLSentence(coment1, joinName, xmlAttribute2.Value, fieldsJoin);
-            return empty;
+                joins += completeSQLSentence(comment, joinName, codeAttribute.Value, fieldsJoin);
+            return joins;
         }
 
         private static string completeSQLSentence(string comment, string nameOfField, string sqlSentence, List<string> controlList, string tableOfField = "")
@@ -263,18 +263,18 @@ namespace FacturaComercial
 
         public string GetResourceTextFile(string filename)
         {
-            var str = string.Empty;
+            var text = string.Empty;
             // Resources are named with the "FacturaComercial." prefix, so the catalog must be
             // embedded under that namespace.
             using (var manifestResourceStream = GetType().Assembly.GetManifestResourceStream("FacturaComercial." + filename))
             {
                 using (var streamReader = new StreamReader(manifestResourceStream))
                 {
-                    str = streamReader.ReadToEnd();
+                    text = streamReader.ReadToEnd();
                 }
             }
 
-            return str;
+            return text;
         }
 
         private static string deleteLastComa(string selec)
@@ -312,7 +312,7 @@ namespace FacturaComercial
 
         private void mAddEncabezado()
         {
-            var strArray = new string[8]
+            var compoundTotals = new string[8]
             {
         "DesgloseImp1",
         "DesgloseImp2",
@@ -330,7 +330,7 @@ namespace FacturaComercial
             documento.SetAtributos("DocumentoComercial/Emisor", base.getAtributosTabla(Definitions.Definitions.CAMPOSEMISOR));
             documento.SetAtributos("DocumentoComercial/Receptor", base.getAtributosTabla(Definitions.Definitions.CAMPOSRECEPTOR));
             var atributos = base.getAtributosTabla(Definitions.Definitions.CAMPOSTOTALES);
-            foreach (var atributo in strArray)
+            foreach (var atributo in compoundTotals)
                 atributos += base.getAtributosXMLDeleteZeros(base.getValorAtributoCompuesto(atributo), VersionDoc);
             documento.SetAtributos("DocumentoComercial/Totales", atributos);
             documento.Impuesto.setAtributos(base.getAtributosTabla(Definitions.Definitions.CAMPOSIMPUESTOS));
@@ -361,7 +361,7 @@ namespace FacturaComercial
             // the first row.
             do
             {
-                var strArray = new string[23]
+                var compoundFields = new string[23]
                 {
           "DRTRASTIPOFACTORDR",
           "DRTRASIMPUESTODR",
@@ -390,7 +390,7 @@ namespace FacturaComercial
                 var atributos = base.getAtributosTabla(Definitions.Definitions.CAMPOSCONCEPTO);
                 // Every name in the list, including the trailing empty one, is passed to
                 // getValorAtributoCompuesto and its result appended.
-                foreach (var xmlValue in strArray)
+                foreach (var xmlValue in compoundFields)
                     atributos += base.getAtributosXML(base.getValorAtributoCompuesto(xmlValue));
                 var atributosTabla = base.getAtributosTabla(Definitions.Definitions.CAMPOSTOTALESMOV);
                 var documentoConcepto = new Documento.Concepto(atributos, atributosTabla, base.getValorAtributoCompuesto("Series"), base.getValorAtributoCompuesto("Lotes") + base.getValorAtributoCompuesto("LotesSerie"), base.getValorAtributoCompuesto("Pedimentos") + base.getValorAtributoCompuesto("PedimentosSerie"), base.getValorAtributoCompuesto("DetPaquete"));
@@ -421,25 +421,25 @@ namespace FacturaComercial
         {
             // Only the attributes are kept: the wrapping element name and "/>" are stripped. Note
             // that the three customer and sender addresses strip "<DomicilioFiscal".
-            var str1 = base.getValorAtributoCompuesto("DomicilioFiscal").Replace("<DomicilioFiscal", "").Replace("/>", "");
-            var str2 = base.getValorAtributoCompuesto("ExpedidoEn").Replace("<DomicilioFiscal", "").Replace("/>", "");
-            var str3 = base.getValorAtributoCompuesto("DomicilioCliente").Replace("<DomicilioFiscal", "").Replace("/>", "");
-            var str4 = base.getValorAtributoCompuesto("DomicilioEnvio").Replace("<DomicilioFiscal", "").Replace("/>", "");
-            var str5 = base.getValorAtributoCompuesto("DomicilioSucursal").Replace("<DomicilioSucursal", "").Replace("/>", "");
-            documento.SetAtributos("DocumentoComercial/Emisor/DomicilioFiscal", str1);
-            documento.SetAtributos("DocumentoComercial/Receptor/Domicilio", str3);
+            var domicilioFiscal = base.getValorAtributoCompuesto("DomicilioFiscal").Replace("<DomicilioFiscal", "").Replace("/>", "");
+            var expedidoEn = base.getValorAtributoCompuesto("ExpedidoEn").Replace("<DomicilioFiscal", "").Replace("/>", "");
+            var domicilioCliente = base.getValorAtributoCompuesto("DomicilioCliente").Replace("<DomicilioFiscal", "").Replace("/>", "");
+            var domicilioEnvio = base.getValorAtributoCompuesto("DomicilioEnvio").Replace("<DomicilioFiscal", "").Replace("/>", "");
+            var domicilioSucursal = base.getValorAtributoCompuesto("DomicilioSucursal").Replace("<DomicilioSucursal", "").Replace("/>", "");
+            documento.SetAtributos("DocumentoComercial/Emisor/DomicilioFiscal", domicilioFiscal);
+            documento.SetAtributos("DocumentoComercial/Receptor/Domicilio", domicilioCliente);
             // An empty ExpedidoEn falls back to the fiscal address.
-            documento.SetAtributos("DocumentoComercial/Emisor/ExpedidoEn", string.IsNullOrEmpty(str2) ? str1 : str2);
-            documento.Adicional.setAtributos("MGW10008B", str4);
-            documento.Adicional.setAtributos("MGW10011C", str5);
+            documento.SetAtributos("DocumentoComercial/Emisor/ExpedidoEn", string.IsNullOrEmpty(expedidoEn) ? domicilioFiscal : expedidoEn);
+            documento.Adicional.setAtributos("MGW10008B", domicilioEnvio);
+            documento.Adicional.setAtributos("MGW10011C", domicilioSucursal);
         }
 
         private void EjecutaQueryMaestro()
         {
             var query1 = "select CDECIMALESUNIDADES, CDECIMALESTIPOSCAMBIO from admParametros";
             conexion.EjecutaQuery(query1);
-            var valorAtributo1 = base.getValorAtributo("CDECIMALESUNIDADES");
-            var valorAtributo2 = base.getValorAtributo("CDECIMALESTIPOSCAMBIO");
+            var decimalesUnidades = base.getValorAtributo("CDECIMALESUNIDADES");
+            var decimalesTiposCambio = base.getValorAtributo("CDECIMALESTIPOSCAMBIO");
             var query2 = "select Conc.cveresque from admDocumentos Doc  inner join admConceptos Conc on Conc.CIDCONCEPTODOCUMENTO = Doc.CIDCONCEPTODOCUMENTO where Doc.CFOLIO = $P!{Folio} and Doc.CSERIEDOCUMENTO = '$P!{Serie}' and Doc.CIDDOCUMENTODE = $P!{Documento}";
             var query3 = query2.Replace("$P!{Folio}", valorNumerico(llaves[3])).Replace("$P!{Serie}", escaparTexto(llaves[1])).Replace("$P!{Documento}", valorNumerico(llaves[5]));
             conexion.EjecutaQuery(query3);
@@ -448,9 +448,9 @@ namespace FacturaComercial
             VersionDoc = base.getValorAtributo("cveresque");
             // The Serie placeholder sits inside quotes in the template, so it only needs quote
             // escaping. Folio and Documento are unquoted, so they go through valorNumerico.
-            var str2 = Definitions.Definitions.smartQuery.Replace("$P!{Folio}", valorNumerico(llaves[3])).Replace("$P!{Serie}", escaparTexto(llaves[1])).Replace("$P!{Documento}", valorNumerico(llaves[5])).Replace("$P!{Decimales}", valorAtributo1).Replace("$P!{DecTipoCambio}", valorAtributo2);
-            m_Debug("smartQuery", str2);
-            conexion.EjecutaQuery(str2);
+            var masterQuery = Definitions.Definitions.smartQuery.Replace("$P!{Folio}", valorNumerico(llaves[3])).Replace("$P!{Serie}", escaparTexto(llaves[1])).Replace("$P!{Documento}", valorNumerico(llaves[5])).Replace("$P!{Decimales}", decimalesUnidades).Replace("$P!{DecTipoCambio}", decimalesTiposCambio);
+            m_Debug("smartQuery", masterQuery);
+            conexion.EjecutaQuery(masterQuery);
             if (conexion.hayRegistros())
             {
                 // Lowercasing is switched off while attributes are read and switched back on after
@@ -488,14 +488,14 @@ namespace FacturaComercial
 
         private void addFuncionesBase()
         {
-            var valorAtributo1 = base.getValorAtributo("MGW05CESEXENTO");
-            var valorAtributo2 = base.getValorAtributo("fBase10");
-            var valorAtributo3 = base.getValorAtributo("fBase15");
-            var valorAtributo4 = base.getValorAtributo("fBase0");
-            var valorAtributo5 = base.getValorAtributo("fBaseExenta");
-            var valorAtributo6 = base.getValorAtributo("fOtraBase");
+            var esExento = base.getValorAtributo("MGW05CESEXENTO");
+            var fBase10 = base.getValorAtributo("fBase10");
+            var fBase15 = base.getValorAtributo("fBase15");
+            var fBase0 = base.getValorAtributo("fBase0");
+            var fBaseExenta = base.getValorAtributo("fBaseExenta");
+            var fOtraBase = base.getValorAtributo("fOtraBase");
             var builder = new StringBuilder();
-            builder.Append(" fBase10=\"").Append(valorAtributo2).Append("\" fBase15=\"").Append(valorAtributo3).Append("\" fBase0=\"").Append(valorAtributo4).Append("\" fBaseExenta=\"").Append(valorAtributo5).Append("\" fOtraBase=\"").Append(valorAtributo6).Append("\"");
+            builder.Append(" fBase10=\"").Append(fBase10).Append("\" fBase15=\"").Append(fBase15).Append("\" fBase0=\"").Append(fBase0).Append("\" fBaseExenta=\"").Append(fBaseExenta).Append("\" fOtraBase=\"").Append(fOtraBase).Append("\"");
             documento.Adicional.addAtributos("Funciones", builder.ToString());
         }
 
