@@ -2161,7 +2161,7 @@ namespace Dalriren.Com.Loader.Ralvotor
                 instance.Comercial.ProcesarUnaFuncion("GetProcessId", "", "", out result, out processID);
             });
 
-            return (int)processID;
+            return processID;
         }
 
         #endregion Log
