@@ -15,12 +15,12 @@ namespace Component.CipUtility.CipherManagers
 
         byte[] ICipherAlgorithm.Decrypt_CBC(byte[] ct)
         {
-            return ((ICipherAlgorithm)cipherAlgorithm).Decrypt_CBC(ct);
+            return cipherAlgorithm.Decrypt_CBC(ct);
         }
 
         string ICipherAlgorithm.Decrypt_CBC(string ct)
         {
-            return ((ICipherAlgorithm)cipherAlgorithm).Decrypt_CBC(ct);
+            return cipherAlgorithm.Decrypt_CBC(ct);
         }
 
         string ICipherAlgorithm.Decrypt_CTR(string ct)
@@ -30,22 +30,22 @@ namespace Component.CipUtility.CipherManagers
 
         byte[] ICipherAlgorithm.Decrypt_ECB(byte[] ct)
         {
-            return ((ICipherAlgorithm)cipherAlgorithm).Decrypt_ECB(ct);
+            return cipherAlgorithm.Decrypt_ECB(ct);
         }
 
         string ICipherAlgorithm.Decrypt_ECB(string ct)
         {
-            return ((ICipherAlgorithm)cipherAlgorithm).Decrypt_ECB(ct);
+            return cipherAlgorithm.Decrypt_ECB(ct);
         }
 
         byte[] ICipherAlgorithm.Encrypt_CBC(byte[] pt)
         {
-            return ((ICipherAlgorithm)cipherAlgorithm).Encrypt_CBC(pt);
+            return cipherAlgorithm.Encrypt_CBC(pt);
         }
 
         string ICipherAlgorithm.Encrypt_CBC(string pt)
         {
-            return ((ICipherAlgorithm)cipherAlgorithm).Encrypt_CBC(pt);
+            return cipherAlgorithm.Encrypt_CBC(pt);
         }
 
         string ICipherAlgorithm.Encrypt_CTR(string pt)
@@ -55,12 +55,12 @@ namespace Component.CipUtility.CipherManagers
 
         byte[] ICipherAlgorithm.Encrypt_ECB(byte[] pt)
         {
-            return ((ICipherAlgorithm)cipherAlgorithm).Encrypt_ECB(pt);
+            return cipherAlgorithm.Encrypt_ECB(pt);
         }
 
         string ICipherAlgorithm.Encrypt_ECB(string pt)
         {
-            return ((ICipherAlgorithm)cipherAlgorithm).Encrypt_ECB(pt);
+            return cipherAlgorithm.Encrypt_ECB(pt);
         }
 
         void ICipherManager.InitCipherManager(string algorithmType, string seed = "")
