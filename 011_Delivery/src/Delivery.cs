@@ -378,7 +378,7 @@ namespace Delivery
                 try
                 {
                     string temporallyFolder = (string)_config.GetValue("Saci", "AppSettings", "temporally");
-                    string port = ((ConfigurationManagement.IConfigurationManagement)new ConfigurationManagement.Config(false)).GetValueToString("ConfigurationClient", "SaciClient", "SaciHttpPort");
+                    string port = new ConfigurationManagement.Config(false).GetValueToString("ConfigurationClient", "SaciClient", "SaciHttpPort");
                     string temporallyUri = (string)_config.GetValue("Saci", "AppSettings", "temporallyUri");
                     temporallyUri = temporallyUri.Replace("[port]", port);
 
@@ -503,7 +503,7 @@ namespace Delivery
             try
             {
                 string temporallyFolder = (string)_config.GetValue("Saci", "AppSettings", "temporally");
-                string port = ((ConfigurationManagement.IConfigurationManagement)new ConfigurationManagement.Config(false)).GetValueToString("ConfigurationClient", "SaciClient", "SaciHttpPort");
+                string port = new ConfigurationManagement.Config(false).GetValueToString("ConfigurationClient", "SaciClient", "SaciHttpPort");
                 string temporallyUri = (string)_config.GetValue("Saci", "AppSettings", "temporallyUri");
                 temporallyUri = temporallyUri.Replace("[port]", port);
 
@@ -529,7 +529,7 @@ namespace Delivery
                 }
                 else
                 {
-                    metaDocument = ((IDigitalStorage)new DigitalStorage.DigitalStorage()).GetMetadata(obSession.Guid, guid.ToString());
+                    metaDocument = new DigitalStorage.DigitalStorage().GetMetadata(obSession.Guid, guid.ToString());
                 }
 
                 if (metaDocument != null)
@@ -582,7 +582,7 @@ namespace Delivery
             try
             {
                 string temporallyFolder = (string)_config.GetValue("Saci", "AppSettings", "temporally");
-                string port = ((ConfigurationManagement.IConfigurationManagement)new ConfigurationManagement.Config(false)).GetValueToString("ConfigurationClient", "SaciClient", "SaciHttpPort");
+                string port = new ConfigurationManagement.Config(false).GetValueToString("ConfigurationClient", "SaciClient", "SaciHttpPort");
                 string temporallyUri = (string)_config.GetValue("Saci", "AppSettings", "temporallyUri");
                 temporallyUri = temporallyUri.Replace("[port]", port);
 
@@ -721,7 +721,7 @@ namespace Delivery
             try
             {
                 string temporallyFolder = (string)_config.GetValue("Saci", "AppSettings", "temporally");
-                string port = ((ConfigurationManagement.IConfigurationManagement)new ConfigurationManagement.Config(false)).GetValueToString("ConfigurationClient", "SaciClient", "SaciHttpPort");
+                string port = new ConfigurationManagement.Config(false).GetValueToString("ConfigurationClient", "SaciClient", "SaciHttpPort");
                 string temporallyUri = (string)_config.GetValue("Saci", "AppSettings", "temporallyUri");
                 temporallyUri = temporallyUri.Replace("[port]", port);
 
@@ -773,7 +773,7 @@ namespace Delivery
             try
             {
                 string temporallyFolder = (string)_config.GetValue("Saci", "AppSettings", "temporally");
-                string port = ((ConfigurationManagement.IConfigurationManagement)new ConfigurationManagement.Config(false)).GetValueToString("ConfigurationClient", "SaciClient", "SaciHttpPort");
+                string port = new ConfigurationManagement.Config(false).GetValueToString("ConfigurationClient", "SaciClient", "SaciHttpPort");
                 string temporallyUri = (string)_config.GetValue("Saci", "AppSettings", "temporallyUri");
                 temporallyUri = temporallyUri.Replace("[port]", port);
 
@@ -809,7 +809,7 @@ namespace Delivery
             try
             {
                 string temporallyFolder = (string)_config.GetValue("Saci", "AppSettings", "temporally");
-                string port = ((ConfigurationManagement.IConfigurationManagement)new ConfigurationManagement.Config(false)).GetValueToString("ConfigurationClient", "SaciClient", "SaciHttpPort");
+                string port = new ConfigurationManagement.Config(false).GetValueToString("ConfigurationClient", "SaciClient", "SaciHttpPort");
                 string temporallyUri = (string)_config.GetValue("Saci", "AppSettings", "temporallyUri");
                 temporallyUri = temporallyUri.Replace("[port]", port);
 
