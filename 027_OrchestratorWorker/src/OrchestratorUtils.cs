@@ -232,7 +232,7 @@ namespace OrchestratorWorker
                 parameters.Certpath = item.Certificate;
                 parameters.Keypath = item.CertificateKey;
                 parameters.Password = item.CertificatePassword;
-                ((TokenDto)parameters).Token = item.LicToken;
+                parameters.Token = item.LicToken;
         }
 
         internal void setTriesValue(string guidProcess, int numberOfTries)
