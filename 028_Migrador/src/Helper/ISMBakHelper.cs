@@ -115,15 +115,13 @@ namespace Migrador.Helper {
                             // Matches on the prefixed name, so the file must use exactly the
                             // "d2p1" prefix for this to be found.
                             reader.ReadToFollowing("d2p1:guid");
-                            String value1 = reader.ReadInnerXml();
-                            var obj1 = new { tag = "guid", value = value1 };
-                            results.Add(obj1);
+                            String guid = reader.ReadInnerXml();
+                            results.Add(new { tag = "guid", value = guid });
 
                             reader.Read();
-                            String value2 = reader.Value;
+                            String type = reader.Value;
 
-                            var obj2 = new { tag = "type", value = value2 };
-                            results.Add(obj2);
+                            results.Add(new { tag = "type", value = type });
                         }
                     }
                 }
@@ -144,23 +142,22 @@ namespace Migrador.Helper {
                     if(reader.IsStartElement()) {
                         if(reader.LocalName.Equals("IndexSecurityMember")) {
                             reader.Read();
-                            String value1 = reader.ReadInnerXml();
+                            String groupName = reader.ReadInnerXml();
                             reader.MoveToContent();
                             reader.ReadToFollowing("d2p1:guid");
-                            String value2 = reader.ReadInnerXml();
+                            String guid = reader.ReadInnerXml();
 
                             reader.Read();
-                            String value3 = reader.Value;
+                            String guidType = reader.Value;
 
                             reader.MoveToContent();
                             reader.ReadToFollowing("d2p1:read");
-                            String value4 = reader.ReadInnerXml();
+                            String hasRead = reader.ReadInnerXml();
 
                             reader.Read();
-                            String value5 = reader.Value;
+                            String readIsRestricted = reader.Value;
 
-                            var obj = new { groupName = value1, guid = value2, guidType = value3, hasRead = value4, readIsRestricted = value5 };
-                            results.Add(obj);
+                            results.Add(new { groupName, guid, guidType, hasRead, readIsRestricted });
                         }
                     }
                 }
