@@ -603,27 +603,27 @@ namespace LorveLor.Repository
 
                 spParams.Add(new SqlParameter("@GuidCompany", guidCompany));
 
-                var data2 = _dataContext.ExecuteStoredProcWithResults("DB_Directory", "spEFOSMatchRFC", spParams);
+                var matches = _dataContext.ExecuteStoredProcWithResults("DB_Directory", "spEFOSMatchRFC", spParams);
 
-                if (data2.Rows.Count > 0)
+                if (matches.Rows.Count > 0)
                 {
-                    foreach (DataRow item in data2.Rows)
+                    foreach (DataRow item in matches.Rows)
                     {
                         data = new OutputEFOSEDOS
                         {
-                            rfc                 = data2.Columns.Contains("RFC")             ? item["RFC"].ToString()                : string.Empty,
-                            nombre              = data2.Columns.Contains("Nombre")          ? item["Nombre"].ToString()             : string.Empty,
-                            situacion           = data2.Columns.Contains("Situacion")       ? item["Situacion"].ToString()          : string.Empty,
-                            nopublica           = data2.Columns.Contains("NoPublica")       ? item["NoPublica"].ToString()          : string.Empty,
-                            pubsatpresuntos     = data2.Columns.Contains("PubSATPresuntos") ? item["PubSATPresuntos"].ToString()    : string.Empty,
-                            numglobpres         = data2.Columns.Contains("NumGlobPres")      ? item["NumGlobPres"].ToString()       : string.Empty,
-                            pubdofpresuntos     = data2.Columns.Contains("PubDOFPresuntos") ? item["PubDOFPresuntos"].ToString()    : string.Empty,
-                            pubsatdesvir        = data2.Columns.Contains("PubSatDesvir")    ? item["PubSatDesvir"].ToString()       : string.Empty,
-                            numglobcontdesv     = data2.Columns.Contains("NumGlobContDesv") ? item["NumGlobContDesv"].ToString()    : string.Empty,
-                            pubdofdesvir        = data2.Columns.Contains("PubDofDesvir")    ? item["PubDofDesvir"].ToString()       : string.Empty,
-                            numglobdef          = data2.Columns.Contains("NumGlobDef")      ? item["NumGlobDef"].ToString()         : string.Empty,
-                            pubsatdef           = data2.Columns.Contains("PubSATDef")       ? item["PubSATDef"].ToString()          : string.Empty,
-                            pubdofdef           = data2.Columns.Contains("PubDofDef")       ? item["PubDofDef"].ToString()          : string.Empty,
+                            rfc                 = matches.Columns.Contains("RFC")             ? item["RFC"].ToString()                : string.Empty,
+                            nombre              = matches.Columns.Contains("Nombre")          ? item["Nombre"].ToString()             : string.Empty,
+                            situacion           = matches.Columns.Contains("Situacion")       ? item["Situacion"].ToString()          : string.Empty,
+                            nopublica           = matches.Columns.Contains("NoPublica")       ? item["NoPublica"].ToString()          : string.Empty,
+                            pubsatpresuntos     = matches.Columns.Contains("PubSATPresuntos") ? item["PubSATPresuntos"].ToString()    : string.Empty,
+                            numglobpres         = matches.Columns.Contains("NumGlobPres")      ? item["NumGlobPres"].ToString()       : string.Empty,
+                            pubdofpresuntos     = matches.Columns.Contains("PubDOFPresuntos") ? item["PubDOFPresuntos"].ToString()    : string.Empty,
+                            pubsatdesvir        = matches.Columns.Contains("PubSatDesvir")    ? item["PubSatDesvir"].ToString()       : string.Empty,
+                            numglobcontdesv     = matches.Columns.Contains("NumGlobContDesv") ? item["NumGlobContDesv"].ToString()    : string.Empty,
+                            pubdofdesvir        = matches.Columns.Contains("PubDofDesvir")    ? item["PubDofDesvir"].ToString()       : string.Empty,
+                            numglobdef          = matches.Columns.Contains("NumGlobDef")      ? item["NumGlobDef"].ToString()         : string.Empty,
+                            pubsatdef           = matches.Columns.Contains("PubSATDef")       ? item["PubSATDef"].ToString()          : string.Empty,
+                            pubdofdef           = matches.Columns.Contains("PubDofDef")       ? item["PubDofDef"].ToString()          : string.Empty,
                         };
 
                         result.Add(data);

@@ -20,8 +20,7 @@ namespace LorveLor.SQLQM
         public DataTable ExecuteStoredProcWithResults(string database, string storedProcName, List<IDataParameter> parameters)
         {
             string connectionString = _sqlExecuter.CreateConnectionString(database);
-            var results = _sqlExecuter.ExecuteStoredProcWithResults(storedProcName, parameters, connectionString);
-            return results;
+            return _sqlExecuter.ExecuteStoredProcWithResults(storedProcName, parameters, connectionString);
         }
 
         public void ExecuteStoredProc(string database, string storedProcName, List<IDataParameter> parameters)
