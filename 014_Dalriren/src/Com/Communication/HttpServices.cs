@@ -50,22 +50,22 @@ namespace Dalriren.Com.Communication
 
                    // Resolves the endpoint host name and keeps only its IPv4 addresses; the server
                    // binds to the first one.
-                   var hostname = Dns.GetHostEntry(IPAddress).AddressList.Where(p => p.AddressFamily == AddressFamily.InterNetwork);
-                   if (hostname.Count() == 0)
+                   var ipv4Addresses = Dns.GetHostEntry(IPAddress).AddressList.Where(p => p.AddressFamily == AddressFamily.InterNetwork);
+                   if (ipv4Addresses.Count() == 0)
                        throw new Exception("No se encontró un dispositivo de red para dar de alta el servidor de aplicaciones");
 
-                   var IPAddress2 = hostname.First();
+                   var serverAddress = ipv4Addresses.First();
 
                    String applicationPath = (String)currentConfig.GetValue("Saci","AppSettings","ApplicationPath");
                    String port = currentConfw.GetValueToString("ConfigurationClient", "SaciClient", "SaciHttpPort");
                    string virtualPath = "/";
-                   string HostName = IPAddress2.ToString();
+                   string HostName = serverAddress.ToString();
                    String Ntlm = String.Empty;
                    bool buenos = false;
                    bool nodirlist = false;
                    
                    // int.Parse throws if the configured port is missing or not a number.
-                   CassiniDev.Server server = new CassiniDev.Server(int.Parse(port), virtualPath, applicationPath, IPAddress2, Ntlm, buenos, nodirlist);
+                   CassiniDev.Server server = new CassiniDev.Server(int.Parse(port), virtualPath, applicationPath, serverAddress, Ntlm, buenos, nodirlist);
                    server.Start();
 
                    //Only to catch the local machine Name or ip_address
@@ -73,7 +73,7 @@ namespace Dalriren.Com.Communication
                    // Binds the same port again on the endpoint host text, only when it is a literal
                    // IP address not already bound.
                    System.Net.IPAddress endpointIP;
-                   if (System.Net.IPAddress.TryParse(IPAddress, out endpointIP) && !endpointIP.Equals(IPAddress2))
+                   if (System.Net.IPAddress.TryParse(IPAddress, out endpointIP) && !endpointIP.Equals(serverAddress))
                        StartServerIP(IPAddress, applicationPath, port, virtualPath, Ntlm, buenos, nodirlist);
                    Logger.Write("IPAddress:" + IPAddress);	
                    
@@ -82,7 +82,7 @@ namespace Dalriren.Com.Communication
                        // Skips addresses shorter than five characters, and also binds every other local
                        // IPv4 address on the same port.
                        if (item.AddressFamily == AddressFamily.InterNetwork && item.ToString().Trim().Length > 4
-                           && !item.Equals(IPAddress2) && !item.Equals(endpointIP))
+                           && !item.Equals(serverAddress) && !item.Equals(endpointIP))
                        {
                            StartServerIP(item.ToString(), applicationPath, port, virtualPath, Ntlm, buenos, nodirlist);
                            Logger.Write("IPAddress:" + item);  
@@ -106,13 +106,13 @@ namespace Dalriren.Com.Communication
         }
 
         /// <summary>
-        /// IPAddress2 must be a literal IP address, since IPAddress.Parse does not resolve host
+        /// ipAddress must be a literal IP address, since IPAddress.Parse does not resolve host
         /// names.
         /// </summary>
-        private static void StartServerIP(string IPAddress2, String applicationPath,String port, String virtualPath,  String Ntlm, Boolean buenos, Boolean nodirlist){
+        private static void StartServerIP(string ipAddress, String applicationPath,String port, String virtualPath,  String Ntlm, Boolean buenos, Boolean nodirlist){
             
              
-          new CassiniDev.Server(int.Parse(port), virtualPath, applicationPath, System.Net.IPAddress.Parse(IPAddress2), Ntlm, buenos, nodirlist).Start();
+          new CassiniDev.Server(int.Parse(port), virtualPath, applicationPath, System.Net.IPAddress.Parse(ipAddress), Ntlm, buenos, nodirlist).Start();
         }
 
     }
