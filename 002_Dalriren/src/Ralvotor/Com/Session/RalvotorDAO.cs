@@ -416,14 +416,12 @@ namespace Ralvotor.Com.Session
 
         public bool SetValue(ComercialSession session, string name, string value)
         {
-            bool result = false;
-            return result;
+            return false;
         }
 
         public string GetValue(ComercialSession session, string name)
         {
-            string result = "";
-            return result;
+            return "";
         }
 
         public bool Release(Session session)
