@@ -466,9 +466,9 @@ namespace OrchestratorWorker
         /// Returns true only when the message is not null and contains "401" anywhere, so other
         /// text with that number also matches.
         /// </summary>
-        bool ManagePlatformTokenException(Exception ex1)
+        bool ManagePlatformTokenException(Exception exception)
         {
-            var result = ex1.Message != null && ex1.Message.Contains("401");
+            var result = exception.Message != null && exception.Message.Contains("401");
 
             if (result)
             {
