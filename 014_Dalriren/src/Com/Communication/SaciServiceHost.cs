@@ -71,6 +71,8 @@ namespace Dalriren.Com.Communication
                             }
                         }
                     }
+                    // Faults carry no exception details; a SOAP client still gets the message of the exception.
+                    host.Description.Behaviors.Add(new SaciErrorHandler());
                     break;
                 case SaciServiceHostType.WebHost:
                     // Only endpoints already added are covered, so this must run after

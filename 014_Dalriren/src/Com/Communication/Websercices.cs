@@ -158,11 +158,6 @@ namespace Dalriren.Com.Communication
                     {
                         sdb.IncludeExceptionDetailInFaults = false;
                     }
-                    // A SOAP client still gets the message of the exception.
-                    if (SaciServiceHostType == SaciServiceHostType.SOAPHost)
-                    {
-                        serviceHost.Description.Behaviors.Add(new SaciErrorHandler());
-                    }
 
                     // Every opened host is kept in serviceHosts so that Stop closes all of them.
                     serviceHost.Open();
