@@ -45,8 +45,6 @@ namespace Reporting.Com.Reporting
 
         public XmlDocument transformacion(XmlDocument documento, string formatoReporte, string parametros, Session session, int idDocumento, string llave, string empresa, string conexion)
         {
-            if (xsltTtransform == null)
-                xsltTtransform = new Dictionary<string, XslCompiledTransform>();
             reporteXML_AT = new XmlDocument();
             string rutaApp = ConfigurationManager.AppSettings["ReportingPath"];
 

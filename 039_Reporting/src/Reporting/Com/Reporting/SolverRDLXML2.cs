@@ -224,15 +224,7 @@ namespace Reporting.Com.Reporting
                         xsltDoc.LoadXml(GetResourceTextFile(XSLTToPrcess));
                         XslCompiledTransform _xSLTransform = new XslCompiledTransform();
                         _xSLTransform.Load(xsltDoc);
-                        try
-                        {
-                            // A duplicate key is swallowed. The lookup below then uses
-                            // whichever instance got stored first.
-                            xsltTtransform.Add(XSLTToPrcess, _xSLTransform);
-                        }
-                        catch
-                        {
-                        }
+                        xsltTtransform.Add(XSLTToPrcess, _xSLTransform);
                     }
                     transformacion = xsltTtransform[XSLTToPrcess];
                 }
@@ -264,13 +256,7 @@ namespace Reporting.Com.Reporting
                         xsltDoc.Load(System.Configuration.ConfigurationManager.AppSettings["ReportingPath"] + @"\catalogos\xslt\" + XSLTToPrcess);
                         XslCompiledTransform _xSLTransform = new XslCompiledTransform();
                         _xSLTransform.Load(xsltDoc);
-                        try
-                        {
-                            xsltTtransform.Add(XSLTToPrcess, _xSLTransform);
-                        }
-                        catch
-                        {
-                        }
+                        xsltTtransform.Add(XSLTToPrcess, _xSLTransform);
                     }
                     transformacion = xsltTtransform[XSLTToPrcess];
                 }
