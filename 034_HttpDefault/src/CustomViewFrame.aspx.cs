@@ -265,7 +265,7 @@ namespace HttpDefault
 
                     case PreFilter.VDocumentosAsociados:
                         active.rgv = gridAlmacenados;
-                        active.prefilter = "\"DocumentReference:" + guidReference + "\" ";
+                        active.prefilter = "\"DocumentReferences:" + HttpUtility.HtmlEncode(guidReference) + "\" ";
                         this.MnuiDesasociarDoc.Hidden = false;
                         this.MnuiAsociarDoc.Hidden = true;
                         this.btnDesasociarDoc.Hidden = false;

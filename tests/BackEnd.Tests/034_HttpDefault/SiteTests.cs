@@ -256,6 +256,12 @@ namespace BackEnd.Tests.HttpDefault
             Assert.Equal("Pedido", (string)row["Comment"]);
             // Associated again, the invoice's reference is read back and the user asked first.
             Assert.Contains("ya se asoci", (string)direct("method", "Associated")["script"]);
+            // The older frame's view of the order's associated documents lists the invoice.
+            JObject listed = saci.DirectRequests(browser, "/Add/CustomViewFrame.aspx?preFilter=" + (int)DSLCommon.Add.PreFilter.VDocumentosAsociados + "&guidReference=" + order, new Dictionary<string, string>
+            {
+                { "__ExtDirect", "store" }, { "__ExtTarget", "storeAlmacenados" }, { "start", "0" }, { "limit", "25" }, { "sort", "Fecha" }, { "dir", "DESC" }, { "__ExtParams", "{\"startRemote\":\"0\",\"limitRemote\":\"25\"}" }
+            });
+            Assert.Equal(invoice, (string)listed["data"].Single()["GuidDocument"]);
         }
 
         [Fact]
