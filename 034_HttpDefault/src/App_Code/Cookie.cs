@@ -342,7 +342,7 @@ namespace HttpDefault.App_Code
 
         #endregion
 
-        private static string COOKIE_CRYPTOGRAPHY_KEY = "COOKIE_KEY_PLACEHOLDER";
+        private static string COOKIE_CRYPTOGRAPHY_KEY = System.Configuration.ConfigurationManager.AppSettings["CookieCryptographyKey"];
         private static string COOKIE_LOGIN_USER_NAME = "BriteVexUserLogin";
         private static string COOKIE_SEARCH_ADVANCED_NAME = "BriteVexSearchAdvanced";
         private static int COOKIE_LOGIN_USER_DAYS_TOEXPIRE = 14;
