@@ -26,7 +26,7 @@ namespace SecurityRestService
                     return false;
                 }
                 
-                return TokenUtil.checkToken(token);
+                return TokenUtil.decryptToken(token);
             }
             catch (Exception e)
             {

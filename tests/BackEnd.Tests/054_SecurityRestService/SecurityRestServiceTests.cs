@@ -18,12 +18,12 @@ namespace BackEnd.Tests.SecurityRestService
         }
 
         [Fact]
-        public void verifyToken_accepts_the_shared_key_and_refuses_an_altered_or_missing_one()
+        public void verifyToken_accepts_a_token_issued_today_and_refuses_the_raw_key_an_expired_or_missing_one()
         {
             var service = new global::SecurityRestService.SecurityRestService();
-            Assert.True(service.verifyToken(Key));
-            Assert.False(service.verifyToken(Key.Substring(0, Key.Length - 1) + "x"));
-            Assert.False(service.verifyToken(Key + "x"));
+            Assert.True(service.verifyToken(Issue(Key, DateTime.Now)));
+            Assert.False(service.verifyToken(Key));
+            Assert.False(service.verifyToken(Issue(Key, DateTime.Now.AddDays(-1))));
             Assert.False(service.verifyToken(""));
         }
 
