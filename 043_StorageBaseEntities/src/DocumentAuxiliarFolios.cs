@@ -138,7 +138,7 @@ namespace StorageBaseEntities
             try
             {
                 // The body holds the folio serializer output, uncompressed.
-                Document tmpDocument = new Document { Body = Serializer.GetXMLElement(SerializeDocument()), Compressed = false, Type = DocumentType.AuxiliarCtas };
+                Document tmpDocument = new Document { Body = Serializer.GetXMLElement(SerializeDocument()), Compressed = false, Type = DocumentType.AuxiliarFolios };
                 _metaDocument.Document = Serializer.GetXMLElement(Serializer.SerializeObject(tmpDocument));
             }
             catch (Exception ex)

@@ -152,7 +152,7 @@ namespace DigitalStorage.Documents
 				// saved.
 				docBody.Body = Serializer.GetXMLElement(SerializeDocument());
 				docBody.Compressed = false;
-				docBody.Type = DocumentType.AUXILIAR_CTAS;
+				docBody.Type = DocumentType.AuxiliarFolios;
 
 
 				_metaDocument.Document = Serializer.GetXMLElement(Serializer.SerializeObject(docBody));

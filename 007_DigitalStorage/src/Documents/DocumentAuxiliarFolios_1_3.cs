@@ -187,13 +187,12 @@ namespace DigitalStorage.Documents
             try
             {
                 // This is the inverse of SetDocument(Metadata). The canonical report XML becomes
-                // Body, and the Document wrapper becomes _metaDocument.Document. The Type value is
-                // the same one used by the trial-balance class.
+                // Body, and the Document wrapper becomes _metaDocument.Document.
                 Document document = new Document()
                 {
                     Body = Serializer.GetXMLElement(SerializeDocument()),
                     Compressed = false,
-                    Type = DocumentType.BrieAccounting
+                    Type = DocumentType.AuxiliarFolios
                 };
                 // _metaDocument must already be set by a load. Otherwise this throws and the error
                 // surfaces as 12203.

@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
 using System.ServiceModel;
 using System.Text;
 using System.Threading;
@@ -143,6 +145,25 @@ namespace BackEnd.Tests.DigitalStorageTests
             saci.Storage().SetMetadataApp(saci.Login("Lucene"), guid, TorvoTo.DigitalStorageServices.MetadataAppType.ReferenceApp, "REF-2");
             Assert.Single(saci.Storage().SearchDocumentSort("Lucene", "\"referencia:REF-2\" \"guid:" + guid + "\"", null, false).rows ?? new string[0]);
             Assert.Single(saci.Storage().SearchDocumentSort("Lucene", kept, null, false).rows ?? new string[0]);
+        }
+
+        [Fact]
+        public void The_body_of_a_folio_ledger_report_is_stored_as_a_folio_report()
+        {
+            Assert.Equal(DocumentType.AuxiliarFolios, BodyType(typeof(global::DigitalStorage.Documents.DocumentAuxiliarFolios), new DSLCommon.CFDI.RepAuxFol()));
+            Assert.Equal(DocumentType.AuxiliarFolios, BodyType(typeof(global::DigitalStorage.Documents.DocumentAuxiliarFolios_1_3), new DSLCommon.CFDI.RepAuxFolSACI_1_3()));
+        }
+
+        /// <summary>The type of the body that SetDocumentBody writes for the report, on a document made without its constructors
+        /// (they call the configuration service).</summary>
+        private static DocumentType BodyType(Type type, object report)
+        {
+            object document = FormatterServices.GetUninitializedObject(type);
+            FieldInfo metadata = typeof(global::DigitalStorage.MetadataDocument).GetField("_metaDocument", BindingFlags.Instance | BindingFlags.NonPublic);
+            metadata.SetValue(document, new Metadata());
+            type.GetField("_document", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(document, report);
+            type.GetMethod("SetDocumentBody").Invoke(document, null);
+            return Serializer.DeserializeObject<Document>(((Metadata)metadata.GetValue(document)).Document.OuterXml).Type;
         }
 
         private int Found(string guid)
