@@ -60,9 +60,9 @@ namespace Dalriren
                 String urlSoapSsl = certificateConfig.GetValueToString("ConfigurationClient", "SaciClient", "SaciEndPointSSL");
                 urlSoapSsl = urlSoapSsl.Replace("saci/", "saci");
                 bool useSsl = false;
-                // Parses the SSL endpoint URL text as a boolean, so useSsl stays false unless that
-                // value is literally "true".
-                Boolean.TryParse(certificateConfig.GetValueToString("ConfigurationClient", "SaciClient", "SaciEndPointSSL").Replace("saci/", "saci"), out useSsl);
+                // The SSL endpoint is opened when the UseSSL setting is "true" (as for the web server
+                // in HttpServices); a missing or other value leaves it off.
+                Boolean.TryParse(certificateConfig.GetValueToString("ConfigurationClient", "SaciClient", "UseSSL"), out useSsl);
                 WebServices webService = new WebServices(urlSoap, urlSoapSsl, isMQServices);
                 webService.Start(useSsl);
 

@@ -11,13 +11,15 @@ namespace BackEnd.Tests.DalrirenTests
 {
     // On the server that the storage and delivery tests share (the same server as built, with no settings changed).
     [Collection("SACi server")]
-    public class SaciHostTests
+    public class SaciHostTests : IClassFixture<SaciSslHostFixture>
     {
         private readonly SaciHostFixture saci;
+        private readonly SaciSslHostFixture ssl;
 
-        public SaciHostTests(DigitalStorageTests.StorageHostFixture saci)
+        public SaciHostTests(DigitalStorageTests.StorageHostFixture saci, SaciSslHostFixture ssl)
         {
             this.saci = saci;
+            this.ssl = ssl;
         }
 
         private SecurityServicesClient Security()
@@ -74,6 +76,25 @@ namespace BackEnd.Tests.DalrirenTests
             Assert.Null(Login(SaciHostFixture.User, "wrong"));
             Assert.Null(Login("nobody", SaciHostFixture.Password));
             Assert.False(Security().Authorize(Guid.NewGuid().ToString(), Guid.NewGuid()));
+        }
+
+        [Fact]
+        public void With_UseSSL_true_the_SOAP_services_are_also_started_at_the_SSL_endpoint()
+        {
+            Assert.Contains("Start WS Services at https://127.0.0.1:" + ssl.SslPort + "/saci/ConfigurationServices", ssl.Log());
+        }
+    }
+
+    /// <summary>The server with UseSSL true and SaciEndPointSSL on a port of its own.</summary>
+    public class SaciSslHostFixture : SaciHostFixture
+    {
+        public int SslPort { get; private set; }
+
+        protected override void Prepare()
+        {
+            SslPort = Loopback.FreePort();
+            Set("ConfigurationClient.config", "\"UseSSL\" value=\"false\"", "\"UseSSL\" value=\"true\"");
+            Set("ConfigurationClient.config", "127.0.0.1:9443", "127.0.0.1:" + SslPort);
         }
     }
 }
