@@ -6,7 +6,7 @@ using Dalriren.Com.Util;
 namespace Dalriren
 {
     /// <summary>
-    /// Runs server startup and is meant to retry it after failures.
+    /// Runs server startup and retries it while it throws.
     /// </summary>
     public class Worker
     {
@@ -15,17 +15,17 @@ namespace Dalriren
         public void DoWork()
         {
             int count = 0;
-            // count is reset to 0 after every pass, so the loop condition is false and the body
-            // runs only once.
+            // count is reset to 0 only after a start-up that succeeds, so a failed one is tried
+            // again, up to 10 more times.
             do{
                 try{
                     Server.StartUp();
+                    count = 0;
                 }catch (Exception ){
                     count++;
                     // Waits 30000 ms, which is 30 seconds, between attempts.
                     Thread.Sleep(30000);
                 }
-                count = 0;
             } while (count > 0 && count <= 10);
         }
         public void RequestStop()
