@@ -9,11 +9,10 @@ namespace RALTENOR.FileSharing.Schema
     public class GetDocumentResult
     {
         /// <summary>
-        /// Stream members are serialized by DataContractSerializer, unlike bare Stream operation
-        /// parameters.
+        /// The document's bytes: DataContractSerializer cannot serialize a Stream data member.
         /// </summary>
         [DataMember]
-        public Stream Document
+        public byte[] Document
         { get; set; }
     }
 }
