@@ -107,7 +107,7 @@ namespace AllaZa.Repository
         {
 
             string query = @"{'ATTR':['GuidDocument'],
-                                'COND':[{'C':'SourceFile','V':['" + fileName + "'],'O':0}]}";
+                                'COND':[{'C':'SourceFile','V':[" + Newtonsoft.Json.JsonConvert.ToString(fileName, '\'') + "],'O':0}]}";
             guidDocument = "";
             if (fileName.Equals(string.Empty))
             {

@@ -78,6 +78,15 @@ namespace BackEnd.Tests.AllaZa
                 }
             }
 
+            /// <summary>The duplicate check of a file that is no CFDI, for a company whose databases are on a closed port.</summary>
+            public string OtherDocument(string guidCompany, string fileName)
+            {
+                string database = DigitalStorage.SQL.QM.Execution.SqlExecuter.Instance.CreateConnectionString("Otros");
+                DSLCommon.SQLStorage.ProviderConnectionString.setConnectionString(guidCompany, new DSLCommon.SQLStorage.Entities.DbConnectionString { documentMetadata = database, otherMetadata = database });
+                global::AllaZa.Repository.Entities.ValidateDocEntity result = new global::AllaZa.Repository.ValidateRepository(guidCompany).validateOtherDoc(fileName);
+                return result.filename + " " + result.isDuplicate;
+            }
+
             /// <summary>
             /// A backup folder as BackupStorage leaves it (controlDocument.json and the databases' files) saved to the
             /// backups' zip by 042, then read back by 016; and a backup name that leaves the backups' folder.
@@ -158,6 +167,12 @@ namespace BackEnd.Tests.AllaZa
                 Assert.Equal((int)DSLCommon.ErrorHandling.ADDERRORCODE.INVALID_GUID_COMPANY, (int)error["code"]);
                 Assert.Equal("El GUID de la empresa es inválido", (string)error["clientMessage"]);
             }
+        }
+
+        [Fact]
+        public void A_file_name_with_an_apostrophe_is_checked_for_duplicates()
+        {
+            Assert.Equal("O'Brien.pdf False", inDomain((runner, port) => runner.OtherDocument(Guid.NewGuid().ToString(), "O'Brien.pdf")));
         }
 
         [Fact]
