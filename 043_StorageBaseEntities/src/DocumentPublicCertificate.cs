@@ -48,6 +48,7 @@ namespace StorageBaseEntities
             _pathValidationCer =
                 (string)_config.GetValue("DigitalStorage", "AppSettings", "pathCerSAT");
             _indexName = indexName;
+            _metaDocument = new Metadata();
         }
 
         public object SearchPublicCertificateBySerie(string Serial)
@@ -59,6 +60,7 @@ namespace StorageBaseEntities
             _config = new ConfigurationClient();
             _pathValidationCer =
                 (string)_config.GetValue("DigitalStorage", "AppSettings", "pathCerSAT");
+            _metaDocument = new Metadata();
             _document = new CertificadoPublico();
             _document.CertificateInf = new CertificateInfo();
             SetDocument(document);
