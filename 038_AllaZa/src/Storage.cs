@@ -374,8 +374,8 @@ namespace AllaZa
                                     if (!isPaymentsPro)
                                     {
                                         LoggerMessage<Storage>.loggerError(MethodBase.GetCurrentMethod().Name, "No es posible procesar el nodo de pagos version 2.0 para el documento " + fileName, this);
-                                        // The part is then reported as not inserted, although the
-                                        // document row from NewDocument remains.
+                                        // processPayments has already deleted the document row
+                                        // from NewDocument, so the part is reported as not inserted.
                                         intSPResult = 3;
                                     }
                                 }
