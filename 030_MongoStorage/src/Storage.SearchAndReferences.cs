@@ -332,7 +332,7 @@ namespace MongoStorage
                 pvResH.TotalRows = pv.totalHits;
                 pvResH.RangeFrom = from;
                 pvResH.RangeTo = pv.rows.Count();
-                pvResult = null;
+                pvResult = new ViewerProvider(viewType).GetHeaderFromDocuments(pv.rows);
             }
             catch (Exception exception)
             {
