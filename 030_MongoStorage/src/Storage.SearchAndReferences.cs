@@ -424,6 +424,18 @@ namespace MongoStorage
 
                 TorvoTo.DeliveryServices.DeliveryClient deliver = new TorvoTo.DeliveryServices.DeliveryClient();
 
+                DigitalStorageRepository.Parameters.Index.SearchDocumentMultipleValuesParameter pI = new DigitalStorageRepository.Parameters.Index.SearchDocumentMultipleValuesParameter
+                {
+                    IndexName = obs.ControlTagSaci.GuidDSL,
+                    Keyword = keyword,
+                    SortKeyword = sortkeyword,
+                    SortReverse = sortAsc,
+                    PagingParam = new Paging(from, to),
+                    IndexSortDataTypeParam = sortFieldType,
+                    MultipleValuesReturn = true
+                };
+                pvResult = new ViewerProvider(viewType).GetHeaderFromDocuments(_queryViewRowsRepository.GetResult(pI).rows);
+
                 string docPathExport = string.Empty;
                 string filePath = System.IO.Path.GetTempPath();
 
