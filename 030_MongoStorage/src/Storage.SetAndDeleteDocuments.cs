@@ -70,7 +70,7 @@ namespace MongoStorage
                 List<UploadDocument> Documents = new List<UploadDocument>();
                 FileUtils fUtils = new FileUtils("", objectPath);
                 Documents = fUtils.ReadBinaryFile<List<UploadDocument>>();
-                dynamic processor = null;
+                ViewerProvider processor = new ViewerProvider();
 
                 foreach (UploadDocument document in Documents)
                 {
