@@ -48,20 +48,8 @@ namespace DigitalStorage
         }
         public void InsertDocumentStatusHistorical(DocumentStatusHistorical obj)
         {
-            // An existing history row for the document is overwritten, not added to, so the table
-            // keeps at most one row per document through this method.
-            var list = _db.DocumentStatusHistoricals.Where(w => w.DocumentGuid == obj.DocumentGuid);
-			if (list.Count() > 0)
-            {
-                list.First().ErrorMessage = obj.ErrorMessage;
-                list.First().iError = obj.iError;                
-                list.First().Status = obj.Status;
-                list.First().LastmodifiedDate = obj.LastmodifiedDate;
-			}
-            else
-            {
-                _db.DocumentStatusHistoricals.InsertOnSubmit(obj);
-            }
+            // Every call adds a row, so the document's earlier statuses stay in its history.
+            _db.DocumentStatusHistoricals.InsertOnSubmit(obj);
 
             _db.SubmitChanges();
         }

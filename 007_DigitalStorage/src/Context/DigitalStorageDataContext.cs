@@ -60,7 +60,7 @@ namespace DigitalStorage.Context
     {
         [Column(Name = "documentGuid", IsPrimaryKey = true)] public Guid DocumentGuid { get; set; }
         [Column(Name = "createdDate")] public DateTime CreatedDate { get; set; }
-        [Column(Name = "lastmodifiedDate")] public DateTime LastmodifiedDate { get; set; }
+        [Column(Name = "lastmodifiedDate", IsPrimaryKey = true)] public DateTime LastmodifiedDate { get; set; }
         [Column(Name = "fkStatus")] public int? Status { get; set; }
         [Column(Name = "iError")] public string iError { get; set; }
         [Column(Name = "ErrorMessage")] public string ErrorMessage { get; set; }
