@@ -14,7 +14,7 @@ namespace StorageBaseEntities
     /// Holds one document's metadata and its GUID, reads it from a file under the configured index
     /// path, validates it and edits its app-specific entries.
     /// </summary>
-    public  class DocumentMetaData
+    public  class DocumentMetaData : IDocument
     {
         #region Declaracioness
 
@@ -50,6 +50,11 @@ namespace StorageBaseEntities
         public DocumentMetaData(string session)
         {
            
+        }
+
+        public DocumentMetaData(string indexName, Guid guidDocument, SaciEntities.Sessions.Etc.TimeZone timeZone)
+            : this(guidDocument, indexName)
+        {
         }
 
         #region Métodos
@@ -247,6 +252,20 @@ namespace StorageBaseEntities
         {
             
         }
+
+        #region IDocument Members
+
+        public DSLCommon.Interface.IDocumentBase GetDocument()
+        {
+            return _metaDocument == null || _metaDocument.Document == null ? null : Serializer.DeserializeObject<Document>(_metaDocument.Document.OuterXml);
+        }
+
+        public void SetDocument(Metadata document)
+        {
+            _metaDocument = document;
+        }
+
+        #endregion
         
     }
 }
