@@ -58,7 +58,7 @@ namespace DigitalStorage.Context
     [Table(Name = "ds_documentStatusHistorical")]
     public class DocumentStatusHistorical
     {
-        [Column(Name = "documentGuid", IsPrimaryKey = true)] public Guid DocumentGuid { get; set; }
+        [Column(Name = "fkdocumentGuid", IsPrimaryKey = true)] public Guid DocumentGuid { get; set; }
         [Column(Name = "createdDate")] public DateTime CreatedDate { get; set; }
         [Column(Name = "lastmodifiedDate", IsPrimaryKey = true)] public DateTime LastmodifiedDate { get; set; }
         [Column(Name = "fkStatus")] public int? Status { get; set; }
