@@ -633,6 +633,8 @@ namespace LorveLor.Repository
             catch (Exception e)
             {
                 LoggerMessage<EFOSRepository>.loggerCritical(MethodBase.GetCurrentMethod().Name, e.Message, this);
+
+                throw;
             }
 
             return result;

@@ -48,5 +48,11 @@ namespace BackEnd.Tests.LorveLor
                 host.Close();
             }
         }
+
+        [Fact]
+        public void A_match_whose_database_cannot_be_read_is_an_error_not_an_empty_list()
+        {
+            Assert.ThrowsAny<Exception>(() => new global::LorveLor.Repository.EFOSRepository().getMatchCompanyEFOSEDOS(Guid.NewGuid().ToString(), "EFOS", "AAA010101AAA"));
+        }
     }
 }
