@@ -150,15 +150,19 @@ namespace LorveLor.Repository
 
             //insertamos los registros
 
+            bool insertedAll = true;
+
             foreach (EFOSEDOSEntity item in lstEFOSEDOS)
             {
-                // The result of each insert is ignored; a failed row is only logged inside
-                // insertEFOSAndEDOS, and the loop goes on.
-                insertEFOSAndEDOS(item);
+                // A failed row is logged inside insertEFOSAndEDOS and the loop goes on with the
+                // rest; the failure is kept so the version below is not marked current.
+                if (!insertEFOSAndEDOS(item)) { insertedAll = false; }
             }
 
-            // The stored version is written only after all inserts, so a run that stops earlier
-            // keeps the old version and the next run downloads again.
+            if (!insertedAll) { return false; }
+
+            // The stored version is written only after all inserts succeed, so a run that stops
+            // earlier or loses a row keeps the old version and the next run downloads again.
             if (!actualizaVersionUri())
             {
                 LoggerMessage<EFOSRepository>.loggerError(MethodBase.GetCurrentMethod().Name, "Ocurrio un error al actualizar la versión de la lista de EFOS", this);
