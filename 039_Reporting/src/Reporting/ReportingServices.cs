@@ -179,6 +179,7 @@ namespace Reporting
                 catch { }
                 Globals.EnUSO = "";
                 Globals.dicSessions[ReportingRDLSession].EnUSO = "";
+                throw;
             }
 
             return "";

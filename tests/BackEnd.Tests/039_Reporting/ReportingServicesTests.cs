@@ -69,6 +69,16 @@ namespace BackEnd.Tests.ReportingTests
         }
 
         [Fact]
+        public void A_PDF_that_cannot_be_written_is_answered_with_a_fault_not_the_empty_string_of_success()
+        {
+            string document = Stored(Cfdi(Guid.NewGuid().ToString().ToUpper(), ""));
+            string pdf = Path.Combine(saci.Folder, Guid.NewGuid().ToString(), "A15.pdf");
+
+            Assert.ThrowsAny<System.Web.Services.Protocols.SoapException>(() => saci.Reporting().GetDocumentPDF(false, "Serie=A,Folio=" + document + ",DoctoModelo=4", "Plantilla_Generica_CFDI.rdl", "PDF",
+                "0", "0", "0", "", "", "Demo", pdf, "Comercial■" + Dsl + "■Demo■"));
+        }
+
+        [Fact]
         public void A_document_asked_for_without_a_folio_gets_its_report_data_by_its_storage_guid()
         {
             string uuid = Guid.NewGuid().ToString().ToUpper();
