@@ -99,13 +99,13 @@ namespace ManagePdf
                     {
                             // Branch order matters. An image taller than 900 px and narrower than
                             // 1100 px gets A3 portrait before the size checks below are tried. For
-                            // example, 1000 wide by 950 high gives A3.
+                            // example, 1000 wide by 950 high gives A3. A smaller image gets Letter.
                             if (_ximagPdf.PixelHeight > 900 && _ximagPdf.PixelWidth < 1100)
                             {
                                 _pdfPage.Size = PdfSharp.PageSize.A3;
                                 _pdfPage.Orientation = PdfSharp.PageOrientation.Portrait;
                             }
-                            else if (_ximagPdf.PixelHeight < 2000 && _ximagPdf.PixelWidth < 2200)
+                            else if (_ximagPdf.PixelWidth >= 1100 && _ximagPdf.PixelHeight < 2000 && _ximagPdf.PixelWidth < 2200)
                             {
                                 _pdfPage.Size = PdfSharp.PageSize.A1;
                                 _pdfPage.Orientation = PdfSharp.PageOrientation.Portrait;

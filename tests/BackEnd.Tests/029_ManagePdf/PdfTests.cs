@@ -39,5 +39,13 @@ namespace BackEnd.Tests.ManagePdfTests
             Assert.True(a0.Width.Point > a0.Height.Point);
             Assert.Equal(3370, a0.Width.Point, 0);
         }
+
+        [Fact]
+        public void SaveControlInPdfFromImage_gives_a_small_image_a_letter_page_not_one_larger_than_a_tall_image_gets()
+        {
+            PdfPage letter = SavedPage(300, 200);
+            Assert.Equal(792, letter.Width.Point, 0);
+            Assert.Equal(612, letter.Height.Point, 0);
+        }
     }
 }
