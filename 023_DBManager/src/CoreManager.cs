@@ -123,7 +123,7 @@ namespace DBManager
         {
             lock (syncInst)
             {
-                string DBFilePath = System.IO.Path.Combine(DataBasePath, DataBaseName + ".sdf");
+                string DBFilePath = System.IO.Path.Combine(string.IsNullOrEmpty(DataBasePath) ? Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) : DataBasePath, DataBaseName + ".sdf");
 
                 if (!System.IO.File.Exists(DBFilePath))
                 {
@@ -229,7 +229,7 @@ namespace DBManager
         private void AssignProperties(string DataBaseName, string DataBasePath, string Password, bool Encrypt, int MaxSize, bool CaseSensitive)
         {
             _DataBaseName = DataBaseName;
-            _DataBasePath = DataBasePath;
+            _DataBasePath = DataBasePath ?? "";
             _Password = Password;
             _Encrypt = Encrypt;
             _MaxSize = MaxSize < 15 ? 17 : MaxSize;

@@ -67,6 +67,18 @@ namespace BackEnd.Tests.DBManagerTests
         }
 
         [Fact]
+        public void A_manager_whose_DataBasePath_is_not_set_creates_its_database_beside_the_library()
+        {
+            OnOwnThread(() =>
+            {
+                string sdf = Path.GetDirectoryName(typeof(CoreManager).Assembly.Location) + "\\Sync.sdf";
+                File.Delete(sdf);
+                Assert.True(new DBManager.DBManager { DataBaseName = "Sync" }.Delete("1 = 0"));
+                Assert.True(File.Exists(sdf));
+            });
+        }
+
+        [Fact]
         public void A_fresh_Sync_sdf_passes_the_schema_check_and_an_old_table_is_rebuilt_keeping_its_rows()
         {
             OnOwnThread(SchemaCheckAndUpdate);
