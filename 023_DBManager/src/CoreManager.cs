@@ -61,6 +61,7 @@ namespace DBManager
         #endregion
 
         #region singletonImplementation
+        [ThreadStatic]
         private static volatile CoreManager _instance = null;
         private static object syncInst = new object();
         private CoreManager() {

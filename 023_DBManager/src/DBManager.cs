@@ -13,7 +13,7 @@ namespace DBManager
     public class DBManager : IDBManager
     {
         private static object syncCreateOpen = new object();
-        private CoreManager db = CoreManager.Instance;
+        private CoreManager db { get { return CoreManager.Instance; } }
         
         public string DataBasePath { get; set; }
         public string Password { get; set; } // if not password, deja vacio

@@ -79,6 +79,35 @@ namespace BackEnd.Tests.DBManagerTests
         }
 
         [Fact]
+        public void Two_managers_of_different_databases_used_from_two_threads_each_keep_to_their_own_database()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), System.Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            System.Action<string> insertRows = name =>
+            {
+                var db = new DBManager.DBManager { DataBaseName = name, DataBasePath = folder };
+                for (int i = 0; i < 50; i++)
+                {
+                    Assert.True(db.Insert("GuidProcess,RFC", "'" + name + i + "','AAA010101AAA'"));
+                }
+            };
+            System.Exception failure = null;
+            var other = new System.Threading.Thread(() => { try { insertRows("SyncB"); } catch (System.Exception e) { failure = e; } });
+            other.Start();
+            OnOwnThread(() => insertRows("SyncA"));
+            other.Join();
+            Assert.Null(failure);
+
+            foreach (string name in new[] { "SyncA", "SyncB" })
+            {
+                DataTable rows = new DBManager.DBManager { DataBaseName = name, DataBasePath = folder }.Select("GuidProcess", "1 = 1");
+                Assert.Equal(50, rows.Rows.Count);
+                Assert.All(rows.Select(), row => Assert.StartsWith(name, (string)row[0]));
+            }
+            Directory.Delete(folder, true);
+        }
+
+        [Fact]
         public void A_fresh_Sync_sdf_passes_the_schema_check_and_an_old_table_is_rebuilt_keeping_its_rows()
         {
             OnOwnThread(SchemaCheckAndUpdate);
