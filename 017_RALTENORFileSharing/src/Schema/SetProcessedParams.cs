@@ -9,10 +9,10 @@ namespace RALTENOR.FileSharing.Schema
     public class SetProcessedParams
     {
         /// <summary>
-        /// This Stream sits inside a DataContract, not as the sole operation parameter.
+        /// The document's bytes: DataContractSerializer cannot serialize a Stream data member.
         /// </summary>
         [DataMember]
-        public Stream Document
+        public byte[] Document
         { get; set; }
 
         [DataMember]
