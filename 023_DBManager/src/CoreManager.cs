@@ -61,6 +61,7 @@ namespace DBManager
         #endregion
 
         #region singletonImplementation
+        [ThreadStatic]
         private static volatile CoreManager _instance = null;
         private static object syncInst = new object();
         private CoreManager() {
@@ -123,7 +124,7 @@ namespace DBManager
         {
             lock (syncInst)
             {
-                string DBFilePath = System.IO.Path.Combine(DataBasePath, DataBaseName + ".sdf");
+                string DBFilePath = System.IO.Path.Combine(string.IsNullOrEmpty(DataBasePath) ? Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) : DataBasePath, DataBaseName + ".sdf");
 
                 if (!System.IO.File.Exists(DBFilePath))
                 {
@@ -229,7 +230,7 @@ namespace DBManager
         private void AssignProperties(string DataBaseName, string DataBasePath, string Password, bool Encrypt, int MaxSize, bool CaseSensitive)
         {
             _DataBaseName = DataBaseName;
-            _DataBasePath = DataBasePath;
+            _DataBasePath = DataBasePath ?? "";
             _Password = Password;
             _Encrypt = Encrypt;
             _MaxSize = MaxSize < 15 ? 17 : MaxSize;
