@@ -64,8 +64,7 @@ namespace BackEnd.Tests.OrchestratorWorkerTests
     }
 
     /// <summary>
-    /// The sandbox's Sync.sdf, through DBManager in the sandbox's domain. Its folder is named: DBManager looks for a
-    /// Sync.sdf to create in the working folder (the test folder's) when none is named.
+    /// The sandbox's Sync.sdf, through DBManager in the sandbox's domain, in the domain's base folder.
     /// </summary>
     public class SyncDb : MarshalByRefObject
     {

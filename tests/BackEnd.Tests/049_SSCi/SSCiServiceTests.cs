@@ -42,7 +42,7 @@ namespace BackEnd.Tests.SSCiTests
                 }
             }
 
-            // Sync.sdf made beside the exe: DBManager would otherwise look for it in the working folder (the test folder's).
+            // Sync.sdf made beside the exe, where the service opens it.
             public void MakeDb()
             {
                 new DBManager.DBManager { DataBaseName = "Sync", DataBasePath = AppDomain.CurrentDomain.BaseDirectory }.Delete("1 = 0");
