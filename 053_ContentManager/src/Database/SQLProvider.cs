@@ -275,9 +275,7 @@ namespace ContentManager.Database
                 parameters.Add(new SqlParameter("@GuidDocument", guidDoc));
                 parameters.Add(new SqlParameter("@DocumentType", docType));
                 parameters.Add(new SqlParameter("@FileName", filename));
-                // Single quotes are stored as the entity &apos;; readers shown return the content
-                // as stored and do not reverse this.
-                parameters.Add(content == null ? new SqlParameter("@Content", DBNull.Value) : new SqlParameter("@Content", content.Replace("'", "&apos;")));
+                parameters.Add(content == null ? new SqlParameter("@Content", DBNull.Value) : new SqlParameter("@Content", content));
                 parameters.Add(new SqlParameter("@SubDirectory", subDirectory));
                 parameters.Add(new SqlParameter("@DocumentDate", documentDate));
                 parameters.Add(new SqlParameter("@CreationDate", execDate));
