@@ -21,8 +21,8 @@ namespace MergeContentManager
     public interface IMergeContent
     {
          /// <summary>
-         /// Returns whatever the chosen backend returns; for the SQL backend that is always true,
-         /// even when single documents fail.
+         /// Returns whatever the chosen backend returns; for the SQL backend that is false when a
+         /// document could not be deleted or written in the destination.
          /// </summary>
          bool moveContentDoc(string guidDestination, string guidOrigen, string guidProcess, StorageType storage);
     }

@@ -42,6 +42,7 @@ namespace MergeContentManager.SQLStorage
             // from the previous document.
             ContentDocument newDoc = null, contentDoc = null;
             DocumentSearch infoDocOrig = null, infoDocDest = null;
+            bool result = true;
 
             //Recorremos la lista de documentos a tratar
             foreach (MergeDocument mergeDoc in listDocumentMove)
@@ -79,12 +80,13 @@ namespace MergeContentManager.SQLStorage
                 //Si existe documento para borrar
                 if (contentDoc != null)
                 {
-                    // A failed delete is only logged; the write below still runs, so the
-                    // destination may end up with both copies or a failed insert.
+                    // A failed delete is logged and makes the merge report failure; the write below
+                    // still runs, so the destination may end up with both copies or a failed insert.
                     if (!contentStorage.deleteContentDoc(mergeDoc.guidDestination, mergeDoc.guidDocument, contentDoc.documentType, false))
                     {
                         //Guardamos LOG del error
                         LoggerMessage<SQLStorage>.loggerError(System.Reflection.MethodBase.GetCurrentMethod().Name, "Error al eliminar el documento en la base de datos destino", this);
+                        result = false;
                     }
                 }
 
@@ -97,13 +99,14 @@ namespace MergeContentManager.SQLStorage
                     {
                         //Guardamos LOG del error
                         LoggerMessage<SQLStorage>.loggerError(System.Reflection.MethodBase.GetCurrentMethod().Name, "Error al insertar el documento en la base de datos destino", this);
+                        result = false;
                     }
                 }
             }
 
-            // Always true; failures are reported only through the log, and an empty or failed
-            // document list also returns true.
-            return true;
+            // False when a document could not be deleted or written in the destination; an empty
+            // or failed document list returns true.
+            return result;
         }
 
         /// <summary>
