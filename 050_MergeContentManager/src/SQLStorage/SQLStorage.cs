@@ -37,6 +37,10 @@ namespace MergeContentManager.SQLStorage
         {
             //Cargamos lista de documentos 
             List<MergeDocument> listDocumentMove = this.getDocuments(guidProcess);
+            if (listDocumentMove == null)
+            {
+                return false;
+            }
 
             // Declared outside the loop but reassigned on every pass, so no value carries over
             // from the previous document.
@@ -104,8 +108,8 @@ namespace MergeContentManager.SQLStorage
                 }
             }
 
-            // False when a document could not be deleted or written in the destination; an empty
-            // or failed document list returns true.
+            // False when the document list could not be read or a document could not be deleted or
+            // written in the destination; an empty document list returns true.
             return result;
         }
 

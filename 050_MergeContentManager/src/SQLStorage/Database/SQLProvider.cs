@@ -82,8 +82,8 @@ namespace MergeContentManager.SQLStorage.Database
         }
 
         /// <summary>
-        /// Any exception is logged and swallowed, so a database failure looks to the caller like a
-        /// process with no documents.
+        /// Any exception is logged and answered with null, so the caller can tell a database
+        /// failure from a process with no documents.
         /// </summary>
         public List<MergeDocument> getMergeDocument(string guidProcess, string connString)
         {
@@ -126,6 +126,7 @@ namespace MergeContentManager.SQLStorage.Database
             {
                 //Guardamos LOG Critico
                 LoggerMessage<SQLProvider>.loggerCritical(System.Reflection.MethodBase.GetCurrentMethod().Name, ex.Message, this);
+                listDocMerge = null;
             }
 
             return listDocMerge;
