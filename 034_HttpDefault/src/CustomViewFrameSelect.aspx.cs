@@ -289,7 +289,7 @@ namespace HttpDefault
 
                 // The grid held in session belongs to an earlier page instance. It is looked up
                 // again by ID so later calls work with this request's control. A missing
-                // DATA_ACTIVE entry throws here, and the empty catch below swallows the exception.
+                // DATA_ACTIVE entry throws here, and the catch below passes the exception on.
                 active = (ActiveControls)Session[DATA_ACTIVE];
                 active.rgv = (GridPanel)Page.FindControl(active.rgv.ID);
 
@@ -312,6 +312,10 @@ namespace HttpDefault
             }
             catch (Exception ex)
             {      
+                // Without its active controls the page's grids and direct methods cannot work, so
+                // that failure reaches the client; a failing storage lookup only leaves the search
+                // controls shown.
+                if (active == null) throw;
             }            
         }
 

@@ -6,6 +6,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Xml;
 using BackEnd.Tests.DalrirenTests;
@@ -262,6 +263,25 @@ namespace BackEnd.Tests.HttpDefault
                 { "__ExtDirect", "store" }, { "__ExtTarget", "storeAlmacenados" }, { "start", "0" }, { "limit", "25" }, { "sort", "Fecha" }, { "dir", "DESC" }, { "__ExtParams", "{\"startRemote\":\"0\",\"limitRemote\":\"25\"}" }
             });
             Assert.Equal(invoice, (string)listed["data"].Single()["GuidDocument"]);
+        }
+
+        [Fact]
+        public void A_tab_change_in_a_custom_view_opened_before_signing_in_again_is_answered_as_failed()
+        {
+            string page = "/Add/CustomViewFrameSelect.aspx?enableTabs=110100";
+            Assert.EndsWith("Home.aspx", Get("/App/Login.aspx?guidSession=" + saci.Login("Lucene", "BBB010101BBB")).Headers.Location.OriginalString);
+            string frame = Get(page).Content.ReadAsStringAsync().Result;
+
+            // Signed out and in again (in another tab), the frame's state is gone from the session: its next tab change is not answered as done.
+            Get("/App/Logout.aspx");
+            Assert.EndsWith("Home.aspx", Get("/App/Login.aspx?guidSession=" + saci.Login("Lucene", "BBB010101BBB")).Headers.Location.OriginalString);
+            Dictionary<string, string> post = Regex.Matches(frame, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]*\" value=\"([^\"]*)\"")
+                .Cast<Match>().ToDictionary(m => m.Groups[1].Value, m => WebUtility.HtmlDecode(m.Groups[2].Value));
+            post["__EVENTTARGET"] = "";
+            post["__ExtDirect"] = "method";
+            post["__ExtTarget"] = "OnTabChange";
+            post["__ExtArgs"] = "[\"pnlEmitidos\"]";
+            Assert.Equal(HttpStatusCode.InternalServerError, browser.PostAsync(saci.SiteUrl + page, new FormUrlEncodedContent(post)).Result.StatusCode);
         }
 
         [Fact]
