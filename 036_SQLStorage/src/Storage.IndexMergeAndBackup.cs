@@ -114,8 +114,8 @@ namespace SQLStorage {
             try {
               BackupStorage.BackupStorage bs = new BackupStorage.BackupStorage();
 
-              // The destination is backed up into "respaldos" before anything is changed.
-              // restoreOnMergeError later looks for the backup in that same folder, so the two
+              // The destination is backed up as "respaldos" (Respaldos\respaldos.zip) before anything
+              // is changed. restoreOnMergeError is later handed that backup's path, so the two
               // names must stay equal.
               if (bs.backupProcess(indexDestination, guidProcess, "respaldos", true, true) == false) {
                 DSLCommon.ErrorHandling.LoggerMessage<Storage>.loggerCritical(MethodBase.GetCurrentMethod().Name, "Error en el proceso de respaldar", this);
@@ -219,7 +219,7 @@ namespace SQLStorage {
               SPResult = execMergeSP(indexSource, guidProcess, spName);
               if (SPResult == 0) {
 
-                restoreOnMergeError(indexDestination, indexDirectory, guidProcess);
+                restoreOnMergeError(indexDestination, Path.GetFullPath(Path.Combine(indexDirectory, "Respaldos", "respaldos")), guidProcess);
                 DSLCommon.ErrorHandling.LoggerMessage<Storage>.loggerCritical(MethodBase.GetCurrentMethod().Name, "Falló la ejecución del Stored Procedure " + spName, this);
                 ProviderDictionary.setValueDictionaryProcess(indexSource, "0|0|0|||Falló la ejecución del Stored Procedure " + spName, ProviderProcess.MERGE, guidProcess);
                 execMergeSP(guidProcess, "SPUpdProgress", -1, "Error");
@@ -236,7 +236,7 @@ namespace SQLStorage {
             if (!mContRes) {
               DSLCommon.ErrorHandling.LoggerMessage<Storage>.loggerError(MethodBase.GetCurrentMethod().Name, "Error al mover los documentos del fuente al destino", this);
               ProviderDictionary.setValueDictionaryProcess(indexSource, "0|0|0|||Error al mover los documentos del fuente al destino", ProviderProcess.MERGE, guidProcess);
-              restoreOnMergeError(indexDestination, indexDirectory, guidProcess);
+              restoreOnMergeError(indexDestination, Path.GetFullPath(Path.Combine(indexDirectory, "Respaldos", "respaldos")), guidProcess);
               execMergeSP(guidProcess, "SPUpdProgress", -1, "Error");
               return;
             }
@@ -265,8 +265,8 @@ namespace SQLStorage {
     }
 
     /// <summary>
-    /// guidCompany is the index whose backup is restored. sourceIndexPath is the index directory,
-    /// and the backup lives in its "respaldos" subfolder.
+    /// guidCompany is the index whose backup is restored. sourceIndexPath is the backup's zip, with
+    /// or without ".zip" (the merge's is indexLocationPath\Respaldos\respaldos), as RestoreIndex gives it.
     /// </summary>
     private void restoreOnMergeError(string guidCompany, string sourceIndexPath, string guidProcess) {
       string backupType = string.Empty;
