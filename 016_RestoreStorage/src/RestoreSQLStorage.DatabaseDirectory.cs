@@ -16,8 +16,8 @@ namespace RestoreStorage
     public partial class RestoreSQLStorage
     {
         /// <summary>
-        /// Writes the company's directory row from the control document. Any exception is logged as
-        /// critical and swallowed, so callers never see a failure and the restore carries on.
+        /// Writes the company's directory row from the control document. A failure is logged as
+        /// critical and thrown on, so the restore ends with its error.
         /// </summary>
         private void updateDatabaseDirectory(string guidDSL, dynamic docControljson)
         {
@@ -50,7 +50,10 @@ namespace RestoreStorage
                     dicValues.Add("CompanyPath", (string)(docControljson.CompanyPath));
                 // Only GuidCompany is always present, so with an otherwise empty document the call
                 // gets a one-entry dictionary.
-                db.updateDatabaseDirectory(guidDSL, dicValues, connectionString);
+                if (!db.updateDatabaseDirectory(guidDSL, dicValues, connectionString))
+                {
+                    throw new Exception("No se pudo actualizar el directorio de empresas");
+                }
                 // Owners are written after the row update and use the same connection string. When
                 // the document has no Owners, the existing owners are left unchanged.
                 if (docControljson.Owners != null)
@@ -61,9 +64,9 @@ namespace RestoreStorage
             }
             catch (Exception e)
             {
-                // Only the message is logged, not the stack trace, and execution returns normally
-                // afterwards.
+                // Only the message is logged, not the stack trace; restoreSQL reports the error.
                 LoggerMessage<RestoreSQLStorage>.loggerCritical(MethodBase.GetCurrentMethod().Name, "Error al Actualizar el directorio de empresas - " + e.Message, this);
+                throw;
             }
 
         }

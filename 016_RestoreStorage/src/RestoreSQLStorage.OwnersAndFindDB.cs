@@ -33,11 +33,12 @@ namespace RestoreStorage
                 foreach (var owner in owners)
                 {
                     // Every field is cast to string, so read and write must come in the listing as
-                    // strings. A failed update is logged and the loop goes on with the remaining
-                    // owners.
+                    // strings. A failed update is logged and thrown, so the restore ends with its
+                    // error.
                     if (!sqlProvider.updateOwner(guidCompany, (string)owner.guidOwner, (string)owner.applicationType, (string)owner.memberType, (string)owner.read, (string)owner.write, connStr))
                     {
                         ErrorHandling.LoggerMessage<RestoreSQLStorage>.loggerError(MethodBase.GetCurrentMethod().Name, "Error al insertar el owner de la empresa", this);
+                        throw new Exception("Error al insertar el owner de la empresa");
                     }
                 }
             }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Reflection;
 using System.ServiceModel;
 using System.ServiceModel.Description;
 using System.ServiceModel.Web;
@@ -132,6 +133,24 @@ namespace BackEnd.Tests.AllaZa
                     return new[] { saved.ToString(), extracted.ToString(), control, bak, outside.ToString() };
                 }
             }
+
+            /// <summary>The directory row of a restored company (016's updateDatabaseDirectory), with SQL Server on a closed port.</summary>
+            public string UpdateDirectory(int port, string guidCompany)
+            {
+                using (ServiceHost config = configuration(port, Path.GetTempPath()))
+                {
+                    JObject control = JObject.Parse("{\"GuidCompany\":\"" + guidCompany + "\",\"RFC\":\"EKU9003173C9\",\"NombreEmpresa\":\"Escuela Kemper Urgate\"}");
+                    try
+                    {
+                        typeof(RestoreStorage.RestoreSQLStorage).GetMethod("updateDatabaseDirectory", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(new RestoreStorage.RestoreSQLStorage(), new object[] { guidCompany, control });
+                        return "actualizado";
+                    }
+                    catch (TargetInvocationException e)
+                    {
+                        return e.InnerException.Message;
+                    }
+                }
+            }
         }
 
         // One domain for the class, left loaded: unloading a domain whose WCF and SqlClient threads have run can
@@ -173,6 +192,12 @@ namespace BackEnd.Tests.AllaZa
         public void A_file_name_with_an_apostrophe_is_checked_for_duplicates()
         {
             Assert.Equal("O'Brien.pdf False", inDomain((runner, port) => runner.OtherDocument(Guid.NewGuid().ToString(), "O'Brien.pdf")));
+        }
+
+        [Fact]
+        public void A_restore_whose_directory_row_cannot_be_written_fails()
+        {
+            Assert.Equal("No se pudo actualizar el directorio de empresas", inDomain((runner, port) => runner.UpdateDirectory(port, Guid.NewGuid().ToString())));
         }
 
         [Fact]
