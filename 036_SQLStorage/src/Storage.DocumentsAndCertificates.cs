@@ -174,21 +174,30 @@ namespace SQLStorage
 
                 foreach (var uuid in listado)
                 {
-                    this.DeleteDocumentCFDI(guidSession, uuid);
-                    if ((totalUuid - totalUuidEliminadas) > 5)
+                    totalUuid++;
+                    try
                     {
-                        message += " y otros más";
+                        this.DeleteDocumentCFDI(guidSession, uuid);
+                        totalUuidEliminadas++;
                     }
-                    if (totalUuidEliminadas == totalUuid)
+                    catch (System.ServiceModel.FaultException)
                     {
-                        message = "Los documentos han sido eliminados.";
+                        // DeleteDocumentCFDI has logged why; the document is counted as not deleted.
                     }
-                    else
-                    {
-                        message += "<br> desasocie el comprobante e intente de nuevo.";
-                    }
-
                 }
+                if ((totalUuid - totalUuidEliminadas) > 5)
+                {
+                    message += " y otros más";
+                }
+                if (totalUuidEliminadas == totalUuid)
+                {
+                    message = "Los documentos han sido eliminados.";
+                }
+                else
+                {
+                    message += "<br> desasocie el comprobante e intente de nuevo.";
+                }
+
                 
                 return message;
             }

@@ -93,6 +93,16 @@ namespace BackEnd.Tests.DigitalStorageTests
         }
 
         [Fact]
+        public void A_CFDI_of_a_company_kept_in_SQL_Server_that_cannot_be_deleted_is_answered_as_not_deleted()
+        {
+            // Any company but "Lucene" is kept by 036 in SQL Server, which is not on these machines: its delete fails.
+            string answer = saci.Storage().DeleteDocumentsCFDI(saci.Login(Guid.NewGuid().ToString()), new[] { Guid.NewGuid().ToString() });
+
+            Assert.StartsWith("El o los comprobantes no se pueden eliminar", answer);
+            Assert.EndsWith("<br> desasocie el comprobante e intente de nuevo.", answer);
+        }
+
+        [Fact]
         public void A_reindex_finds_a_document_of_the_folder_missing_from_the_index_and_its_status_names_the_index_while_it_runs()
         {
             string guid = Guid.NewGuid().ToString();
