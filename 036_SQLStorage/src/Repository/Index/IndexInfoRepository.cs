@@ -69,7 +69,8 @@ namespace SQLStorage.Repository.Index
                         foreach (DataRow drIndex in dtIndex.Rows)
                         {
                             // A row that fails to map, such as an unknown enum name or bad date,
-                            // is skipped silently, so the result can hold fewer indexes than rows.
+                            // is skipped, so the result can hold fewer indexes than rows; a failed
+                            // database call is thrown to the caller.
                             try
                             {
                                 StorageBaseEntities.Index indx = new StorageBaseEntities.Index();
@@ -137,6 +138,10 @@ namespace SQLStorage.Repository.Index
                                 // GuidCompany value set above.
                                 indx.name = indx.metadata.guid;
                                 result.ListIndexDirectory.Add(indx);
+                            }
+                            catch (SqlException)
+                            {
+                                throw;
                             }
                             catch
                             {
@@ -227,6 +232,10 @@ namespace SQLStorage.Repository.Index
                                 indx.alias = indx.metadata.alias;
                                 indx.name = indx.metadata.guid;
                                 result.ListIndexDirectory.Add(indx);
+                            }
+                            catch (SqlException)
+                            {
+                                throw;
                             }
                             catch
                             {
