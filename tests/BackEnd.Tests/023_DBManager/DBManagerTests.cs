@@ -98,12 +98,15 @@ namespace BackEnd.Tests.DBManagerTests
             other.Join();
             Assert.Null(failure);
 
-            foreach (string name in new[] { "SyncA", "SyncB" })
+            OnOwnThread(() =>
             {
-                DataTable rows = new DBManager.DBManager { DataBaseName = name, DataBasePath = folder }.Select("GuidProcess", "1 = 1");
-                Assert.Equal(50, rows.Rows.Count);
-                Assert.All(rows.Select(), row => Assert.StartsWith(name, (string)row[0]));
-            }
+                foreach (string name in new[] { "SyncA", "SyncB" })
+                {
+                    DataTable rows = new DBManager.DBManager { DataBaseName = name, DataBasePath = folder }.Select("GuidProcess", "1 = 1");
+                    Assert.Equal(50, rows.Rows.Count);
+                    Assert.All(rows.Select(), row => Assert.StartsWith(name, (string)row[0]));
+                }
+            });
             Directory.Delete(folder, true);
         }
 
