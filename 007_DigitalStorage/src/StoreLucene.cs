@@ -2863,11 +2863,15 @@ namespace DigitalStorage
         public double IndexFile(string indexName, string fileName, string streamFileBase64)
         {
             DSLCommon.semaphore.ProviderLock.canProcessExclusive(indexName, DSLCommon.semaphore.ProviderProcess.Certificados);
-            string indexPath = (string)_config.GetValue("DigitalStorage", "AppSettings", "indexLocationPath");
-            var result = new Indexer.Implement.Index.IndexFileDAO(this.luceneWriterLock, indexPath, indexName).IndexFile(fileName, streamFileBase64, true);
-            DSLCommon.semaphore.ProviderLock.setExclusiveProcess(indexName, DSLCommon.semaphore.ProviderProcess.Certificados);
-
-            return result;
+            try
+            {
+                string indexPath = (string)_config.GetValue("DigitalStorage", "AppSettings", "indexLocationPath");
+                return new Indexer.Implement.Index.IndexFileDAO(this.luceneWriterLock, indexPath, indexName).IndexFile(fileName, streamFileBase64, true);
+            }
+            finally
+            {
+                DSLCommon.semaphore.ProviderLock.setExclusiveProcess(indexName, DSLCommon.semaphore.ProviderProcess.Certificados);
+            }
         }
         #endregion
 

@@ -93,6 +93,23 @@ namespace BackEnd.Tests.DigitalStorageTests
         }
 
         [Fact]
+        public void Documents_stored_from_threads_of_their_own_after_a_file_that_fails_to_index_are_all_stored()
+        {
+            Assert.ThrowsAny<FaultException>(() => saci.Storage().IndexFile("Lucene", Guid.NewGuid() + ".xml", "no es base64"));
+
+            string[] guids = Enumerable.Range(0, 4).Select(i => Guid.NewGuid().ToString()).ToArray();
+            foreach (string guid in guids)
+            {
+                Exception error = null;
+                Thread other = new Thread(() => { try { saci.Store(guid, Guid.NewGuid().ToString().ToUpper()); } catch (Exception e) { error = e; } });
+                other.Start();
+                other.Join();
+                Assert.Null(error);
+            }
+            Assert.Equal(guids.Length, guids.Sum(Found));
+        }
+
+        [Fact]
         public void A_CFDI_of_a_company_kept_in_SQL_Server_that_cannot_be_deleted_is_answered_as_not_deleted()
         {
             // Any company but "Lucene" is kept by 036 in SQL Server, which is not on these machines: its delete fails.
