@@ -2661,9 +2661,10 @@ namespace DigitalStorage
                 Indexer.Implement.Index.IndexFileDAO dao = new Indexer.Implement.Index.IndexFileDAO(this.luceneWriterLock, indexPath, indexName);
 
                 SaciLog.Logger.Write(new LogEntry("Se eliminaron archivos del indice " + indexName + " con la siguiente búsqueda: " + keyword, "Exception", 1, 1, TraceEventType.Information, "DigitalStorage", null));
+                bool deleted = dao.DeleteFile(keyword, deleleFile, false);
                 DSLCommon.semaphore.ProviderLock.setExclusiveProcess(indexName, DSLCommon.semaphore.ProviderProcess.EliminarCFDI);
 
-                return dao.DeleteFile(keyword, deleleFile, false);
+                return deleted;
             }
             catch (Exception ex)
             {
@@ -2903,11 +2904,15 @@ namespace DigitalStorage
         {
             var path = CombineIndexPath((string)_config.GetValue("DigitalStorage", "AppSettings", "indexLocationPath"), name);
             DSLCommon.semaphore.ProviderLock.canProcessExclusive(name, DSLCommon.semaphore.ProviderProcess.EliminarCFDI);
-
-            var dao = new StorageDAO();
-            DSLCommon.semaphore.ProviderLock.setExclusiveProcess(name, DSLCommon.semaphore.ProviderProcess.EliminarCFDI);
-
-            return dao.Delete(name, session, path, ref this.luceneWriterLock);
+            try
+            {
+                var dao = new StorageDAO();
+                return dao.Delete(name, session, path, ref this.luceneWriterLock);
+            }
+            finally
+            {
+                DSLCommon.semaphore.ProviderLock.setExclusiveProcess(name, DSLCommon.semaphore.ProviderProcess.EliminarCFDI);
+            }
         }
 
         private static string CombineIndexPath(string basePath, string name)
