@@ -3245,30 +3245,42 @@ namespace DigitalStorage
         public void SetTagIndex(Indexer.Implement.Index.IndexTag indexTag)
         {
             DSLCommon.semaphore.ProviderLock.canProcessExclusive(indexTag.index, DSLCommon.semaphore.ProviderProcess.Metadata);
-            string indexPath = (string)_config.GetValue("DigitalStorage", "AppSettings", "indexLocationPath");
-            Indexer.Implement.Index.IndexTagDAO tag = new Indexer.Implement.Index.IndexTagDAO(luceneWriterLock, indexPath);
+            try
+            {
+                string indexPath = (string)_config.GetValue("DigitalStorage", "AppSettings", "indexLocationPath");
+                Indexer.Implement.Index.IndexTagDAO tag = new Indexer.Implement.Index.IndexTagDAO(luceneWriterLock, indexPath);
 
-            ReindexDAO rDAO = new ReindexDAO();
-            string indexName = indexTag.index;
-            SaciLog.Logger.Write(new LogEntry(rDAO.GetIsmBackFileStatusMessage(indexPath, indexName, "SetTagIndex"), "General", 1, 1, TraceEventType.Information, "DigitalStorage", null));
-            tag.SetTagIndex(indexTag);
-            SaciLog.Logger.Write(new LogEntry(rDAO.GetIsmBackFileStatusMessage(indexPath, indexName, "SetTagIndex"), "General", 1, 1, TraceEventType.Information, "DigitalStorage", null));
-            DSLCommon.semaphore.ProviderLock.setExclusiveProcess(indexTag.index, DSLCommon.semaphore.ProviderProcess.Metadata);
+                ReindexDAO rDAO = new ReindexDAO();
+                string indexName = indexTag.index;
+                SaciLog.Logger.Write(new LogEntry(rDAO.GetIsmBackFileStatusMessage(indexPath, indexName, "SetTagIndex"), "General", 1, 1, TraceEventType.Information, "DigitalStorage", null));
+                tag.SetTagIndex(indexTag);
+                SaciLog.Logger.Write(new LogEntry(rDAO.GetIsmBackFileStatusMessage(indexPath, indexName, "SetTagIndex"), "General", 1, 1, TraceEventType.Information, "DigitalStorage", null));
+            }
+            finally
+            {
+                DSLCommon.semaphore.ProviderLock.setExclusiveProcess(indexTag.index, DSLCommon.semaphore.ProviderProcess.Metadata);
+            }
         }
 
         [Feature("E6364B6C-56C2-4B24-8E62-74885E9F4550")]
         public void DelTagIndex(Indexer.Implement.Index.IndexTag indexTag)
         {
             DSLCommon.semaphore.ProviderLock.canProcessExclusive(indexTag.index, DSLCommon.semaphore.ProviderProcess.Metadata);
-            string indexPath = (string)_config.GetValue("DigitalStorage", "AppSettings", "indexLocationPath");
-            Indexer.Implement.Index.IndexTagDAO tag = new Indexer.Implement.Index.IndexTagDAO(luceneWriterLock, indexPath);
+            try
+            {
+                string indexPath = (string)_config.GetValue("DigitalStorage", "AppSettings", "indexLocationPath");
+                Indexer.Implement.Index.IndexTagDAO tag = new Indexer.Implement.Index.IndexTagDAO(luceneWriterLock, indexPath);
 
-            ReindexDAO rDAO = new ReindexDAO();
-            string indexName = indexTag.index;
-            SaciLog.Logger.Write(new LogEntry(rDAO.GetIsmBackFileStatusMessage(indexPath, indexName, "DelTagIndex"), "General", 1, 1, TraceEventType.Information, "DigitalStorage", null));
-            tag.DelTagIndex(indexTag);
-            SaciLog.Logger.Write(new LogEntry(rDAO.GetIsmBackFileStatusMessage(indexPath, indexName, "DelTagIndex"), "General", 1, 1, TraceEventType.Information, "DigitalStorage", null));
-            DSLCommon.semaphore.ProviderLock.setExclusiveProcess(indexTag.index, DSLCommon.semaphore.ProviderProcess.Metadata);
+                ReindexDAO rDAO = new ReindexDAO();
+                string indexName = indexTag.index;
+                SaciLog.Logger.Write(new LogEntry(rDAO.GetIsmBackFileStatusMessage(indexPath, indexName, "DelTagIndex"), "General", 1, 1, TraceEventType.Information, "DigitalStorage", null));
+                tag.DelTagIndex(indexTag);
+                SaciLog.Logger.Write(new LogEntry(rDAO.GetIsmBackFileStatusMessage(indexPath, indexName, "DelTagIndex"), "General", 1, 1, TraceEventType.Information, "DigitalStorage", null));
+            }
+            finally
+            {
+                DSLCommon.semaphore.ProviderLock.setExclusiveProcess(indexTag.index, DSLCommon.semaphore.ProviderProcess.Metadata);
+            }
         }
         #endregion
 
