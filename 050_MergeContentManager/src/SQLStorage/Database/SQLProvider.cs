@@ -46,7 +46,7 @@ namespace MergeContentManager.SQLStorage.Database
         }
         
         /// <summary>
-        /// Metodo que carga los nombre de las bases de datos a trasladar
+        /// Metodo que carga los nombre de las bases de datos a trasladar; null si falla la base de datos
         /// </summary>
         public DBNames getDBNames(string guidCompany, string connString)
         {
@@ -76,6 +76,7 @@ namespace MergeContentManager.SQLStorage.Database
             {
                 //Guardamos LOG Critico
                 LoggerMessage<SQLProvider>.loggerCritical(System.Reflection.MethodBase.GetCurrentMethod().Name, ex.Message, this);
+                dbNames = null;
             }
 
             return dbNames;
